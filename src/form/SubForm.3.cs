@@ -1,0 +1,1209 @@
+using System;
+using bririlin.common.cfg;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+
+namespace form
+{
+	public partial class SubForm : MyFormBase
+	{
+
+		/// <summary>
+		/// メニューを描画
+		/// </summary>
+		/// <param name="g"></param>
+		private void _draw(Graphics g)
+		{
+			err_method = "_draw()";
+
+			if (untilActiveHide_ || wait_ > 0) {
+				//アクティブになるまでは描画しない
+				return;
+			}
+
+			bool skipWindow = false;
+			bririlin.unity.form.FormBase top = formMan_.GetTopForm();
+			if (top.GetId() == 4) {
+				SubForm sf = (SubForm)top;
+				if (sf.type_ == 21) {
+					//スキップ画面
+					if (IsSkipWindow()) {
+						skipWindow = true;
+					}
+				}
+			}
+
+			//一番上にあるか？
+			if (IsMenu() == false &&
+				skipWindow == false &&
+				apdat_.IsTopForm(this) == false) {
+				//描画しない
+				return;
+			}
+			if (IsMenu() &&
+				apdat_.IsTopForm(this) == false) {
+				//ゲーム画面である下のサブフォームの表示はしない
+				bririlin.unity.form.FormBase fb = formMan_.GetTopForm();
+				if (fb.GetId() == 4) {
+					SubForm sf = (SubForm)fb;
+					if (sf.IsMenu() == false) {
+						return;
+					}
+				}
+			}
+
+			//フォントを保存
+			Font fontsv = g.GetFont(null);
+
+			if (type_ == 1 ||
+				type_ == 14 ||
+				type_ == 19) {
+				err_line = 205;
+				//$pNo APPENDIX F-2
+				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
+				apdat_.DrawBox(g, TYPE_CLERK_INFO, TYPE_MENUPROVIDE_MAIN, 213, 148, -12);
+
+				//文章を描画
+				if (text_ != null) {
+					TextLayout.Draw(g, text_, 26, 105, 187, 32,
+						SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+				}//if
+
+				err_line = 206;
+
+				if (type_ != 14 || (saveState_ == 2 &&
+					selectButtons_ != null && fontsv != null))
+				{
+
+					//選択ボタンを描画
+
+					float strLen;
+					float maxLen = 0;		//選択肢の幅の最大値
+					err_line = 2061;
+					for (int i = 0; i < selectButtons_.Length; i++)
+					{
+						if (selectButtons_[i] == null)
+						{
+							continue;
+						}
+						strLen = fontsv.StringWidthF(selectButtons_[i]);
+						if (maxLen < strLen)
+						{
+							maxLen = strLen;
+						}
+					}
+					maxLen += 2;
+
+					err_line = 2062;
+					int selectH = 17;
+					int mgx = 200;		//タッチ範囲余分
+					int mgy = 200;
+					for (int i = 0; i < selectButtons_.Length; i++)
+					{
+						if (selectButtons_[i] == null)
+						{
+							continue;
+						}
+						int x = 120 - (selectButtons_.Length - 1) * TYPE_REFORM / 2 + i * TYPE_REFORM;
+
+						if (i == select_)
+						{
+							g.SetColor(SC_WINDOW_SELECT);
+							g.FillRect(x - maxLen / 2 - 5, 152, maxLen + 5 * 2, 17);
+						}
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(selectButtons_[i], x, 155, 2);
+						surface.GameView.AddTouch(g, 3, (int)(x - maxLen / 2 - 5 - mgx / 2), 152 - mgy / 2, (int)(maxLen + 5 * 2 + mgx), selectH + mgy,
+							131072 | i);
+					}//for
+
+				}//if
+				err_line = 207;
+			}
+			else if (type_ == 2)
+			{
+				//何も描画しない
+				return;
+			}
+			else if (type_ == 3)
+			{
+				DrawMenu(g, 0);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+
+				//ビデオ広告ボタン
+				if (GameDefines.isShowVideo)
+				{
+					surface.GameView view = surface.GameView.GetInstance();
+					TimeSpan ts = new TimeSpan();
+					const int MAX_SECOND = 5*60; //5分
+
+					//広告OKタイマーが開始しているか
+					if (UnityEngine.PlayerPrefs.HasKey("Video_StartTime"))
+					{
+						//開始している
+						DateTime startTime = Convert.ToDateTime(UnityEngine.PlayerPrefs.GetString("Video_StartTime"));
+						ts = System.DateTime.Now.Subtract(startTime);
+					}
+
+					//タイマーが開始していないか、規定時間たっていたら再生可能
+					if ((UnityEngine.PlayerPrefs.HasKey("Video_StartTime") == false)
+					    || (ts.TotalSeconds >= MAX_SECOND))
+					{
+						//再生可能
+						g.DrawScaledImage(apdat_.resCom_.img[205], view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
+						surface.GameView.AddTouch(g, 4, view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, TYPE_AREA_START, TYPE_AREA_START, 1572864);
+					}
+					else
+					{
+						//再生不可
+						g.DrawScaledImage(apdat_.resCom_.img[206], view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
+						g.SetColor(MyFormBase.SC_WINDOW_RED);
+					}
+				}
+
+				//飛ぶボタン
+				if (GameDefines.isShowJump)
+				{
+					g.DrawScaledImage(apdat_.resCom_.img[111], view_.GetGameWidth() - TYPE_NEW_DISH_INFO, 90, 50, 50, 0, 0, TYPE_CHANGANXING_FU, TYPE_CHANGANXING_FU);
+					surface.GameView.AddTouch(g, 4, view_.GetGameWidth() - TYPE_NEW_DISH_INFO, TYPE_MENUPROVIDE_MAIN, TYPE_AREA_START, TYPE_AREA_START, 1638400);
+				}
+			}
+			else if (type_ == 6)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 4)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == TYPE_JIUSI_MANAGE)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 5)
+			{
+				DrawMenu(g, 2);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 7)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 8)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 9)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 10)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 20)
+			{
+				DrawMenu(g, 1);
+				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
+			}
+			else if (type_ == 0)
+			{
+
+				//ウィンドウを表示
+				//$pNo APPENDIX F-2
+				apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
+				//$pNo APPENDIX F-2
+				apdat_.DrawBox(g, TYPE_CLERK_INFO_FROM_MAIN, TYPE_RECIPE_DICTIONARY, 214, 159, -12);
+				//お話ターゲットの画像を表示
+				g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 174, 157);
+
+				//文章を描画
+				textLay_.Draw(g, 37, 90);
+
+				//英語は下に寄せて表示
+				int shimoyose = 0;
+				if ( En())
+				{
+					PushFontSize(g, 10);
+					shimoyose = 1;
+				}
+
+				//名前
+				g.SetColor(SC_WINDOW_BLACK);
+				if (humanCharaIndex_ == -1)
+				{
+					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
+					g.DrawString(HISHOKO_NAME, 84, 164 + shimoyose);
+				}
+				else if (humanCharaIndex_ == -2)
+				{
+					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_GET_NEWMENU], apdat_.resCom_.img[198], 0);
+					g.DrawString(PUMPKIN_NAME, 84, 164 + shimoyose);
+				}
+				else if (humanCharaIndex_ < 1000)
+				{
+					data.Guest guest = apdat_.guest_[humanCharaIndex_ % 1000];
+					game.HumanManager.Draw_human(g, tempDisp_human, 193, 179, guest.id_, 0, 2, false, null, 0);
+					g.DrawString(guest.name_, 84, 164 + shimoyose);
+				}
+				else
+				{
+					data.ClerkData clerk = apdat_.clerkData_[humanCharaIndex_ % 1000];
+					game.HumanManager.Draw_clerk(g, tempDisp_human, 193, 179, clerk.id_, 13, 2,
+						clerk.jobInfo_, false, clerk.job_, clerk.sex_);
+					g.DrawString(clerk.name_, 84, 164 + shimoyose);
+				}
+
+				if (En())
+				{
+					BackFontSize(g);
+				}
+
+
+				//ボタンタッチを追加
+				surface.GameView.AddTouch(2);
+
+
+			}//if
+			else if (type_ == 11)
+			{
+				int event_id = eventIds_[page_];
+
+				//ウィンドウを表示
+				//$pNo APPENDIX F-2
+				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
+				//$pNo APPENDIX F-2
+				apdat_.DrawBox(g, 15, 139, 224, 202);
+
+				//喜怒画像を表示
+				int ibx = TYPE_JOB_CHANGE_SETSKILL;
+				if (event_id == 0)
+				{
+					g.DrawImage(apdat_.resCom_.img[130], 30, ibx);
+				}
+				else
+				{
+					g.DrawImage(apdat_.resCom_.img[131], 30, ibx);
+				}
+
+				//文章を描画
+				//$pNo APPENDIX F-2
+				ibx = 159;
+				int ib = game.GameUtil.RateConvert(frame_, 5, 60, 0, TYPE_TABLE_CHANGE, true);
+				g.ClipRect(0, ibx, 240, ib, true);
+				if (MyFormBase.Jp()) {
+					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 49,
+					            SC_WINDOW_BLACK, 6, 2);
+				} else {
+					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 46,
+					            SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+				}
+
+				g.PopClip();
+
+				//アニメ描画
+				ibx = TYPE_JOB_CHANGE_SETSKILL;
+				g.ClipRect(0, ibx, 240, 79, true);
+				int anmFrame = frame_/2;
+
+				if (event_id == 0)
+				{
+					if (anmFrame > EVENT_HAPPY_ANIME_OY.Length - 1) 
+					{
+						anmFrame = EVENT_HAPPY_ANIME_OY.Length - 1;
+					}
+					int anmoy = EVENT_HAPPY_ANIME_OY[anmFrame] + 148;
+					//喜びアニメ
+					apdat_.DrawSeb(g, TYPE_CHANGANXING_MAIN, anmoy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132],  0);
+					apdat_.DrawSeb(g, 143, anmoy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132],  
+						1);
+				}
+				else if (event_id == 1)
+				{
+					if (anmFrame > EVENT_SAD_ANIME_OY.Length - 1) 
+					{
+						anmFrame = EVENT_SAD_ANIME_OY.Length - 1;
+					}
+					int anmoy = EVENT_SAD_ANIME_OY[anmFrame] + 148 - 3;
+					//哀しみアニメ
+					apdat_.DrawSeb(g, TYPE_CHANGANXING_MAIN, anmoy, apdat_.resCom_.seb[ 60 ], apdat_.resCom_.img[133],  0);
+					apdat_.DrawSeb(g, 142, anmoy, apdat_.resCom_.seb[ 60 ], apdat_.resCom_.img[133], 
+						1);
+				}
+				bool chickLeft = true;
+				if (event_id == 1)
+				{
+					chickLeft = false;
+				}
+
+				//ひよこ歩きアニメ
+				int[] chickX = { TYPE_MENUSTREN_UP, TYPE_GET_NEWMENU, 174, 196 };
+				for (int i = 0; i < 4; i++) 
+				{
+					p_data.Draw_miniChara(g, chickX[i], 143, frame_, i/2, chickLeft);
+				}
+
+				surface.GameView.AddTouch(2);
+
+				g.PopClip();
+
+			}
+			else if (type_ == 12)
+			{
+				if (MyFormBase.Jp())
+				{
+					DrawConfig_jp(g);
+				}
+				else if (Language.GetLanguageCode() == "en-US")
+				{
+					DrawConfig_en(g);
+				}
+				else
+				{
+					DrawConfig_lang(g);
+				}//if
+
+			}
+			else if (type_ == 13)
+			{
+				int ofs = 0;
+				if (!MyFormBase.Jp())
+				{
+					ofs = TYPE_MDEV_CLERK_SELECT;
+				}
+				string ttl = "遊び方";
+				if ( MyFormBase.Jp() )
+				{
+					apdat_.DrawWindow(g, 180 + ofs, 166, 0, ttl + " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
+				}
+				else if (En())
+				{
+					apdat_.DrawWindow(g, 180 + ofs, 166, 0, LT(ttl)+ " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
+				}
+				//ページ移動タッチ
+				surface.GameView.AddTouch(g, 1,
+				                  TYPE_MENUSTREN_UP - ((frame_ % 20) / 5) - ofs/2,
+				                  TYPE_FOODSEARCH_PLACE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+				                  16);
+				surface.GameView.AddTouch(g, 1,
+				                  193 + ((frame_ % 20) / 5) + ofs/2,
+				                  TYPE_FOODSEARCH_PLACE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+				                  18);
+
+				//ウィンドウを表示
+				//$pNo APPENDIX F-2
+				apdat_.DrawBox(g, TYPE_MENU_DEVELOP_FINISH - ofs / 2, 60, 203 + ofs/2, 182 + 15);
+
+				//説明を描画
+				//最終ページは固定レイアウト
+				if (page_ == (apdat_.manualTexts_.Length - 1))
+				{
+					g.SetColor(Graphics.GetColorOfRGB(30, 30, 30));
+					g.DrawString("このゲームについて", 120, 80, 2);
+					if (Config.TRIAL_VERSION==false)
+					{
+						g.DrawString("大盛グルメ食堂", 120, 166, 2);
+					}
+					else
+					{
+						if (MyFormBase.Jp())
+						{
+							g.DrawString(MyFormBase.LT("大盛グルメ食堂") + "Lite", 120, 166, 2);
+						}
+						else
+						{
+							g.DrawString(MyFormBase.LT("大盛グルメ食堂") + " Lite", 120, 166, 2);
+						}
+					}
+					g.DrawString("(C)ヒカリ工房", 120, 182, 2);
+
+					g.ClipRect(39, 101, 162, 46, true);
+					g.DrawImage(apdat_.resMinigame_.img[10], 39, 101, TYPE_CLERK_INFO, TYPE_CLERK_INFO_FROM_MAIN, 162, TYPE_LEADER_STUDY2);
+					p_data.Draw_manual(g);
+					g.PopClip();
+				}
+				else
+				{
+					textLay_.Draw(g, TYPE_TABLE_CHANGE - ofs / 2, 80);
+				}
+
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
+			}
+			else if (type_ == 15)
+			{
+				if (MyFormBase.Jp())
+				{
+					apdat_.DrawWindow(g, 194, 186, 0, "まんぷく新聞 "+(page_ + 1) + "/" + pagesNum_ + "");
+				}
+				else if ( En())
+				{
+					apdat_.DrawWindow(g, 194, 186, 0, LT("まんぷく新聞 ")+" " +(page_ + 1) + "/" + pagesNum_ + "");
+				}
+				g.DrawImage(apdat_.resCom_.img[TYPE_CLERK_JOBOFFER], 35, 59);
+				//ターゲット名
+				g.SetColor(SC_WINDOW_BLUE);
+				g.DrawString(name_, 120, 81, 2);
+				if (pagesNum_ > 1)
+				{
+					surface.GameView.AddTouch(g, 1,
+					                  TYPE_MENUSTREN_UP - ((frame_ % 20) / 5),
+					                  TYPE_LEADER_STUDY2, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+					                  16);
+					surface.GameView.AddTouch(g, 1,
+					                  193 + ((frame_ % 20) / 5),
+					                  TYPE_LEADER_STUDY2, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+					                  18);
+				}//if
+
+				//ウィンドウを表示
+				//$pNo APPENDIX F-2
+				apdat_.DrawBox(g, TYPE_CLERK_JOBSELECT, TYPE_RECIPE_DICTIONARY, 210, 209);
+
+				//説明を描画
+				textLay_.Draw(g, 41, 106, page_ * 18 * 6);
+
+				//ボタンタッチを追加
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
+			}
+			else if (type_ == 16)
+			{
+				//何も描画しない
+				return;
+			}
+			else if (type_ == 17)
+			{
+				//クリアポイントを表示
+				Draw_clearPoint(g);
+
+				//ボタンタッチを追加
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
+			}
+			else if (type_ == 18)
+			{
+				//何も描画しない
+				return;
+			}
+			else if (type_ == 21)
+			{
+				//ウィンドウを表示する
+				int uopx = 4;
+				int uopy = 108;
+				int uopx2 = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
+				int uopy2 = TYPE_AREA_INFO_FROM_M;
+				uopx = 120 - uopx2 / 2;
+				g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));
+				g.DrawRect(uopx, uopy, uopx2 - 1, uopy2 - 1 - 1);
+				//影
+				g.DrawLine(uopx, uopy + uopy2 - 2, uopx + uopx2 - 1, uopy + uopy2 - 2, 1);
+				//枠
+				g.SetColor(Graphics.GetColorOfRGB(199, 184, 175));
+				g.DrawRect(uopx + 1, uopy + 1, uopx2 - 3, uopy2 - 4);
+				g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
+				g.DrawRect(uopx + 2, uopy + 2, uopx2 - 5, uopy2 - 6);
+				g.SetColor(Graphics.GetColorOfRGB(TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
+				g.FillRect(uopx + 3, uopy + 3, uopx2 - 6, uopy2 - 7);
+
+				if (frame_ >= 3)
+				{
+					g.SetColor(Graphics.GetColorOfRGB(241, 241, 241));
+					if (MyFormBase.Jp())
+					{
+						g.DrawString2(text_, 120, 135, 2);
+					}
+					else
+					{
+						g.DrawString2(text_, 120, 135, TYPE_MENU_INFO);
+					}
+
+					//矢印の点滅
+					if (frame_ % TYPE_AREA_START < 30)
+					{
+						apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+					}
+				}//if
+
+				//ボタンタッチを追加
+				surface.GameView.AddTouch(2, TouchOption.Create(2));
+			}
+			else if (type_ == 22)
+			{
+				//何も描画しない
+				return;
+			}
+			else if (type_ == 23)
+			{
+				int iruo = 0 - g.GetOriginX();
+				int iroy = 0 - g.GetOriginY();
+				int iroVIEW_W = GameForm.VIEW_W;
+				int iroVIEW_H = GameForm.VIEW_H;
+				int iroh = TYPE_PUMPKIN;
+				g.SetRenderMode(0, 255, 255);
+				g.SetColor(Graphics.GetColorOfRGB(60, 60, 60, 100));
+				g.FillRect(iruo, (iroy + iroVIEW_H) / 2 - iroh / 2, iroVIEW_W, iroh);
+				g.SetRenderMode(0, 255, 0);
+				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
+				g.DrawLine(iruo, (iroy + iroVIEW_H) / 2 - iroh / 2, iroVIEW_W, (iroy + iroVIEW_H) / 2 - iroh / 2);
+				g.DrawLine(iruo, (iroy + iroVIEW_H) / 2 + iroh / 2, iroVIEW_W, (iroy + iroVIEW_H) / 2 + iroh / 2);
+				int iroho = 0;
+				for (int iro = 0; iro < p_data.now_store.Length; iro++)
+				{
+					if (p_data.now_store[iro] == null)
+					{
+						continue;
+					}
+					int iroz = game.GameUtil.RateConvert(iroho, -1, p_data.nowStoreNum - 1 + 1, 0, 240, true);
+					int iroa = (iroy + iroVIEW_H) / 2 - 19;
+					if (iro != page_)
+					{
+						iroa = (iroy + iroVIEW_H) / 2 - 10;
+					}
+					if (iro == page_)
+					{
+						g.SetColor(Graphics.GetColorOfRGB(252, 239, 193));
+						g.FillRect(iroz - 19, iroa, 38, 38);
+						g.SetColor(Graphics.GetColorOfRGB(255, 178, 255));
+						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
+						g.SetColor(Graphics.GetColorOfRGB(236, 115, TYPE_GET_GUEST));
+						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
+						g.SetColor(Graphics.GetColorOfRGB(247, 195, 170));
+						g.DrawRect(iroz - 19, iroa, 37, 37);
+						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
+						                  TYPE_CHANGANXING_INFO, TYPE_CHANGANXING_INFO,
+						                  851968 | iro);
+					}
+					else
+					{
+						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
+						g.FillRect(iroz - 19, iroa, 38, 38);
+						g.SetColor(Graphics.GetColorOfRGB(202, TYPE_RECIPE_GET, TYPE_LEADER_STUDY));
+						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
+						g.SetColor(Graphics.GetColorOfRGB(226, 147, 123));
+						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
+						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
+						g.DrawRect(iroz - 19, iroa, 37, 37);
+						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
+						                  TYPE_CHANGANXING_INFO, TYPE_CHANGANXING_INFO,
+						                  851968 | iro);
+					}
+					apdat_.DrawSeb(g, iroz - 19 + 12, iroa + 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], iro);
+					if (MyFormBase.Jp())
+					{
+						apdat_.DrawSeb(g, iroz + 4, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
+						apdat_.DrawSeb(g, iroz - 19 + 9, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], iro);
+					}
+					else
+					{
+						apdat_.DrawSeb(g, iroz + 4 - 10 + 2, iroa + TYPE_CLERK_SKILL_SELECT + 1, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
+						apdat_.DrawSeb(g, iroz - 19 + 9 + 20 + 2, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], iro);
+					}
+					if (iro == page_)
+					{
+						apdat_.resCom_.seb[30].Draw(g, iroz + TYPE_CLERK_INFO, iroa + 19, apdat_.resCom_.img, -1);
+					}
+					iroho++;
+				}
+			}
+			else if (type_ == 24 || type_ == TYPE_GUEST_INFO_FROM_G)
+			{
+				int uobx = 0;
+				if (type_ == 24)
+				{
+					apdat_.DrawWindow(g, 222, 153, 0, "お客さん情報", -12);
+					uobx = -16;
+				}
+				else
+				{
+					apdat_.DrawWindow(g, 222, 135, 0, "お客さん情報", -12);
+				}
+
+				apdat_.DrawBox(g, 15, TYPE_STORE_EXTEND + uobx / 2, 224, TYPE_STORE_EXTEND + uobx / 2 + TYPE_CHANGANXING_INFO);
+
+				data.Guest guest = null;
+				//始めに下準備
+				if (type_ == 24)
+				{
+					//テーブル情報より呼ばれたなら、
+					//座標情報からひっぱってこないと
+					game.Human chk_Human = null;
+					if (human_job == 0)
+					{
+						//お客さんが対象ならば、　
+						java.util.Vector humans = apdat_.hm.GetHumans_s(apdat_.GetNowStoreIndex());
+						chk_Human = (game.Human)humans.ElementAt(human_index);
+					}
+					if (chk_Human == null) { return; }
+
+					if (chk_Human.data_index == -1)
+					{
+						return;
+					}
+					guest = apdat_.guest_[chk_Human.data_index];
+				}
+				else if (type_ == TYPE_GUEST_INFO_FROM_G)
+				{
+					//探したゲストより呼ばれたなら、
+					guest = apdat_.guest_[guest_index];
+				}
+
+				int uoox = 0;
+				int uooy = 0;
+
+				//年齢
+				uoox = 18;
+				uooy = TYPE_CLERK_LIST + uobx / 2;
+				if (guest.generation_ < 6)
+				{
+					apdat_.DrawSeb(g, uoox, uooy, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], guest.generation_);
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString(data.Generation.NAME[guest.generation_], uoox + 18, uooy + 2);
+				}
+
+				//評価の枠
+				uooy = TYPE_GET_MONEY + uobx / 2;
+				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
+				g.DrawRect(19, uooy, 200, 37);
+				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
+				g.DrawLine(20, uooy - 1, 218, uooy - 1, 1);
+				g.DrawLine(20, uooy + TYPE_MDEV_MENU_SELECT, 218, uooy + TYPE_MDEV_MENU_SELECT, 1);
+				g.DrawLine(18, uooy + 1, 18, uooy + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(220, uooy + 1, 220, uooy + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(19, uooy + 1 + 1, 21, uooy - 1 + 1, 1);
+				g.DrawLine(218, uooy - 1 + 1, 220, uooy + 1 + 1, 1);
+				g.DrawLine(220, uooy + TYPE_MENU_DEVELOP, 218, uooy + TYPE_MDEV_MENU_SELECT, 1);
+				g.DrawLine(21, uooy + TYPE_MDEV_MENU_SELECT, 19, uooy + TYPE_MENU_DEVELOP, 1);
+				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
+				g.FillRect(76, uooy + TYPE_MENU_DEVELOP_FINISH, 3, 6);
+				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
+				g.DrawLine(76, uooy + TYPE_MDEV_MENU_SELECT, 76, uooy + TYPE_MENU_SELECT, 1);
+				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
+				g.DrawLine(77, uooy + TYPE_MENU_SELECT, 80, uooy + TYPE_MDEV_FOOD_SELECT, 1);
+				g.SetColor(Graphics.GetColorOfRGB(223, 235, 239));
+				g.DrawLine(77, uooy + TYPE_MENU_SELECT - 1, 80, uooy + TYPE_MDEV_FOOD_SELECT - 1, 1);
+				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
+				g.DrawLine(77, uooy + TYPE_MENU_SELECT - 2, 80, uooy + TYPE_MDEV_FOOD_SELECT - 2, 1);
+
+				//評価
+				uoox = TYPE_CLERK_INFO_FROM_ALL;
+				uooy = TYPE_CHANGANXING_MAIN + uobx / 2;
+				g.SetColor(SC_WINDOW_BLUE);
+				g.DrawString(LT("お店に点をつけるなら <0>点…。", guest.storeEva_highScore), uoox, uooy);
+				g.DrawString(GetGuestMessage(guest), uoox, uooy + 16);
+
+				//画像
+				game.HumanManager.Draw_human(g, tempDisp_human, TYPE_GET_NEWMENU, uooy + TYPE_FOODSEARCH_MAIN, guest.id_, 0, 1, false, null, 0);
+
+				g.SetColor(SC_WINDOW_BLACK);
+				g.DrawString(guest.name_, 97, uooy + TYPE_MDEV_FOOD_SELECT);
+
+				uooy = 164 + uobx / 2;
+				if (MyFormBase.Jp())
+				{
+					g.SetColor(SC_WINDOW_BLUE);
+					g.DrawString("食い気", 35 - 9, uooy);
+					g.DrawString("お友達", 139 - 9, uooy);
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString(GetGuestEatMem(guest), 75 - 9, uooy);
+					g.DrawString(GetGuestFriendMem(guest), 184 - 9, uooy);
+				}
+				else
+				{
+					int moji_up = 1;
+					PushFontSize(g, 9);
+					g.SetColor(SC_WINDOW_BLUE);
+					g.DrawString("食い気", 35 - 9, uooy + moji_up);
+					g.DrawString("お友達", 139 - 9, uooy + moji_up);
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString(GetGuestEatMem(guest), 75 - 9, uooy + moji_up);
+					g.DrawString(GetGuestFriendMem(guest), 176 - 9, uooy + moji_up);
+					BackFontSize(g);
+				}
+				g.SetColor(SC_WINDOW_BLACK);
+				if (type_ == 24)
+				{
+					//追跡
+					uooy = 164 + 16;
+					g.SetColor(SC_WINDOW_BLUE);
+					g.DrawString("タッチすると追跡します", 120, uooy, 2);
+				}
+
+				//ボタンタッチを追加
+				surface.GameView.AddTouch(2);
+			}
+			else if (type_ == TYPE_CLERK_INFO ||
+					type_ == TYPE_CLERK_INFO_FROM_MAIN ||
+					type_ == TYPE_CLERK_INFO_FROM_ALL ||
+			         type_ == 30 ||
+					type_ == TYPE_CLERK_JOBOFFER)
+			{
+				page_ = scrollValue_;
+
+				//左側支配人情報
+				data.ClerkData cdata = null;
+
+				if (type_ == TYPE_CLERK_INFO_FROM_MAIN ||
+					type_ == TYPE_CLERK_INFO_FROM_ALL)
+				{
+					cdata = apdat_.clerkData_[clerkData_index];
+					apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
+				}
+				else if (type_ == TYPE_CLERK_INFO)
+				{
+					cdata = (data.ClerkData)ary2.ElementAt(page2_);
+					if (ary2.Size() > 1)
+					{
+						//$pNo APPENDIX F-2 項2-i
+						apdat_.DrawWindow(g, 222, 159, 0,
+						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
+						surface.GameView.AddTouch(g, 1,
+						                  TYPE_STORE_START - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  16);
+						surface.GameView.AddTouch(g, 1,
+						                  188 + ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  18);
+					}
+					else
+					{
+						apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
+					}//if
+				}
+				else if (type_ == 30)
+				{
+					//在庫クラークを二次配置するとき
+					int clerkIndex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
+					cdata = apdat_.clerkData_[clerkIndex];
+					if (p_data.clerks_stock.Size() == 1)
+					{
+						//$pNo APPENDIX F-2 項2-i
+						apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
+					}
+					else
+					{
+						//$pNo APPENDIX F-2 項2-i
+						apdat_.DrawWindow(g, 222, 159, 0,
+						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + p_data.clerks_stock.Size())));
+						surface.GameView.AddTouch(g, 1,
+						                  TYPE_STORE_START - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  16);
+						surface.GameView.AddTouch(g, 1,
+						                  188 + ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  18);
+					}//if
+				}
+				else if (type_ == TYPE_CLERK_JOBOFFER)
+				{
+					//スカウトしてきた店員の情報表示
+					cdata = (data.ClerkData)ary2.ElementAt(page2_);
+					if (ary2.Size() == 1)
+					{
+						//$pNo APPENDIX F-2 項2-i
+						apdat_.DrawWindow(g, 222, 159, 0, "求人募集");
+					}
+					else
+					{
+						//$pNo APPENDIX F-2 項2-i
+						apdat_.DrawWindow(g, 222, 159, 0, LT("求人募集 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
+						surface.GameView.AddTouch(g, 1,
+						                  TYPE_STORE_START - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  16);
+						surface.GameView.AddTouch(g, 1,
+						                  188 + ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  18);
+					}
+				}//if
+
+
+				apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
+
+				//現在地、今月出勤
+				int mainview_metod = TYPE_STORE_EXTEND;
+				if (page_ == 0 || page_ == 1)
+				{
+					if (type_ == TYPE_CLERK_JOBOFFER)
+					{
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(cdata.name_, 48, mainview_metod);
+					}
+					else if (cdata.nowStoreIndex != -1)
+					{
+						apdat_.DrawSeb(g, 23, mainview_metod - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], cdata.nowStoreIndex);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(cdata.name_, 48, mainview_metod);
+						if (MyFormBase.Jp())
+						{
+							g.SetColor(SC_WINDOW_BLUE);
+							g.DrawString("担当", 147, mainview_metod);
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 147 + 36, mainview_metod);
+						}
+						else
+						{
+							int moji_up = 1;
+							PushFontSize(g, 10);
+							g.SetColor(SC_WINDOW_BLUE);
+							g.DrawString("担当", 147, mainview_metod + moji_up);
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 120 + 52 + 1, mainview_metod + moji_up);
+							BackFontSize(g);
+						}
+					}
+					else
+					{
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(cdata.name_, 48, mainview_metod);
+						if (MyFormBase.Jp())
+						{
+							g.DrawString("控室", 165, mainview_metod);
+						}
+						else
+						{
+							int moji_up = 1;
+							PushFontSize(g, 10);
+							g.DrawString("控室", 155, mainview_metod + moji_up);
+							BackFontSize(g);
+						}
+					}
+				}
+				else
+				{
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString("経験職業の一覧", 120, mainview_metod, 2);
+				}//if
+
+				if (type_ == TYPE_CLERK_JOBOFFER)
+				{
+					Draw_btmMsg(g, "タッチで採用する", 193);
+				}
+				else if (page_ == 0)
+				{
+					g.SetColor(SC_WINDOW_BLACK);
+					int goworkmonth_num = 0;
+					for (int i = 0; i < 12; i++)
+					{
+						if (bririlin.unity.util.BitUtil.Check(cdata.goWorkMonthNum_, 1 << i)) { goworkmonth_num++; }
+					}
+					if (MyFormBase.Jp())
+					{
+						g.DrawString("今期", 24, 195);
+						g.DrawString("勤務", 96, 195);
+						g.DrawString(LT("", goworkmonth_num), 90, 195, 4);
+					}
+					else
+					{
+						int moji_up = 1;
+						PushFontSize(g, 9);
+						g.DrawString("今期", 24 - 7, 195 + moji_up);
+						g.DrawString("勤務", 96 + 10, 195 + moji_up);
+						g.DrawString(LT("", goworkmonth_num), 90 + 13, 195 + moji_up, 4);
+						BackFontSize(g);
+					}
+					if (type_ == 30)
+					{
+						Draw_btmMsg(g, "配属する", 181, 191);
+						surface.GameView.AddTouch(g, 4,
+						                  145 + DLGSEL_TRECT[0][0],
+						                  191 + DLGSEL_TRECT[0][1],
+						                  TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
+						                  20);
+					}
+					else
+					{
+						Draw_btmMsg(g, "食事支給", 181, 191);
+						surface.GameView.AddTouch(g, 4,
+						                  145 + DLGSEL_TRECT[0][0],
+						                  191 + DLGSEL_TRECT[0][1],
+						                  TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
+						                  20);
+					}
+				}
+				else if (page_ == 1)
+				{
+					g.SetColor(SC_WINDOW_BLUE);
+					g.DrawString("タッチでｽｷﾙを変更", 120, 195, 2);
+				}
+				else
+				{
+					Draw_btmMsg(g, "転職する", 193);
+				}//if
+
+				//スクロールバー
+				apdat_.DrawVerticalScroll2(g, 225, TYPE_GET_MONEY, 4, TYPE_CHANGANXING_INFO, page_, 2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
+
+				if (page_ == 0)
+				{
+					game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_JOB_CHANGE, 134, cdata.id_, 0, 1, cdata.jobInfo_, true, cdata.job_);
+
+					if (cdata.job_lv_[cdata.job_.id_] == 5)
+					{
+						apdat_.DrawSeb(g, TYPE_GUESTOLDER_MENUSELECT, 125, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+					}
+					////パラメータ描画//////////////////////
+					//$pNo APPENDIX F-2
+					int uospX = 122;
+					int uocal;
+					int[] ucPara = cdata.disp_v;
+					for (int i = 0; i < 4; i++)
+					{
+						uocal = TYPE_VIDEO_END + i * 17;
+						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+						g.DrawRect(uospX, uocal, 91, 16);
+						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+						g.FillRect(uospX + 1, uocal + 1, 40, 15);
+						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+						g.DrawLine(uospX + 1 + TYPE_MDEV_CLERK_SELECT, uocal,  uospX + 1 + TYPE_MDEV_CLERK_SELECT, uocal + 15);
+						g.SetColor(SC_WINDOW_BLUE);
+						if (MyFormBase.Jp())
+						{
+							g.DrawString(data.ClerkData.PARAM_STR[i], uospX + 1 + 20, uocal + 3, 2);
+						}
+						else
+						{
+							int moji_up = 1;
+							PushFontSize(g, 9);
+							g.DrawString(data.ClerkData.PARAM_STR[i], uospX + 1 + 20, uocal + 3 + moji_up, 2);
+							BackFontSize(g);
+						}
+						int uoparabar = 0;
+						if (i == 3)
+						{
+							uoparabar = game.GameUtil.RateConvert(ucPara[i], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+						}
+						else
+						{
+							uoparabar = game.GameUtil.RateConvert(ucPara[i], 0, 999, 0, TYPE_STORE_START, true);
+						}
+						g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
+						g.FillRect(uospX + TYPE_MENU_SELECT, uocal + 1, uoparabar, 15);
+						g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+						if (i == 3)
+						{
+						       apdat_.DrawNumImage(g, 3, ucPara[i], uospX + TYPE_JOB_MASTER, uocal + 4, 0, 2);
+						}
+						else
+						{
+							apdat_.DrawNumImage(g, 14, ucPara[i], uospX + TYPE_JOB_MASTER, uocal + 4, 0, 2);
+						}
+					}
+
+					g.DrawImage(apdat_.resCom_.img[109], 41, 137);
+					int uothX = TYPE_JOB_CHANGE_SETSKILL;
+					int uotvY = 141;
+					int uotBarW = cdata.p_energy_ * 3 + 1;
+					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], uothX, uotvY, 0, 0, uotBarW, 5);
+					int uotBarH = game.GameUtil.RateConvert(cdata.now_energy_, 0, 100000, 0, 10, true) * 3;
+					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], uothX + 1, uotvY + 1, 1, 5, uotBarH, 3);
+					g.SetColor(Graphics.GetColorOfRGB(TYPE_TABLE_INFO, 103, 19));
+					g.DrawLine(uothX + uotBarW - 1, uotvY, uothX + uotBarW - 1, uotvY + 5 - 1);
+
+
+					//年収
+					//職業	Lv
+					uothX = 21;
+					int uokJobLv = 153;
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString("月給", uothX, uokJobLv);
+					g.DrawString(MyFormBase.YEN("円", cdata.salary_), uothX + TYPE_JIUSI_MANAGE, uokJobLv, 4);
+					uokJobLv += 18;
+					g.DrawString("" + cdata.job_.name_, uothX, uokJobLv);
+					int lvofs = 0;
+					if ( Language.GetLanguageCode() == "zh-CN")
+					{
+						lvofs = UPARROW_ADDH;
+					}
+					g.DrawString("Lv", uothX + TYPE_CHANGANXING_MAIN + lvofs, uokJobLv);
+					apdat_.DrawNumImage(g, 3, cdata.job_lv_[cdata.job_.id_], uothX + 110, uokJobLv);
+					//バー
+					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+					g.DrawRect(uothX - 2, uokJobLv - 3, 201, 17);
+					g.DrawLine(uothX + 124, uokJobLv - 3,  uothX + 124, uokJobLv + 16);
+					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+					g.FillRect(uothX + 124 + 1, uokJobLv - 3 + 1, 74, 16);
+					if ( Language.GetLanguageCode() == "zh-CN")
+					{
+						Font fm1rok = new Font();
+						int fmrok = fm1rok.GetSize();
+						fm1rok.SetSize(8, true);
+
+						g.SetFont(fm1rok);
+						g.SetColor(0, 247, 154);
+						g.DrawStringBold("经验值", uothX + 130, uokJobLv, -16777216);
+						fm1rok.SetSize(fmrok, true);
+						g.SetFont(fm1rok);
+					}
+					else
+					{
+						g.DrawImage(apdat_.resCom_.img[TYPE_PAYSALARY], uothX + 130, uokJobLv);
+					}
+					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					int yenNum = cdata.job_exp_[cdata.job_.id_];
+					if (cdata.job_lv_[cdata.job_.id_] == 5)
+					{
+						//もう取得できない
+						yenNum = 0;
+					}
+					g.DrawString("" + (yenNum), uothX + 197, uokJobLv - 2, 4);
+					uotBarH = game.GameUtil.RateConvert(yenNum, 0, cdata.job_.exp_lv_[cdata.job_lv_[cdata.job_.id_]], 0, TYPE_JOB_MASTER, true);
+					g.SetColor(Graphics.GetColorOfRGB(242, 17, 13));
+					g.FillRect(21 + 130, 181, uotBarH, 3);
+					g.SetColor(Graphics.GetColorOfRGB(6, TYPE_GUEST_STOREEVA, 5));
+					g.FillRect(21 + 130 + uotBarH, 181, TYPE_JOB_MASTER - uotBarH, 3); 
+				}
+				else if (page_ == 1)
+				{
+					//スキル
+					int uozfasOX;
+					int uozfin;
+					int uozfsokPY;
+					g.SetColor(SC_WINDOW_BLACK);
+					g.DrawString("装備スキル", 120, 95, 2);
+
+					uozfasOX = TYPE_STORE_START;
+					if ( En())
+					{
+						uozfasOX += 6;
+					}
+					for (int i = 0; i < 3; i++)
+					{
+						uozfsokPY = 108 + TYPE_GUEST_INFO_FROM_G * i;
+						g.DrawImage(apdat_.resCom_.img[110], uozfasOX, uozfsokPY, TYPE_FOODSEARCH_PLACE, 0, 145, TYPE_CLERK_INFO);
+						uozfin = TYPE_MDEV_CLERK_SELECT;
+						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, uozfasOX - uozfin / 2 - 10, uozfsokPY, 145 + uozfin, TYPE_CLERK_INFO, 131072 | i);
+						if (i == 0 && cdata.job_.learn_skillId[0] != -1)
+						{
+							g.DrawImage(apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN], 18, uozfsokPY + 2);
+						}
+						int uozfas = cdata.skill_equipId[i];
+						data.Skill skdata = null;
+						if (uozfas != -1)
+						{
+							skdata = apdat_.skill_[uozfas];
+						}
+						if (skdata == null)
+						{
+							g.SetColor(SC_WINDOW_GRAY);
+							//何もなし
+							g.DrawString("設定なし", uozfasOX + TYPE_AREA_INFO, uozfsokPY + 7, 2);
+						}
+						else
+						{
+							//skill名です
+							g.SetColor(SC_WINDOW_BLACK);
+							g.DrawString(skdata.dispName_, uozfasOX + TYPE_AREA_INFO, uozfsokPY + 7, 2);
+						}
+						if (skdata != null)
+						{
+							g.SetColor(Graphics.GetColorOfRGB(227, 234, 237));
+							int backfontsize = 0;
+							int uozfasYint = 0;
+							int fontNegx = 0;
+							if ( Language.GetLanguageCode() == "zh-CN")
+							{
+								Font fm1sok = new Font();
+								backfontsize = fm1sok.GetSize();
+								fm1sok.SetSize(8, true);
+
+								g.SetFont(fm1sok);
+								uozfasYint = 3;
+								fontNegx = -3;
+							}
+							g.DrawString("Lv", uozfasOX + 30 + 83 + fontNegx, uozfsokPY + 7 + uozfasYint);
+							if ( Language.GetLanguageCode() == "zh-CN")
+							{
+								Font fm1sok = new Font();
+								fm1sok.SetSize(backfontsize, true);
+
+								g.SetFont(fm1sok);
+							}
+							apdat_.DrawNumImage(g, 3, skdata.lv_, uozfasOX + 30 + 83 + 14, uozfsokPY + 6);
+						}
+					}
+					g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
+					g.DrawLine(uozfasOX - 1, 108, uozfasOX - 1, 183);
+					if(type_ != TYPE_CLERK_JOBOFFER)
+					{
+						apdat_.resCom_.seb[30].Draw(g, uozfasOX + 150, 113 + TYPE_GUEST_INFO_FROM_G * select_ + 8, apdat_.resCom_.img, -1);
+					}
+				}
+				else
+				{
+					if (ary1 == null)
+					{
+						//ありえない？
+						return;
+					}
+
+					int uozx;
+					int uozy;
+					int uop5 = page_ - 2;
+					for (int i = 0; i < 6; i++)
+					{
+						uozx = 19 + (i % 2) * 102;
+						uozy = TYPE_FOOD_EXPLAIN + (i / 2) * TYPE_CLERK_JOBSELECT;
+						int uop7 = uop5 * 6 + i;
+						if (uop7 >= ary1.Size())
+						{
+							break;
+						}
+						int[] chk_unit = (int[])ary1.ElementAt(uop7);
+						data.Job oJobData = apdat_.job_[chk_unit[0]];
+
+						g.SetColor(Graphics.GetColorOfRGB(215, 215, 215));
+						g.DrawRect(uozx, uozy, 99, 31);
+						g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
+						g.DrawRect(uozx + 1, uozy + 1, 97, 28);
+						g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
+						g.DrawLine(uozx + 1, uozy + 1 + TYPE_CLERK_INFO_FROM_ALL + 1,  uozx + 1 + MENUSET_TOPINDEX - 2, uozy + 30);
+						g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
+						g.FillRect(uozx + 2, uozy + 2, 96, 14);
+						g.SetColor(Graphics.GetColorOfRGB(254, 243, 233));
+						g.FillRect(uozx + 2, uozy + 17, 96, 12);
+						g.SetColor(Graphics.GetColorOfRGB(254, 241, 216));
+						g.DrawLine(uozx + 2, uozy + 16, uozx + 2 + TYPE_CHANGANXING_MAIN, uozy + 16);
+						g.SetColor(SC_WINDOW_BLACK);
+						g.DrawString(oJobData.name_, uozx + 6, uozy + 3);
+						int fontsize = 0;
+						int fonty = 0;
+						int fontneg = 0;
+						if (Language.GetLanguageCode() == "zh-CN")
+						{
+							Font fm1 = new Font();
+							fontsize = fm1.GetSize();
+							fm1.SetSize(8, true);
+							g.SetFont(fm1);
+							fonty = 3;
+							fontneg = -3;
+						}
+						g.DrawString("Lv", uozx + TYPE_NEW_DISH_INFO + fontneg, uozy + 18 + fonty);
+						if (Language.GetLanguageCode() == "zh-CN")
+						{
+							Font fm1 = new Font();
+							fm1.SetSize(fontsize, true);
+							g.SetFont(fm1);
+						}
+						apdat_.DrawNumImage(g, 3, chk_unit[1], uozx + TYPE_NEW_DISH_INFO + 16, uozy + 17);
+					} //end-for
+				}//if
+			}
+			else
+			{
+				_draw1_1(g);
+			}//if
+
+		}//_draw
+
+	}
+
+}

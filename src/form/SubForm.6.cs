@@ -1,0 +1,1427 @@
+using System.Collections.Generic;
+using java.lang;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+
+using data;
+using game;
+using main;
+using surface;
+
+namespace form
+{
+    public partial class SubForm : MyFormBase
+    {
+        private void _draw2(Graphics g)
+        {
+            Font font = g.GetFont(null);
+            int num12;
+            int num13;
+            int num15;
+            int num16;
+            if (this.type_ == TYPE_MENUSTREN_UP)
+            {
+                if (MyFormBase.Jp())
+                {
+                    this.apdat_.DrawWindow(g, 222, 183, 0, "メニュー");
+                }
+                else
+                {
+                    this.apdat_.DrawWindow(g, 222, 183, 0, MyFormBase.LT("ﾒﾆｭｰ"));
+                }
+                Food food = this.apdat_.food_[Menu.menuStren_foodId];
+                Menu menu = null;
+                int num = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set[Menu.menuSet_index];
+                if (num != MENUSET_TOPINDEX)
+                {
+                    menu = this.apdat_.menu_[num];
+                }
+                int num2 = PlayerData.menu_stren.GetMenuPrice() - menu.GetMenuPrice();
+                int num3 = PlayerData.menu_stren.menu_taste_ / 1000 - menu.menu_taste_ / 1000;
+                int num4 = PlayerData.menu_stren.menu_charm_ / 1000 - menu.menu_charm_ / 1000;
+                int num5 = Menu.COMPATIBILITY_MENUFOOD[menu.id_][food.id_];
+                if (this.page_ == 0)
+                {
+                    this.apdat_.DrawBox(g, 15, TYPE_AREA_START, 224, 194);
+                }
+                if (this.page_ == 0)
+                {
+                    g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 73f, 65f);
+                    if (this.frame_ < anime_strenFinish[0])
+                    {
+                        g.DrawImage(this.apdat_.resCom_.img[112], 112f, 80f, (float)(menu.icon_ % 15 * 16), (float)(menu.icon_ / 15 * 16), 16, 16);
+                        Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+                        if (this.frame_ < 5)
+                        {
+                        }
+                        else
+                        {
+                            if (this.frame_ < TYPE_GUEST_INFO_FROM_G)
+                            {
+                                int num6 = this.frame_ - 5;
+                                int rateOut = GameUtil.RateConvert(num6, 0, 19, TYPE_GET_GUEST, TYPE_CHANGANXING_FU, true);
+                                g.DrawImage(this.apdat_.resCom_.img[111], 112f, (float)(rateOut - 16), (float)(food.icon_ % 15 * 16), (float)(food.icon_ / 15 * 16), 16, 16);
+                            }
+                            else
+                            {
+                                if (this.frame_ < TYPE_STORE_START)
+                                {
+                                    int num7 = this.frame_ - 5 + 20;
+                                    int num8 = num7 % 8 * 3 / 8;
+                                    this.apdat_.DrawSeb(g, 120, TYPE_NEWGAME, this.apdat_.resCom_.seb[TYPE_JOB_CHANGE], this.apdat_.resCom_.img[TYPE_STORE_INFO_TOP], num8);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        g.DrawImage(this.apdat_.resCom_.img[112], 112f, 80f, (float)(menu.icon_ % 15 * 16), (float)(menu.icon_ / 15 * 16), 16, 16);
+                        Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+                    }
+                    g.SetColor(SC_WINDOW_BLACK);
+                    if (MyFormBase.Jp())
+                    {
+                        g.DrawString(menu.name_, 119f, 101f, 2);
+                    }
+                    else
+                    {
+                        MyFormBase.PushFontSize(g, 10);
+                        g.DrawString(menu.name_, 119f, 101f, 2);
+                        MyFormBase.BackFontSize(g);
+                    }
+                    bool isPlus = true;
+                    if (num5 == 0 || num5 == 1)
+                    {
+                        isPlus = false;
+                    }
+                    else
+                    {
+                        if (num2 == 0 && num3 == 0 && num4 == 0)
+                        {
+                            isPlus = false;
+                        }
+                    }
+                    int num9 = 132;
+                    int[] array = new int[]
+                    {
+                        TYPE_TABLE_CHANGE,
+                        192
+                    };
+                    for (int j = 0; j < array.Length; j++)
+                    {
+                        int duration = 0;
+                        if (this.frame_ < this.anime_strenFinish[6])
+                        {
+                            this.p_data.Draw_miniChara(g, array[j], num9, -1, j % 2, true);
+                        }
+                        else
+                        {
+                            if (!isPlus || (num2 == 0 && num3 == 0 && num4 == 0))
+                            {
+                                this.p_data.Draw_miniChara(g, array[j], num9, this.frame_ - this.anime_strenFinish[6], j % 2, isPlus);
+                            }
+                            else
+                            {
+                                this.p_data.Draw_miniChara(g, array[j], num9, this.frame_ - this.anime_strenFinish[6] - duration, j % 2, isPlus);
+                            }
+                        }
+                    }
+                    if (this.frame_ >= this.anime_strenFinish[6])
+                    {
+                        if (num5 == 4 || num5 == 0)
+                        {
+                            int num10 = 1;
+                            if (num5 == 4)
+                            {
+                                num10 = 0;
+                            }
+                            int num11 = this.frame_ % 19;
+                            if (num11 < 4)
+                            {
+                                num9 = 2;
+                            }
+                            else
+                            {
+                                num9 = 0;
+                            }
+                            this.apdat_.DrawSeb(g, 120, TYPE_STORE_NEWOPEN + num9, this.apdat_.resCom_.seb[TYPE_JOB_MASTER], this.apdat_.resCom_.img[TYPE_MENUPROVIDE], num10);
+                        }
+                    }
+                    for (int k = 0; k < 3; k++)
+                    {
+                        num12 = TYPE_CLERK_INFO;
+                        num13 = 142 + k * 19;
+                        g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+                        g.DrawRect((float)num12, (float)num13, 187f, 16f);
+                        g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+                        g.FillRect((float)(num12 + 1), (float)(num13 + 1), 56f, 15f);
+                        g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+                        g.DrawLine((float)(num12 + 1 + TYPE_FOODSEARCH_PLACE), (float)num13, (float)(num12 + 1 + TYPE_FOODSEARCH_PLACE), (float)(num13 + 15), 1f);
+                        g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+                        g.DrawLine((float)(num12 + 1 + 128), (float)num13, (float)(num12 + 1 + 128), (float)(num13 + 15), 1f);
+                        g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+                        g.FillRect((float)(num12 + 1 + 128 + 1), (float)(num13 + 1), 57f, 15f);
+                        g.SetColor(SC_WINDOW_BLUE);
+                        if (MyFormBase.Jp())
+                        {
+                            if (k == 0)
+                            {
+                                g.DrawString("販売価格", (float)(num12 + 30), (float)(num13 + 3), 2);
+                            }
+                            else
+                            {
+                                if (k == 1)
+                                {
+                                    g.DrawString("味", (float)(num12 + 30), (float)(num13 + 3), 2);
+                                }
+                                else
+                                {
+                                    if (k == 2)
+                                    {
+                                        g.DrawString("魅力", (float)(num12 + 30), (float)(num13 + 3), 2);
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            int num14 = 1;
+                            MyFormBase.PushFontSize(g, 10);
+                            if (k == 0)
+                            {
+                                g.DrawString("販売価格", (float)(num12 + 30), (float)(num13 + 3 + num14), 2);
+                            }
+                            else
+                            {
+                                if (k == 1)
+                                {
+                                    g.DrawString("味", (float)(num12 + 30), (float)(num13 + 3 + num14), 2);
+                                }
+                                else
+                                {
+                                    if (k == 2)
+                                    {
+                                        g.DrawString("魅力", (float)(num12 + 30), (float)(num13 + 3 + num14), 2);
+                                    }
+                                }
+                            }
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    num12 = 0;
+                    num13 = 0;
+                    num15 = TYPE_AREA_START;
+                    num16 = 145;
+                    num12 = num15 + 136;
+                    num13 = num16;
+                    if (this.frame_ < this.anime_strenFinish[5])
+                    {
+                        int priceGrade = Menu.GetPriceGrade(menu.GetMenuPrice());
+                        this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                        priceGrade = Menu.GetMenuPGrade(menu.menu_taste_);
+                        this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                        priceGrade = Menu.GetMenuPGrade(menu.menu_charm_);
+                        this.apdat_.DrawSeb(g, num12, num13 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                    }
+                    else
+                    {
+                        if (this.frame_ < this.anime_strenFinish[6])
+                        {
+                            int num17 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[5], this.anime_strenFinish[6] - 15, 24, 12, true);
+                            g.ClipRect((float)(num12 - 10), (float)num13, 20f, 12f, true);
+                            int priceGrade2 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
+                            if (priceGrade2 != Menu.GetPriceGrade(menu.GetMenuPrice()))
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            g.PopClip();
+                            g.ClipRect((float)(num12 - 10), (float)(num13 + 19), 20f, 12f, true);
+                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
+                            if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_taste_))
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + 19 + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + 19 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            g.PopClip();
+                            g.ClipRect((float)(num12 - 10), (float)(num13 + TYPE_MDEV_MENU_SELECT), 20f, 12f, true);
+                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
+                            if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_charm_))
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + TYPE_MDEV_MENU_SELECT + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawSeb(g, num12, num13 + TYPE_MDEV_MENU_SELECT + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                            }
+                            g.PopClip();
+                        }
+                        else
+                        {
+                            int priceGrade3 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                        }
+                    }
+                    num12 = num15 + TYPE_CHANGANXING_MAIN;
+                    num13 = num16 + 19;
+                    if (this.frame_ < this.anime_strenFinish[2])
+                    {
+                        this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_taste_ / 1000), num12, num13, 0, 4);
+                        this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000), num12, num13 + 19, 0, 4);
+                    }
+                    else
+                    {
+                        if (this.frame_ < this.anime_strenFinish[3])
+                        {
+                            int rateOut2 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_taste_ / 1000), (int)(menu.menu_taste_ / 1000 + num3), true);
+                            int rateOut3 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_charm_ / 1000), (int)(menu.menu_charm_ / 1000 + num4), true);
+                            this.apdat_.DrawNumImage(g, 6, (long)rateOut2, num12, num13, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, (long)rateOut3, num12, num13 + 19, 0, 4);
+                        }
+                        else
+                        {
+                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_taste_ / 1000 + num3), num12, num13, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + num4), num12, num13 + 19, 0, 4);
+                        }
+                    }
+                    num12 = num15 + TYPE_CHANGANXING_FU;
+                    num13 = num16;
+                    if (MyFormBase.Jp())
+                    {
+                        if (this.frame_ < this.anime_strenFinish[2])
+                        {
+                            this.apdat_.DrawNumImageComma(g, 6, menu.GetMenuPrice(), num12 - 9, num13, 0, 1, 4);
+                        }
+                        else
+                        {
+                            if (this.frame_ < this.anime_strenFinish[3])
+                            {
+                                int rateOut4 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, menu.GetMenuPrice(), PlayerData.menu_stren.GetMenuPrice(), true);
+                                this.apdat_.DrawNumImageComma(g, 6, rateOut4, num12 - 9, num13, 0, 1, 4);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawNumImageComma(g, 6, PlayerData.menu_stren.GetMenuPrice(), num12 - 9, num13, 0, 1, 4);
+                            }
+                        }
+                        this.apdat_.DrawSeb(g, num12 - 9, num13, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 12);
+                    }
+                    else
+                    {
+                        if (this.frame_ < this.anime_strenFinish[2])
+                        {
+                            this.apdat_.DrawMoney_en(g, 6, (long)menu.GetMenuPrice(), num12 - 9 + 8, num13, 0, 0, 4);
+                        }
+                        else
+                        {
+                            if (this.frame_ < this.anime_strenFinish[3])
+                            {
+                                int rateOut5 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, menu.GetMenuPrice(), PlayerData.menu_stren.GetMenuPrice(), true);
+                                this.apdat_.DrawMoney_en(g, 6, (long)rateOut5, num12 - 9 + 8, num13, 0, 0, 4);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawMoney_en(g, 6, (long)PlayerData.menu_stren.GetMenuPrice(), num12 - 9 + 8, num13, 0, 0, 4);
+                            }
+                        }
+                    }
+                    if (this.frame_ >= this.anime_strenFinish[0])
+                    {
+                        int num18 = 0;
+                        int num19 = 12;
+                        int value = (int)GameUtil.SetVStop(-5000f, num19 / 2);
+                        int value2 = (int)GameUtil.SetAStop(-5000f, num19 / 2);
+                        num15 = 163;
+                        int num20 = this.frame_ - this.anime_strenFinish[0];
+                        if (num20 >= num19)
+                        {
+                            num20 = 0;
+                        }
+                        if (num20 >= 0)
+                        {
+                            int num21 = value * num20 + value2 * num20 * (num20 + 1) / 2;
+                            num18 = font.StringWidth(JString.ValueOf(num2)) + 9;
+                            if (num2 < 0)
+                            {
+                                num18 -= 8;
+                            }
+                            if (MyFormBase.Jp())
+                            {
+                                if (num2 >= 0)
+                                {
+                                    this.apdat_.DrawNumImage(g, 6, (long)num2, num15 - num18 / 2 + 10, 145 + num21 / 1000, 0, 1);
+                                    this.apdat_.DrawSeb(g, num15 - num18 / 2, 145 + num21 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                }
+                                else
+                                {
+                                    this.apdat_.DrawNumImage(g, 12, (long)(-num2), num15 - num18 / 2 + 10, 145 + num21 / 1000, 0, 1);
+                                    this.apdat_.DrawSeb(g, num15 - num18 / 2, 145 + num21 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                                }
+                            }
+                            else
+                            {
+                                int num22 = num2;
+                                bool flag = AppData.GetInstance().sysSave_.ints[14] == 1;
+                                if (flag)
+                                {
+                                    num22 /= 100;
+                                }
+                                num18 = 10 + StringEx.Length(JString.ValueOf(num22)) * 8;
+                                int num23 = 2;
+                                if (num2 >= 0)
+                                {
+                                    this.apdat_.DrawMoney_en(g, 6, (long)num2, num15 - num18 / 2 + 10 + num23, 145 + num21 / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawSeb(g, num15 - num18 / 2 + num23, 145 + num21 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                }
+                                else
+                                {
+                                    this.apdat_.DrawMoney_en(g, 15, (long)(-num2), num15 - num18 / 2 + 10 + num23, 145 + num21 / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawSeb(g, num15 - num18 / 2 + num23, 145 + num21 / 1000, this.apdat_.resCom_.seb[15], this.apdat_.resCom_.img[21], 15);
+                                }
+                            }
+                        }
+                        num20 = this.frame_ - this.anime_strenFinish[0] - 10;
+                        if (num20 >= num19)
+                        {
+                            num20 = 0;
+                        }
+                        if (num20 >= 0)
+                        {
+                            int num24 = value * num20 + value2 * num20 * (num20 + 1) / 2;
+                            num18 = font.StringWidth(JString.ValueOf(num3)) + 9;
+                            if (num3 < 0)
+                            {
+                                num18 -= 8;
+                            }
+                            if (num3 >= 0)
+                            {
+                                this.apdat_.DrawNumImage(g, 6, (long)num3, num15 - num18 / 2 + 10, 164 + num24 / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 164 + num24 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawNumImage(g, 12, (long)(-num3), num15 - num18 / 2 + 10, 164 + num24 / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 164 + num24 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                            }
+                        }
+                        num20 = this.frame_ - this.anime_strenFinish[0] - 20;
+                        if (num20 >= num19)
+                        {
+                            num20 = 0;
+                        }
+                        if (num20 >= 0)
+                        {
+                            int num25 = value * num20 + value2 * num20 * (num20 + 1) / 2;
+                            num18 = font.StringWidth(JString.ValueOf(num4)) + 9;
+                            if (num4 < 0)
+                            {
+                                num18 -= 8;
+                            }
+                            if (num4 >= 0)
+                            {
+                                this.apdat_.DrawNumImage(g, 6, (long)num4, num15 - num18 / 2 + 10, 183 + num25 / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 183 + num25 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                            }
+                            else
+                            {
+                                this.apdat_.DrawNumImage(g, 12, (long)(-num4), num15 - num18 / 2 + 10, 183 + num25 / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 183 + num25 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    if (this.page_ == 1)
+                    {
+                        this.apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+                        int xofs = -2;
+                        int yofs = 11;
+                        this.DrawGraph_menuElement(g, xofs, yofs, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, this.frame2_);
+                        GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+                        this.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+                        num15 = 144;
+                        num16 = TYPE_CHANGE_NOWSTOREINDEX;
+                        int[] v_param_ = PlayerData.menu_stren.v_param_;
+                        for (int l = 0; l < 8; l++)
+                        {
+                            num13 = num16 + 14 * l;
+                            this.apdat_.DrawSeb(g, num15 - 2, num13, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], l);
+                            g.SetColor(SC_WINDOW_BLACK);
+                            int num26 = 0;
+                            if (PlayerData.mdev_graphParam2[l] > PlayerData.mdev_graphParam1[l])
+                            {
+                                num26 = 6;
+                            }
+                            else
+                            {
+                                if (PlayerData.mdev_graphParam2[l] == PlayerData.mdev_graphParam1[l])
+                                {
+                                    num26 = 14;
+                                }
+                                else
+                                {
+                                    num26 = 12;
+                                }
+                            }
+                            this.apdat_.DrawNumImage(g, num26, (long)v_param_[l], num15 + TYPE_MEDAL_GET, num13 + 1, 0, 4);
+                            g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
+                            g.DrawRect((float)(num15 - 6), (float)(num13 - 1), 85f, 13f);
+                        }
+                    }
+                }
+                int num27 = 209;
+                bool send_scrollCheck = false;
+                if (this.frame_ >= this.anime_strenFinish[6])
+                {
+                    send_scrollCheck = true;
+                }
+                this.Draw_btmMsg(g, "了解", num27 - 2, send_scrollCheck, send_scrollCheck);
+                this.apdat_.DrawEffectSubWin(g);
+            }
+            else
+            {
+                if (this.type_ == TYPE_MDEV_FOOD_SELECT || this.type_ == TYPE_MENUSTREN_FOODSELECT)
+                {
+                    int num28 = 1;
+                    this.apdat_.DrawWindow(g, 217, 160 + num28, 0, MyFormBase.LT("食材 <0>/<1>", string.Concat(new object[]
+                    {
+                        this.page_ + 1,
+                        '\t',
+                        Menu.subwin_disp.Length
+                    })));
+                    GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                    GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                    this.apdat_.DrawBox(g, 20, TYPE_STORE_EXTEND - num28 / 2, 221, TYPE_STORE_EXTEND - num28 / 2 + 106);
+                    num16 = TYPE_STORE_MOVE - num28 / 2;
+                    g.SetColor(SC_WINDOW_BLACK);
+                    g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[this.page_]], 30f, (float)num16, 1);
+                    g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
+                    g.DrawString(MyFormBase.LT("全 <0>種", (long)Menu.subwin_disp[this.page_].Size()), 173f, (float)num16);
+                    num16 = 196 - num28 / 2;
+                    Menu menu2 = null;
+                    if (this.type_ == TYPE_MDEV_FOOD_SELECT)
+                    {
+                        menu2 = PlayerData.menuDev_selectMenu;
+                    }
+                    else
+                    {
+                        if (this.type_ == TYPE_MENUSTREN_FOODSELECT)
+                        {
+                            int num30 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set[Menu.menuSet_index];
+                            if (num30 != MENUSET_TOPINDEX)
+                            {
+                                menu2 = this.apdat_.menu_[num30];
+                            }
+                        }
+                    }
+                    if (menu2 == null)
+                    {
+                        return;
+                    }
+                    int num31 = ((JInteger)Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
+                    if (num31 == -1)
+                    {
+                    }
+                    else
+                    {
+                        if (MyFormBase.Jp())
+                        {
+                            Food food2 = this.apdat_.food_[num31];
+                            g.SetColor(SC_WINDOW_BLACK);
+                            string str = MyFormBase.LT("<0>との相性：", menu2.name_);
+                            if (Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food2.id_] <= 1)
+                            {
+                                str = str + "<co=FF6419>" + Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food2.id_]] + "</co>";
+                            }
+                            else
+                            {
+                                if (Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food2.id_] == 2)
+                                {
+                                    str = str + "<co=5C331F>" + Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food2.id_]] + "</co>";
+                                }
+                                else
+                                {
+                                    str = str + "<co=0064FF>" + Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food2.id_]] + "</co>";
+                                }
+                            }
+                            g.DrawString2(str, 120f, (float)num16, 2);
+                        }
+                        else
+                        {
+                            MyFormBase.PushFontSize(g, 10);
+                            int num32 = 1;
+                            Food food3 = this.apdat_.food_[num31];
+                            g.SetColor(SC_WINDOW_BLACK);
+                            string text = MyFormBase.LT("<0>との相性：", menu2.name_);
+                            int num33 = font.StringWidth(text);
+                            string ltstr = string.Empty;
+                            if (Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food3.id_] <= 1)
+                            {
+                                ltstr = "<co=FF6419>" + MyFormBase.LT(Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food3.id_]]) + "</co>";
+                            }
+                            else
+                            {
+                                if (Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food3.id_] == 2)
+                                {
+                                    ltstr = "<co=5C331F>" + MyFormBase.LT(Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food3.id_]]) + "</co>";
+                                }
+                                else
+                                {
+                                    ltstr = "<co=0064FF>" + MyFormBase.LT(Menu.MATCH_STR[Menu.COMPATIBILITY_MENUFOOD[menu2.id_][food3.id_]]) + "</co>";
+                                }
+                            }
+                            int num34 = font.StringWidth(ltstr) - font.StringWidth("<co=FF6419></co>");
+                            int num35 = num33 + num34;
+                            g.DrawString2(text, (float)(120 - num35 / 2), (float)(num16 + num32), 1);
+                            g.DrawString2(ltstr, (float)(120 + num35 / 2), (float)(num16 + num32), 4);
+                            MyFormBase.BackFontSize(g);
+                        }
+                    }
+                    num15 = 30;
+                    num16 = TYPE_GET_MONEY - num28 / 2;
+                    for (int m = 0; m < Menu.subwin_disp[this.page_].Size(); m++)
+                    {
+                        int num36 = m - this.scrollValue_;
+                        if (num36 >= 0)
+                        {
+                            if (num36 >= 6)
+                            {
+                                break;
+                            }
+                            num13 = num16 + 16 * num36;
+                            int num37 = ((JInteger)Menu.subwin_disp[this.page_].ElementAt(m)).IntValue();
+                            if (num37 == -1)
+                            {
+                                if (m == this.select_)
+                                {
+                                    g.SetColor(SC_WINDOW_SELECT);
+                                    g.FillRect((float)(num15 + 19), (float)(num13 + 1), 163f, 16f);
+                                }
+                                g.SetColor(SC_WINDOW_BLACK);
+                                if (MyFormBase.Jp())
+                                {
+                                    g.DrawString("食材を外す", (float)(num15 + 23), (float)(num13 + 3));
+                                }
+                                else
+                                {
+                                    MyFormBase.PushFontSize(g, 10);
+                                    g.DrawString("食材を外す", (float)(num15 + 23), (float)(num13 + 3 + 1));
+                                    MyFormBase.BackFontSize(g);
+                                }
+                            }
+                            else
+                            {
+                                Food food4 = this.apdat_.food_[num37];
+                                g.DrawImage(this.apdat_.resCom_.img[111], (float)num15, (float)num13, (float)(food4.icon_ % 15 * 16), (float)(food4.icon_ / 15 * 16), 16, 16);
+                                if (m == this.select_)
+                                {
+                                    g.SetColor(SC_WINDOW_SELECT);
+                                    g.FillRect((float)(num15 + 19), (float)(num13 + 1), 163f, 16f);
+                                }
+                                g.SetColor(SC_WINDOW_BLACK);
+                                if (food4.haveNum_ <= 0)
+                                {
+                                    g.SetColor(SC_WINDOW_GRAY);
+                                }
+                                if (MyFormBase.Jp())
+                                {
+                                    g.DrawString(food4.name_, (float)(num15 + 23), (float)(num13 + 3));
+                                }
+                                else
+                                {
+                                    MyFormBase.PushFontSize(g, 10);
+                                    g.DrawString(food4.name_, (float)(num15 + 23), (float)(num13 + 3 + 1));
+                                    MyFormBase.BackFontSize(g);
+                                }
+                                Draw_star(g, num15 + 89 + 20, num13 + 3, food4.star_, 6);
+                                g.DrawString(MyFormBase.LT("<0>個", (long)food4.haveNum_), (float)(num15 + 178), (float)(num13 + 3), 4);
+                                if (food4.new_)
+                                {
+                                    g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num15 - 4), (float)(num13 + 8));
+                                }
+                            }
+                            GameView.AddTouch(g, 11, num15 + 19, num13 + 1, 163, 16, 131072 | m, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+                        }
+                    }
+                    num15 = 30;
+                    num16 = TYPE_GET_MONEY - num28 / 2;
+                    this.apdat_.DrawVerticalScroll2(g, num15 + 192, num16 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[this.page_].Size() - 1, 6);
+                    num15 = 120;
+                    num16 = TYPE_TVNEWS - num28 / 2;
+                    int num38 = 169;
+                    if (this.udArrowCnt == 0)
+                    {
+                        TouchOption ytouch_option = TouchOption.Create();
+                        TouchOption ytouch_option2 = TouchOption.Create();
+                        GameView.AddTouch(g, 2, num15 - TYPE_GUEST_INFO_FROM_G - 5, num16, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option);
+                        GameView.AddTouch(g, 2, num15 - TYPE_GUEST_INFO_FROM_G - 5, num16 + num38, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option2);
+                    }
+                    else
+                    {
+                        TouchOption ytouch_option3 = TouchOption.Create();
+                        TouchOption ytouch_option4 = TouchOption.Create();
+                        GameView.AddTouch(g, TYPE_CLERK_ALL, num15, num16 + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, ytouch_option3.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
+                        GameView.AddTouch(g, TYPE_CLERK_ALL, num15, num16 + num38 - 23, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, ytouch_option4.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -15, 60));
+                    }
+                    int num39 = ((JInteger)Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
+                    if (num39 != -1)
+                    {
+                        Food food5 = this.apdat_.food_[num39];
+                        this.DrawEnExplainNotes(g, null, food5);
+                    }
+                }
+                else
+                {
+                    if (this.type_ == TYPE_MDEV_CLERK_SELECT)
+                    {
+                        this.apdat_.DrawWindow(g, 217, 185, 0, "シェフ選択");
+                        this.apdat_.DrawBox(g, 20, TYPE_SETLAYOUT, 221, 168);
+                        this.apdat_.DrawBox(g, 20, 170, 221, 211);
+                        int num40 = 24;
+                        int num41 = 60;
+                        g.SetColor(SC_WINDOW_BLACK);
+                        if (MyFormBase.Jp())
+                        {
+                            g.DrawString("料理人", (float)(num40 + 30), (float)num41);
+                            g.DrawString("回数", (float)(num40 + 108), (float)num41);
+                            g.DrawString("研究", (float)(num40 + 157), (float)num41);
+                        }
+                        else
+                        {
+                            int num42 = 0;
+                            MyFormBase.PushFontSize(g, 11);
+                            g.DrawString("料理人", (float)(num40 + 30), (float)(num41 + num42));
+                            g.DrawString("回数", (float)(num40 + 105), (float)(num41 + num42));
+                            g.DrawString("研究", (float)(num40 + 148), (float)(num41 + num42));
+                            MyFormBase.BackFontSize(g);
+                        }
+                        int num43 = ((JInteger)Menu.subwin_disp[0].ElementAt(this.select_)).IntValue();
+                        ClerkData clerkData = this.apdat_.clerkData_[num43];
+                        num41 = 187;
+                        g.SetColor(SC_WINDOW_BLACK);
+                        g.DrawString(clerkData.job_.name_, (float)(num40 + 40), (float)num41);
+                        int num44 = 0;
+                        if (Language.GetLanguageCode() == "zh-CN")
+                        {
+                            num44 = UPARROW_ADDH;
+                        }
+                        g.DrawString("Lv", (float)(num40 + 135 + num44), (float)num41);
+                        this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[clerkData.job_.id_], num40 + 150, num41, 0, 1);
+                        int[] disp_v = clerkData.disp_v;
+                        int num45;
+                        int num46;
+                        for (int n = 0; n < 2; n++)
+                        {
+                            num45 = TYPE_CLERK_INFO + n % 2 * TYPE_CHANGANXING_INFO;
+                            num46 = 202 + n / 2 * 21;
+                            g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+                            g.DrawRect((float)num45, (float)num46, 91f, 16f);
+                            g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
+                            g.FillRect((float)(num45 + 1), (float)(num46 + 1), 40f, 15f);
+                            g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
+                            g.DrawLine((float)(num45 + 1 + TYPE_MDEV_CLERK_SELECT), (float)num46, (float)(num45 + 1 + TYPE_MDEV_CLERK_SELECT), (float)(num46 + 15), 1f);
+                            g.SetColor(SC_WINDOW_BLUE);
+                            if (MyFormBase.Jp())
+                            {
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(num45 + 1 + 20), (float)(num46 + 3), 2);
+                            }
+                            else
+                            {
+                                MyFormBase.PushFontSize(g, 10);
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(num45 + 1 + 20), (float)(num46 + 3 + 1), 2);
+                                MyFormBase.BackFontSize(g);
+                            }
+                            int rateOut6 = 0;
+                            if (n == 1)
+                            {
+                                rateOut6 = GameUtil.RateConvert(disp_v[3], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+                            }
+                            else
+                            {
+                                rateOut6 = GameUtil.RateConvert(disp_v[2], 0, 999, 0, TYPE_STORE_START, true);
+                            }
+                            g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
+                            g.FillRect((float)(num45 + TYPE_MENU_SELECT), (float)(num46 + 1), (float)rateOut6, 15f);
+                            g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+                            g.DrawString(string.Empty + disp_v[n + 2], (float)(num45 + TYPE_JOB_MASTER), (float)(num46 + 3), 2);
+                        }
+                        num40 = 24;
+                        num41 = TYPE_CLERK_JOBOFFER;
+                        for (int num47 = 0; num47 < Menu.subwin_disp[0].Size(); num47++)
+                        {
+                            int num48 = num47 - this.scrollValue_;
+                            if (num48 >= 0)
+                            {
+                                if (num48 >= 6)
+                                {
+                                    break;
+                                }
+                                num46 = num41 + 17 * num48;
+                                if (num47 == this.select_)
+                                {
+                                    g.SetColor(SC_WINDOW_SELECT);
+                                    g.FillRect((float)num40, (float)num46, 190f, 16f);
+                                }
+                                GameView.AddTouch(g, 11, num40, num46, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+                                int num49 = ((JInteger)Menu.subwin_disp[0].ElementAt(num47)).IntValue();
+                                ClerkData clerkData2 = this.apdat_.clerkData_[num49];
+                                g.ClipRect((float)(num40 + 3), (float)num46, 16f, 16f, true);
+                                HumanManager.Draw_clerk(g, this.tempDisp_human, num40 + 11, num46 + TYPE_CLERK_INFO_FROM_MAIN, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+                                g.PopClip();
+                                g.SetColor(SC_WINDOW_BLACK);
+                                if (MyFormBase.Jp())
+                                {
+                                    g.DrawString(clerkData2.name_, (float)(num40 + TYPE_GUEST_INFO_FROM_G), (float)(num46 + 2));
+                                }
+                                else
+                                {
+                                    MyFormBase.PushFontSize(g, 10);
+                                    g.DrawString(clerkData2.name_, (float)(num40 + TYPE_GUEST_INFO_FROM_G - 2), (float)(num46 + 2 + 1));
+                                    MyFormBase.BackFontSize(g);
+                                }
+                                this.apdat_.DrawNumImage(g, 6, (long)clerkData2.study_num_, num40 + 125, num46 + 5, 0, 4);
+                                int num50 = clerkData2.disp_v[3];
+                                this.apdat_.DrawNumImage(g, 3, (long)num50, num40 + 178, num46 + 2, 0, 4);
+                            }
+                        }
+                        g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
+                        g.DrawLine(123f, 75f, 123f, 177f, 1f);
+                        g.DrawLine(165f, 75f, 165f, 177f, 1f);
+                        num40 = 24;
+                        num41 = TYPE_CLERK_JOBOFFER;
+                        this.apdat_.DrawVerticalScroll2(g, num40 + 198, num41 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[0].Size() - 1, 6);
+                        num40 = 120;
+                        num41 = TYPE_MENU_DEVELOP_FINISH;
+                        int num51 = 192;
+                        if (this.udArrowCnt == 0)
+                        {
+                            TouchOption ytouch_option5 = TouchOption.Create(2);
+                            TouchOption ytouch_option6 = TouchOption.Create(2);
+                            GameView.AddTouch(g, 2, num40 - TYPE_GUEST_INFO_FROM_G - 5, num41, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option5);
+                            GameView.AddTouch(g, 2, num40 - TYPE_GUEST_INFO_FROM_G - 5, num41 + num51 - 30, TYPE_NEW_DISH_INFO, 60, 1376456, ytouch_option6);
+                        }
+                        else
+                        {
+                            TouchOption ytouch_option7 = TouchOption.Create(2);
+                            TouchOption ytouch_option8 = TouchOption.Create(2);
+                            GameView.AddTouch(g, TYPE_CLERK_ALL, num40, num41 + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, ytouch_option7.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
+                            GameView.AddTouch(g, TYPE_CLERK_ALL, num40, num41 + num51 - 23, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, ytouch_option8.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, 15, 60));
+                        }
+                    }
+                    else
+                    {
+                        if (this.type_ == TYPE_MENU_SET || this.type_ == TYPE_GUESTOLDER_MENUSELECT)
+                        {
+                            this.apdat_.DrawWindow(g, 228, 200, 0, "店内メニュー");
+                            this.isBigMenu = true;
+                            this.apdat_.DrawBox(g, 9, TYPE_PAYSALARY_LIST, 231, 174);
+                            this.apdat_.DrawBox(g, 9, 176, 231, 217);
+                            int num52 = 0;
+                            int num53 = TYPE_TVNEWS;
+                            if (Menu.menuSet_index == MENUSET_TOPINDEX)
+                            {
+                                g.SetColor(SC_WINDOW_SELECT);
+                                g.FillRect(60f, (float)num53, 120f, 16f);
+                            }
+                            else
+                            {
+                                if (this.page_ == 0)
+                                {
+                                    GameView.AddTouch(g, 10, TYPE_AREA_START, num53, 140, 16, 917603);
+                                }
+                            }
+                            if (this.p_data.nowStoreNum >= 2 && this.page_ == 0)
+                            {
+                                int nowStoreNum = this.p_data.nowStoreNum;
+                                GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 1310720 | (Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+                                GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 1310720 | (Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+                            }
+                            g.SetColor(SC_WINDOW_BLACK);
+                            if (MyFormBase.Jp())
+                            {
+                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(num53 + 2), 2);
+                            }
+                            else
+                            {
+                                int num54 = 1;
+                                MyFormBase.PushFontSize(g, 10);
+                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + " " + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(num53 + 2 + num54), 2);
+                                MyFormBase.BackFontSize(g);
+                            }
+                            num52 = 20;
+                            num53 = TYPE_NEW_DISH;
+                            int num55 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set.Length;
+                            int[] menu_set = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
+                            List<int> list = new List<int>();
+                            this.allList.Clear();
+                            for (int num56 = 0; num56 < num55; num56++)
+                            {
+                                if (menu_set[num56] != MENUSET_TOPINDEX)
+                                {
+                                    this.allList.Add(this.apdat_.menu_[menu_set[num56]]);
+                                }
+                            }
+                            this.AllList = this.allList;
+                            list.Clear();
+                            for (int num57 = 0; num57 < num55; num57++)
+                            {
+                                num15 = num52 + TYPE_JOB_MASTER * (num57 % 3);
+                                num16 = num53 + TYPE_CLERK_MANAGER * (num57 / 3);
+                                g.SetColor(Graphics.GetColorOfRGB(236, 211, 206));
+                                g.DrawRect((float)num15, (float)num16, 65f, 27f);
+                                if (this.page_ == 0)
+                                {
+                                    if (menu_set[num57] == MENUSET_TOPINDEX)
+                                    {
+                                        int num58 = 10;
+                                        int num59 = 10;
+                                        GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, num15 - num58 / 2, num16 - num59 / 2, TYPE_GET_NEWMENU + num58, TYPE_CLERK_INFO_FROM_MAIN + num59, 917504 | num57);
+                                    }
+                                    else
+                                    {
+                                        GameView.AddTouch(g, 10, num15, num16, TYPE_GET_NEWMENU, TYPE_CLERK_INFO_FROM_MAIN, 917504 | num57, TouchOption.Create(16).Margin(10, 10, 0, 0));
+                                    }
+                                }
+                                if (menu_set[num57] == MENUSET_TOPINDEX)
+                                {
+                                    g.SetColor(Graphics.GetColorOfRGB(220, 225, 228));
+                                    g.FillRect((float)(num15 + 1), (float)(num16 + 1), 64f, 26f);
+                                    g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
+                                    g.DrawString("設定なし", (float)(num15 + 11), (float)(num16 + 8));
+                                }
+                                else
+                                {
+                                    Menu menu3 = this.apdat_.menu_[menu_set[num57]];
+                                    if (num57 == Menu.menuSet_index)
+                                    {
+                                        g.SetColor(SC_WINDOW_SELECT);
+                                        g.FillRect((float)num15, (float)num16, 66f, 28f);
+                                    }
+                                    g.DrawImage(this.apdat_.resCom_.img[112], (float)(num15 + 7), (float)(num16 + 1), (float)(menu3.icon_ % 15 * 16), (float)(menu3.icon_ / 15 * 16), 16, 16);
+                                    Draw_star(g, num15 + TYPE_CLERK_INFO_FROM_MAIN, num16 + 3, menu3.rank_, 6);
+                                    if (MyFormBase.Jp())
+                                    {
+                                        this.apdat_.DrawNumImageComma(g, 14, menu3.GetMenuPrice(), num15 + TYPE_PAYSALARY, num16 + 17, 0, 0, 4);
+                                        this.apdat_.DrawSeb(g, num15 + TYPE_PAYSALARY, num16 + 17, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+                                    }
+                                    else
+                                    {
+                                        this.apdat_.DrawMoney_en(g, 14, (long)menu3.GetMenuPrice(), num15 + TYPE_PAYSALARY + 8, num16 + 17, 0, 0, 4);
+                                    }
+                                    if (menu3.new_)
+                                    {
+                                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num15 + 3), (float)(num16 + 13));
+                                    }
+                                }
+                            }
+                            if (this.page_ == 0)
+                            {
+                                if (Menu.menuSet_index == MENUSET_TOPINDEX)
+                                {
+                                    num15 = num52 + TYPE_NEW_DISH_INFO;
+                                    num16 = num53 - 21;
+                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + TYPE_JOB_CHANGE + TYPE_CLERK_INFO_FROM_ALL), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                }
+                                else
+                                {
+                                    num15 = num52 + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
+                                    num16 = num53 + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
+                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + TYPE_JOB_CHANGE), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                }
+                            }
+                            if (Menu.menuSet_index == MENUSET_TOPINDEX)
+                            {
+                            }
+                            else
+                            {
+                                int[] menu_set2 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
+                                if (menu_set2[Menu.menuSet_index] != MENUSET_TOPINDEX)
+                                {
+                                    Menu menu4 = this.apdat_.menu_[menu_set2[Menu.menuSet_index]];
+                                    num15 = TYPE_CLERK_INFO;
+                                    num16 = 193;
+                                    g.DrawImage(this.apdat_.resCom_.img[112], (float)num15, (float)num16, (float)(menu4.icon_ % 15 * 16), (float)(menu4.icon_ / 15 * 16), 16, 16);
+                                    g.SetColor(SC_WINDOW_BLACK);
+                                    g.DrawString(menu4.name_, (float)(num15 + 24), (float)(num16 + 2));
+                                    g.SetColor(SC_WINDOW_BLUE);
+                                    if (MyFormBase.Jp())
+                                    {
+                                        g.DrawString("味", 72f, 211f);
+                                        g.DrawString("魅力", 153f, 211f);
+                                    }
+                                    else
+                                    {
+                                        int num60 = 1;
+                                        MyFormBase.PushFontSize(g, 10);
+                                        g.DrawString("味", 66f, (float)(211 + num60));
+                                        g.DrawString("魅力", 147f, (float)(211 + num60));
+                                        MyFormBase.BackFontSize(g);
+                                    }
+                                    int priceGrade4 = Menu.GetMenuPGrade(menu4.menu_taste_);
+                                    this.apdat_.DrawSeb(g, 110, 223, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade4);
+                                    priceGrade4 = Menu.GetMenuPGrade(menu4.menu_charm_);
+                                    this.apdat_.DrawSeb(g, 197, 223, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade4);
+                                }
+                            }
+                            if (this.page_ == 1)
+                            {
+                                num15 = 17 + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
+                                num16 = TYPE_CHANGANXING_INFO + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
+                                int w = TYPE_STORE_EXTEND;
+                                int h = TYPE_CLERK_INFO;
+                                int num61 = g.GetOriginY() + num16 + h * 3 - (GameForm.VIEW_Y + GameForm.VIEW_H);
+                                if (num61 > 0)
+                                {
+                                    num16 -= num61;
+                                }
+                                int num62 = num15;
+                                num13 = num16;
+                                string[] array2 = new string[]
+                                {
+                                    "強化する",
+                                    "入れ替え",
+                                    "能力を見る"
+                                };
+                                g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+                                g.DrawRect((float)num62, (float)num13, (float)w, (float)(h * 3 + 1));
+                                for (int num63 = 0; num63 < array2.Length; num63++)
+                                {
+                                    num13 = num16 + h * num63;
+                                    g.SetColor(Graphics.GetColorOfRGB(TYPE_VIDEO_END, TYPE_MENUSTREN_UP, 12));
+                                    g.DrawRect((float)(num62 + 1), (float)(num13 + 1), (float)(w - 2), (float)(h - 1));
+                                    if (num63 == this.select_)
+                                    {
+                                        g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+                                    }
+                                    else
+                                    {
+                                        g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+                                    }
+                                    g.FillRect((float)(num62 + 2), (float)(num13 + 2), (float)(w - 3), (float)(h - 2));
+                                    int num64 = TYPE_PUMPKIN;
+                                    int num65 = TYPE_MDEV_CLERK_SELECT;
+                                    GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, num62 + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | num63);
+                                    g.SetColor(SC_WINDOW_WHITE);
+                                    g.DrawString(array2[num63], (float)(num62 + (w / 2 + 1)), (float)(num13 + (h - 12) / 2 + 1), 2);
+                                    if (num63 == this.select_)
+                                    {
+                                        this.apdat_.resCom_.seb[30].Draw(g, (float)(num62 + w + 3), (float)(num13 + h / 2 - 1), this.apdat_.resCom_.img, -1);
+                                    }
+                                }
+                                GameView.AddTouch(4, 22, TouchOption.Create(2));
+                            }
+                        }
+                        else
+                        {
+                            if (this.type_ == TYPE_LEADER_STUDY)
+                            {
+                                this.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
+                                this.apdat_.DrawBox(g, 9, TYPE_FOODSEARCH_PLACE, 227, 217);
+                                g.SetColor(SC_WINDOW_BLACK);
+                                g.DrawString("経営計画を指示", 120f, 53f, 2);
+                                num15 = 20;
+                                num16 = TYPE_REFORM;
+                                for (int n2 = 0; n2 < this.p_data.now_store.Length; n2++)
+                                {
+                                    Store store = this.p_data.now_store[n2];
+                                    if (store != null)
+                                    {
+                                        ManagePlan managePlan = null;
+                                        if (store.acting_leaderInstructId_ != -1)
+                                        {
+                                            managePlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
+                                        }
+                                        int num66 = num15;
+                                        num13 = num16 + TYPE_TVNEWS * n2;
+                                        if (managePlan != null)
+                                        {
+                                            g.DrawImage(this.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)(num66 + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
+                                        }
+                                        g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
+                                        g.DrawLine(12f, (float)(num13 + TYPE_STORE_START), 225f, (float)(num13 + TYPE_STORE_START), 1f);
+                                        g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
+                                        if (managePlan != null)
+                                        {
+                                            g.DrawString(managePlan.name_, (float)(num66 + 24), (float)(num13 + TYPE_MENU_INFO), 2);
+                                        }
+                                        else
+                                        {
+                                            g.DrawString("設定なし", (float)(num66 + 24), (float)(num13 + TYPE_MENU_INFO), 2);
+                                        }
+                                        if (n2 == this.select_)
+                                        {
+                                            g.SetColor(SC_WINDOW_SELECT);
+                                            g.FillRect((float)(num66 + TYPE_FOODSEARCH_LIST), (float)num13, 143f, 17f);
+                                        }
+                                        if (managePlan != null)
+                                        {
+                                            g.SetColor(SC_WINDOW_BLUE);
+                                            g.DrawString(managePlan.name_, (float)(num66 + 132), (float)(num13 + 3), 2);
+                                        }
+                                        else
+                                        {
+                                            g.SetColor(SC_WINDOW_GRAY);
+                                            g.DrawString("設定なし", (float)(num66 + 132), (float)(num13 + 3), 2);
+                                        }
+                                        g.SetColor(SC_WINDOW_BLACK);
+                                        if (managePlan != null)
+                                        {
+                                            g.DrawString("実施中のこり", (float)(num66 + TYPE_MEDAL_GET), (float)(num13 + 19));
+                                            int num67 = managePlan.acting_cnt / 10800 + 1;
+                                            g.DrawString(MyFormBase.LT("", (long)num67), (float)(num66 + 191), (float)(num13 + 19), 4);
+                                        }
+                                        g.SetColor(SC_WINDOW_BLACK);
+                                        g.DrawString("担当", (float)(num66 + TYPE_MEDAL_GET), (float)(num13 + TYPE_MENU_GRAPH));
+                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(num66 + 119), (float)(num13 + TYPE_MENU_GRAPH));
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                if (this.type_ == TYPE_CHANGANXING_MAIN)
+                                {
+                                    this.apdat_.DrawWindowChangAnXing(g, 217, 175, 0, string.Empty);
+                                    int num68 = 240;
+                                    int xr = TYPE_PAYSALARY;
+                                    int num69 = GameForm.VIEW_Y / 2;
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(num69 + num68 / 2 - TYPE_STORE_POPULAR), 215f, 174f, 0, 0, 240, 143);
+                                    for (int num70 = 0; num70 < 4; num70++)
+                                    {
+                                        GameView.AddTouch(g, 4, 13 + num70 * xr, num69 + num68 / 2 - TYPE_STORE_POPULAR, xr, 174, 1441792 | this.page_ * 4 + num70);
+                                    }
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MENU_SELECT], (float)(15 - this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 12, 0, 4, 8);
+                                    GameView.AddTouch(g, 4, 15 - this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507329);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MENU_SELECT], (float)(218 + this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 8, 0, 4, 8);
+                                    GameView.AddTouch(g, 4, 218 + this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507330);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(num69 + num68 / 2 - TYPE_STORE_POPULAR - TYPE_GUEST_INFO_FROM_G), 63f, 22f, 0, 0, TYPE_GET_TABLE, 22);
+                                    GameView.AddTouch(g, 4, 166, num69 + num68 / 2 - TYPE_STORE_POPULAR - TYPE_GUEST_INFO_FROM_G, TYPE_GET_TABLE, 22, 1703936);
+                                }
+                                else
+                                {
+                                    if (this.type_ == TYPE_CHANGANXING_FU)
+                                    {
+                                        this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("菜品故事 "));
+                                        this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
+                                        int num71 = TYPE_JOB_CHANGE_SETSKILL;
+                                        g.SetColor(SC_WINDOW_BLACK);
+                                        MyFormBase.PushFontSize(g, 10);
+                                        g.DrawString("菜品故事详细介绍", 77f, (float)num71);
+                                        int num72 = 240;
+                                        int num73 = GameForm.VIEW_Y / 2;
+                                        Menu menu5 = this.apdat_.menu_[AppData.effortMenuList[AppData.effortMenuListNum]];
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 199f, 132f, 0, 0, 240, 143);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_AREA_INFO_FROM_M), 50f, 50f, 0, 0, TYPE_REFORM, 60);
+                                        g.SetColor(SC_WINDOW_BLACK);
+                                        MyFormBase.PushFontSize(g, 12);
+                                        g.DrawString(menu5.name_, 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 133), 2);
+                                        if (this.apdat_.save_.ints[TYPE_MDEV_MENU_SELECT + AppData.effortMenuListNum] < 1)
+                                        {
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 48f, 132f, 0, 0, TYPE_GUEST_INFOALL, 143);
+                                        }
+                                        if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] < 1)
+                                        {
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 48f, 132f, 0, 0, TYPE_FOODSEARCH_LIST, 143);
+                                        }
+                                        g.SetColor(SC_WINDOW_BLACK);
+                                        MyFormBase.PushFontSize(g, 6);
+                                        if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] >= 1 && this.apdat_.save_.ints[TYPE_MDEV_MENU_SELECT + AppData.effortMenuListNum] >= 1)
+                                        {
+                                            g.DrawString("魅力提升了10%", 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 112), 2);
+                                            g.DrawString("味道提升了10%", 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 119), 2);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MDEV_FOOD_SELECT], 90f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 113), 7f, 12f, 0, 0, 8, 10);
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (this.type_ == TYPE_VIDEO_END)
+                                        {
+                                            this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("视频奖励"));
+                                            this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
+                                            int num74 = TYPE_JOB_CHANGE_SETSKILL;
+                                            g.SetColor(SC_WINDOW_BLACK);
+                                            MyFormBase.PushFontSize(g, 10);
+                                            g.DrawString("获得视频奖励", 120f, (float)num74, 2);
+                                            int num75 = 240;
+                                            int num76 = GameForm.VIEW_Y / 2;
+                                            g.DrawString("观看视频获得随机食物", 120f, (float)(num76 + num75 / 2 - 30), 2);
+                                            g.DrawString(this.apdat_.food_[AppData.rewardFoodNum].name_ + "*1", 120f, (float)(num76 + num75 / 2 - 10), 2);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[111], 108f, (float)(num76 + num75 / 2 + 20), 24f, 24f, this.apdat_.food_[AppData.rewardFoodNum].icon_ % 15 * 16, this.apdat_.food_[AppData.rewardFoodNum].icon_ / 15 * 16, 16, 16);
+                                        }
+                                        else
+                                        {
+                                            if (this.type_ == TYPE_CHANGANXING_INFO)
+                                            {
+                                                this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("长安行"));
+                                                this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
+                                                int num77 = TYPE_JOB_CHANGE_SETSKILL;
+                                                g.SetColor(SC_WINDOW_BLACK);
+                                                MyFormBase.PushFontSize(g, 9);
+                                                g.DrawString("简介", 120f, (float)num77, 2);
+                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(num77 + TYPE_GUEST_INFO_FROM_G), 1);
+                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 15), 1);
+                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 30), 1);
+                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + TYPE_LEADER_STUDY), 1);
+                                                g.DrawString("的奖励，加油吧！", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 60), 1);
+                                            }
+                                            else
+                                            {
+                                                if (this.type_ == TYPE_LEADER_STUDY2)
+                                                {
+                                                    this.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
+                                                    this.apdat_.DrawBox(g, 9, TYPE_PAYSALARY, 227, 176);
+                                                    this.apdat_.DrawBox(g, 9, 178, 227, 216);
+                                                    if (this.ary1.Size() == 0)
+                                                    {
+                                                        return;
+                                                    }
+                                                    num16 = TYPE_AREA_INFO;
+                                                    g.SetColor(SC_WINDOW_BLACK);
+                                                    g.DrawString("内容", 48f, (float)num16);
+                                                    num15 = 13;
+                                                    num16 = TYPE_STORE_NEWOPEN;
+                                                    for (int n3 = this.scrollValue_; n3 < this.ary1.Size(); n3++)
+                                                    {
+                                                        int num78 = n3 - this.scrollValue_;
+                                                        if (num78 >= 5)
+                                                        {
+                                                            break;
+                                                        }
+                                                        ManagePlan managePlan2 = (ManagePlan)this.ary1.ElementAt(n3);
+                                                        int num66 = num15;
+                                                        num13 = num16 + 22 * num78;
+                                                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)num15, (float)num13, (float)(managePlan2.icon_ % 6 * 20), (float)(managePlan2.icon_ / 6 * 20), 20, 20);
+                                                        if (this.select_ == n3)
+                                                        {
+                                                            g.SetColor(SC_WINDOW_SELECT);
+                                                            g.FillRect((float)(num15 + 20), (float)(num13 + 2), 191f, 16f);
+                                                        }
+                                                        GameView.AddTouch(g, 11, num15 + 20, num13 + 2, 191, 16, 131072 | n3, TouchOption.Create(16).Margin(10, 10, 0, 0));
+                                                        MyFormBase.PushFontSize(g, 11);
+                                                        if (managePlan2.task_ == 12)
+                                                        {
+                                                            g.SetColor(SC_WINDOW_BLACK);
+                                                            g.DrawString(MyFormBase.LT("<0> <1>回", managePlan2.name_ + "\t" + this.p_data.extendable_num_), (float)(num15 + 20 + 2), (float)(num13 + 2 + 2));
+                                                        }
+                                                        else
+                                                        {
+                                                            g.SetColor(SC_WINDOW_BLACK);
+                                                            g.DrawString(managePlan2.name_, (float)(num15 + 20 + 2), (float)(num13 + 2 + 2));
+                                                        }
+                                                        MyFormBase.BackFontSize(g);
+                                                        MyFormBase.PushFontSize(g, 11);
+                                                        if (managePlan2.task_ == 11)
+                                                        {
+                                                            if (this.apdat_.save_.lngs[0] >= managePlan2.temp_minCost_)
+                                                            {
+                                                                g.SetColor(SC_WINDOW_BLUE);
+                                                            }
+                                                            else
+                                                            {
+                                                                g.SetColor(SC_WINDOW_RED);
+                                                            }
+                                                            g.DrawString(MyFormBase.YEN("円", (long)managePlan2.temp_minCost_) + "〜", (float)(num15 + 204), (float)(num13 + 2 + 2), 4);
+                                                        }
+                                                        else
+                                                        {
+                                                            if (managePlan2.task_ == 12)
+                                                            {
+                                                                if (this.apdat_.save_.lngs[0] >= managePlan2.temp_minCost_)
+                                                                {
+                                                                    g.SetColor(SC_WINDOW_BLUE);
+                                                                }
+                                                                else
+                                                                {
+                                                                    g.SetColor(SC_WINDOW_RED);
+                                                                }
+                                                                g.DrawString(MyFormBase.YEN("円", (long)managePlan2.temp_minCost_) + "〜", (float)(num15 + 204), (float)(num13 + 2 + 2), 4);
+                                                            }
+                                                            else
+                                                            {
+                                                                if (managePlan2.task_ == 2 || managePlan2.task_ == 4 || managePlan2.task_ == 3 || managePlan2.task_ == 12)
+                                                                {
+                                                                    if (this.apdat_.save_.lngs[0] >= managePlan2.temp_minCost_)
+                                                                    {
+                                                                        g.SetColor(SC_WINDOW_BLUE);
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        g.SetColor(SC_WINDOW_RED);
+                                                                    }
+                                                                    g.DrawString(MyFormBase.YEN("円", (long)managePlan2.temp_minCost_) + "〜", (float)(num15 + 204), (float)(num13 + 2 + 2), 4);
+                                                                }
+                                                                else
+                                                                {
+                                                                    if (this.apdat_.save_.lngs[0] >= managePlan2.cost_)
+                                                                    {
+                                                                        g.SetColor(SC_WINDOW_BLUE);
+                                                                    }
+                                                                    else
+                                                                    {
+                                                                        g.SetColor(SC_WINDOW_RED);
+                                                                    }
+                                                                    g.DrawString(MyFormBase.YEN("円", (long)managePlan2.cost_), (float)(num15 + 204), (float)(num13 + 2 + 2), 4);
+                                                                }
+                                                            }
+                                                        }
+                                                        MyFormBase.BackFontSize(g);
+                                                        if (managePlan2.new_)
+                                                        {
+                                                            g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num66 - 2), (float)(num13 + 9));
+                                                        }
+                                                    }
+                                                    this.apdat_.DrawVerticalScroll2(g, 228, TYPE_JOB_CHANGE_SETSKILL, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
+                                                    num15 = TYPE_AREA_START;
+                                                    num16 = 195;
+                                                    g.SetColor(SC_WINDOW_BLACK);
+                                                    if (MyFormBase.Jp())
+                                                    {
+                                                        this.textLay_.Draw(g, 9f, 190f);
+                                                    }
+                                                    else
+                                                    {
+                                                        this.textLay_.SetAnchor(TYPE_MENU_INFO);
+                                                        this.textLay_.Draw(g, 9f, 190f);
+                                                    }
+                                                }
+                                                else
+                                                {
+                                                    if (this.type_ == TYPE_TABLE_INFO)
+                                                    {
+                                                        this.apdat_.DrawWindow(g, 216, 160, 0, "テーブル情報");
+                                                        num15 = TYPE_LEADER_STUDY2;
+                                                        num16 = TYPE_STORE_MOVE;
+                                                        this.apdat_.DrawBox(g, 19, TYPE_STORE_MOVE, 116, 157);
+                                                        this.apdat_.DrawBox(g, 19, 158, 221, 181);
+                                                        this.apdat_.DrawBox(g, 119, TYPE_STORE_MOVE, 221, 157);
+                                                        SetMath setMath = this.apdat_.GetMaps()[this.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
+                                                        FurnitureSet furniture_set = setMath.furniture_set;
+                                                        if (furniture_set == null)
+                                                        {
+                                                            return;
+                                                        }
+                                                        num16 = TYPE_STORE_NEWOPEN;
+                                                        g.SetColor(SC_WINDOW_BLACK);
+                                                        g.DrawString(furniture_set.name_, 120f, (float)num16, 2);
+                                                        num16 = 196;
+                                                        g.SetColor(SC_WINDOW_BLUE);
+                                                        g.DrawString("タッチで入れ替えができます", 120f, (float)num16, 2);
+                                                        num15 = TYPE_MEDAL_GET;
+                                                        num16 = 101;
+                                                        g.ClipRect(22f, 89f, 91f, 62f, true);
+                                                        if (furniture_set.setSize_ == 1)
+                                                        {
+                                                            num16 += 12;
+                                                        }
+                                                        else
+                                                        {
+                                                            if (furniture_set.setSize_ == 2)
+                                                            {
+                                                                num15 += 6;
+                                                                num16 += 4;
+                                                            }
+                                                            else
+                                                            {
+                                                                if (furniture_set.setSize_ == 4)
+                                                                {
+                                                                    num15 -= 7;
+                                                                    num16 -= 2;
+                                                                }
+                                                            }
+                                                        }
+                                                        this.Draw_furnitureSet(g, num15, num16, furniture_set, setMath);
+                                                        g.PopClip();
+                                                        num15 = TYPE_GUEST_INFO_FROM_G;
+                                                        num16 = 153;
+                                                        g.SetColor(SC_WINDOW_BLACK);
+                                                        if (MyFormBase.Jp())
+                                                        {
+                                                            g.DrawString("ﾗﾝｸ", (float)num15, (float)num16);
+                                                            this.Draw_star(g, num15 + 21, num16 - 1, furniture_set.rank_, 13);
+                                                        }
+                                                        else
+                                                        {
+                                                            MyFormBase.PushFontSize(g, 10);
+                                                            g.DrawString("ﾗﾝｸ", (float)(num15 - 2), (float)(num16 + 1));
+                                                            this.Draw_star(g, num15 + 21 + 2, num16 - 1, furniture_set.rank_, 13);
+                                                            MyFormBase.BackFontSize(g);
+                                                        }
+                                                        num15 = 159;
+                                                        num16 = TYPE_FOOD_EXPLAIN;
+                                                        g.SetColor(SC_WINDOW_BLUE);
+                                                        if (MyFormBase.Jp())
+                                                        {
+                                                            g.DrawString("人気", (float)num15, (float)num16);
+                                                        }
+                                                        else
+                                                        {
+                                                            g.DrawString("人気", (float)(num15 + 12), (float)num16, 2);
+                                                        }
+                                                        int[] generationAry = FurnitureSet.GetGenerationAry(furniture_set);
+                                                        for (int num79 = 0; num79 < 3; num79++)
+                                                        {
+                                                            if (generationAry[num79] != -1)
+                                                            {
+                                                                num13 = 107 + 17 * num79;
+                                                                g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
+                                                                g.DrawLine(121f, (float)num13, 218f, (float)num13, 1f);
+                                                                g.DrawLine(121f, (float)(num13 + 17), 218f, (float)(num13 + 17), 1f);
+                                                                g.DrawLine(180f, (float)num13, 180f, (float)(num13 + 17 - 1), 1f);
+                                                                this.apdat_.DrawSeb(g, 124, num13 + 1, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generationAry[num79]);
+                                                                g.SetColor(SC_WINDOW_BLACK);
+                                                                if (MyFormBase.Jp())
+                                                                {
+                                                                    g.DrawString(Generation.NAME[generationAry[num79]], 141f, (float)(num13 + 3));
+                                                                }
+                                                                else
+                                                                {
+                                                                    MyFormBase.PushFontSize(g, 10);
+                                                                    g.DrawString(Generation.NAME[generationAry[num79]], 141f, (float)(num13 + 3 + 1));
+                                                                    MyFormBase.BackFontSize(g);
+                                                                }
+                                                                this.Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[num79]]);
+                                                            }
+                                                        }
+                                                        g.SetColor(SC_WINDOW_BLACK);
+                                                        num15 = 30;
+                                                        num16 = 176;
+                                                        if (MyFormBase.Jp())
+                                                        {
+                                                            g.DrawString(furniture_set.explain_, (float)num15, (float)num16);
+                                                        }
+                                                        else
+                                                        {
+                                                            MyFormBase.PushFontSize(g, 11);
+                                                            g.DrawString(furniture_set.explain_, (float)num15, (float)num16);
+                                                            MyFormBase.BackFontSize(g);
+                                                        }
+                                                        GameView.AddTouch(2, TouchOption.Create(2));
+                                                    }
+                                                    else
+                                                    {
+                                                        this._draw2_1(g);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+}
