@@ -1,7 +1,5 @@
 using System.Text;
 using UnityEngine;
-using UnityEngine.UI;
-using Core;
 public static class MyExtensionMethods
 {
     public static Vector3 vec3 = Vector3.zero;//方便调用
