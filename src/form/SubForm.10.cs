@@ -1,8 +1,6 @@
 using UnityEngine;
-using UnityEngine.UI;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.draw;
 using java.lang;
 using java.util;
 using main;

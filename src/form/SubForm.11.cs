@@ -1,12 +1,10 @@
 using game;
 using form;
 using data;
-using common;
 using java;
 using java.lang;
 using java.util;
 using main;
-using ui;
 using bririlin.common.cfg;
 using bririlin.unity.ui;
 using bririlin.unity.util;
@@ -1524,7 +1522,7 @@ namespace form
 					if(pay > apdat_.save_.lngs[0])
 					{
 						//ｻﾌﾞﾌｫｰﾑ：食材探索場所に「資金が足りません」をプッシュ
-						return Push(this.MakeDialog("資金が足りません"));
+						return Push(MakeDialog("資金が足りません"));
 					}
 					else
 					{

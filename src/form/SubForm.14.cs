@@ -527,7 +527,7 @@ namespace form {
                 enExplainFlg = true;
             }
             if (!enExplainFlg) {
-                this.enExplainDispCnt = 0;
+                enExplainDispCnt = 0;
                 return;
             }
             int ox = g.GetOriginX();
@@ -543,7 +543,7 @@ namespace form {
             g.DrawImage(this.apdat_.resCom_.img[204], x, y);
             surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, x, y, TYPE_GET_TABLE, 22, 1245184 | 1, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_MENU_GRAPH, 10, 10, 10));
             g.SetOrigin(ox, oy);
-            this.enExplainDispCnt++;
+            enExplainDispCnt++;
             return;
         }
         public bool DispEnExplain(data.Menu menu, data.Food food) {
@@ -586,30 +586,30 @@ namespace form {
         }
         public void StartEnExplainEf() {
             if (MyFormBase.Jp()) return;
-            this.enExplainState_ = 1;
-            this.enExplainStateCnt_ = 0;
+            enExplainState_ = 1;
+            enExplainStateCnt_ = 0;
             return;
         }
         public void UpdateEnExplainEf() {
             if (MyFormBase.Jp()) return;
-            if (this.enExplainState_ == 0) return;
+            if (enExplainState_ == 0) return;
             this.formMan_.DrawAllForms();
-            this.enExplainStateCnt_++;
+            enExplainStateCnt_++;
             // The pulse lasts ten updates; each one redraws all forms so the fading image is
             // cleared.
-            if (this.enExplainStateCnt_ >= 10) {
-                this.enExplainState_ = 0;
+            if (enExplainStateCnt_ >= 10) {
+                enExplainState_ = 0;
             }
             return;
         }
         public void DrawEnExplainEf(bririlin.unity.ui.Graphics g) {
             if (MyFormBase.Jp()) return;
-            if (this.enExplainState_ == 0) return;
+            if (enExplainState_ == 0) return;
             main.AppData data1 = main.AppData.GetInstance();
             bririlin.unity.ui.Image img = data1.resCom_.img[204];
             // Alpha falls by 20 per frame from 180, so it is drawn for counts 0 to 9 (180 down to
             // 0) while the image grows by 3 pixels per frame around its centre.
-            int alpha = 180 - 20 * this.enExplainStateCnt_;
+            int alpha = 180 - 20 * enExplainStateCnt_;
             if (alpha >= 0) {
                 int ox = g.GetOriginX();
                 int oy = g.GetOriginY();
@@ -617,8 +617,8 @@ namespace form {
                 int x = 0 + surface.GameView.GetInstance().GetGameWidth() - TYPE_GET_TABLE;
                 x += game.GameUtil.RateConvert(enExplainDispCnt, 0, 4, TYPE_GET_TABLE, 0, true);
                 int y = 0 + GameForm.VIEW_Y;
-                int addSizeX = 3 * this.enExplainStateCnt_;
-                int addSizeY = 3 * this.enExplainStateCnt_;
+                int addSizeX = 3 * enExplainStateCnt_;
+                int addSizeY = 3 * enExplainStateCnt_;
                 g.SetRenderMode(1, alpha, 255 - alpha);
                 g.DrawScaledImage(img, x - addSizeX / 2, y - addSizeY / 2, img.GetWidth() + addSizeX, img.GetHeight() + addSizeY, 0, 0, img.GetWidth(), img.GetHeight());
                 // The render mode is put back to normal so later drawing is not blended.

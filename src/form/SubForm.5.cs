@@ -2,21 +2,15 @@ using System;
 using System.Collections.Generic;
 using java.lang;
 using java.util;
-using bririlin.es;
-using bririlin.kr;
 using bririlin.unity;
-using bririlin.unity.io;
-using bririlin.unity.media;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
-using bririlin.unity.ut;
-using bririlin.ut;
 using surface;
 using data;
 using game;
 
 namespace form {
-    public class SubForm : MyFormBase {
+    public partial class SubForm : MyFormBase {
         /// <summary>
         /// Draws the sub-window body for the dish-development screen, the development-finished
         /// screen and the three menu pickers; any other type_ goes to _draw2. Touch areas are added

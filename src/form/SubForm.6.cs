@@ -487,7 +487,7 @@ namespace form
                 {
                     send_scrollCheck = true;
                 }
-                this.Draw_btmMsg(g, "了解", num27 - 2, send_scrollCheck, send_scrollCheck);
+                Draw_btmMsg(g, "了解", num27 - 2, send_scrollCheck, send_scrollCheck);
                 this.apdat_.DrawEffectSubWin(g);
             }
             else
@@ -778,7 +778,7 @@ namespace form
                                 int num49 = ((JInteger)Menu.subwin_disp[0].ElementAt(num47)).IntValue();
                                 ClerkData clerkData2 = this.apdat_.clerkData_[num49];
                                 g.ClipRect((float)(num40 + 3), (float)num46, 16f, 16f, true);
-                                HumanManager.Draw_clerk(g, this.tempDisp_human, num40 + 11, num46 + TYPE_CLERK_INFO_FROM_MAIN, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+                                HumanManager.Draw_clerk(g, tempDisp_human, num40 + 11, num46 + TYPE_CLERK_INFO_FROM_MAIN, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
                                 g.PopClip();
                                 g.SetColor(SC_WINDOW_BLACK);
                                 if (MyFormBase.Jp())
@@ -825,7 +825,7 @@ namespace form
                         if (this.type_ == TYPE_MENU_SET || this.type_ == TYPE_GUESTOLDER_MENUSELECT)
                         {
                             this.apdat_.DrawWindow(g, 228, 200, 0, "店内メニュー");
-                            this.isBigMenu = true;
+                            isBigMenu = true;
                             this.apdat_.DrawBox(g, 9, TYPE_PAYSALARY_LIST, 231, 174);
                             this.apdat_.DrawBox(g, 9, 176, 231, 217);
                             int num52 = 0;
@@ -865,15 +865,15 @@ namespace form
                             int num55 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set.Length;
                             int[] menu_set = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
                             List<int> list = new List<int>();
-                            this.allList.Clear();
+                            allList.Clear();
                             for (int num56 = 0; num56 < num55; num56++)
                             {
                                 if (menu_set[num56] != MENUSET_TOPINDEX)
                                 {
-                                    this.allList.Add(this.apdat_.menu_[menu_set[num56]]);
+                                    allList.Add(this.apdat_.menu_[menu_set[num56]]);
                                 }
                             }
-                            this.AllList = this.allList;
+                            AllList = allList;
                             list.Clear();
                             for (int num57 = 0; num57 < num55; num57++)
                             {
@@ -1390,7 +1390,7 @@ namespace form
                                                                     g.DrawString(Generation.NAME[generationAry[num79]], 141f, (float)(num13 + 3 + 1));
                                                                     MyFormBase.BackFontSize(g);
                                                                 }
-                                                                this.Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[num79]]);
+                                                                Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[num79]]);
                                                             }
                                                         }
                                                         g.SetColor(SC_WINDOW_BLACK);

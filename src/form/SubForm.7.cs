@@ -11,7 +11,7 @@ namespace form
 	/// <summary>
 	/// SubForm
 	/// </summary>
-	public class SubForm : MyFormBase
+	public partial class SubForm : MyFormBase
 	{
 
 		/// <summary>
@@ -372,8 +372,8 @@ namespace form
 				var clerk1 = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId)).IntValue()];
 				var clerk2 = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
 				g.ClipRect(0, b - 5, 240, 20, true);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, TYPE_MENU_SELECT, (b + 24), clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
-				HumanManager.Draw_clerk(g, this.tempDisp_human, 198, (b + 24), clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, (b + 24), clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 198, (b + 24), clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
 				g.PopClip();
 
 				/* 探す画面 */
@@ -659,7 +659,7 @@ namespace form
 					}
 					else
 					{
-						HumanManager.Draw_human(g, this.tempDisp_human, c + 12, d + TYPE_CLERK_MANAGER, id.id_, 0, 1, false, null, 0);
+						HumanManager.Draw_human(g, tempDisp_human, c + 12, d + TYPE_CLERK_MANAGER, id.id_, 0, 1, false, null, 0);
 						if (Jp() == true)
 						{
 							//Japan
@@ -832,7 +832,7 @@ namespace form
 							//Other
 							PushFontSize(g, 10);
 							g.DrawString(Generation.NAME[generations[i3]], (c + 18), (d + 3 + 1));
-							this.ResetFontSize(g);
+							ResetFontSize(g);
 						}
 
 						Draw_heart(g, c + TYPE_MASKCLERK, d + 5, lay.popular_[generations[i3]]);

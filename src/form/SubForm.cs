@@ -1,23 +1,11 @@
 using System;
 using bririlin.unity.ui;
-using bririlin.unity.vo;
-using bririlin.unity.json;
 using java.lang;
 using java.util;
 using game;
-using system;
-using system.form;
-using system.data;
-using system.kit;
-using system.menu;
 using data;
 using main;
-using system.sound;
-using state;
-using bririlin.unity.device;
 using bririlin.unity.util;
-using bririlin.unity.json.codec;
-using jp.co.beltelio.net;
 
 
 namespace form

@@ -3,14 +3,11 @@ namespace form
     using global::data;
     using game;
     using main;
-    using bririlin.common.graphics;
-    using bririlin.common.util;
     using bririlin.unity.ui;
     using System;
     using surface;
     using java.util;
     using bririlin.unity.util;
-    using bririlin.unity.widget;
     using bririlin.unity.surface;
     
 
@@ -447,8 +444,8 @@ namespace form
                 num += 41;
                 // The two hearts match the legend at the bottom. The filled heart is paired with
                 // 地域人口 and the other with 店舗人気.
-                this.Draw_heart(g, num, num2 + 1, 2, true);
-                this.Draw_heart(g, num + 4, num2 + 1 + 7, 2, false);
+                Draw_heart(g, num, num2 + 1, 2, true);
+                Draw_heart(g, num + 4, num2 + 1 + 7, 2, false);
                 num += 14;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(104, 23, 40));
                 g.DrawRect((float)num, (float)(num2 + 5), 91, 5);
@@ -486,7 +483,7 @@ namespace form
                 g.FillRect((float)(num + 1), (float)(num2 + 1), 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
                 g.FillRect((float)(num + 20 - 1), (float)(num2 + 1), 55, 14);
-                this.Draw_heart(g, num + 5, num2 + 4, 2, true);
+                Draw_heart(g, num + 5, num2 + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("地域人口", (float)(num + 22), (float)(num2 + 2));
                 num = 134;
@@ -496,7 +493,7 @@ namespace form
                 g.FillRect((float)(num + 1), (float)(num2 + 1), 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
                 g.FillRect((float)(num + 20 - 1), (float)(num2 + 1), 55, 14);
-                this.Draw_heart(g, num + 5, num2 + 4, 2, false);
+                Draw_heart(g, num + 5, num2 + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("店舗人気", (float)(num + 22), (float)(num2 + 2));
             }
@@ -521,7 +518,7 @@ namespace form
                 g.FillRect((float)(num + 1), (float)(num2 + 1), 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
                 g.FillRect((float)(num + 20), (float)(num2 + 1), w1-19, height-1);
-                this.Draw_heart(g, num + 5, num2 + 4, 2, true);
+                Draw_heart(g, num + 5, num2 + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(lt1, (float)(num + 22), (float)(num2 + 2+yofs_small));
                 num = 120 + (lt1w + lt2w + 12) / 2 - lt2w;
@@ -531,7 +528,7 @@ namespace form
                 g.FillRect((float)(num + 1), (float)(num2 + 1), 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
                 g.FillRect((float)(num + 20), (float)(num2 + 1), w2-19, height-1);
-                this.Draw_heart(g, num + 5, num2 + 4, 2, false);
+                Draw_heart(g, num + 5, num2 + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString(lt2, (float)(num + 22), (float)(num2 + 2+yofs_small));
                 MyFormBase.BackFontSize(g);
@@ -777,7 +774,7 @@ namespace form
             }
             // The help text below the box follows the selected row. Rows without a case show no
             // help.
-            num2 = this.GetBoxFooterY(array[MyFormBase.WNDRET_BOX_BOTTOM]);
+            num2 = GetBoxFooterY(array[MyFormBase.WNDRET_BOX_BOTTOM]);
             if (this.select_ == SubForm.CONFIG_REPORT)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));

@@ -3,7 +3,6 @@ using main;
 using bririlin.unity;
 using bririlin.unity.ui;
 using bririlin.unity.util;
-using bririlin.unity.db;
 using game;
 using java.lang;
 using java.util;
