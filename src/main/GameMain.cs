@@ -14,6 +14,7 @@ namespace main
 
 		void Start()
 		{
+			AppData.GetInstance().Load();
 			StartCoroutine( StreamingData.GetInstance().LoadBanWordData() );
 		}
 
