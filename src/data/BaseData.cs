@@ -1,3 +1,6 @@
+using java.lang;
+using bririlin.unity.util;
+
 namespace data
 {
 	public class BaseData
@@ -15,6 +18,18 @@ namespace data
 		public bool Check( int bit )
 		{
 			return (flag_ & bit) != 0;
+		}
+
+		//	"1,2,3" -> {1,2,3}
+		protected static int[] ParseInts( string src )
+		{
+			string[] wA = StringUtil.Split( src, "," );
+			int[] ret = new int[wA.Length];
+			for (int loop1 = 0;loop1<wA.Length;loop1++)
+			{
+				ret[loop1] = JInteger.ParseInt(wA[loop1]);
+			}
+			return ret;
 		}
 	}
 }

@@ -42,7 +42,7 @@ namespace data
 			conquest = new int[wA.Length][];
 			for (int loop1 = 0;loop1<wA.Length;loop1++)
 			{
-				conquest[loop1] = Job.ParseInts( wA[loop1] );
+				conquest[loop1] = ParseInts( wA[loop1] );
 			}
 			state_ = JInteger.ParseInt(wval[idx++]);
 		}

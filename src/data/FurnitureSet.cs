@@ -40,11 +40,11 @@ namespace data
 			cost_ = JInteger.ParseInt(wval[idx++]);
 			rank_ = JInteger.ParseInt(wval[idx++]);
 			setSize_ = JInteger.ParseInt(wval[idx++]);
-			funiture_ = Job.ParseInts( wval[idx++] );
+			funiture_ = ParseInts( wval[idx++] );
 			flag_ = JInteger.ParseInt(wval[idx++]);
-			set_off_ = Job.ParseInts( wval[idx++] );
-			set_offSize4_ = Job.ParseInts( wval[idx++] );
-			popular_ = Job.ParseInts( wval[idx++] );
+			set_off_ = ParseInts( wval[idx++] );
+			set_offSize4_ = ParseInts( wval[idx++] );
+			popular_ = ParseInts( wval[idx++] );
 			explain_ = wval[idx++];
 		}
 

@@ -32,7 +32,7 @@ namespace data
 			id_ = JInteger.ParseInt(wval[idx++]);
 			name_ = wval[idx++];
 			generation_ = JInteger.ParseInt(wval[idx++]);
-			w_element_ = Job.ParseInts( wval[idx++] );
+			w_element_ = ParseInts( wval[idx++] );
 			appetite_ = JInteger.ParseInt(wval[idx++]);
 			friend_ = JInteger.ParseInt(wval[idx++]);
 		}

@@ -66,18 +66,6 @@ namespace data
 			}
 		}
 
-		//	"1,2,3" -> {1,2,3}
-		public static int[] ParseInts( string src )
-		{
-			string[] wA = StringUtil.Split( src, "," );
-			int[] ret = new int[wA.Length];
-			for (int loop1 = 0;loop1<wA.Length;loop1++)
-			{
-				ret[loop1] = JInteger.ParseInt(wA[loop1]);
-			}
-			return ret;
-		}
-
 		/**
 		* 転職先候補のセット: 条件の職業LVを全て満たす職業
 		*/

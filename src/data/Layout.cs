@@ -33,7 +33,7 @@ namespace data
 			root_index_ = JInteger.ParseInt(wval[idx++]);
 			category_ = JInteger.ParseInt(wval[idx++]);
 			cost_ = JInteger.ParseInt(wval[idx++]);
-			popular_ = Job.ParseInts( wval[idx++] );
+			popular_ = ParseInts( wval[idx++] );
 		}
 
 		/**

@@ -82,11 +82,7 @@ namespace data
 			cost_ = JInteger.ParseInt(wval[idx++]);
 			menu_taste_ = JInteger.ParseInt(wval[idx++]) * 1000;
 			menu_charm_ = JInteger.ParseInt(wval[idx++]) * 1000;
-			string[] wA = StringUtil.Split( wval[idx++], "," );
-			for( int loop1 = 0; loop1 < PARAM_NUM; loop1++ )
-			{
-				v_param_[loop1] = JInteger.ParseInt(wA[loop1]);
-			}
+			v_param_ = ParseInts( wval[idx++] );
 			flag_ = JInteger.ParseInt(wval[idx++]);
 			string wB = wval[idx++];
 			int[] compat = new int[wB.Length];

@@ -46,11 +46,11 @@ namespace data
 			string[] wval = StringUtil.Split( src, "\t" );
 			id_ = JInteger.ParseInt(wval[idx++]);
 			name_ = wval[idx++];
-			cost_ = Job.ParseInts( wval[idx++] );
-			capa_kitNum_ = Job.ParseInts( wval[idx++] );
-			capa_hallNum_ = Job.ParseInts( wval[idx++] );
-			capa_menuNum_ = Job.ParseInts( wval[idx++] );
-			population_ = Job.ParseInts( wval[idx++] );
+			cost_ = ParseInts( wval[idx++] );
+			capa_kitNum_ = ParseInts( wval[idx++] );
+			capa_hallNum_ = ParseInts( wval[idx++] );
+			capa_menuNum_ = ParseInts( wval[idx++] );
+			population_ = ParseInts( wval[idx++] );
 			int extend = JInteger.ParseInt(wval[idx++]);
 			root_floor_ = JInteger.ParseInt(wval[idx++]);
 			root_regi_ = JInteger.ParseInt(wval[idx++]);
