@@ -20,5 +20,9 @@ namespace bririlin.unity.ui
 		public int GetHeight() { return height_; }
 		/// <summary>Advances the animation one tick, looping.</summary>
 		public void Frame() { frame_ = (frame_ + 1) % frames_; }
+
+		// A blank sprite: drawing a frame (-1: the current one) shows nothing.
+		public void Draw(Graphics g, int x, int y, Image[] imgs, int frame) { }
+		public void DrawFrame(Graphics g, int x, int y, Image[] imgs, int frame, int k) { }
 	}
 }
