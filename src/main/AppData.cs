@@ -62,6 +62,17 @@ namespace main
 		public SaveData sysSave_ = new SaveData( SYSSAVE_INTS, SYSSAVE_LNGS, SYSSAVE_STRS );
 		public int saveLine_;					//	セーブがどこまで進んだか(失敗の表示用)
 
+		// The art is not part of the game here: blank images and sprites, as many as the code
+		// indexes.
+		private AppData()
+		{
+			resCom_ = new ResourceSet( 270, 64 );
+			resChangeMapChip_ = new ResourceSet( 300, 14 );
+			resCommanMapChip_ = new ResourceSet( 400, 8 );
+			resFurniture_ = new ResourceSet( 16, 16 );
+			resMinigame_ = new ResourceSet( 11, 0 );
+		}
+
 		public static AppData GetInstance()
 		{
 			if( instance_ == null )
@@ -72,7 +83,7 @@ namespace main
 		}
 
 		/**
-		* 起動時: 表、テキスト、リソースとシステムセーブ
+		* 起動時: 表、テキストとシステムセーブ
 		*/
 		public void Load()
 		{
@@ -85,12 +96,6 @@ namespace main
 		*/
 		public void LoadTables()
 		{
-			resCom_ = new ResourceSet( 270, 64 );
-			resChangeMapChip_ = new ResourceSet( 300, 14 );
-			resCommanMapChip_ = new ResourceSet( 400, 8 );
-			resFurniture_ = new ResourceSet( 16, 16 );
-			resMinigame_ = new ResourceSet( 11, 0 );
-
 			talks_ = ReadTexts( "talk.txt" );
 			systemMsgs_ = ReadTexts( "system.txt" );
 			manualTexts_ = ReadTexts( "manual.txt" );
