@@ -22,7 +22,7 @@ namespace bririlin.unity.ui
 		public void Frame() { frame_ = (frame_ + 1) % frames_; }
 
 		// A blank sprite: drawing a frame (-1: the current one) shows nothing.
-		public void Draw(Graphics g, int x, int y, Image[] imgs, int frame) { }
-		public void DrawFrame(Graphics g, int x, int y, Image[] imgs, int frame, int k) { }
+		public void Draw(Graphics g, float x, float y, Image[] imgs, int frame) { }
+		public void DrawFrame(Graphics g, float x, float y, Image[] imgs, int frame, int k) { }
 	}
 }
