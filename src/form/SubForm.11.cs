@@ -2996,5 +2996,71 @@ namespace form
 			// Every branch that does not return early ends the frame here with true.
 			return true;
 		}
+
+		/// <summary>
+		/// Per-frame update of the types that Update and Update2 leave; the other parts add their
+		/// types' cases. Its result is not read.
+		/// </summary>
+		private bool Update3()
+		{
+			switch (type_)
+			{
+				// サブフォーム：アクションメニュー、リストメニュー
+				case TYPE_ACTION_MENU:
+				case TYPE_LIST_MENU:
+					//どの項目でもメニューを閉じる
+					if (FrameMenu() != null)
+					{
+						return apdat_.RemoveAllMenuForms();
+					}
+					break;
+				// サブフォーム：エンディング　クリアの記録を付けてクリアポイント発表へ
+				case TYPE_ENDING:
+					apdat_.sysSave_.ints[9] = 1;
+					Pop();
+					return Push(new SubForm(TYPE_CLEARPOINT));
+				// サブフォーム：新規開店　店の名前、最初のメニュー、ゲーム開始
+				case TYPE_NEWGAME:
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
+					{
+						select_ = (select_ + 2) % 3;
+					}
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
+					{
+						select_ = (select_ + 1) % 3;
+					}
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
+					{
+						p_data.initMenuSelect_ = (p_data.initMenuSelect_ + 3) % 4;
+					}
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
+					{
+						p_data.initMenuSelect_ = (p_data.initMenuSelect_ + 1) % 4;
+					}
+					else if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
+					{
+						if (select_ == 0)
+						{
+							//店の名前をキーボードで入力
+							keyboard_ = new KeyboardForm(apdat_.frmTitle_.newGameName_, OnFinishMethod_SetNewGameName);
+							return Push(keyboard_);
+						}
+						else if (select_ == 2)
+						{
+							//ゲーム開始
+							p_data.NewGame(apdat_.frmTitle_.newGameName_);
+							return formMan_.ChangeCurrentForm(apdat_.frmGame_, true);
+						}
+					}
+					else if (apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				default:
+					break;
+			}
+			return true;
+		}
 	}
 }

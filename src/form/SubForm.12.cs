@@ -614,6 +614,19 @@ namespace form {
 			return null;
 		}
 
+		/// <summary>
+		/// Appends a row {menu id, flag} to menus_: FrameMenu returns the chosen row and DrawMenu
+		/// draws one line per row. A null menus_ starts a new list.
+		/// </summary>
+		private void AddMenu(int id, int flag) {
+			int[][] menus = new int[(menus_ == null) ? 1 : menus_.Length+1][];
+			if(menus_ != null) {
+				JSystem.Arraycopy(menus_, 0, menus, 0, menus_.Length);
+			}
+			menus[menus.Length-1] = new int[] {id, flag};
+			menus_ = menus;
+		}
+
 
 		/// <summary>
 		/// value is drawn right-aligned at right. The highlight width is 6 px per digit plus 2,

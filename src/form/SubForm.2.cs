@@ -813,6 +813,26 @@ namespace form {
 			
 			return true;
 		}
+
+		/// <summary>
+		/// Set-up of the types that Init does not handle; the other parts add their types' cases.
+		/// </summary>
+		private bool Init2()
+		{
+			switch (type_)
+			{
+				//店員メニュー
+				case TYPE_CLERK_MENU:
+					menus_ = null;
+					AddMenu(3, 1);
+					AddMenu(1, 1);
+					AddMenu(18, 1);
+					break;
+				default:
+					break;
+			}
+			return true;
+		}
 		
 	}
 }

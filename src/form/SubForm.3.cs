@@ -10,6 +10,16 @@ namespace form
 	{
 
 		/// <summary>
+		/// Draws the form with the origin at its position (x_, y_), then the explanation effect.
+		/// </summary>
+		public override void Draw(Graphics g)
+		{
+			g.SetOrigin(x_, y_);
+			_draw(g);
+			DrawEnExplainEf(g);
+		}
+
+		/// <summary>
 		/// メニューを描画
 		/// </summary>
 		/// <param name="g"></param>

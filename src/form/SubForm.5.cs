@@ -6,6 +6,7 @@ using bririlin.unity;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using surface;
+using GameView = surface.GameView;
 using data;
 using game;
 

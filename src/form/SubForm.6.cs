@@ -8,6 +8,7 @@ using data;
 using game;
 using main;
 using surface;
+using GameView = surface.GameView;
 
 namespace form
 {

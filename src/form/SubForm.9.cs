@@ -6,6 +6,7 @@ using bririlin.unity.ui;
 using game;
 using data;
 using surface;
+using GameView = surface.GameView;
 
 namespace form
 {

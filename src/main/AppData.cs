@@ -85,7 +85,7 @@ namespace main
 		*/
 		public void LoadTables()
 		{
-			resCom_ = new ResourceSet( 270, 64 );
+			resCom_ = new ResourceSet( 270, 69 );
 			resChangeMapChip_ = new ResourceSet( 300, 14 );
 			resCommanMapChip_ = new ResourceSet( 400, 8 );
 			resFurniture_ = new ResourceSet( 16, 16 );
@@ -94,6 +94,7 @@ namespace main
 			talks_ = ReadTexts( "talk.txt" );
 			systemMsgs_ = ReadTexts( "system.txt" );
 			manualTexts_ = ReadTexts( "manual.txt" );
+			events_ = ReadTexts( "events.txt" );
 			string[] news = ReadTexts( "news.txt" );
 			newsTitles_ = new string[news.Length];
 			newsTexts_ = new string[news.Length];
@@ -270,6 +271,7 @@ namespace main
 		public void LoadSystem()
 		{
 			sysSave_ = new SaveData( SYSSAVE_INTS, SYSSAVE_LNGS, SYSSAVE_STRS );
+			NewSystemSettings();
 			if( !File.Exists( SavePath( SYSSAVE_FILE ) ) )return;
 			InputStream stream = new FileInputStream( SavePath( SYSSAVE_FILE ) );
 			try

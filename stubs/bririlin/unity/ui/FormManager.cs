@@ -34,6 +34,12 @@ namespace bririlin.unity.ui
 			return true;
 		}
 
+		/// <summary>Takes f off wherever it is in the stack.</summary>
+		public bool Remove(FormBase f) { return forms_.Remove(f); }
+
+		/// <summary>The forms, bottom to top.</summary>
+		public FormBase[] GetForms() { return forms_.ToArray(); }
+
 		public FormBase GetTopForm() { return forms_.Count == 0 ? null : forms_[forms_.Count - 1]; }
 
 		/// <summary>The form that runs now: the top one.</summary>
