@@ -183,7 +183,10 @@ namespace main
 			seb.Draw(g, x, y, new Image[] {img}, frame);
 		}
 
-		/// <summary>A sprite scaled by sx/1000 and sy/1000 (the menus' open animation).</summary>
+		/// <summary>
+		/// A sprite at sx/1000 and sy/1000 of its size (the menus' open animation); the
+		/// framework's Seb has no scaled draw, so it is drawn at its size.
+		/// </summary>
 		public void DrawSeb(Graphics g, int x, int y, Seb seb, Image[] imgs, int frame, int sx, int sy)
 		{
 			seb.Draw(g, x, y, imgs, frame);
@@ -194,7 +197,10 @@ namespace main
 			DrawNumImage(g, font, value, x, y, 0, 1);
 		}
 
-		/// <summary>A number in the digit font, at least fig digits, at the anchor given.</summary>
+		/// <summary>
+		/// A number in digit font font (the renderer writes it as text), at least fig digits, at
+		/// the anchor given.
+		/// </summary>
 		public void DrawNumImage(Graphics g, int font, long value, int x, int y, int fig, int anchor)
 		{
 			g.DrawString(value.ToString().PadLeft(fig, '0'), x, y, anchor);
@@ -334,7 +340,7 @@ namespace main
 					int v = e.v_ + e.a_;
 					e.v_ = (v > 0) == (e.v_ > 0) ? v : 0;
 				}
-				if (e.cnt_ > e.delay_ + e.fade_ + e.move_)
+				if (e.cnt_ >= e.delay_ + e.fade_ + e.move_)
 				{
 					effects_.RemoveAt(i);
 				}
