@@ -14,14 +14,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool isPlaying;
 
 		public void Play()
 		{
-			isPlaying = true;
 			Debug.Log("sound: " + clip.name + " at volume " + volume + (loop ? " (loop)" : ""));
 		}
-
-		public void Stop() { isPlaying = false; }
 	}
 }
