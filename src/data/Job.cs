@@ -98,5 +98,18 @@ namespace data
 		{
 			state_ = StreamUtil.ReadShort( stream );
 		}
+
+		// -------------------------
+		public const int JOB_SHEF = 5;			//	シェフ
+		public const int LV_MAX = 5;			//	職業LVの最大 (固有スキルを覚える)
+		// -------------------------
+
+		/**
+		* シェフマスター: シェフのLVを最大にした店員
+		*/
+		public static bool Ch5ShefMaster( ClerkData clerk )
+		{
+			return clerk.job_lv_[JOB_SHEF] >= LV_MAX;
+		}
 	}
 }

@@ -195,6 +195,8 @@ namespace data
 					menu.haveNum_++;
 				}
 			}
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		//	データの保存
@@ -312,6 +314,8 @@ namespace data
 				now_store[loop1] = apdat.store_[storeIds[loop1]];
 				nowStoreNum++;
 			}
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		static void WriteIds( OutputStream os, Vector ids )

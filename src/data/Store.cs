@@ -126,5 +126,9 @@ namespace data
 				menu_set[loop1] = StreamUtil.ReadShort( stream );
 			}
 		}
+
+		// 配置した店員から求めた店の値 (PlayerData.RefreshStoreParamが計算、保存しない)
+		public int[] clerkParam_ = new int[4];	//	店員の評価値の平均 0..100: 速度、魅力はﾎｰﾙ、調理、研究はｷｯﾁﾝ
+		public int carryNum_;					//	ﾎｰﾙが一度に運べる皿の合計
 	}
 }
