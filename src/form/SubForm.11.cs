@@ -3057,6 +3057,48 @@ namespace form
 						return Pop();
 					}
 					break;
+				// サブフォーム：店員一覧 左右で項目、上下で店員、決定でその店員の情報
+				case TYPE_CLERK_ALL:
+				{
+					frame_++;
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_LEFT))
+					{
+						page_ = (page_ + 3) % 4;
+					}
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
+					{
+						page_ = (page_ + 1) % 4;
+					}
+					int size = p_data.clerks.Size();
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
+					{
+						select_ = (select_ - 1 + size) % size;
+					}
+					else if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
+					{
+						select_ = (select_ + 1) % size;
+					}
+					//8行のスクロール
+					if (scrollValue_ > select_)
+					{
+						scrollValue_ = select_;
+					}
+					if (scrollValue_ + 8 <= select_)
+					{
+						scrollValue_ = select_ - 8 + 1;
+					}
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						SubForm sf = new SubForm(TYPE_CLERK_INFO_FROM_ALL);
+						sf.clerkData_index = ((JInteger)p_data.clerks.ElementAt(select_)).IntValue();
+						return Push(sf);
+					}
+					else if (apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				}
 				default:
 					break;
 			}

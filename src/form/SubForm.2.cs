@@ -828,6 +828,44 @@ namespace form {
 					AddMenu(1, 1);
 					AddMenu(18, 1);
 					break;
+				//店長の指示 引数: nowStore_index
+				case TYPE_LEADER_STUDY2:
+					//選べる指示 (指名の求人は雇っていない店員だけ)
+					ary1 = new java.util.Vector();
+					for (int i=0; i<apdat_.mplan_.Length; i++) {
+						ManagePlan mplan = apdat_.mplan_[i];
+						if (mplan.state_ != ManagePlan.STATE_OPEN) continue;
+						if (mplan.task_ == 8 && apdat_.clerkData_[mplan.taskOpt_obj_].state_ == ClerkData.STATE_FINDED) continue;
+						mplan.SetMinCost(nowStore_index);
+						ary1.AddElement(mplan);
+					}
+					textLay_ = new UIText.TextLayout();
+					textLay_.SetSize(218f, 38f);
+					textLay_.SetSpeed(2000);
+					textLay_.SetColor(SC_WINDOW_BLACK);
+					textLay_.SetLineSpace(4);
+					textLay_.SetText(ary1.Size() > 0 ? ((ManagePlan)ary1.ElementAt(0)).explain_ : "");
+					textLay_.Flush();
+					break;
+				//給料 今期の総額
+				case TYPE_PAYSALARY:
+					value1_ = p_data.GetSalaryPay();
+					break;
+				//転職長 引数: clerkData_index
+				case TYPE_JOB_MASTER:
+					textLay_ = new UIText.TextLayout();
+					textLay_.SetSize(192f, 40f);
+					textLay_.SetColor(SC_WINDOW_BLACK);
+					textLay_.SetLineSpace(4);
+					textLay_.SetText(LT("転職長が<0>さんに会いに来ました。<br>新しい職業をすすめています。", apdat_.clerkData_[clerkData_index].name_));
+					break;
+				//雇われ人リスト 雇っている店員
+				case TYPE_CLERK_LIST:
+					ary1 = new java.util.Vector();
+					for (int i=0; i<p_data.clerks.Size(); i++) {
+						ary1.AddElement(apdat_.clerkData_[((java.lang.JInteger)p_data.clerks.ElementAt(i)).IntValue()]);
+					}
+					break;
 				default:
 					break;
 			}
