@@ -171,4 +171,21 @@ public class ClerkTests
 		Assert.Equal(0, store.carryNum_);
 		Assert.Equal(0, store.clerkParam_[ClerkData.PARAM_SPEED]);
 	}
+
+	[Fact]
+	public void HiddenJobIsFoundWhenAClerkMeetsItsConditions()
+	{
+		NewGame();
+		AppData apdat = AppData.GetInstance();
+		ClerkData c = apdat.clerkData_[1];
+		Job shef = apdat.job_[Job.JOB_SHEF];		// needs cook (3) at Lv3
+		Job.SetPossibleJobChange(c);
+		Assert.Equal(0, shef.state_);
+		c.job_lv_[3] = 3;
+		Job.SetPossibleJobChange(c);
+		Assert.Equal(1, shef.state_);
+		Assert.False(Job.Ch5ShefMaster(c));
+		c.job_lv_[Job.JOB_SHEF] = Job.LV_MAX;
+		Assert.True(Job.Ch5ShefMaster(c));
+	}
 }

@@ -67,7 +67,7 @@ namespace data
 		}
 
 		/**
-		* 転職先候補のセット: 条件の職業LVを全て満たす職業
+		* 転職先候補のセット: 条件の職業LVを全て満たす職業。未発見の職業は満たした時に発見になる
 		*/
 		public static void SetPossibleJobChange( ClerkData clerk )
 		{
@@ -83,6 +83,10 @@ namespace data
 						job.temp_possibleJobChange = false;
 						break;
 					}
+				}
+				if(job.temp_possibleJobChange && job.state_==0)
+				{
+					job.state_ = 1;
 				}
 			}
 		}

@@ -129,6 +129,29 @@ namespace data
 		}
 
 		/**
+		* 実施が終わった時に開く画面(SubFormの種類)、なしは-1
+		* 3 改装(72)、2 出店(73)、4 移転(74)、12 増築(75)、8と11 求人(78)。mplan_indexにこの計画を入れる
+		*/
+		public int GetEndType()
+		{
+			switch(task_)
+			{
+			case 3:
+				return 72;
+			case 2:
+				return 73;
+			case 4:
+				return 74;
+			case 12:
+				return 75;
+			case 8:
+			case 11:
+				return 78;
+			}
+			return -1;
+		}
+
+		/**
 		* 店長の指示の決定: storeIndexの店で実施を始める
 		* @return 1:決定した 2:資金が足りない
 		*/
