@@ -136,7 +136,7 @@ public class DataTests
 			Assert.Null(apdat.mplan_[3].acting_dataAry);
 			Assert.Equal(45, apdat.fs_[1].meter_);
 			Assert.Equal(300000, p.player_report[2][0][7][1]);
-			Assert.Equal(new int[] { 4, 9 }, (int[])p.pumpkin_sellItem.ElementAt(0));
+			Assert.Equal(new int[] { 4, 9 }, (int[])p.pumpkin_sellItem.ElementAt(p.pumpkin_sellItem.Size() - 1));
 			Assert.Equal(new JInteger(2), p.clerks.ElementAt(2));
 			Assert.Equal(2, PlayerData.study_state);
 			Assert.Same(apdat.menu_[0], PlayerData.menuDev_selectMenu);

@@ -150,6 +150,7 @@ namespace data
 			apdat.save_.strs[0] = name;
 			Init();
 			extendable_num_ = START_EXTENDABLE;
+			Refresh_pumpkin();
 
 			Store store = apdat.store_[FIRST_STORE];
 			now_store[0] = store;
