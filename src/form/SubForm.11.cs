@@ -3057,6 +3057,46 @@ namespace form
 						return Pop();
 					}
 					break;
+				// サブフォーム：パンプキン商会　選んだ食材を1つ買う
+				case TYPE_PUMPKIN:
+				{
+					int size = p_data.pumpkin_sellItem.Size();
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_UP))
+					{
+						select_ = (select_ - 1 + size) % size;
+					}
+					if (canvas_.CheckKeyRepeat(Canvas.KEY_DOWN))
+					{
+						select_ = (select_ + 1) % size;
+					}
+					int max = 6;
+					if (scrollValue_ > select_)
+					{
+						scrollValue_ = select_;
+					}
+					if (scrollValue_ + max <= select_)
+					{
+						scrollValue_ = select_ - max + 1;
+					}
+					int[] item = (int[])p_data.pumpkin_sellItem.ElementAt(select_);
+					if (DispEnExplain(null, apdat_.food_[item[0]]))
+					{
+						return false;
+					}
+					if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT))
+					{
+						//品切れなら何もしない
+						if (p_data.BuyPumpkin(select_) == 2)
+						{
+							return Push(MakeDialog("資金が足りません"));
+						}
+					}
+					else if (apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				}
 				default:
 					break;
 			}

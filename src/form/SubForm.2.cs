@@ -828,6 +828,21 @@ namespace form {
 					AddMenu(1, 1);
 					AddMenu(18, 1);
 					break;
+				//食材探索場所: 行ける場所
+				case TYPE_FOODSEARCH_PLACE:
+					ary1 = new java.util.Vector();
+					for (int i=0; i<apdat_.fs_.Length; i++) {
+						if (apdat_.fs_[i].state_ == 1) ary1.AddElement(apdat_.fs_[i]);
+					}
+					break;
+				//食材探索メイン: 探索の開始
+				case TYPE_FOODSEARCH_MAIN:
+					p_data.Init_fs();
+					break;
+				//长安行: 条件を満たした故事を解く
+				case TYPE_CHANGANXING_MAIN:
+					apdat_.CheckChangAnXing();
+					break;
 				default:
 					break;
 			}
