@@ -196,6 +196,8 @@ namespace data
 					menu.haveNum_++;
 				}
 			}
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		//	データの保存
@@ -313,6 +315,8 @@ namespace data
 				now_store[loop1] = apdat.store_[storeIds[loop1]];
 				nowStoreNum++;
 			}
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		static void WriteIds( OutputStream os, Vector ids )
