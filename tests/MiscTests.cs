@@ -85,4 +85,32 @@ public class MiscTests
 		Assert.Equal(taste * 11 / 10, menu.menu_taste_);
 		Assert.Equal(charm * 11 / 10, menu.menu_charm_);
 	}
+	[Fact]
+	public void ShopSellsOneWhileStockAndMoneyLast()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		int[] item = (int[])p.pumpkin_sellItem.ElementAt(0);
+		Food food = apdat.food_[item[0]];
+		int stock = item[1];
+
+		apdat.save_.lngs[0] = food.price_ - 1;
+		Assert.Equal(2, p.BuyPumpkin(0));
+		Assert.Equal(stock, item[1]);
+		Assert.Equal(0, food.haveNum_);
+		Assert.Equal(food.price_ - 1, apdat.save_.lngs[0]);
+
+		apdat.save_.lngs[0] = food.price_;
+		Assert.Equal(0, p.BuyPumpkin(0));
+		Assert.Equal(0L, apdat.save_.lngs[0]);
+		Assert.Equal(stock - 1, item[1]);
+		Assert.Equal(1, food.haveNum_);
+		Assert.True(food.state_ == Food.STATE_FINDED && food.new_);
+		Assert.Equal(food.price_, p.player_report[4][0][0][1]);
+
+		apdat.save_.lngs[0] = 1000000;
+		item[1] = 0;
+		Assert.Equal(1, p.BuyPumpkin(0));
+		Assert.Equal(1, food.haveNum_);
+	}
 }

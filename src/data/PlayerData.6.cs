@@ -180,5 +180,22 @@ namespace data
 				if( apdat.food_[loop1].star_ == 1 )pumpkin_sellItem.AddElement( new int[]{ loop1, PUMPKIN_STOCK } );
 			}
 		}
+
+		/**
+		* パンプキン商会で1つ買う: 0 買った、1 品切れ、2 資金が足りない。初めての食材は発見になる
+		*/
+		public int BuyPumpkin( int index )
+		{
+			AppData apdat = AppData.GetInstance();
+			int[] item = (int[])pumpkin_sellItem.ElementAt( index );
+			Food food = apdat.food_[item[0]];
+			if( item[1] == 0 )return 1;
+			if( food.price_ > apdat.save_.lngs[0] )return 2;
+			apdat.SubMoney( food.price_, 4 );
+			item[1]--;
+			food.haveNum_++;
+			if( food.state_ == Food.STATE_UNFINDED )food.ChangeState( Food.STATE_FINDED );
+			return 0;
+		}
 	}
 }
