@@ -2,6 +2,7 @@ using java.lang;
 using java.util;
 using java.io;
 using bririlin.unity.util;
+using main;
 
 namespace data
 {
@@ -12,11 +13,12 @@ namespace data
 		public const int EMPTY_SLOT = 99;		//	menu_setの空き
 		// -------------------------
 
+		// カテゴリー0は全部を並べるタブ(選択ウィンドウが0にも全部を入れる)、メニューと食材は1から
 		public static readonly string[] CATEGORY_M_NAME = {
-			"和食", "中華", "洋食", "軽食", "デザート", "ドリンク"
+			"すべて", "和食", "中華", "洋食", "軽食", "デザート・ドリンク"
 		};
 		public static readonly string[] CATEGORY_F_NAME = {
-			"野菜", "肉", "魚介", "穀物", "乳製品", "果物", "調味料", "珍味"
+			"すべて", "野菜・果物", "肉", "魚介", "穀物", "乳製品", "調味料", "珍味"
 		};
 		// COMPATIBILITY_MENUFOODの値 0..4 の表示
 		public static readonly string[] MATCH_STR = {
@@ -162,6 +164,174 @@ namespace data
 				v_param_[loop1] = StreamUtil.ReadShort( stream );
 			}
 			devel_num_ = StreamUtil.ReadShort( stream );
+		}
+
+		// -------------------------------------------------------- 開発、強化、メニュー設定
+
+		// 相性(COMPATIBILITY_MENUFOODの値 0..4)ごとの食材の星1つの効き: 最悪は下がり、いまいちは変わらない
+		public static readonly int[] MATCH_UP = { -1, 0, 1, 2, 3 };
+		// 食材のカテゴリーが上げる要素: 野菜・果物 健康、肉 ボリューム、魚介 頭脳、穀物 食感、乳製品 豪華、
+		// 調味料 香り、珍味 希少(0のタブに食材はない)
+		public static readonly int[] FOOD_PARAM = { 0, 0, 5, 1, 2, 4, 3, 6 };
+		public const int PARAM_CHARISMA = 7;
+		public const int PARAM_MAX = 100;
+		public const int VALUE_MAX = 999000;		//	味、魅力の上限 x1000
+
+		//	全部の値を写す(結果用のメニューに)
+		static void Copy( Menu src, Menu dst )
+		{
+			dst.id_ = src.id_;
+			dst.flag_ = src.flag_;
+			dst.name_ = src.name_;
+			dst.icon_ = src.icon_;
+			dst.category_ = src.category_;
+			dst.rank_ = src.rank_;
+			dst.price_ = src.price_;
+			dst.cost_ = src.cost_;
+			dst.en_explain_ = src.en_explain_;
+			dst.state_ = src.state_;
+			dst.new_ = src.new_;
+			dst.haveNum_ = src.haveNum_;
+			dst.menu_taste_ = src.menu_taste_;
+			dst.menu_charm_ = src.menu_charm_;
+			JSystem.Arraycopy( src.v_param_, 0, dst.v_param_, 0, PARAM_NUM );
+			dst.devel_num_ = src.devel_num_;
+		}
+
+		// 食材1つ分: 相性 x 星 で味(2)、魅力(1)、食材のカテゴリーの要素(5)とカリスマ(2)が動く。
+		// 例: 相性「良い」の星2つは味+4、魅力+2、要素+10、カリスマ+4
+		static void AddFood( Menu menu, Food food )
+		{
+			if( food == null )return;
+			int up = MATCH_UP[COMPATIBILITY_MENUFOOD[menu.id_][food.id_]] * food.star_;
+			menu.menu_taste_ = AppData.Clamp( menu.menu_taste_ + up * 2000, 0, VALUE_MAX );
+			menu.menu_charm_ = AppData.Clamp( menu.menu_charm_ + up * 1000, 0, VALUE_MAX );
+			int k = FOOD_PARAM[food.category_];
+			menu.v_param_[k] = AppData.Clamp( menu.v_param_[k] + up * 5, 0, PARAM_MAX );
+			menu.v_param_[PARAM_CHARISMA] = AppData.Clamp( menu.v_param_[PARAM_CHARISMA] + up * 2, 0, PARAM_MAX );
+		}
+
+		/**
+		* 開発の完成予想をretに作る(毎フレーム呼ばれる、ret以外は変えない): 元のメニューに2つの食材と
+		* 担当シェフ(PlayerData.menuDev_selectClerk)の調理で味が 調理/50、研究で魅力が 研究/10 上がる
+		*/
+		public static void CreateFinishMenu( Menu menu, Menu ret, Food food1, Food food2 )
+		{
+			Copy( menu, ret );
+			AddFood( ret, food1 );
+			AddFood( ret, food2 );
+			ClerkData chef = PlayerData.menuDev_selectClerk;
+			if( chef != null )
+			{
+				ret.menu_taste_ = AppData.Clamp( ret.menu_taste_ + chef.disp_v[ClerkData.PARAM_COOK] * 20, 0, VALUE_MAX );
+				ret.menu_charm_ = AppData.Clamp( ret.menu_charm_ + chef.disp_v[ClerkData.PARAM_STUDY] * 100, 0, VALUE_MAX );
+			}
+		}
+
+		/**
+		* 研究が終わった時の結果をretに作る: 要素は食材から、味と魅力は開発を始めた時に決めた値
+		* (PlayerData.study_pt_taste、study_pt_charm)
+		*/
+		public static void CookStart_setValue( Menu menu, Menu ret, Food food1, Food food2 )
+		{
+			CreateFinishMenu( menu, ret, food1, food2 );
+			PlayerData p_data = PlayerData.GetInstance();
+			ret.menu_taste_ = p_data.study_pt_taste;
+			ret.menu_charm_ = p_data.study_pt_charm;
+		}
+
+		/**
+		* 開発の結果をメニューに入れる、開発の回数+1。flgがfalseなら味と魅力は呼び出し側が入れる
+		*/
+		public static void CookEnd_setValue( Menu src, Menu dst, bool flg )
+		{
+			JSystem.Arraycopy( src.v_param_, 0, dst.v_param_, 0, PARAM_NUM );
+			if( flg )
+			{
+				dst.menu_taste_ = src.menu_taste_;
+				dst.menu_charm_ = src.menu_charm_;
+			}
+			dst.devel_num_++;
+		}
+
+		/**
+		* 食材1つでの強化の結果をretに作る(シェフは関わらない)
+		*/
+		public static void CreateFinishMenuStren( Menu menu, Menu ret, Food food )
+		{
+			Copy( menu, ret );
+			AddFood( ret, food );
+		}
+
+		/**
+		* 強化の結果をメニューに入れる。flgがfalseなら味と魅力はそのまま。
+		* foodは使った食材で、在庫は選んだ時に減らしてある
+		*/
+		public static void MstrenEnd_setValue( Menu src, Menu dst, bool flg, Food food )
+		{
+			JSystem.Arraycopy( src.v_param_, 0, dst.v_param_, 0, PARAM_NUM );
+			if( flg )
+			{
+				dst.menu_taste_ = src.menu_taste_;
+				dst.menu_charm_ = src.menu_charm_;
+			}
+		}
+
+		/**
+		* 店のメニュー枠に置く: 在庫から1つ取り、前に置いてあったものは在庫に戻す
+		*/
+		public static void SetMenuSet( Store store, int index, Menu menu )
+		{
+			RemoveMenuSet( store, index );
+			store.menu_set[index] = menu.id_;
+			menu.haveNum_--;
+		}
+
+		/**
+		* 店のメニュー枠を空ける: 置いてあったものは在庫に戻す
+		*/
+		public static void RemoveMenuSet( Store store, int index )
+		{
+			int id = store.menu_set[index];
+			if( id == EMPTY_SLOT )return;
+			AppData.GetInstance().menu_[id].haveNum_++;
+			store.menu_set[index] = EMPTY_SLOT;
+		}
+
+		// 振る舞いで上がるもの(0 EXP、1 魅力、2 速度、3 調理)は料理の一番高い要素で決まる
+		static readonly int[] PROVIDE_PARAM = { 2, 0, 3, 3, 1, 2, 0, 1 };
+		static readonly int[] PROVIDE_CLERKPARAM = { -1, ClerkData.PARAM_CHARM, ClerkData.PARAM_SPEED, ClerkData.PARAM_COOK };
+
+		/**
+		* 店員にメニューを振る舞う: (味 + ランクx5)/10 だけ上げてMENUPROVIDE_UPPARAMに残す。
+		* EXPは今の職業に入り、足りればLVが上がる(LV5まで、LV5の経験値は0)
+		*/
+		public static void MenuProvide_setValue( Menu menu, ClerkData clerk )
+		{
+			int k = 0;
+			for( int loop1 = 1; loop1 < PARAM_NUM; loop1++ )
+			{
+				if( menu.v_param_[loop1] > menu.v_param_[k] )k = loop1;
+			}
+			int param = PROVIDE_PARAM[k];
+			int up = (menu.menu_taste_ / 1000 + menu.rank_ * 5) / 10;
+			MENUPROVIDE_UPPARAM[0] = param;
+			MENUPROVIDE_UPPARAM[1] = clerk.id_;
+			MENUPROVIDE_UPPARAM[2] = up;
+			if( param != 0 )
+			{
+				clerk.GetVParam()[PROVIDE_CLERKPARAM[param]] += up;
+				clerk.SetDispValue();
+				return;
+			}
+			int job = clerk.job_.id_;
+			clerk.job_exp_[job] += up;
+			while( clerk.job_lv_[job] < 5 && clerk.job_exp_[job] >= clerk.job_.exp_lv_[clerk.job_lv_[job]] )
+			{
+				clerk.job_exp_[job] -= clerk.job_.exp_lv_[clerk.job_lv_[job]];
+				clerk.LvUp( clerk.job_lv_[job] );
+			}
+			if( clerk.job_lv_[job] == 5 )clerk.job_exp_[job] = 0;
 		}
 	}
 }

@@ -1,6 +1,7 @@
 using java.lang;
 using java.io;
 using bririlin.unity.util;
+using main;
 
 namespace data
 {
@@ -47,6 +48,27 @@ namespace data
 		{
 			state_ = StreamUtil.ReadShort( stream );
 			new_ = StreamUtil.ReadBoolean( stream );
+		}
+
+		/**
+		* 元のメニューと2つの食材(順は問わない、nullはなし)に合うレシピ、なければnull。
+		* 毎フレーム呼ばれる、何も変えない
+		*/
+		public static Recipe GetNewRecipe( Menu menu, Food food1, Food food2 )
+		{
+			int a = food1 == null ? -1 : food1.id_;
+			int b = food2 == null ? -1 : food2.id_;
+			Recipe[] recipes = AppData.GetInstance().recipe_;
+			for( int loop1 = 0; loop1 < recipes.Length; loop1++ )
+			{
+				Recipe recipe = recipes[loop1];
+				if( recipe.menu_ != menu.id_ )continue;
+				if( (recipe.foodA_ == a && recipe.foodB_ == b) || (recipe.foodA_ == b && recipe.foodB_ == a) )
+				{
+					return recipe;
+				}
+			}
+			return null;
 		}
 	}
 }

@@ -1,0 +1,218 @@
+using data;
+using main;
+using Xunit;
+
+public class DishTests
+{
+	// A new game (Japanese dishes), with menu 0 肉じゃが as the base and clerk 1 as the chef.
+	static PlayerData NewGame()
+	{
+		PlayerData p = PlayerData.GetInstance();
+		p.initMenuSelect_ = 0;
+		p.NewGame("テスト亭");
+		AppData apdat = AppData.GetInstance();
+		PlayerData.menuDev_selectMenu = apdat.menu_[0];
+		PlayerData.menuDev_selectClerk = apdat.clerkData_[1];
+		return p;
+	}
+
+	// Runs the research tick by tick until it is finished; returns the number of steps.
+	static int Research(PlayerData p)
+	{
+		int steps = 0;
+		AppData.GetInstance().save_.ints[3] = 0;
+		while (PlayerData.study_state == StudyState.ING)
+		{
+			p.Update_developMenu();
+			steps++;
+		}
+		return steps;
+	}
+
+	[Fact]
+	public void ExpectedResultFromDishFoodsAndChef()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+		ClerkData chef = PlayerData.menuDev_selectClerk;
+		chef.disp_v[ClerkData.PARAM_COOK] = 100;
+		chef.disp_v[ClerkData.PARAM_STUDY] = 10;
+
+		// だいこん: 2 stars, match 3 "良い" (+4); 牛肉: 1 star, match 0 "最悪" (-1)
+		Menu.CreateFinishMenu(menu, p.mdev_expect, apdat.food_[7], apdat.food_[10]);
+
+		Assert.Equal(15000 + 8000 - 2000 + 100 * 20, p.mdev_expect.menu_taste_);
+		Assert.Equal(10000 + 4000 - 1000 + 10 * 100, p.mdev_expect.menu_charm_);
+		Assert.Equal(30, p.mdev_expect.v_param_[0]);	// health by the vegetable
+		Assert.Equal(30, p.mdev_expect.v_param_[5]);	// volume down by the meat
+		Assert.Equal(39, p.mdev_expect.v_param_[7]);	// charisma by both
+		Assert.Equal(800 * 137 / 100, p.mdev_expect.GetMenuPrice());
+		// the base dish is untouched
+		Assert.Equal(15000, menu.menu_taste_);
+		Assert.Equal(10, menu.v_param_[0]);
+	}
+
+	[Fact]
+	public void RecipeFoundForItsMenuAndFoodsInAnyOrder()
+	{
+		NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+
+		Assert.Same(apdat.recipe_[1], Recipe.GetNewRecipe(menu, apdat.food_[10], apdat.food_[9]));
+		Assert.Same(apdat.recipe_[0], Recipe.GetNewRecipe(menu, null, apdat.food_[2]));
+		// one food short, or another base menu
+		Assert.Null(Recipe.GetNewRecipe(menu, apdat.food_[9], null));
+		Assert.Null(Recipe.GetNewRecipe(apdat.menu_[1], apdat.food_[2], null));
+	}
+
+	[Fact]
+	public void DishInASlotLeavesTheStockAndComesBack()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		Store store = p.now_store[0];
+		int slot = store.menu_set.Length - 1;
+		Menu a = apdat.menu_[10];
+		Menu b = apdat.menu_[11];
+		a.haveNum_ = 2;
+		b.haveNum_ = 1;
+
+		Menu.SetMenuSet(store, slot, a);
+		Assert.Equal(a.id_, store.menu_set[slot]);
+		Assert.Equal(1, a.haveNum_);
+
+		// a dish put over another sends that one back to the stock
+		Menu.SetMenuSet(store, slot, b);
+		Assert.Equal(b.id_, store.menu_set[slot]);
+		Assert.Equal(2, a.haveNum_);
+		Assert.Equal(0, b.haveNum_);
+
+		Menu.RemoveMenuSet(store, slot);
+		Assert.Equal(Menu.EMPTY_SLOT, store.menu_set[slot]);
+		Assert.Equal(1, b.haveNum_);
+		Menu.RemoveMenuSet(store, slot);
+		Assert.Equal(1, b.haveNum_);
+	}
+
+	[Fact]
+	public void DevelopmentMatchingARecipeGivesTheNewDish()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+		ClerkData chef = PlayerData.menuDev_selectClerk;
+		chef.disp_v[ClerkData.PARAM_STUDY] = 90;
+		PlayerData.menuDev_selectFood[0] = apdat.food_[9];
+		PlayerData.menuDev_selectFood[1] = apdat.food_[10];
+
+		p.Start_developMenu(menu, apdat.food_[9], apdat.food_[10]);
+		Assert.Equal(StudyState.ING, PlayerData.study_state);
+		Assert.Equal(1, chef.study_num_);
+		int taste = p.study_pt_taste;
+
+		// 10000 at 10 + 90 a step
+		Assert.Equal(100, Research(p));
+		Assert.Equal(StudyState.FINISH, PlayerData.study_state);
+
+		Recipe recipe = p.Finish_developMenu();
+		Assert.Same(apdat.recipe_[1], recipe);
+		Menu dish = apdat.menu_[recipe.new_menu_];
+		Assert.Equal(1, dish.state_);
+		Assert.True(dish.new_);
+		Assert.Equal(1, dish.haveNum_);
+		Assert.Equal(taste, dish.menu_taste_);
+		Assert.True(recipe.new_);
+		Assert.Equal(1, recipe.state_);
+		Assert.Equal(StudyState.END, PlayerData.study_state);
+
+		PlayerData.ChangeStudyState(StudyState.NONE);
+		Assert.Equal(0, p.study_pt);
+	}
+
+	[Fact]
+	public void DevelopmentResultIsFixedAtTheStart()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+		ClerkData chef = PlayerData.menuDev_selectClerk;
+		chef.disp_v[ClerkData.PARAM_COOK] = 100;
+		chef.disp_v[ClerkData.PARAM_STUDY] = 10;
+		Food food = apdat.food_[4];		// トマト, match 4 "最高"
+		PlayerData.menuDev_selectFood[0] = food;
+		PlayerData.menuDev_selectFood[1] = null;
+
+		p.Start_developMenu(menu, food, null);
+		Assert.Equal(15000 + 6000 + 2000, p.study_pt_taste);
+		chef.disp_v[ClerkData.PARAM_COOK] = 900;	// the chef improved meanwhile
+		Research(p);
+		Assert.Null(p.Finish_developMenu());
+
+		// what window 37 does: the result, then applied with the taste and charm set apart
+		Menu.CookStart_setValue(menu, PlayerData.develFinsh_menu, food, null);
+		Assert.Equal(p.study_pt_taste, PlayerData.develFinsh_menu.menu_taste_);
+		Assert.True(PlayerData.develFinsh_menu.GetMenuPrice() > menu.GetMenuPrice());
+		Menu.CookEnd_setValue(PlayerData.develFinsh_menu, menu, false);
+		Assert.Equal(15000, menu.menu_taste_);
+		Assert.Equal(10 + 15, menu.v_param_[0]);
+		Assert.Equal(1, menu.devel_num_);
+	}
+
+	[Fact]
+	public void StrengtheningFollowsTheMatch()
+	{
+		NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+
+		// match 1 "いまいち" changes nothing
+		Menu.CreateFinishMenuStren(menu, PlayerData.menu_stren, apdat.food_[3]);
+		Assert.Equal(menu.GetMenuPrice(), PlayerData.menu_stren.GetMenuPrice());
+
+		// match 0 "最悪" lowers the dish, and applying it takes the taste too
+		Menu.CreateFinishMenuStren(menu, PlayerData.menu_stren, apdat.food_[1]);
+		Menu.MstrenEnd_setValue(PlayerData.menu_stren, menu, true, apdat.food_[1]);
+		Assert.Equal(13000, menu.menu_taste_);
+		Assert.Equal(9000, menu.menu_charm_);
+		Assert.Equal(5, menu.v_param_[0]);
+	}
+
+	[Fact]
+	public void NewMarksClearedOnlyAfterAListWasSeen()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+		menu.new_ = true;
+
+		p.ChMenuAndFoodNewMark();
+		Assert.True(menu.new_);
+
+		p.flg_seeMenuSelectWindow = true;
+		p.ChMenuAndFoodNewMark();
+		Assert.False(menu.new_);
+		Assert.False(p.flg_seeMenuSelectWindow);
+	}
+
+	[Fact]
+	public void ServingADishRaisesTheClerksExpToALevel()
+	{
+		NewGame();
+		AppData apdat = AppData.GetInstance();
+		Menu menu = apdat.menu_[0];
+		menu.v_param_[1] = 100;		// brains: the dish gives EXP
+		ClerkData clerk = apdat.clerkData_[0];
+		int job = clerk.job_.id_;
+		int lv = clerk.job_lv_[job];
+		clerk.job_exp_[job] = clerk.job_.exp_lv_[lv] - 1;
+
+		Menu.MenuProvide_setValue(menu, clerk);
+
+		// (taste 15 + rank 1 x 5) / 10 = 2
+		Assert.Equal(new int[] { 0, clerk.id_, 2 }, Menu.MENUPROVIDE_UPPARAM);
+		Assert.Equal(lv + 1, clerk.job_lv_[job]);
+		Assert.Equal(1, clerk.job_exp_[job]);
+	}
+}
