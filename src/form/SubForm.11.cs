@@ -3057,6 +3057,61 @@ namespace form
 						return Pop();
 					}
 					break;
+				// サブフォーム：新規レシピ
+				case TYPE_RECIPE_GET:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						return Pop();
+					}
+					break;
+				// サブフォーム：レシピ辞典 見たレシピは新規マークを消す
+				case TYPE_RECIPE_DICTIONARY:
+				{
+					frame_++;
+					int max = ary1.Size();
+					data.Recipe recipe = (data.Recipe)ary1.ElementAt(p_data.subWindow_recipeSelect_);
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_L))
+					{
+						recipe.new_ = false;
+						p_data.subWindow_recipeSelect_ = (p_data.subWindow_recipeSelect_ - 1 + max) % max;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_R))
+					{
+						recipe.new_ = false;
+						p_data.subWindow_recipeSelect_ = (p_data.subWindow_recipeSelect_ + 1) % max;
+					}
+					if (DispEnExplain(apdat_.menu_[recipe.new_menu_], null))
+					{
+						return false;
+					}
+					if (apdat_.IsPushSoftLabel(2))
+					{
+						recipe.new_ = false;
+						return Pop();
+					}
+					break;
+				}
+				// サブフォーム：メニューの提供 決定で最後まで、最後なら閉じる
+				case TYPE_MENUPROVIDE_MAIN:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						if (frame_ >= anime_menuProvide[anime_menuProvide.Length - 1])
+						{
+							return Pop();
+						}
+						frame_ = anime_menuProvide[anime_menuProvide.Length - 1];
+					}
+					break;
+				// サブフォーム：説明
+				case TYPE_MENU_EXPLAIN:
+				case TYPE_FOOD_EXPLAIN:
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
 				default:
 					break;
 			}

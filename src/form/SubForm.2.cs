@@ -828,6 +828,53 @@ namespace form {
 					AddMenu(1, 1);
 					AddMenu(18, 1);
 					break;
+				//新メニュー受け取り
+				case TYPE_GET_NEWMENU:
+					p_data.Init_miniChara();
+					break;
+				//新料理の発見 1ページ目の文章、担当シェフ
+				case TYPE_NEW_DISH:
+					clerkData_index = PlayerData.menuDev_selectClerk.id_;
+					textLay_ = new UIText.TextLayout();
+					textLay_.SetSize(192, 106);
+					textLay_.SetSpeed(2000);
+					textLay_.SetColor(SC_WINDOW_BLACK);
+					textLay_.SetLineSpace(4);
+					textLay_.SetText(LT("<po=cm><0>さんの<br><co=0064FF>「<1>」</co>の研究が<br>終わりました…。", PlayerData.menuDev_selectClerk.name_ + "\t" + PlayerData.menuDev_selectMenu.name_));
+					break;
+				case TYPE_NEW_DISH_INFO:
+					p_data.Update_subWinTopClerkId();
+					break;
+				//レシピ辞典 入手したレシピだけ
+				case TYPE_RECIPE_DICTIONARY:
+					ary1 = new java.util.Vector();
+					for (int i=0; i<apdat_.recipe_.Length; i++) {
+						if (apdat_.recipe_[i].state_ == 0) continue;
+						ary1.AddElement(apdat_.recipe_[i]);
+					}
+					if (ary1.Size() == 0) {
+						Pop();
+						return Push("まだレシピがありません");
+					}
+					if (p_data.subWindow_recipeSelect_ >= ary1.Size()) p_data.subWindow_recipeSelect_ = 0;
+					break;
+				//店員にメニューを振る舞う 効果はここで入れる
+				case TYPE_MENUPROVIDE_MAIN:
+					Menu.MenuProvide_setValue(apdat_.menu_[menu_index], apdat_.clerkData_[clerkData_index]);
+					p_data.RefreshStoreParam();
+					break;
+				//英語の説明
+				case TYPE_MENU_EXPLAIN:
+				case TYPE_FOOD_EXPLAIN:
+					p_data.Update_subWinTopClerkId();
+					textLay_ = new UIText.TextLayout();
+					textLay_.SetSize(ENEXPLAIN_POS[2] - 4, ENEXPLAIN_POS[3] - 4);
+					textLay_.SetSpeed(3000);
+					textLay_.SetColor(SC_WINDOW_BLACK);
+					textLay_.SetLineSpace(4);
+					textLay_.SetText(type_ == TYPE_MENU_EXPLAIN ? apdat_.menu_[value1_].en_explain_ : apdat_.food_[value1_].en_explain_);
+					textLay_.Flush();
+					break;
 				default:
 					break;
 			}
