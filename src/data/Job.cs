@@ -67,7 +67,7 @@ namespace data
 		}
 
 		/**
-		* 転職先候補のセット: 条件の職業LVを全て満たす職業
+		* 転職先候補のセット: 条件の職業LVを全て満たす職業。未発見の職業は満たした時に発見になる
 		*/
 		public static void SetPossibleJobChange( ClerkData clerk )
 		{
@@ -84,6 +84,10 @@ namespace data
 						break;
 					}
 				}
+				if(job.temp_possibleJobChange && job.state_==0)
+				{
+					job.state_ = 1;
+				}
 			}
 		}
 
@@ -97,6 +101,19 @@ namespace data
 		public void Deserialize( InputStream stream )
 		{
 			state_ = StreamUtil.ReadShort( stream );
+		}
+
+		// -------------------------
+		public const int JOB_SHEF = 5;			//	シェフ
+		public const int LV_MAX = 5;			//	職業LVの最大 (固有スキルを覚える)
+		// -------------------------
+
+		/**
+		* シェフマスター: シェフのLVを最大にした店員
+		*/
+		public static bool Ch5ShefMaster( ClerkData clerk )
+		{
+			return clerk.job_lv_[JOB_SHEF] >= LV_MAX;
 		}
 	}
 }
