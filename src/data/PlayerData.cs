@@ -136,6 +136,7 @@ namespace data
 			study_pt_charm = 0;
 			pumpkin_sellItem = new Vector();
 			fs_ary = new Vector();
+			InitStoreMaps();
 		}
 
 		/**
@@ -248,6 +249,7 @@ namespace data
 			for( int loop1 = 0; loop1 < apdat.store_.Length; loop1++ ){ apdat.store_[loop1].Serialize( os ); }
 			for( int loop1 = 0; loop1 < apdat.mplan_.Length; loop1++ ){ apdat.mplan_[loop1].Serialize( os ); }
 			for( int loop1 = 0; loop1 < apdat.fs_.Length; loop1++ ){ apdat.fs_[loop1].Serialize( os ); }
+			SerializeTables( os );
 		}
 
 		//	データの展開 (表は読み直してあること)
@@ -312,6 +314,7 @@ namespace data
 				now_store[loop1] = apdat.store_[storeIds[loop1]];
 				nowStoreNum++;
 			}
+			DeserializeTables( stream );
 		}
 
 		static void WriteIds( OutputStream os, Vector ids )

@@ -1,6 +1,8 @@
 using java.lang;
 using java.io;
 using bririlin.unity.util;
+using game;
+using main;
 
 namespace data
 {
@@ -27,6 +29,8 @@ namespace data
 		public int[] clerk_hall;				//	ホールの店員ID、-1は空き
 		public int[] menu_set;					//	メニューID、99は空き
 		public int acting_leaderInstructId_;	//	実施中の経営計画ID、-1はなし
+
+		public const int POPULAR_MAX = 6;		//	家具セットとレイアウトの人気の最大(ハート3つ)
 
 		public Store()
 		{
@@ -124,6 +128,33 @@ namespace data
 			for(int loop1=0; loop1<menu_set.Length; loop1++)
 			{
 				menu_set[loop1] = StreamUtil.ReadShort( stream );
+			}
+		}
+
+		/**
+		* サブフォームで出す人気度をgeneration_evaに: 世代ごとに {地域人口, 店舗人気}。
+		* 店舗人気は置いてあるテーブルと床、レジ、壁の人気で、どれも一番の時に100
+		*/
+		public static void SetPopularEvaFromSubForm( int slot )
+		{
+			AppData apdat = AppData.GetInstance();
+			Store store = PlayerData.GetInstance().now_store[slot];
+			SetMath[] node = apdat.GetMaps()[slot].setmath_node;
+			int[] roots = { store.root_floor_, store.root_regi_, store.root_wall_ };
+			for(int loop1=0; loop1<generation_eva.Length; loop1++)
+			{
+				int eva = 0;
+				for(int loop2=0; loop2<node.Length; loop2++)
+				{
+					if(node[loop2].furniture_set != null){ eva += node[loop2].furniture_set.popular_[loop1]; }
+				}
+				for(int loop2=0; loop2<apdat.layout_.Length; loop2++)
+				{
+					Layout lay = apdat.layout_[loop2];
+					if(lay.root_index_ == roots[lay.part_]){ eva += lay.popular_[loop1]; }
+				}
+				generation_eva[loop1][0] = store.population_[loop1];
+				generation_eva[loop1][1] = GameUtil.RateConvert( eva, 0, POPULAR_MAX * (node.Length + roots.Length), 0, 100 );
 			}
 		}
 	}

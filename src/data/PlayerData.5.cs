@@ -1,0 +1,267 @@
+using java.lang;
+using java.util;
+using java.io;
+using bririlin.unity.ui;
+using bririlin.unity.util;
+using game;
+using main;
+
+namespace data
+{
+	/// <summary>
+	/// PlayerData's part for the stores: opening, moving and extending a store, the tables of
+	/// each store, the customers that may come, the records the store windows show.
+	/// </summary>
+	public partial class PlayerData
+	{
+		public int[][] table_set;					//	[店]の置いてあるテーブル: 場所ごとの家具セットID、-1はなし
+		public Vector[] appear_guest = new Vector[STORE_MAX];	//	[店]に来ることのできるお客さんのID(JInteger)
+
+		//	店の記録を何もない状態に(Initから)
+		void InitStoreMaps()
+		{
+			table_set = new int[STORE_MAX][];
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				table_set[loop1] = new int[0];
+				appear_guest[loop1] = new Vector();
+				AppData.GetInstance().ResetMap( loop1 );
+			}
+		}
+
+		//	マップに置いてあるテーブルの家具セットID
+		static int[] GetTableIds( Map map )
+		{
+			int[] ret = new int[map.setmath_node.Length];
+			for( int loop1 = 0; loop1 < ret.Length; loop1++ )
+			{
+				FurnitureSet fs = map.setmath_node[loop1].furniture_set;
+				ret[loop1] = fs == null ? -1 : fs.id_;
+			}
+			return ret;
+		}
+
+		/**
+		* 出店: 空いているスロットに店を開く
+		*/
+		public void AddNewStore( int slot, int storeId, int extendNum )
+		{
+			Store store = AppData.GetInstance().store_[storeId];
+			store.SetExtendNum( extendNum );
+			now_store[slot] = store;
+			nowStoreNum++;
+			table_set[slot] = new int[0];
+			AppData.GetInstance().ResetMap( slot );
+		}
+
+		/**
+		* 移転: 店員、メニュー、テーブルが新しい場所へ移る。新しい場所の枠に入らない店員は控室へ、
+		* メニューは手持ちへ、テーブルは倉庫へ
+		*/
+		public void MoveStore( int slot, int storeId )
+		{
+			AppData apdat = AppData.GetInstance();
+			Store from = now_store[slot];
+			Store to = apdat.store_[storeId];
+			table_set[slot] = GetTableIds( apdat.GetMaps()[slot] );
+			for( int loop1 = to.capa_kitNum_[to.extend_num]; loop1 < from.clerk_kitchen.Length; loop1++ )
+			{
+				ToStock( from.clerk_kitchen[loop1] );
+			}
+			for( int loop1 = to.capa_hallNum_[to.extend_num]; loop1 < from.clerk_hall.Length; loop1++ )
+			{
+				ToStock( from.clerk_hall[loop1] );
+			}
+			for( int loop1 = to.capa_menuNum_[to.extend_num]; loop1 < from.menu_set.Length; loop1++ )
+			{
+				if( from.menu_set[loop1] != Menu.EMPTY_SLOT )apdat.menu_[from.menu_set[loop1]].haveNum_++;
+			}
+			to.clerk_kitchen = from.clerk_kitchen;
+			to.clerk_hall = from.clerk_hall;
+			to.menu_set = from.menu_set;
+			to.acting_leaderInstructId_ = from.acting_leaderInstructId_;
+			to.SetExtendNum( to.extend_num );
+			// 元の場所は空き店舗に
+			from.clerk_kitchen = new int[0];
+			from.clerk_hall = new int[0];
+			from.menu_set = new int[0];
+			from.acting_leaderInstructId_ = -1;
+			from.SetExtendNum( from.extend_num );
+			now_store[slot] = to;
+			apdat.ResetMap( slot );
+		}
+
+		//	店員を控室へ
+		void ToStock( int clerkId )
+		{
+			if( clerkId == Store.SLOT_NONE )return;
+			clerks_stock.AddElement( new JInteger( clerkId ) );
+			AppData.GetInstance().clerkData_[clerkId].nowStoreIndex = -1;
+		}
+
+		/**
+		* 増築: 店員とメニューの枠、テーブルの場所が増える
+		*/
+		public void ExtendStore( int slot )
+		{
+			AppData apdat = AppData.GetInstance();
+			table_set[slot] = GetTableIds( apdat.GetMaps()[slot] );
+			now_store[slot].SetExtendNum( now_store[slot].extend_num + 1 );
+			apdat.ResetMap( slot );
+		}
+
+		/**
+		* プレイヤーの記録からマップにテーブルを置く。マップに場所のないテーブルは倉庫に戻す
+		*/
+		public void SetTable( Map map )
+		{
+			AppData apdat = AppData.GetInstance();
+			int[] ids = table_set[map.map_id];
+			for( int loop1 = 0; loop1 < ids.Length; loop1++ )
+			{
+				if( ids[loop1] == -1 )continue;
+				if( loop1 < map.setmath_node.Length )
+				{
+					map.setmath_node[loop1].furniture_set = apdat.furnitureSet_[ids[loop1]];
+				}
+				else
+				{
+					apdat.furnitureSet_[ids[loop1]].haveNum_++;
+				}
+			}
+			table_set[map.map_id] = GetTableIds( map );
+		}
+
+		/**
+		* 左右で次の店を選ぶ(空きスロットは飛ばす)
+		*/
+		public int SelectMoveStoreIndex( int index )
+		{
+			return SelectMoveStoreIndex( index, GameKeyState.BIT_L, GameKeyState.BIT_R );
+		}
+
+		/**
+		* 上下で次の店を選ぶ(空きスロットは飛ばす)
+		*/
+		public int SelectMoveStoreIndexUpDown( int index )
+		{
+			return SelectMoveStoreIndex( index, GameKeyState.BIT_U, GameKeyState.BIT_D );
+		}
+
+		int SelectMoveStoreIndex( int index, int keyBack, int keyNext )
+		{
+			Canvas canvas = Canvas.GetInstance();
+			int add = 0;
+			if( canvas.CheckKeyRepeat( keyBack ) )add = STORE_MAX - 1;
+			if( canvas.CheckKeyRepeat( keyNext ) )add = 1;
+			if( add == 0 )return index;
+			do
+			{
+				index = (index + add) % STORE_MAX;
+			}
+			while( now_store[index] == null );
+			return index;
+		}
+
+		/**
+		* 店に来るお客さん: 世代ごとの人気(地域人口+店舗人気)が高いほど、その世代の8組の多くが来る
+		*/
+		public void SetHumanAppearData( int slot )
+		{
+			AppData apdat = AppData.GetInstance();
+			Store.SetPopularEvaFromSubForm( slot );
+			appear_guest[slot] = new Vector();
+			for( int loop1 = 0; loop1 < apdat.guest_.Length; loop1++ )
+			{
+				Guest guest = apdat.guest_[loop1];
+				int eva = Store.generation_eva[guest.generation_][0] + Store.generation_eva[guest.generation_][1];
+				if( eva > guest.id_ % 8 * 100 / 8 )
+				{
+					appear_guest[slot].AddElement( new JInteger( guest.id_ ) );
+				}
+			}
+		}
+
+		/**
+		* 収支グラフ: 今年の月ごとの収入-支出(-1は全店舗)、その絶対値の最小と最大
+		*/
+		public void SetStoreIncomeGraph( int slot )
+		{
+			storeIncome_min = int.MaxValue;
+			storeIncome_max = 0;
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				if( now_store[loop1] == null || (slot != -1 && slot != loop1) )continue;
+				for( int loop2 = 0; loop2 < 12; loop2++ )
+				{
+					int v = player_income[loop1][0][loop2][0] - player_income[loop1][0][loop2][1];
+					storeIncome[loop1][loop2] = v;
+					storeIncome_min = System.Math.Min( storeIncome_min, System.Math.Abs( v ) );
+					storeIncome_max = System.Math.Max( storeIncome_max, System.Math.Abs( v ) );
+				}
+			}
+			// みな同じ値なら棒は0から、みな0なら棒なし
+			if( storeIncome_min >= storeIncome_max )storeIncome_min = 0;
+			if( storeIncome_max == 0 )storeIncome_max = 1;
+		}
+
+		/**
+		* 見出しに出す2人の店員(clerksの続いた2人)を選びなおす
+		*/
+		public void Update_subWinTopClerkId()
+		{
+			subWin_topClerkId = GameUtil.Random( clerks.Size() - 1 );
+		}
+
+		/**
+		* 店舗情報の数: 食材発見、計画、テーブル発見、レシピ、客層、店員
+		*/
+		public void SetStoreInfoTopParam()
+		{
+			AppData apdat = AppData.GetInstance();
+			for( int loop1 = 0; loop1 < storeInfoTop_param.Length; loop1++ ){ storeInfoTop_param[loop1] = 0; }
+			for( int loop1 = 0; loop1 < apdat.food_.Length; loop1++ ){ if( apdat.food_[loop1].state_ != 0 )storeInfoTop_param[0]++; }
+			for( int loop1 = 0; loop1 < apdat.mplan_.Length; loop1++ ){ if( apdat.mplan_[loop1].state_ != 0 )storeInfoTop_param[1]++; }
+			bool[] found = new bool[apdat.furnitureSet_.Length];
+			Map[] maps = apdat.GetMaps();
+			for( int loop1 = 0; loop1 < maps.Length; loop1++ )
+			{
+				if( maps[loop1] == null )continue;
+				int[] ids = GetTableIds( maps[loop1] );
+				for( int loop2 = 0; loop2 < ids.Length; loop2++ ){ if( ids[loop2] != -1 )found[ids[loop2]] = true; }
+			}
+			for( int loop1 = 0; loop1 < found.Length; loop1++ ){ if( found[loop1] || apdat.furnitureSet_[loop1].haveNum_ > 0 )storeInfoTop_param[2]++; }
+			for( int loop1 = 0; loop1 < apdat.recipe_.Length; loop1++ ){ if( apdat.recipe_[loop1].state_ != 0 )storeInfoTop_param[3]++; }
+			for( int loop1 = 0; loop1 < apdat.guest_.Length; loop1++ ){ if( apdat.guest_[loop1].state_ != 0 )storeInfoTop_param[4]++; }
+			storeInfoTop_param[5] = clerks.Size();
+		}
+
+		//	テーブルの保存(Serializeの最後)
+		void SerializeTables( OutputStream os )
+		{
+			Map[] maps = AppData.GetInstance().GetMaps();
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				if( maps[loop1] != null )table_set[loop1] = GetTableIds( maps[loop1] );
+				StreamUtil.WriteShort( os, (short)table_set[loop1].Length );
+				for( int loop2 = 0; loop2 < table_set[loop1].Length; loop2++ )
+				{
+					StreamUtil.WriteShort( os, (short)table_set[loop1][loop2] );
+				}
+			}
+		}
+
+		//	テーブルの展開(Deserializeの最後)
+		void DeserializeTables( InputStream stream )
+		{
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				table_set[loop1] = new int[StreamUtil.ReadShort( stream )];
+				for( int loop2 = 0; loop2 < table_set[loop1].Length; loop2++ )
+				{
+					table_set[loop1][loop2] = StreamUtil.ReadShort( stream );
+				}
+			}
+		}
+	}
+}
