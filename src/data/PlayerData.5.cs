@@ -16,6 +16,7 @@ namespace data
 	{
 		public int[][] table_set;					//	[店]の置いてあるテーブル: 場所ごとの家具セットID、-1はなし
 		public Vector[] appear_guest = new Vector[STORE_MAX];	//	[店]に来ることのできるお客さんのID(JInteger)
+		public int btmBar_frame;					//	ゲーム画面の下のバーのアニメーションのフレーム
 
 		//	店の記録を何もない状態に(Initから)
 		void InitStoreMaps()
@@ -133,31 +134,24 @@ namespace data
 		}
 
 		/**
-		* 左右で次の店を選ぶ(空きスロットは飛ばす)
+		* 左右キーで店を選ぶ: 店のないスロットは飛ばす
 		*/
 		public int SelectMoveStoreIndex( int index )
 		{
-			return SelectMoveStoreIndex( index, GameKeyState.BIT_L, GameKeyState.BIT_R );
-		}
-
-		/**
-		* 上下で次の店を選ぶ(空きスロットは飛ばす)
-		*/
-		public int SelectMoveStoreIndexUpDown( int index )
-		{
-			return SelectMoveStoreIndex( index, GameKeyState.BIT_U, GameKeyState.BIT_D );
-		}
-
-		int SelectMoveStoreIndex( int index, int keyBack, int keyNext )
-		{
 			Canvas canvas = Canvas.GetInstance();
 			int add = 0;
-			if( canvas.CheckKeyRepeat( keyBack ) )add = STORE_MAX - 1;
-			if( canvas.CheckKeyRepeat( keyNext ) )add = 1;
+			if( canvas.CheckKeyRepeat( Canvas.KEY_LEFT ) )
+			{
+				add = now_store.Length - 1;
+			}
+			else if( canvas.CheckKeyRepeat( Canvas.KEY_RIGHT ) )
+			{
+				add = 1;
+			}
 			if( add == 0 )return index;
 			do
 			{
-				index = (index + add) % STORE_MAX;
+				index = (index + add) % now_store.Length;
 			}
 			while( now_store[index] == null );
 			return index;
@@ -203,6 +197,14 @@ namespace data
 			// みな同じ値なら棒は0から、みな0なら棒なし
 			if( storeIncome_min >= storeIncome_max )storeIncome_min = 0;
 			if( storeIncome_max == 0 )storeIncome_max = 1;
+		}
+
+		/**
+		* ゲーム画面の下のバーのアニメーションを1フレーム進める(その上に開いたウィンドウの間も)
+		*/
+		public void Update_btmBar()
+		{
+			btmBar_frame++;
 		}
 
 		/**

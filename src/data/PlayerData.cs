@@ -196,6 +196,8 @@ namespace data
 					menu.haveNum_++;
 				}
 			}
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		//	データの保存
@@ -315,6 +317,8 @@ namespace data
 				nowStoreNum++;
 			}
 			DeserializeTables( stream );
+			apdat.hm.InitClerks();
+			RefreshStoreParam();
 		}
 
 		static void WriteIds( OutputStream os, Vector ids )

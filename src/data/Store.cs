@@ -131,6 +131,10 @@ namespace data
 			}
 		}
 
+		// 配置した店員から求めた店の値 (PlayerData.RefreshStoreParamが計算、保存しない)
+		public int[] clerkParam_ = new int[4];	//	店員の評価値の平均 0..100: 速度、魅力はﾎｰﾙ、調理、研究はｷｯﾁﾝ
+		public int carryNum_;					//	ﾎｰﾙが一度に運べる皿の合計
+
 		/**
 		* サブフォームで出す人気度をgeneration_evaに: 世代ごとに {地域人口, 店舗人気}。
 		* 店舗人気は置いてあるテーブルと床、レジ、壁の人気で、どれも一番の時に100
