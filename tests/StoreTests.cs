@@ -17,6 +17,22 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void SubMoneyBooksTheExpenseInItsRowAndMonth()
+	{
+		PlayerData p = NewGame();
+		AppData apdat = AppData.GetInstance();
+		apdat.save_.ints[2] = 5;
+		apdat.SubMoney(300000, 3);
+		apdat.SubMoney(50000, 3);
+		apdat.SubMoney(20000, 0);
+		Assert.Equal(PlayerData.START_MONEY - 370000, apdat.save_.lngs[0]);
+		Assert.Equal(350000, p.player_report[3][0][5][1]);
+		Assert.Equal(20000, p.player_report[0][0][5][1]);
+		Assert.Equal(0, p.player_report[3][0][4][1]);
+		Assert.Equal(0, p.player_report[3][0][5][0]);
+	}
+
+	[Fact]
 	public void BuildingATableTakesOneFromStock()
 	{
 		PlayerData p = NewGame();
@@ -40,7 +56,7 @@ public class StoreTests
 		Assert.Equal(apdat.store_[4].capa_hallNum_[1], p.now_store[1].clerk_hall.Length);
 		// an extended site has the spots of its extension, all empty
 		apdat.ChangeMap(1);
-		Assert.Equal(1, apdat.save_.ints[4]);
+		Assert.Equal(1, apdat.GetNowStoreIndex());
 		Map map = apdat.GetMaps()[1];
 		Assert.Equal(6, map.setmath_node.Length);
 		Assert.All(map.setmath_node, s => Assert.Null(s.furniture_set));

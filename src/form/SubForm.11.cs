@@ -3099,6 +3099,61 @@ namespace form
 					}
 					break;
 				}
+				// サブフォーム：月報、店舗評価、店舗の人気 決定か戻るで閉じる
+				case TYPE_STORE_REPORT:
+				case TYPE_GUEST_STOREEVA:
+				case TYPE_STORE_POPULAR:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				// サブフォーム：店舗情報 左右でページ(0 全店舗、1～ 店)、上下と決定で項目。店の収支グラフで決定はその店へ
+				case TYPE_STORE_INFO_TOP:
+				{
+					frame_++;
+					int pageMax = p_data.nowStoreNum + 1;
+					int oldPage = page_;
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_L))
+					{
+						page_ = (page_ - 1 + pageMax) % pageMax;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_R))
+					{
+						page_ = (page_ + 1) % pageMax;
+					}
+					int max = page_ == 0 ? 4 : 2;
+					if (oldPage != page_)
+					{
+						select_ = AppData.ClampMax(select_, max - 1);
+						if (page_ != 0) Store.SetPopularEvaFromSubForm(page_ - 1);
+					}
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_U))
+					{
+						select_ = (select_ - 1 + max) % max;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_D))
+					{
+						select_ = (select_ + 1) % max;
+					}
+					else if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						//「タッチで<0>号店へ移動」
+						if (page_ != 0 && select_ == 1)
+						{
+							apdat_.ChangeMap(page_ - 1);
+							apdat_.frmGame_.SetAllDraw();
+							return formMan_.ChangeCurrentForm(apdat_.frmGame_, false);
+						}
+						select_ = (select_ + 1) % max;
+					}
+					else if (apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				}
 				default:
 					break;
 			}

@@ -866,6 +866,68 @@ namespace form {
 						ary1.AddElement(apdat_.clerkData_[((java.lang.JInteger)p_data.clerks.ElementAt(i)).IntValue()]);
 					}
 					break;
+				//テーブル入れ替え 引数: setMath_index
+				case TYPE_TABLE_CHANGE:
+				{
+					game.SetMath smath = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[setMath_index];
+					//選んでいる間、今のテーブルは倉庫に戻しておく
+					if (smath.furniture_set != null) smath.furniture_set.haveNum_++;
+					//その場所の大きさ(1,2,4人)の家具セット、最後に「倉庫にしまう」
+					ary1 = new java.util.Vector();
+					for (int i=0; i<apdat_.furnitureSet_.Length; i++) {
+						FurnitureSet fs = apdat_.furnitureSet_[i];
+						if (fs.setSize_ != 1 << smath.data[5]) continue;
+						if (fs == smath.furniture_set) select_ = ary1.Size();
+						ary1.AddElement(new java.lang.JInteger(fs.id_));
+					}
+					ary1.AddElement(new java.lang.JInteger(-1));
+					break;
+				}
+				//エリア情報 引数: nowStore_index、mplan_index / 周辺地域: page_ は場所(店ID)、はじめは店の場所
+				case TYPE_AREA_INFO:
+				case TYPE_AREA_INFO_FROM_M:
+					page_ = p_data.now_store[type_ == TYPE_AREA_INFO ? nowStore_index : apdat_.GetNowStoreIndex()].id_;
+					p_data.AREA_MOVE_CNT = 0;
+					break;
+				//店選択
+				case TYPE_STORE_INFO:
+					page_ = apdat_.GetNowStoreIndex();
+					Store.SetPopularEvaFromSubForm(page_);
+					break;
+				//レイアウト設定 引数: nowStore_index、mplan_index 床、レジ、壁のリストと今の店のスタイル
+				case TYPE_SETLAYOUT:
+				{
+					apdat_.mplan_[mplan_index].taskOpt_storeNumber_ = nowStore_index;
+					Store store = p_data.now_store[nowStore_index];
+					int[] roots = { store.root_floor_, store.root_regi_, store.root_wall_ };
+					ary1 = new java.util.Vector();
+					for (int i=0; i<roots.Length; i++) ary1.AddElement(new java.util.Vector());
+					for (int i=0; i<apdat_.layout_.Length; i++) {
+						Layout lay = apdat_.layout_[i];
+						java.util.Vector vec = (java.util.Vector)ary1.ElementAt(lay.part_);
+						if (lay.root_index_ == roots[lay.part_]) p_data.reform_index[lay.part_] = vec.Size();
+						vec.AddElement(lay);
+					}
+					break;
+				}
+				//客受け取り 引数: guest_index
+				case TYPE_GET_GUEST:
+					p_data.Init_miniChara();
+					break;
+				//月報 (Draw_storeReportは月間をselect_ 2で出す)
+				case TYPE_STORE_REPORT:
+					select_ = 2;
+					p_data.Update_subWinTopClerkId();
+					break;
+				//店舗情報
+				case TYPE_STORE_INFO_TOP:
+					p_data.Update_subWinTopClerkId();
+					p_data.SetStoreInfoTopParam();
+					break;
+				//店舗の人気 引数: nowStore_index
+				case TYPE_STORE_POPULAR:
+					p_data.Update_subWinTopClerkId();
+					break;
 				default:
 					break;
 			}

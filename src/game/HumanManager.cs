@@ -16,13 +16,16 @@ namespace game
 		// -------------------------
 
 		public Vector[] clerks_s;				//	店ごとのマップの店員(Human)
+		public Vector[] humans_s;				//	店ごとのマップのお客さん(Human)
 
 		public HumanManager()
 		{
 			clerks_s = new Vector[PlayerData.STORE_MAX];
+			humans_s = new Vector[PlayerData.STORE_MAX];
 			for( int loop1 = 0; loop1 < clerks_s.Length; loop1++ )
 			{
 				clerks_s[loop1] = new Vector();
+				humans_s[loop1] = new Vector();
 			}
 		}
 
@@ -76,6 +79,14 @@ namespace game
 					if( store.clerk_hall[loop2] != Store.SLOT_NONE )AddClerk( loop1, 1, store.clerk_hall[loop2] );
 				}
 			}
+		}
+
+		/**
+		* 店のマップにいるお客さん
+		*/
+		public Vector GetHumans_s( int storeIndex )
+		{
+			return humans_s[storeIndex];
 		}
 
 		public static void Draw_clerk( Graphics g, Human work, int x, int y, int clerkId, int pose, int dir, int jobInfo, bool flg_shadow, Job job )

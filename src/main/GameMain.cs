@@ -40,6 +40,8 @@ namespace main
 			formMan.Update();
 			formMan.DrawAllForms();
 			Graphics g = formMan.GetGraphics();
+			surface.GameView.GetInstance().UpdateEffect();
+			surface.GameView.GetInstance().DrawEffect( g );
 			MyFormBase.DrawSoftLabel( g );
 			if( MyConfig.SHOW_FPS )
 			{
