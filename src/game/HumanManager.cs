@@ -17,15 +17,18 @@ namespace game
 
 		public Vector[] clerks_s;				//	店ごとのマップの店員(Human)
 		public Vector[] humans_s;				//	店ごとのマップのお客さん(Human)
+		public Vector[] dishes_s;				//	店ごとのテーブルに出した料理 int[]{テーブル, メニューID}
 
 		public HumanManager()
 		{
 			clerks_s = new Vector[PlayerData.STORE_MAX];
 			humans_s = new Vector[PlayerData.STORE_MAX];
+			dishes_s = new Vector[PlayerData.STORE_MAX];
 			for( int loop1 = 0; loop1 < clerks_s.Length; loop1++ )
 			{
 				clerks_s[loop1] = new Vector();
 				humans_s[loop1] = new Vector();
+				dishes_s[loop1] = new Vector();
 			}
 		}
 
@@ -87,6 +90,22 @@ namespace game
 		public Vector GetHumans_s( int storeIndex )
 		{
 			return humans_s[storeIndex];
+		}
+
+		/**
+		* 店のマップのindex番目のお客さん
+		*/
+		public Human GetHumanFromId( int storeIndex, int index )
+		{
+			return (Human)humans_s[storeIndex].ElementAt( index );
+		}
+
+		/**
+		* 店(map)のテーブルに料理を出す
+		*/
+		public void OlderDish( int map, int table, int menuId )
+		{
+			dishes_s[map].AddElement( new int[]{ table, menuId } );
 		}
 
 		public static void Draw_clerk( Graphics g, Human work, int x, int y, int clerkId, int pose, int dir, int jobInfo, bool flg_shadow, Job job )
