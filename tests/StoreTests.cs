@@ -147,6 +147,41 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void GuestRatesTheLastDishesByItsLikesAndKeepsTheBest()
+	{
+		NewGame();
+		AppData apdat = AppData.GetInstance();
+		Guest guest = apdat.guest_[1];
+		Human h = new Human();
+		h.data_index = guest.id_;
+		int[] rate = new int[2];
+		for (int m = 0; m < 2; m++)
+		{
+			int like = 0, value = 0;
+			for (int k = 0; k < Menu.PARAM_NUM; k++)
+			{
+				if (guest.w_element_[k] <= 0) continue;
+				like += guest.w_element_[k];
+				value += guest.w_element_[k] * apdat.menu_[m].v_param_[k];
+			}
+			rate[m] = value / like;
+		}
+		Assert.NotEqual(rate[0], rate[1]);
+		int best = System.Math.Max(rate[0], rate[1]);
+		int worst = System.Math.Min(rate[0], rate[1]);
+		int first = rate[0] == worst ? 1 : 0;		// the better dish is served first
+		h.older_menu.AddElement(new int[] { first, 1 });
+		PlayerData.CustomerGetStoreEva(1, h);
+		Assert.Equal(best, guest.storeEva_highScore);
+		h.older_menu.AddElement(new int[] { 1 - first, 1 });
+		PlayerData.CustomerGetStoreEva(1, h);
+		Assert.Equal(best, guest.storeEva_highScore);
+		guest.storeEva_highScore = 0;
+		PlayerData.CustomerGetStoreEva(2, h);
+		Assert.Equal((best + worst) / 2, guest.storeEva_highScore);
+	}
+
+	[Fact]
 	public void IncomeGraphShowsEachMonthsBalance()
 	{
 		PlayerData p = NewGame();

@@ -1,5 +1,4 @@
 using bririlin.unity.ui;
-using bririlin.unity.surface;
 using game;
 using main;
 using form;
@@ -85,35 +84,6 @@ namespace data
 			surface.GameView.AddTouch( g, 1, 24, 62, apdat.resCom_.seb[28], 3, Canvas.CODE_LEFT );
 			surface.GameView.AddTouch( g, 1, 206, 62, apdat.resCom_.seb[28], 0, Canvas.CODE_RIGHT );
 			surface.GameView.AddTouch( 2 );
-		}
-
-		/**
-		* お客さんhの店への評価: 最後に出された料理num皿の、お客さんの好みの要素の強さ(好みの重みの平均)
-		* 0..100。その最高点を残す
-		*/
-		public static void CustomerGetStoreEva( int num, Human h )
-		{
-			AppData apdat = AppData.GetInstance();
-			Guest guest = apdat.guest_[h.data_index];
-			int score = 0;
-			int cnt = 0;
-			for( int loop1 = h.older_menu.Size() - 1; loop1 >= 0 && cnt < num; loop1-- )
-			{
-				Menu menu = apdat.menu_[((int[])h.older_menu.ElementAt( loop1 ))[0]];
-				int like = 0;
-				int value = 0;
-				for( int loop2 = 0; loop2 < Menu.PARAM_NUM; loop2++ )
-				{
-					if( guest.w_element_[loop2] <= 0 )continue;
-					like += guest.w_element_[loop2];
-					value += guest.w_element_[loop2] * menu.v_param_[loop2];
-				}
-				score += like == 0 ? 0 : value / like;
-				cnt++;
-			}
-			if( cnt == 0 )return;
-			score /= cnt;
-			if( score > guest.storeEva_highScore )guest.storeEva_highScore = score;
 		}
 	}
 }
