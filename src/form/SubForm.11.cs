@@ -3057,6 +3057,61 @@ namespace form
 						return Pop();
 					}
 					break;
+				// サブフォーム：新規レシピ
+				case TYPE_RECIPE_GET:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						return Pop();
+					}
+					break;
+				// サブフォーム：レシピ辞典 見たレシピは新規マークを消す
+				case TYPE_RECIPE_DICTIONARY:
+				{
+					frame_++;
+					int max = ary1.Size();
+					data.Recipe recipe = (data.Recipe)ary1.ElementAt(p_data.subWindow_recipeSelect_);
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_L))
+					{
+						recipe.new_ = false;
+						p_data.subWindow_recipeSelect_ = (p_data.subWindow_recipeSelect_ - 1 + max) % max;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_R))
+					{
+						recipe.new_ = false;
+						p_data.subWindow_recipeSelect_ = (p_data.subWindow_recipeSelect_ + 1) % max;
+					}
+					if (DispEnExplain(apdat_.menu_[recipe.new_menu_], null))
+					{
+						return false;
+					}
+					if (apdat_.IsPushSoftLabel(2))
+					{
+						recipe.new_ = false;
+						return Pop();
+					}
+					break;
+				}
+				// サブフォーム：メニューの提供 決定で最後まで、最後なら閉じる
+				case TYPE_MENUPROVIDE_MAIN:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						if (frame_ >= anime_menuProvide[anime_menuProvide.Length - 1])
+						{
+							return Pop();
+						}
+						frame_ = anime_menuProvide[anime_menuProvide.Length - 1];
+					}
+					break;
+				// サブフォーム：説明
+				case TYPE_MENU_EXPLAIN:
+				case TYPE_FOOD_EXPLAIN:
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
 				// サブフォーム：店員一覧 左右で項目、上下で店員、決定でその店員の情報
 				case TYPE_CLERK_ALL:
 				{
@@ -3092,6 +3147,61 @@ namespace form
 						SubForm sf = new SubForm(TYPE_CLERK_INFO_FROM_ALL);
 						sf.clerkData_index = ((JInteger)p_data.clerks.ElementAt(select_)).IntValue();
 						return Push(sf);
+					}
+					else if (apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				}
+				// サブフォーム：月報、店舗評価、店舗の人気 決定か戻るで閉じる
+				case TYPE_STORE_REPORT:
+				case TYPE_GUEST_STOREEVA:
+				case TYPE_STORE_POPULAR:
+					frame_++;
+					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || apdat_.IsPushSoftLabel(2))
+					{
+						return Pop();
+					}
+					break;
+				// サブフォーム：店舗情報 左右でページ(0 全店舗、1～ 店)、上下と決定で項目。店の収支グラフで決定はその店へ
+				case TYPE_STORE_INFO_TOP:
+				{
+					frame_++;
+					int pageMax = p_data.nowStoreNum + 1;
+					int oldPage = page_;
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_L))
+					{
+						page_ = (page_ - 1 + pageMax) % pageMax;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_R))
+					{
+						page_ = (page_ + 1) % pageMax;
+					}
+					int max = page_ == 0 ? 4 : 2;
+					if (oldPage != page_)
+					{
+						select_ = AppData.ClampMax(select_, max - 1);
+						if (page_ != 0) Store.SetPopularEvaFromSubForm(page_ - 1);
+					}
+					if (canvas_.CheckKeyRepeat(GameKeyState.BIT_U))
+					{
+						select_ = (select_ - 1 + max) % max;
+					}
+					else if (canvas_.CheckKeyRepeat(GameKeyState.BIT_D))
+					{
+						select_ = (select_ + 1) % max;
+					}
+					else if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE))
+					{
+						//「タッチで<0>号店へ移動」
+						if (page_ != 0 && select_ == 1)
+						{
+							apdat_.ChangeMap(page_ - 1);
+							apdat_.frmGame_.SetAllDraw();
+							return formMan_.ChangeCurrentForm(apdat_.frmGame_, false);
+						}
+						select_ = (select_ + 1) % max;
 					}
 					else if (apdat_.IsPushSoftLabel(2))
 					{

@@ -6,7 +6,6 @@ using bririlin.unity.util;
 using game;
 using java.lang;
 using java.util;
-using hit = game.HitSeb;
 using data;
 
 using math = System.Math;
