@@ -2676,10 +2676,11 @@ namespace form {
                         bool skip = true;
                         int grade = Menu.GetPriceGrade(menu.GetMenuPrice());
                         if (grade != Menu.GetPriceGrade(menu.GetMenuPrice() + add_money)) { skip = false; }
+                        // Mended: add_judge and add_charm are whole points, the grades take x1000 values.
                         grade = Menu.GetMenuPGrade(menu.menu_taste_);
-                        if (grade != Menu.GetMenuPGrade(menu.menu_taste_ + add_judge)) { skip = false; }
+                        if (grade != Menu.GetMenuPGrade(menu.menu_taste_ + add_judge * 1000)) { skip = false; }
                         grade = Menu.GetMenuPGrade(menu.menu_charm_);
-                        if (grade != Menu.GetMenuPGrade(menu.menu_charm_ + add_charm)) { skip = false; }
+                        if (grade != Menu.GetMenuPGrade(menu.menu_charm_ + add_charm * 1000)) { skip = false; }
                         if (skip)
                         {
                             frame_ = anime_strenFinish[6];

@@ -175,7 +175,8 @@ namespace form
 				
 				if( menuHaveNum > 0 ){
 					g.SetColor( SC_WINDOW_BLUE );
-					g.DrawString( LT("" , menuHaveNum) , 120 , 187 , 2 );
+					// Mended: the format was empty, so nothing was drawn; the count as the shop shows it.
+					g.DrawString( LT("<0>個所持しています" , menuHaveNum) , 120 , 187 , 2 );
 				}
 				else
 				{
