@@ -5,7 +5,7 @@ using main;
 
 namespace data
 {
-	public partial class ManagePlan : BaseData
+	public class ManagePlan : BaseData
 	{
 		// task_ごとの名前: 2 出店、3 改装、4 移転、8 求人(指名)、11 求人、12 増築
 		public static readonly string[] TASK_NAME = {
@@ -247,6 +247,19 @@ namespace data
 				}
 			}
 			temp_minCost_ = min==-1 ? cost_ : min;
+		}
+
+		/**
+		* 実施の前に選ぶ画面 (場所、レイアウト)、なしはnull
+		*/
+		public form.SubForm SelectLeaderInstruct()
+		{
+			int type = GetSelectType();
+			if(type==-1)
+			{
+				return null;
+			}
+			return new form.SubForm( type );
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace form
 	/// The base of the game's forms: the shared objects, the soft labels, the form stack, the
 	/// language and money texts, and the settings kept in the system save behind the touch values.
 	/// </summary>
-	public partial class MyFormBase : FormBase
+	public class MyFormBase : FormBase
 	{
 		public const int WNDFLAG_BOX = 1;
 
@@ -215,6 +215,12 @@ namespace form
 			Font f = g.GetFont(null);
 			f.SetSize(fontSizes_.Pop(), true);
 			g.SetFont(f);
+		}
+
+		/// <summary>Pushes a message window with the text and an OK button.</summary>
+		public bool Push(string text)
+		{
+			return Push(SubForm.MakeDialog(text));
 		}
 	}
 }

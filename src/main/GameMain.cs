@@ -9,7 +9,7 @@ namespace main
 	/// <summary>
 	/// The game's MonoBehaviour: Unity calls Start once and Update every frame.
 	/// </summary>
-	public partial class GameMain : MonoBehaviour
+	public class GameMain : MonoBehaviour
 	{
 		private static GameMain instance_;
 
@@ -55,13 +55,27 @@ namespace main
 			}
 		}
 
-		/// <summary>Puts the title form on an empty form stack (GameMain.2.cs).</summary>
-		partial void ShowTitle();
-
 		/// <summary>The orientation the device is held in (the settings' fixed orientation).</summary>
 		public int GetOrientation()
 		{
 			return (int)Screen.orientation;
+		}
+
+		/// <summary>
+		/// The start, and the end of a game (the form stack emptied by "quit"): the title form.
+		/// </summary>
+		void ShowTitle()
+		{
+			AppData apdat = AppData.GetInstance();
+			if( apdat.frmTitle_ == null )
+			{
+				apdat.CreateForms();
+			}
+			FormManager formMan = FormManager.GetInstance();
+			if( formMan.GetTopForm() == null )
+			{
+				formMan.Push( apdat.frmTitle_ );
+			}
 		}
 	}
 }
