@@ -1,12 +1,15 @@
 using bririlin.unity.surface;
 using bririlin.unity.ui;
+using data;
+using game;
 using main;
 
 namespace form
 {
 	/// <summary>
-	/// The game screen: the store name, money and date above the view of the store; its menu
-	/// soft key opens the main menu.
+	/// The game screen: the store name, money and date above the view of the store with its table
+	/// spots (a touch opens the table's info); the menu soft key opens the main menu, the other the
+	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
 	{
@@ -14,6 +17,13 @@ namespace form
 		public static int VIEW_Y = 40;
 		public static int VIEW_W = 240;
 		public static int VIEW_H = 240;
+
+		public const int DAY_TICK = 10800;		//	1日のコマ
+		public const int TICK_FRAME = 60;		//	1フレームに進むコマ (ｽﾋﾟｰﾄﾞ高速は2倍)
+		public const int MONTH_DAY = 30;
+		public const int YEAR_MONTH = 12;
+		public const int LAST_YEAR = 3;			//	この年の初めに営業はおしまい(エンディング)
+		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
 
 		private bool allDraw_;
 
@@ -24,7 +34,7 @@ namespace form
 		public override bool Init()
 		{
 			base.Init();
-			SetSoftLabel(AppData.softLabels_[4], AppData.softLabels_[0], null, null);
+			SetSoftLabel(AppData.softLabels_[4], AppData.softLabels_[7], null, null);
 			allDraw_ = true;
 			apdat_.PlayBgm(1);
 			return true;
@@ -42,7 +52,111 @@ namespace form
 			{
 				return Push(new SubForm(SubForm.TYPE_MAIN_MENU, 4, VIEW_Y + 4));
 			}
+			if (apdat_.IsPushSoftLabel(7))
+			{
+				return Push(new SubForm(SubForm.TYPE_MAPCHANGE));
+			}
+			int step = apdat_.sysSave_.ints[AppData.CONFIG_SAVE[SubForm.CONFIG_SPEED]] == 1 ? TICK_FRAME * 2 : TICK_FRAME;
+			for (int i = 0; i < step; i++)
+			{
+				if (!Tick())
+				{
+					return false;
+				}
+			}
 			return true;
+		}
+
+		/// <summary>
+		/// One tick of the game's time: the menu development and the plans go on; a day ends after
+		/// DAY_TICK ticks. Returns false when it opened a window.
+		/// </summary>
+		private bool Tick()
+		{
+			PlayerData p_data = PlayerData.GetInstance();
+			int[] ints = apdat_.save_.ints;
+			ints[3]++;
+			p_data.Update_developMenu();
+			if (PlayerData.study_state == StudyState.FINISH)
+			{
+				//レシピに合えば新しい料理、合わなければ開発完了
+				Push(new SubForm(p_data.Finish_developMenu() != null ? SubForm.TYPE_NEW_DISH : SubForm.TYPE_MENU_DEVELOP_FINISH));
+				return false;
+			}
+			for (int i = 0; i < apdat_.mplan_.Length; i++)
+			{
+				ManagePlan plan = apdat_.mplan_[i];
+				if (plan.Update_acting() && plan.GetEndType() != -1)
+				{
+					SubForm sf = new SubForm(plan.GetEndType());
+					sf.mplan_index = i;
+					Push(sf);
+					return false;
+				}
+			}
+			if (ints[3] < DAY_TICK)
+			{
+				return true;
+			}
+			ints[3] = 0;
+			return NextDay();
+		}
+
+		/// <summary>
+		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development.
+		/// The end of a month: the clerks in the stores are marked as having worked it, the report
+		/// (if the setting is on) and payday open, the shop restocks. The start of LAST_YEAR opens the
+		/// ending.
+		/// </summary>
+		private bool NextDay()
+		{
+			PlayerData p_data = PlayerData.GetInstance();
+			int[] ints = apdat_.save_.ints;
+			ints[0]++;
+			if (!apdat_.CheckAlreadyEvent(125))
+			{
+				apdat_.ExecEvent(125);
+				return false;
+			}
+			if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
+			{
+				apdat_.ExecEvent(198);
+				return false;
+			}
+			if (ints[0] < MONTH_DAY)
+			{
+				return true;
+			}
+			ints[0] = 0;
+			p_data.SetClerkWorkMonth(ints[2]);
+			p_data.Refresh_pumpkin();
+			if (++ints[2] == YEAR_MONTH)
+			{
+				ints[2] = 0;
+				if (++ints[1] == LAST_YEAR)
+				{
+					Push(new SubForm(SubForm.TYPE_ENDING));
+				}
+			}
+			if (apdat_.sysSave_.ints[AppData.CONFIG_SAVE[SubForm.CONFIG_REPORT]] == 0)
+			{
+				Push(new SubForm(SubForm.TYPE_STORE_REPORT));
+			}
+			Push(new SubForm(SubForm.TYPE_PAYSALARY));
+			return false;
+		}
+
+		/// <summary>A touch on a table spot opens its table info.</summary>
+		public override void SetTouchValue(int type, int value)
+		{
+			if (type != TV_TABLE)
+			{
+				base.SetTouchValue(type, value);
+				return;
+			}
+			SubForm sf = new SubForm(SubForm.TYPE_TABLE_INFO);
+			sf.setMath_index = value;
+			Push(sf);
 		}
 
 		public override void Draw(Graphics g)
@@ -61,6 +175,19 @@ namespace form
 			int[] ints = apdat_.save_.ints;
 			g.DrawString(LT("<0>年目 <1>月<2>日", (ints[1] + 1) + "\t" + (ints[2] + 1) + "\t" + (ints[0] + 1)), 236, 4, 4);
 			g.DrawString(YEN("円", apdat_.save_.lngs[0]), 236, 22, 4);
+			//テーブルの場所
+			SetMath[] spots = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node;
+			for (int i = 0; i < spots.Length; i++)
+			{
+				int[] d = spots[i].data;
+				g.SetColor(Graphics.GetColorOfRGB(92, 51, 31));
+				g.DrawRect(d[0], VIEW_Y + d[1], d[2], d[3]);
+				g.DrawString(spots[i].furniture_set == null ? LT("空き") : spots[i].furniture_set.name_, d[0] + d[2] / 2, VIEW_Y + d[1] + d[3] / 2, 34);
+				if (apdat_.IsTopForm(this))
+				{
+					surface.GameView.AddTouch(g, 1, d[0], VIEW_Y + d[1], d[2], d[3], TV_TABLE | i);
+				}
+			}
 		}
 	}
 }
