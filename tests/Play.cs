@@ -1,0 +1,51 @@
+using System.IO;
+using System.Linq;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
+using UnityEngine;
+
+/// <summary>
+/// Drives the game as a player does through the player loop: a fresh start with an empty save
+/// folder, then the player's commands, and what the last frame showed.
+/// </summary>
+public static class Play
+{
+	public static void Start()
+	{
+		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "restaurant-tests");
+		if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
+		FormManager.GetInstance().RemoveAllForms();
+		Player.Start();
+		Do("frames 2");
+	}
+
+	/// <summary>Player commands (frames N, key NAME, touch N, type TEXT), separated by ';'.</summary>
+	public static void Do(string commands)
+	{
+		foreach (string c in commands.Split(';')) Player.Command(c);
+	}
+
+	/// <summary>The texts of the last frame, one a line, top to bottom.</summary>
+	public static string Screen()
+	{
+		return string.Join("\n", FormManager.GetInstance().GetGraphics().GetTexts().Select(t => t.text));
+	}
+
+	/// <summary>Touches the last frame's area of that value, then runs a few frames.</summary>
+	public static void Touch(int value)
+	{
+		GameView.Touch(GameView.GetTouches().Last(c => c.value == value));
+		Do("frames 5");
+	}
+
+	/// <summary>From the title to the game screen: new game, store name by keyboard, start.</summary>
+	public static void NewGame(string name)
+	{
+		Do("key SELECT;frames 3");
+		Touch(0x20001);				// 最初から
+		Touch(0x20000);				// はい
+		Do("type " + name);
+		Touch(0x20000);				// お店の名前
+		Touch(0x20002);				// ゲーム開始
+	}
+}
