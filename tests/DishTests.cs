@@ -1,8 +1,10 @@
+using bririlin.unity.ui;
 using data;
+using form;
 using main;
 using Xunit;
 
-public class DishTests
+public class DishTests : System.IDisposable
 {
 	// A new game (Japanese dishes), with menu 0 肉じゃが as the base and clerk 1 as the chef.
 	static PlayerData NewGame()
@@ -214,5 +216,220 @@ public class DishTests
 		Assert.Equal(new int[] { 0, clerk.id_, 2 }, Menu.MENUPROVIDE_UPPARAM);
 		Assert.Equal(lv + 1, clerk.job_lv_[job]);
 		Assert.Equal(1, clerk.job_exp_[job]);
+	}
+
+	// ---- played through the player loop ----
+
+	// From the start to the game screen of a new game with Japanese dishes (肉じゃが ... in the store).
+	static void Start()
+	{
+		Play.Start();
+		PlayerData.GetInstance().initMenuSelect_ = 0;
+		Play.NewGame("さくら亭");
+	}
+
+	// The forms are left for no other test.
+	public void Dispose()
+	{
+		FormManager.GetInstance().RemoveAllForms();
+	}
+
+	static SubForm Top()
+	{
+		return FormManager.GetInstance().GetTopForm() as SubForm;
+	}
+
+	// Reads the talks and event cards on top to their end.
+	static void CloseTalks()
+	{
+		while (Top() != null && (Top().type_ == SubForm.TYPE_TALK || Top().type_ == SubForm.TYPE_EVENT))
+		{
+			Play.Do("key SELECT;frames 30");
+		}
+	}
+
+	// The game's time runs to the end of that day (the day before is set), then its talks are read.
+	static void EndOfDay(int day)
+	{
+		AppData.GetInstance().save_.ints[0] = day - 1;
+		AppData.GetInstance().save_.ints[3] = GameForm.DAY_TICK - 1;
+		Play.Do("frames 1");
+		CloseTalks();
+	}
+
+	// A new game past the first week (Pumpkin Co. and menu development there), owning one of the food.
+	static Food NewGameWeek(int foodId)
+	{
+		Start();
+		EndOfDay(1);
+		EndOfDay(7);
+		Food food = AppData.GetInstance().food_[foodId];
+		food.ChangeState(1);
+		food.haveNum_ = 1;
+		return food;
+	}
+
+	// From the game screen: main menu, 料理ﾒﾆｭｰ, then the row of that value.
+	static void DishMenu(int row)
+	{
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20000);
+		Play.Do("frames 8");
+		Play.Touch(row);
+		CloseTalks();
+	}
+
+	// In the development window (36) as it opened: start with its chef, dish and foods; the time
+	// runs until a result window opens.
+	static void Develop()
+	{
+		Play.Touch(0x20004);		// メニュー作り開始
+		Play.Touch(0x20000);		// はい
+		CloseTalks();
+		Assert.Equal(StudyState.ING, PlayerData.study_state);
+		for (int i = 0; i < 1500 && Top() == null; i++) Play.Do("frames 1");
+	}
+
+	[Fact]
+	public void DevelopmentImprovesTheDishWhenItsResearchEnds()
+	{
+		Food tomato = NewGameWeek(4);
+		DishMenu(0x20000);			// ﾒﾆｭｰ開発
+		Assert.Contains("新しい料理を開発", Play.Screen());
+		Assert.Contains("トマト", Play.Screen());
+		Assert.Equal(0, tomato.haveNum_);	// taken for the development
+		Menu menu = PlayerData.menuDev_selectMenu;
+		int price = menu.GetMenuPrice();
+
+		Develop();
+		Assert.Equal(SubForm.TYPE_MENU_DEVELOP_FINISH, Top().type_);
+		Play.Do("frames 170");
+		Assert.Contains("メニューの研究完了", Play.Screen());
+		// the page arrow's touch shows the result's graph (mended)
+		Play.Touch(0xD0001);
+		Assert.Equal(PlayerData.develFinsh_menu.v_param_, PlayerData.mdev_graphParam2);
+
+		Play.Do("key SELECT;frames 3");
+		CloseTalks();
+		Assert.Equal(SubForm.TYPE_MENU_DEVELOP, Top().type_);
+		Assert.Equal(0, PlayerData.study_state);
+		Assert.True(menu.GetMenuPrice() > price);
+		Assert.Equal(PlayerData.GetInstance().study_pt_taste, menu.menu_taste_);
+		Assert.Equal(1, menu.devel_num_);
+	}
+
+	[Fact]
+	public void NewDishShowsItsInfoThenTheRecipeOrTheDishObtained()
+	{
+		Food onion = NewGameWeek(2);	// 肉じゃが + たまねぎ = すき焼き
+		AppData apdat = AppData.GetInstance();
+		DishMenu(0x20000);
+		Develop();
+		while (Top().type_ == SubForm.TYPE_NEW_DISH) Play.Do("key SELECT;frames 10");
+		Assert.Contains("新メニューの完成!!", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Contains("すき焼きの作り方", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Null(Top());
+		Assert.Equal(1, apdat.menu_[3].haveNum_);
+
+		// the second time the recipe is known: the dish obtained
+		onion.haveNum_ = 1;
+		DishMenu(0x20000);
+		Develop();
+		while (Top().type_ != SubForm.TYPE_GET_NEWMENU) Play.Do("key SELECT;frames 10");
+		Play.Do("frames 30");
+		Assert.Contains("すき焼きを", Play.Screen());
+		Assert.Equal(2, apdat.menu_[3].haveNum_);
+		Assert.Equal(0, PlayerData.study_state);
+	}
+
+	[Fact]
+	public void MenuSetPlacesADishFromTheStockAndStrengthensIt()
+	{
+		Start();
+		AppData apdat = AppData.GetInstance();
+		Store store = PlayerData.GetInstance().now_store[0];
+		Menu nikujaga = apdat.menu_[0];
+		Menu sukiyaki = apdat.menu_[3];		// a new dish from a development
+		sukiyaki.state_ = 1;
+		sukiyaki.haveNum_ = 1;
+		Food onion = apdat.food_[2];		// match 4 "最高" with すき焼き
+		onion.ChangeState(1);
+		onion.haveNum_ = 1;
+
+		DishMenu(0x20000);			// ﾒﾆｭｰｾｯﾄ
+		Assert.Contains("店内メニュー", Play.Screen());
+		Play.Do("key SELECT;frames 3;key SOFT1;frames 3");	// the first slot, はずす
+		Assert.Equal(Menu.EMPTY_SLOT, store.menu_set[0]);
+		Assert.Equal(1, nikujaga.haveNum_);
+		Play.Do("key SELECT;frames 3;key DOWN;frames 3;key SELECT;frames 3");	// the second of the stock
+		Assert.Equal(sukiyaki.id_, store.menu_set[0]);
+		Assert.Equal(0, sukiyaki.haveNum_);
+
+		int price = sukiyaki.GetMenuPrice();
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3");	// 強化する
+		CloseTalks();
+		Assert.Contains("すき焼きとの相性", Play.Screen());
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3");	// たまねぎ, then skip to the end
+		Play.Do("frames 30");
+		Assert.Contains("了解", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.True(sukiyaki.GetMenuPrice() > price);
+		Assert.Equal(0, onion.haveNum_);
+
+		// back from the foods and the menu set: the talks put under them come after (mended texts)
+		Play.Do("key SOFT2;frames 30");
+		Assert.Contains("相性がいいほど", Play.Screen());
+		CloseTalks();
+		Play.Do("key SOFT2;frames 30");
+		Assert.Contains("強化することもできます", Play.Screen());
+	}
+
+	[Fact]
+	public void ServingListsTheStockEvenAfterTheMenuSet()
+	{
+		Start();
+		AppData apdat = AppData.GetInstance();
+		Menu nikujaga = apdat.menu_[0];
+		nikujaga.haveNum_ = 1;		// one more than the one on the store's menu
+		DishMenu(0x20000);			// ﾒﾆｭｰｾｯﾄ, seen and closed
+		Play.Do("key SOFT2;frames 3");
+		CloseTalks();
+
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20003);		// 情報を見る
+		Play.Do("frames 8");
+		Play.Touch(0x20004);		// 店員一覧
+		Play.Do("frames 8;key SELECT;frames 8;key SELECT;frames 3");	// the first clerk, 食事支給
+		CloseTalks();
+		Assert.Contains("肉じゃが", Play.Screen());		// mended: it was hidden as on the store's menu
+		Play.Do("key SELECT;frames 60");
+		Assert.Contains("ごちそうしたところ", Play.Screen());
+		Play.Do("frames 80");
+		Assert.Contains("ｱｯﾌﾟしました", Play.Screen());
+		Assert.Equal(0, nikujaga.haveNum_);
+	}
+
+	[Fact]
+	public void RecipeDictionaryShowsAFoundRecipe()
+	{
+		Start();
+		AppData apdat = AppData.GetInstance();
+		Recipe recipe = apdat.recipe_[0];		// found by a development
+		recipe.state_ = 1;
+		recipe.new_ = true;
+
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20003);		// 情報を見る
+		Play.Do("frames 8");
+		Play.Touch(0x20002);		// ﾚｼﾋﾟ辞典
+		string screen = Play.Screen();
+		Assert.Contains("レシピ辞典 1/1", screen);
+		Assert.Contains("すき焼きの作り方", screen);
+		Assert.Contains("もってない", screen);		// たまねぎ
+		Play.Do("key SOFT2;frames 3");
+		Assert.False(recipe.new_);
+		Assert.Null(Top());
 	}
 }

@@ -114,6 +114,7 @@ namespace data
 			menuDev_selectMenu = null;
 			menuDev_selectClerk = null;
 			menuDev_selectFood = new Food[2];
+			flg_seeMenuSelectWindow = false;
 
 			now_store = new Store[STORE_MAX];
 			nowStoreNum = 0;

@@ -79,8 +79,20 @@ namespace form
 			p_data.Update_developMenu();
 			if (PlayerData.study_state == StudyState.FINISH)
 			{
-				//レシピに合えば新しい料理、合わなければ開発完了
-				Push(new SubForm(p_data.Finish_developMenu() != null ? SubForm.TYPE_NEW_DISH : SubForm.TYPE_MENU_DEVELOP_FINISH));
+				//レシピに合えば新しい料理(発見、完成、初めてのレシピならその入手、でなければ料理の入手の順)、合わなければ開発完了
+				Recipe recipe = Recipe.GetNewRecipe(PlayerData.menuDev_selectMenu, PlayerData.menuDev_selectFood[0], PlayerData.menuDev_selectFood[1]);
+				bool first = recipe != null && recipe.state_ == 0;
+				if (p_data.Finish_developMenu() == null)
+				{
+					Push(new SubForm(SubForm.TYPE_MENU_DEVELOP_FINISH));
+					return false;
+				}
+				SubForm got = new SubForm(first ? SubForm.TYPE_RECIPE_GET : SubForm.TYPE_GET_NEWMENU);
+				got.recipe_index = recipe.id_;
+				got.menu_index = recipe.new_menu_;
+				Push(got);
+				Push(new SubForm(SubForm.TYPE_NEW_DISH_INFO));
+				Push(new SubForm(SubForm.TYPE_NEW_DISH));
 				return false;
 			}
 			for (int i = 0; i < apdat_.mplan_.Length; i++)

@@ -459,6 +459,8 @@ namespace form {
 				p_data.Update_subWinTopClerkId();
 				
 				Menu.CookStart_setValue(PlayerData.menuDev_selectMenu, PlayerData.develFinsh_menu, PlayerData.menuDev_selectFood[0], PlayerData.menuDev_selectFood[1]);
+				// mended: the graph is set here too, as the page arrow's touch turns the page without it
+				p_data.SetMDevGraphParam(PlayerData.develFinsh_menu, PlayerData.develFinsh_menu);
 
 			} else if(type_ == TYPE_MDEV_MENU_SELECT){
                 //★新メニュー計画
@@ -607,6 +609,8 @@ namespace form {
 				}
 				
 				if(type_ == TYPE_MENUPROVIDE){
+					// mended: the store's dishes are hidden only under the menu set, not left over from its last draw
+					isBigMenu = false;
 					if (!apdat_.CheckAlreadyEvent(191)) {
 						apdat_.ExecEvent(191, null, null);
 					}
@@ -858,8 +862,13 @@ namespace form {
 					textLay_.SetText(LT("<po=cm><0>さんの<br><co=0064FF>「<1>」</co>の研究が<br>終わりました…。", PlayerData.menuDev_selectClerk.name_ + "\t" + PlayerData.menuDev_selectMenu.name_));
 					break;
 				case TYPE_NEW_DISH_INFO:
+				{
 					p_data.Update_subWinTopClerkId();
+					//グラフは下キーでもページの矢印のタッチでも見られる
+					Menu menu = apdat_.menu_[Recipe.GetNewRecipe(PlayerData.menuDev_selectMenu, PlayerData.menuDev_selectFood[0], PlayerData.menuDev_selectFood[1]).new_menu_];
+					p_data.SetMDevGraphParam(menu, menu);
 					break;
+				}
 				//レシピ辞典 入手したレシピだけ
 				case TYPE_RECIPE_DICTIONARY:
 					ary1 = new java.util.Vector();
