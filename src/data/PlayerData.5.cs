@@ -225,6 +225,17 @@ namespace data
 			for( int loop1 = 0; loop1 < storeInfoTop_param.Length; loop1++ ){ storeInfoTop_param[loop1] = 0; }
 			for( int loop1 = 0; loop1 < apdat.food_.Length; loop1++ ){ if( apdat.food_[loop1].state_ != 0 )storeInfoTop_param[0]++; }
 			for( int loop1 = 0; loop1 < apdat.mplan_.Length; loop1++ ){ if( apdat.mplan_[loop1].state_ != 0 )storeInfoTop_param[1]++; }
+			bool[] found = GetFoundTables();
+			for( int loop1 = 0; loop1 < found.Length; loop1++ ){ if( found[loop1] )storeInfoTop_param[2]++; }
+			for( int loop1 = 0; loop1 < apdat.recipe_.Length; loop1++ ){ if( apdat.recipe_[loop1].state_ != 0 )storeInfoTop_param[3]++; }
+			for( int loop1 = 0; loop1 < apdat.guest_.Length; loop1++ ){ if( apdat.guest_[loop1].state_ != 0 )storeInfoTop_param[4]++; }
+			storeInfoTop_param[5] = clerks.Size();
+		}
+
+		//	持っている家具セット(倉庫にあるか、店に置いてある)。一度持てば倉庫か店に残る
+		bool[] GetFoundTables()
+		{
+			AppData apdat = AppData.GetInstance();
 			bool[] found = new bool[apdat.furnitureSet_.Length];
 			Map[] maps = apdat.GetMaps();
 			for( int loop1 = 0; loop1 < maps.Length; loop1++ )
@@ -233,10 +244,55 @@ namespace data
 				int[] ids = GetTableIds( maps[loop1] );
 				for( int loop2 = 0; loop2 < ids.Length; loop2++ ){ if( ids[loop2] != -1 )found[ids[loop2]] = true; }
 			}
-			for( int loop1 = 0; loop1 < found.Length; loop1++ ){ if( found[loop1] || apdat.furnitureSet_[loop1].haveNum_ > 0 )storeInfoTop_param[2]++; }
-			for( int loop1 = 0; loop1 < apdat.recipe_.Length; loop1++ ){ if( apdat.recipe_[loop1].state_ != 0 )storeInfoTop_param[3]++; }
-			for( int loop1 = 0; loop1 < apdat.guest_.Length; loop1++ ){ if( apdat.guest_[loop1].state_ != 0 )storeInfoTop_param[4]++; }
-			storeInfoTop_param[5] = clerks.Size();
+			for( int loop1 = 0; loop1 < found.Length; loop1++ ){ if( apdat.furnitureSet_[loop1].haveNum_ > 0 )found[loop1] = true; }
+			return found;
+		}
+
+		/**
+		* 月末の机受け取り(63): まだ持ったことのない一番前の家具セットを倉庫に1つ、新規に。そのID、なければ-1
+		*/
+		public int GetNewTable()
+		{
+			AppData apdat = AppData.GetInstance();
+			int id = System.Array.IndexOf( GetFoundTables(), false );
+			if( id == -1 )return -1;
+			apdat.furnitureSet_[id].haveNum_++;
+			apdat.furnitureSet_[id].new_ = true;
+			return id;
+		}
+
+		/**
+		* 一日の終わりの客受け取り(64): 店に来られるお客さんのうち、まだ来店していない1組を来店済みに。
+		* そのID、なければ-1
+		*/
+		public int ComeNewGuest()
+		{
+			AppData apdat = AppData.GetInstance();
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				if( now_store[loop1] == null )continue;
+				SetHumanAppearData( loop1 );
+				for( int loop2 = 0; loop2 < appear_guest[loop1].Size(); loop2++ )
+				{
+					Guest guest = apdat.guest_[((JInteger)appear_guest[loop1].ElementAt( loop2 )).IntValue()];
+					if( guest.state_ != 0 )continue;
+					guest.state_ = 1;
+					return guest.id_;
+				}
+			}
+			return -1;
+		}
+
+		/**
+		* 年の変わり目: 今年の収支の記録を去年へ移し、今年は0から(月報は月ごとに今年の記録を見る)
+		*/
+		public void NextYear()
+		{
+			for( int loop1 = 0; loop1 < player_report.Length; loop1++ )
+			{
+				player_report[loop1][1] = player_report[loop1][0];
+				player_report[loop1][0] = JTool.MakeArray<int[][]>( new int[]{ 12, 2 } );
+			}
 		}
 
 		/**

@@ -26,6 +26,7 @@ namespace form
 		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
 
 		private bool allDraw_;
+		private bool monthEnd_;					//	月末のウィンドウが閉じたら月を進める
 
 		public GameForm() : base(2)
 		{
@@ -48,6 +49,14 @@ namespace form
 
 		public override bool Update()
 		{
+			if (monthEnd_)
+			{
+				monthEnd_ = false;
+				if (!NextMonth())
+				{
+					return false;
+				}
+			}
 			if (apdat_.IsPushSoftLabel(4))
 			{
 				return Push(new SubForm(SubForm.TYPE_MAIN_MENU, 4, VIEW_Y + 4));
@@ -103,10 +112,12 @@ namespace form
 		}
 
 		/// <summary>
-		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development.
-		/// The end of a month: the clerks in the stores are marked as having worked it, the report
-		/// (if the setting is on) and payday open, the shop restocks. The start of LAST_YEAR opens the
-		/// ending.
+		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development;
+		/// a guest who may now come to a store is announced (64).
+		/// The end of a month: the clerks in the stores are marked as having worked it, the shop
+		/// restocks, a table not had yet is received (63), the report (if the setting is on) and
+		/// payday open while the date is still the month's last day; NextMonth follows when they
+		/// are closed.
 		/// </summary>
 		private bool NextDay()
 		{
@@ -123,20 +134,26 @@ namespace form
 				apdat_.ExecEvent(198);
 				return false;
 			}
+			SubForm sf = new SubForm(SubForm.TYPE_GET_GUEST);
+			sf.guest_index = p_data.ComeNewGuest();
+			if (sf.guest_index != -1)
+			{
+				Push(sf);
+			}
 			if (ints[0] < MONTH_DAY)
 			{
-				return true;
+				return sf.guest_index == -1;
 			}
-			ints[0] = 0;
+			//月報と給料はその月のうちに(月の数字が月報の月)
+			ints[0] = MONTH_DAY - 1;
+			monthEnd_ = true;
 			p_data.SetClerkWorkMonth(ints[2]);
 			p_data.Refresh_pumpkin();
-			if (++ints[2] == YEAR_MONTH)
+			sf = new SubForm(SubForm.TYPE_GET_TABLE);
+			sf.furnitureSet_index = p_data.GetNewTable();
+			if (sf.furnitureSet_index != -1)
 			{
-				ints[2] = 0;
-				if (++ints[1] == LAST_YEAR)
-				{
-					Push(new SubForm(SubForm.TYPE_ENDING));
-				}
+				Push(sf);
 			}
 			if (apdat_.sysSave_.ints[AppData.CONFIG_SAVE[SubForm.CONFIG_REPORT]] == 0)
 			{
@@ -146,7 +163,32 @@ namespace form
 			return false;
 		}
 
-		/// <summary>A touch on a table spot opens its table info.</summary>
+		/// <summary>
+		/// The next month, and at the year's end the next year (its records start anew); the
+		/// start of LAST_YEAR opens the ending. Returns false when it opened a window.
+		/// </summary>
+		private bool NextMonth()
+		{
+			int[] ints = apdat_.save_.ints;
+			ints[0] = 0;
+			if (++ints[2] < YEAR_MONTH)
+			{
+				return true;
+			}
+			ints[2] = 0;
+			if (++ints[1] == LAST_YEAR)
+			{
+				Push(new SubForm(SubForm.TYPE_ENDING));
+				return false;
+			}
+			PlayerData.GetInstance().NextYear();
+			return true;
+		}
+
+		/// <summary>
+		/// A touch on a table spot opens its table info; an empty spot has none to show, so its
+		/// table change opens.
+		/// </summary>
 		public override void SetTouchValue(int type, int value)
 		{
 			if (type != TV_TABLE)
@@ -154,7 +196,8 @@ namespace form
 				base.SetTouchValue(type, value);
 				return;
 			}
-			SubForm sf = new SubForm(SubForm.TYPE_TABLE_INFO);
+			SetMath spot = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[value];
+			SubForm sf = new SubForm(spot.furniture_set == null ? SubForm.TYPE_TABLE_CHANGE : SubForm.TYPE_TABLE_INFO);
 			sf.setMath_index = value;
 			Push(sf);
 		}
