@@ -1,6 +1,8 @@
 using System.IO;
 using bririlin.unity.ui;
+using bririlin.unity.form;
 using data;
+using form;
 using game;
 using java.lang;
 using main;
@@ -213,5 +215,132 @@ public class StoreTests
 		Assert.Equal(2, p.SelectMoveStoreIndexUpDown(0));
 		canvas.Latch();
 		Assert.Equal(0, p.SelectMoveStoreIndex(0));
+	}
+
+	static FormBase Top()
+	{
+		return FormManager.GetInstance().GetTopForm();
+	}
+
+	// A new game on the game screen with the first days' events behind, the day about to end.
+	static AppData PlayToDayEnd(int day, int month)
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
+		int[] ints = apdat.save_.ints;
+		foreach (int id in new int[] { 125, 198 }) ints[AppData.EVENT_FLAG_INDEX + id / 32] |= 1 << (id % 32);
+		ints[0] = day;
+		ints[2] = month;
+		ints[3] = GameForm.DAY_TICK - 1;
+		return apdat;
+	}
+
+	// Closes the windows one by one as the player does, until the game screen (or a window of
+	// that type) is on top.
+	static void CloseWindows(int type = -1)
+	{
+		for (int i = 0; i < 20 && !(Top() is GameForm) && (Top() as SubForm)?.type_ != type; i++) Play.Do("key SELECT;frames 30");
+	}
+
+	[Fact]
+	public void StoreInfoPagesThroughTheStoresAndTheGraphLeadsToTheStore()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		PlayerData.GetInstance().AddNewStore(1, 1, 0);
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20003);		// 情報を見る
+		Play.Touch(0x20000);		// 店舗情報
+		Assert.Contains("店舗情報 1/3", Play.Screen());
+		Assert.Contains("さくら亭 全店舗", Play.Screen());
+		Play.Do("key RIGHT;frames 3;key RIGHT;frames 3");
+		Assert.Contains("2号店 駅前", Play.Screen());
+		Assert.Contains("お客さんの人気", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Contains("タッチで2号店へ移動", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.IsType<GameForm>(Top());
+		Assert.Equal(1, AppData.GetInstance().GetNowStoreIndex());
+		// the store switch goes on to the next store
+		Play.Do("key SOFT2;frames 3;key RIGHT;frames 3;key SELECT;frames 3");
+		Assert.IsType<GameForm>(Top());
+		Assert.Equal(0, AppData.GetInstance().GetNowStoreIndex());
+	}
+
+	[Fact]
+	public void GuestWhoMayComeIsReceivedAndShownInTheCustomerList()
+	{
+		AppData apdat = PlayToDayEnd(1, 0);
+		Play.Do("frames 2");
+		Assert.Equal(SubForm.TYPE_GET_GUEST, ((SubForm)Top()).type_);
+		Play.Do("frames 30");
+		Assert.Contains("元気な子供さんが", Play.Screen());
+		Assert.Equal(1, apdat.guest_[0].state_);
+		CloseWindows();
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20004);		// 情報を見る
+		Play.Touch(0x20003);		// 客層一覧
+		Play.Touch(0x20000);
+		Assert.Contains("お客さん情報", Play.Screen());
+		Assert.Contains("元気な子供", Play.Screen());
+		Play.Do("key SOFT2;frames 3");
+		Assert.Equal(SubForm.TYPE_GUEST_INFOALL, ((SubForm)Top()).type_);
+	}
+
+	[Fact]
+	public void TableSpotTakesATableAndASwapKeepsTheOldOneInStock()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
+		SetMath spot = apdat.GetMaps()[0].setmath_node[0];
+		FurnitureSet wood = apdat.furnitureSet_[0];
+		// an empty spot opens the table change; a tap on the chosen row buys and places it
+		Play.Touch(0x1B0000);
+		Assert.Contains("ﾃｰﾌﾞﾙ入れ替え", Play.Screen());
+		Play.Touch(0x20000);
+		Assert.Same(wood, spot.furniture_set);
+		Assert.Equal(0, wood.haveNum_);
+		Assert.Equal(PlayerData.START_MONEY - wood.cost_, apdat.save_.lngs[0]);
+		CloseWindows();
+		// the spot's table info, then another table in its place
+		Play.Touch(0x1B0000);
+		Assert.Contains("タッチで入れ替えができます", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Play.Touch(0x20001);
+		Play.Touch(0x20001);
+		FurnitureSet other = apdat.furnitureSet_[4];
+		Assert.Same(other, spot.furniture_set);
+		Assert.Equal(1, wood.haveNum_);
+		Assert.Equal(PlayerData.START_MONEY - wood.cost_ - other.cost_, apdat.save_.lngs[0]);
+	}
+
+	[Fact]
+	public void MonthEndReportShowsTheMonthThatEndedAndTheYearStartsAnew()
+	{
+		AppData apdat = PlayToDayEnd(29, 11);
+		PlayerData p = PlayerData.GetInstance();
+		apdat.save_.ints[3] = 0;
+		Play.Touch(0x1B0000);
+		Play.Touch(0x20000);		// 木のテーブル 50,000円 in December
+		CloseWindows();
+		apdat.save_.ints[3] = GameForm.DAY_TICK - 1;
+		Play.Do("frames 2");
+		Assert.Equal(SubForm.TYPE_PAYSALARY, ((SubForm)Top()).type_);
+		CloseWindows(SubForm.TYPE_STORE_REPORT);
+		Assert.Equal(SubForm.TYPE_STORE_REPORT, ((SubForm)Top()).type_);
+		string screen = Play.Screen();
+		Assert.Contains("1年目 12月30日", screen);
+		Assert.Contains("5万", screen);			// the table
+		Assert.Contains("48万", screen);			// the salaries
+		// a table not had yet is received
+		Play.Do("key SELECT;frames 30");
+		Assert.Contains("ふたり席 を手に入れました", Play.Screen());
+		Assert.Equal(1, apdat.furnitureSet_[1].haveNum_);
+		CloseWindows();
+		Assert.Contains("2年目 1月1日", Play.Screen());
+		Assert.Equal(50000, p.player_report[0][1][11][1]);
+		Assert.Equal(0, p.player_report[0][0][11][1]);
 	}
 }

@@ -37,6 +37,7 @@ namespace form
 			base.Init();
 			SetSoftLabel(AppData.softLabels_[4], AppData.softLabels_[7], null, null);
 			allDraw_ = true;
+			monthEnd_ = false;
 			apdat_.PlayBgm(1);
 			return true;
 		}
