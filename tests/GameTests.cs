@@ -1,10 +1,47 @@
+using System.IO;
+using System.Linq;
+using cfg;
 using form;
 using main;
+using bririlin.unity.form;
 using bririlin.unity.ui;
 using Xunit;
 
 public class GameTests
 {
+	static FormBase Top()
+	{
+		return FormManager.GetInstance().GetTopForm();
+	}
+
+	static int TopType()
+	{
+		SubForm sf = Top() as SubForm;
+		return sf == null ? -1 : sf.type_;
+	}
+
+	/// <summary>The game started again on the saves kept (Play.Start empties them).</summary>
+	static void Restart()
+	{
+		FormManager.GetInstance().RemoveAllForms();
+		UnityEngine.Player.Start();
+		Play.Do("frames 2");
+	}
+
+	/// <summary>The events already run, as a game played that far has them.</summary>
+	static void EventsDone(params int[] ids)
+	{
+		int[] ints = AppData.GetInstance().save_.ints;
+		foreach (int id in ids) ints[AppData.EVENT_FLAG_INDEX + id / 32] |= 1 << (id % 32);
+	}
+
+	/// <summary>From the game screen: the main menu, then its system menu (its last row: 4, 5 after event 125).</summary>
+	static void OpenSystemMenu(int row = 4)
+	{
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20000 | row);
+	}
+
 	[Fact]
 	public void NewGameGoesFromTheTitleToTheGameScreen()
 	{
@@ -16,5 +53,235 @@ public class GameTests
 		Assert.Contains("さくら亭", screen);
 		Assert.Contains("1,000,000円", screen);
 		Assert.Contains("1年目 1月1日", screen);
+	}
+
+	[Fact]
+	public void ContinueLoadsTheSavedGameAndDeleteRemovesIt()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		Play.Do("frames 200;key SELECT;frames 2;key SELECT;frames 2;key SELECT;frames 2;key SELECT;frames 5");
+		Assert.IsType<GameForm>(Top());
+		Play.Do("key SOFT1;frames 5;key SOFT1;frames 5");			// the main menu's セーブ
+		Assert.Contains("ゲームセーブ完了", Play.Screen());
+		Restart();
+		Play.Do("key SELECT;frames 5");
+		Play.Touch(0x20000);						// 続きから
+		Assert.IsType<GameForm>(Top());
+		Assert.Contains("さくら亭", Play.Screen());
+		Assert.Contains("1年目 1月2日", Play.Screen());
+		Assert.True(AppData.GetInstance().CheckAlreadyEvent(125));
+
+		Restart();
+		Play.Do("key SELECT;frames 5");
+		Play.Touch(0x20002);						// 削除する
+		Play.Touch(0x20000);						// はい
+		Assert.Contains("セーブデータを削除しました", Play.Screen());
+		Assert.False(AppData.GetInstance().IsSaveGame());
+		Play.Do("key SELECT;frames 3;key SELECT;frames 5");
+		Play.Touch(0x20000);						// 続きから
+		Assert.Contains("セーブデータがありません", Play.Screen());
+	}
+
+	[Fact]
+	public void DialogAnsweredNoKeepsTheMenuAndYesGoesOn()
+	{
+		Play.Start();
+		Play.Do("key SELECT;frames 3");
+		Play.Touch(0x20001);						// 最初から
+		Assert.Contains("上書きされます", Play.Screen());
+		Play.Touch(0x20001);						// いいえ
+		Assert.Equal(SubForm.TYPE_SAVE_MENU, TopType());
+		Play.Touch(0x20001);
+		Play.Do("key LEFT;frames 1;key SELECT;frames 5");	// はい by the keys
+		Assert.Equal(SubForm.TYPE_NEWGAME, TopType());
+		Assert.DoesNotContain(FormManager.GetInstance().GetForms(), f => f is SubForm && ((SubForm)f).type_ == SubForm.TYPE_SAVE_MENU);
+	}
+
+	[Fact]
+	public void TalkPagesOnToItsChainedTalk()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		EventsDone(125, 198);
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20000);						// 料理ﾒﾆｭｰ
+		Play.Touch(0x20000);						// ﾒﾆｭｰ開発: its first time tells how (talk 130, then 230)
+		Assert.Equal(SubForm.TYPE_TALK, TopType());
+		Play.Do("frames 40");
+		Assert.Contains("メニュー開発では元になるメニューと", Play.Screen().Replace("\n", ""));
+		Play.Do("key SELECT;frames 40");
+		Assert.Contains("新しいメニューが生まれることも!", Play.Screen().Replace("\n", ""));
+		Play.Do("key SELECT;frames 40");
+		Assert.Contains("開発が終わるまでは", Play.Screen().Replace("\n", ""));
+		Play.Do("key SELECT;frames 5");
+		Assert.Equal(SubForm.TYPE_MENU_DEVELOP, TopType());
+	}
+
+	[Fact]
+	public void MainMenuOpensASubmenuAndALeafWindowThatClosesTheMenus()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		Play.Do("key SOFT1;frames 5");
+		Assert.Equal(SubForm.TYPE_MAIN_MENU, TopType());
+		Play.Touch(0x20003);						// 情報を見る
+		Assert.Equal(SubForm.TYPE_INFO_MENU, TopType());
+		Assert.Contains("店舗情報", Play.Screen());
+		Play.Do("key SOFT2;frames 3");				// back: the main menu again
+		Assert.Equal(SubForm.TYPE_MAIN_MENU, TopType());
+		Play.Touch(0x20003);
+		Play.Touch(0x20000);						// 店舗情報
+		Assert.Equal(SubForm.TYPE_STORE_INFO_TOP, TopType());
+		Assert.DoesNotContain(FormManager.GetInstance().GetForms(), f => f is SubForm && ((SubForm)f).IsMenu());
+		Play.Do("key SOFT2;frames 3");
+		Assert.IsType<GameForm>(Top());
+	}
+
+	[Fact]
+	public void SettingsAreKeptInTheSystemSaveAndHeardAtOnce()
+	{
+		TextWriter err = System.Console.Error;
+		StringWriter log = new StringWriter();
+		try
+		{
+			Play.Start();
+			Play.NewGame("さくら亭");
+			OpenSystemMenu();
+			Play.Touch(0x20001);					// 設定変更
+			Assert.Equal(SubForm.TYPE_CONFIG, TopType());
+			System.Console.SetError(log);
+			Play.Do("key RIGHT;frames 2");			// 収支報告 OFF
+			Play.Do("key DOWN;frames 1;key DOWN;frames 1;key DOWN;frames 1;key RIGHT;frames 2");	// BGM 3 -> 4
+			Assert.Contains("sound: bgm1 now at volume 0.8", log.ToString());
+			Play.Do("key SOFT2;frames 3");
+			Assert.IsType<GameForm>(Top());
+
+			Restart();
+			AppData apdat = AppData.GetInstance();
+			Assert.Equal(1, apdat.sysSave_.ints[AppData.CONFIG_SAVE[0]]);
+			Assert.Equal(4, apdat.sysSave_.ints[AppData.CONFIG_SAVE[3]]);
+			Assert.Contains("sound: bgm0 at volume 0.8", log.ToString());
+		}
+		finally
+		{
+			System.Console.SetError(err);
+		}
+	}
+
+	[Fact]
+	public void SaveFromTheSystemMenuWritesTheGame()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		Assert.False(AppData.GetInstance().IsSaveGame());
+		OpenSystemMenu();
+		Play.Touch(0x20000);						// セーブ
+		Assert.Contains("ゲームセーブ完了", Play.Screen());
+		Assert.True(AppData.GetInstance().IsSaveGame());
+		Play.Do("key SELECT;frames 3");
+		Assert.IsType<GameForm>(Top());
+	}
+
+	[Fact]
+	public void ManualTurnsItsPagesBothWays()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		OpenSystemMenu();
+		Play.Touch(0x20002);						// 遊び方
+		Assert.Contains("遊び方 1/17", Play.Screen());
+		Play.Do("key LEFT;frames 3");
+		Assert.Contains("遊び方 17/17", Play.Screen());
+		Assert.Contains("このゲームについて", Play.Screen());
+		Play.Do("key LEFT;frames 3");
+		Assert.Contains("遊び方 16/17", Play.Screen());
+		Assert.Contains("500,000円", Play.Screen().Replace("\n", ""));
+		Play.Do("key SOFT2;frames 3");
+		Assert.IsType<GameForm>(Top());
+	}
+
+	[Fact]
+	public void HighScoreWithoutARecordSaysSo()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		OpenSystemMenu();
+		Play.Touch(0x20003);						// ハイスコア
+		Assert.IsType<RankForm>(Top());
+		Assert.Contains("まだ記録がありません", Play.Screen());
+		Play.Do("key SOFT2;frames 3");
+		Assert.IsType<GameForm>(Top());
+	}
+
+	[Fact]
+	public void QuitGoesBackToTheTitle()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		OpenSystemMenu();
+		Play.Touch(0x20004);						// ｹﾞｰﾑ終了
+		Assert.Contains("ゲームを終了します", Play.Screen());
+		Play.Touch(0x20000);						// はい
+		Assert.IsType<TitleForm>(Top());
+		Assert.Single(FormManager.GetInstance().GetForms());
+	}
+
+	[Fact]
+	public void EndOfTheGameTalliesTheClearPointsAndKeepsTheHighScore()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
+		EventsDone(125, 198);
+		// the last tick of year 3
+		apdat.save_.ints[0] = 29;
+		apdat.save_.ints[1] = 2;
+		apdat.save_.ints[2] = 11;
+		apdat.save_.ints[3] = GameForm.DAY_TICK - 1;
+		Play.Do("frames 2");
+		bool tally = false, record = false;
+		for (int i = 0; i < 300 && !(Top() is GameForm); i++)
+		{
+			tally |= TopType() == SubForm.TYPE_CLEARPOINT;
+			record |= Play.Screen().Contains("ハイスコアを更新しました!");
+			Play.Do("key SELECT;frames 20");
+		}
+		Assert.True(tally);
+		Assert.True(record);
+		long score = apdat.GetHighScore();
+		Assert.True(score > 0);
+		Assert.Equal("さくら亭", apdat.sysSave_.strs[0]);
+
+		OpenSystemMenu(5);
+		Play.Touch(0x20003);						// ハイスコア
+		string screen = Play.Screen();
+		Assert.Contains("さくら亭", screen);
+		Assert.Contains(AppData.CommaSeparate(score) + "点", screen);
+		Assert.Contains("小さい銅のトロフィー", screen);
+
+		Restart();
+		Assert.Equal(score, apdat.GetHighScore());
+		Assert.Equal(1, apdat.sysSave_.ints[9]);	// cleared: the speed setting opens
+	}
+
+	[Fact]
+	public void FpsAndMemoryCountersShowWhenSwitchedOn()
+	{
+		try
+		{
+			MyConfig.SHOW_FPS = true;
+			MyConfig.SHOW_MEM = true;
+			Play.Start();
+			Play.Do("frames 20");
+			string screen = Play.Screen();
+			Assert.Contains(screen.Split('\n'), t => t.StartsWith("FPS:"));
+			Assert.Contains(screen.Split('\n'), t => t.StartsWith("MEM:") && t.EndsWith("MB"));
+		}
+		finally
+		{
+			MyConfig.SHOW_FPS = false;
+			MyConfig.SHOW_MEM = false;
+		}
 	}
 }
