@@ -47,7 +47,19 @@ public class GameTests
 	{
 		Play.Start();
 		Assert.IsType<TitleForm>(FormManager.GetInstance().GetTopForm());
-		Play.NewGame("さくら亭");
+		Play.Do("key SELECT;frames 3");
+		Play.Touch(0x20001);						// 最初から
+		Play.Touch(0x20000);						// はい
+		Play.Do("type バカ屋");
+		Play.Touch(0x20000);						// お店の名前: a banned word is refused
+		Assert.Contains("不可使用禁用词，请重试", Play.Screen());
+		Play.Do("key SELECT;frames 3;type さくら亭");
+		Play.Touch(0x20000);
+		Play.Do("key RIGHT;frames 3");				// the starting cuisine
+		Assert.Contains("中華メイン", Play.Screen());
+		Play.Do("key LEFT;frames 3");
+		Assert.Contains("和食メイン", Play.Screen());
+		Play.Touch(0x20002);						// ゲーム開始
 		Assert.IsType<GameForm>(FormManager.GetInstance().GetTopForm());
 		string screen = Play.Screen();
 		Assert.Contains("さくら亭", screen);
