@@ -8,7 +8,8 @@ namespace form
 {
 	/// <summary>
 	/// The game screen: the store name, money and date above the view of the store with its table
-	/// spots (a touch opens the table's info); the menu soft key opens the main menu, the other the
+	/// spots (a touch opens the table's info; on the floor around them, the clerk menu 5 with the
+	/// food search); the menu soft key opens the main menu, the other the
 	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
@@ -24,6 +25,7 @@ namespace form
 		public const int YEAR_MONTH = 12;
 		public const int LAST_YEAR = 3;			//	この年の初めに営業はおしまい(エンディング)
 		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
+		private const int TV_STORE = 0x1C0000;	//	お店の床のタッチ (店員メニュー)
 
 		private bool allDraw_;
 
@@ -146,9 +148,14 @@ namespace form
 			return false;
 		}
 
-		/// <summary>A touch on a table spot opens its table info.</summary>
+		/// <summary>A touch on a table spot opens its table info; on the store's floor, the clerk menu.</summary>
 		public override void SetTouchValue(int type, int value)
 		{
+			if (type == TV_STORE)
+			{
+				Push(new SubForm(SubForm.TYPE_CLERK_MENU, 4, VIEW_Y + 4));
+				return;
+			}
 			if (type != TV_TABLE)
 			{
 				base.SetTouchValue(type, value);
@@ -187,6 +194,10 @@ namespace form
 				{
 					surface.GameView.AddTouch(g, 1, d[0], VIEW_Y + d[1], d[2], d[3], TV_TABLE | i);
 				}
+			}
+			if (apdat_.IsTopForm(this))
+			{
+				surface.GameView.AddTouch(g, 1, 0, VIEW_Y, VIEW_W, VIEW_H, TV_STORE);
 			}
 		}
 	}

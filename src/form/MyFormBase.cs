@@ -179,9 +179,10 @@ namespace form
 			return StringUtil.Replace(LT(text), args);
 		}
 
+		/// <summary>An empty text is the value alone (the counts drawn as LT("", n)).</summary>
 		public static string LT(string text, long value)
 		{
-			return LT(text, value.ToString());
+			return text.Length == 0 ? value.ToString() : LT(text, value.ToString());
 		}
 
 		/// <summary>

@@ -1532,8 +1532,6 @@ namespace form
 						PlayerData.GetInstance().selectFs_index = foodSeach.id_;
 						//選択した食材探索のメータインデックスを反映させる
 						PlayerData.GetInstance().selectFs_conquestIndex = foodSeach.GetMeterIndex();
-						//食材探索開始のイベントを実行する
-						apdat_.ExecEvent(10 ,foodSeach.name_,null);
 						//ｻﾌﾞﾌｫｰﾑ：食材探索メインを作る
 						SubForm subForm = new SubForm(TYPE_FOODSEARCH_MAIN);
 						
@@ -1548,6 +1546,8 @@ namespace form
 						}
 						//ｻﾌﾞﾌｫｰﾑ：食材探索メインをプッシュ
 						Push(subForm);
+						//食材探索開始のイベントを実行する (mended: after the push, so that its talk is read before the search runs, not after it)
+						apdat_.ExecEvent(10 ,foodSeach.name_,null);
 						//ｻﾌﾞﾌｫｰﾑ：食材探索場所を閉じる
 						return Pop();
 					}

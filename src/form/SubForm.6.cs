@@ -1143,6 +1143,10 @@ namespace form
                                             g.DrawString("味道提升了10%", 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 119), 2);
                                             g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MDEV_FOOD_SELECT], 90f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 113), 7f, 12f, 0, 0, 8, 10);
                                         }
+                                        // mended: the three sizes pushed above were never taken back
+                                        MyFormBase.BackFontSize(g);
+                                        MyFormBase.BackFontSize(g);
+                                        MyFormBase.BackFontSize(g);
                                     }
                                     else
                                     {
@@ -1159,6 +1163,7 @@ namespace form
                                             g.DrawString("观看视频获得随机食物", 120f, (float)(num76 + num75 / 2 - 30), 2);
                                             g.DrawString(this.apdat_.food_[AppData.rewardFoodNum].name_ + "*1", 120f, (float)(num76 + num75 / 2 - 10), 2);
                                             g.DrawScaledImage(this.apdat_.resCom_.img[111], 108f, (float)(num76 + num75 / 2 + 20), 24f, 24f, this.apdat_.food_[AppData.rewardFoodNum].icon_ % 15 * 16, this.apdat_.food_[AppData.rewardFoodNum].icon_ / 15 * 16, 16, 16);
+                                            MyFormBase.BackFontSize(g);	// mended: the size pushed above was never taken back
                                         }
                                         else
                                         {
@@ -1175,6 +1180,7 @@ namespace form
                                                 g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 30), 1);
                                                 g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + TYPE_LEADER_STUDY), 1);
                                                 g.DrawString("的奖励，加油吧！", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 60), 1);
+                                                MyFormBase.BackFontSize(g);	// mended: the size pushed above was never taken back
                                             }
                                             else
                                             {
