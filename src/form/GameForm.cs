@@ -114,19 +114,18 @@ namespace form
 		{
 			PlayerData p_data = PlayerData.GetInstance();
 			int[] ints = apdat_.save_.ints;
-			ints[0]++;
-			if (!apdat_.CheckAlreadyEvent(125))
+			if (++ints[0] < MONTH_DAY)
 			{
-				apdat_.ExecEvent(125);
-				return false;
-			}
-			if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
-			{
-				apdat_.ExecEvent(198);
-				return false;
-			}
-			if (ints[0] < MONTH_DAY)
-			{
+				if (!apdat_.CheckAlreadyEvent(125))
+				{
+					apdat_.ExecEvent(125);
+					return false;
+				}
+				if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
+				{
+					apdat_.ExecEvent(198);
+					return false;
+				}
 				return true;
 			}
 			ints[0] = 0;
