@@ -8,7 +8,8 @@ namespace form
 {
 	/// <summary>
 	/// The game screen: the store name, money and date above the view of the store with its table
-	/// spots (a touch opens the table's info); the menu soft key opens the main menu, the other the
+	/// spots (a touch opens the table's info; on the floor around them, the clerk menu 5 with the
+	/// food search); the menu soft key opens the main menu, the other the
 	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
@@ -24,6 +25,7 @@ namespace form
 		public const int YEAR_MONTH = 12;
 		public const int LAST_YEAR = 3;			//	この年の初めに営業はおしまい(エンディング)
 		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
+		private const int TV_STORE = 0x1C0000;	//	お店の床のタッチ (店員メニュー)
 
 		private bool allDraw_;
 		private bool monthEnd_;					//	月末のウィンドウが閉じたら月を進める
@@ -124,33 +126,33 @@ namespace form
 		{
 			PlayerData p_data = PlayerData.GetInstance();
 			int[] ints = apdat_.save_.ints;
-			ints[0]++;
-			if (!apdat_.CheckAlreadyEvent(125))
+			if (++ints[0] < MONTH_DAY)
 			{
-				apdat_.ExecEvent(125);
+				if (!apdat_.CheckAlreadyEvent(125))
+				{
+					apdat_.ExecEvent(125);
+					return false;
+				}
+				if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
+				{
+					apdat_.ExecEvent(198);
+					return false;
+				}
+				SubForm guest = new SubForm(SubForm.TYPE_GET_GUEST);
+				guest.guest_index = p_data.ComeNewGuest();
+				if (guest.guest_index == -1)
+				{
+					return true;
+				}
+				Push(guest);
 				return false;
-			}
-			if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
-			{
-				apdat_.ExecEvent(198);
-				return false;
-			}
-			SubForm sf = new SubForm(SubForm.TYPE_GET_GUEST);
-			sf.guest_index = p_data.ComeNewGuest();
-			if (sf.guest_index != -1)
-			{
-				Push(sf);
-			}
-			if (ints[0] < MONTH_DAY)
-			{
-				return sf.guest_index == -1;
 			}
 			//月報と給料はその月のうちに(月の数字が月報の月)
 			ints[0] = MONTH_DAY - 1;
 			monthEnd_ = true;
 			p_data.SetClerkWorkMonth(ints[2]);
 			p_data.Refresh_pumpkin();
-			sf = new SubForm(SubForm.TYPE_GET_TABLE);
+			SubForm sf = new SubForm(SubForm.TYPE_GET_TABLE);
 			sf.furnitureSet_index = p_data.GetNewTable();
 			if (sf.furnitureSet_index != -1)
 			{
@@ -187,11 +189,16 @@ namespace form
 		}
 
 		/// <summary>
-		/// A touch on a table spot opens its table info; an empty spot has none to show, so its
-		/// table change opens.
+		/// A touch on a table spot opens its table info (an empty spot has none to show, so its
+		/// table change opens); on the store's floor, the clerk menu.
 		/// </summary>
 		public override void SetTouchValue(int type, int value)
 		{
+			if (type == TV_STORE)
+			{
+				Push(new SubForm(SubForm.TYPE_CLERK_MENU, 4, VIEW_Y + 4));
+				return;
+			}
 			if (type != TV_TABLE)
 			{
 				base.SetTouchValue(type, value);
@@ -231,6 +238,10 @@ namespace form
 				{
 					surface.GameView.AddTouch(g, 1, d[0], VIEW_Y + d[1], d[2], d[3], TV_TABLE | i);
 				}
+			}
+			if (apdat_.IsTopForm(this))
+			{
+				surface.GameView.AddTouch(g, 1, 0, VIEW_Y, VIEW_W, VIEW_H, TV_STORE);
 			}
 		}
 	}
