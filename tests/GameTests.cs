@@ -55,6 +55,7 @@ public class GameTests
 		Assert.Contains("不可使用禁用词，请重试", Play.Screen());
 		Play.Do("key SELECT;frames 3;type さくら亭");
 		Play.Touch(0x20000);
+		data.PlayerData.GetInstance().initMenuSelect_ = 0;	// a new game's window keeps the last choice
 		Play.Do("key RIGHT;frames 3");				// the starting cuisine
 		Assert.Contains("中華メイン", Play.Screen());
 		Play.Do("key LEFT;frames 3");

@@ -274,7 +274,7 @@ namespace form
 				this.apdat_.DrawSeb(g, a, b, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
 				b = TYPE_STORE_EXTEND;
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(LT("<0>年目 給料支払い", (long)this.apdat_.save_.ints[1]), 120, b , 2);
+				g.DrawString(LT("<0>年目 給料支払い", (long)this.apdat_.save_.ints[1] + 1), 120, b , 2);
 				a = TYPE_CLERK_INFO;
 				b = 100;
 				g.SetColor(SC_WINDOW_BLACK);
