@@ -280,14 +280,17 @@ public class DishTests : System.IDisposable
 	}
 
 	// In the development window (36) as it opened: start with its chef, dish and foods; the time
-	// runs until a result window opens.
+	// runs until a result window opens (the day's other windows, a guest come, are closed).
 	static void Develop()
 	{
 		Play.Touch(0x20004);		// メニュー作り開始
 		Play.Touch(0x20000);		// はい
 		CloseTalks();
 		Assert.Equal(StudyState.ING, PlayerData.study_state);
-		for (int i = 0; i < 1500 && Top() == null; i++) Play.Do("frames 1");
+		for (int i = 0; i < 1500 && PlayerData.study_state == StudyState.ING; i++)
+		{
+			Play.Do(Top() == null ? "frames 1" : "key SELECT;frames 30");
+		}
 	}
 
 	[Fact]
