@@ -49,7 +49,7 @@ public class HelperTests
 		MemoryCounter mem = new MemoryCounter();
 		Assert.True(mem.Update(1));
 		Assert.False(mem.Update(1));
-		for (int i = 0; i < 31; i++) Player.Frame();
+		Time.realtimeSinceStartup += 1.1f;
 		Assert.True(mem.Update(1));
 		Assert.True(mem.monoMemory > 0);
 	}

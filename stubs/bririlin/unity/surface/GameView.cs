@@ -3,8 +3,8 @@
 // a touched area to the top form.
 // A touch value is field | payload: field = the high 16 bits, payload = the low 16 bits, signed.
 // A value below 0x10000, or 0x10000 | code, presses the DoJa key of that code for the next frame.
-// A tap on a row or button (the select field 0x20000) also decides it; on a list row (flag 16) only
-// a tap on the row already selected decides.
+// A tap on a row or button (the select field 0x20000) also decides it; on a list row (flag 16, any
+// field) only a tap on the row already selected decides.
 using System.Collections.Generic;
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -69,10 +69,11 @@ namespace bririlin.unity.surface
 				int at = c.paintX + c.w / 2 - d[0];
 				v = (v & unchecked((int)0xFFFF0000)) | ((d[5] + (d[4] - d[5]) * at / d[2]) & 0xFFFF);
 			}
-			int selected = f.GetTouchValue(SELECT_FIELD, 0);
+			int field = v & unchecked((int)0xFFFF0000);
+			bool list = c.option != null && (c.option.flags_ & FLAG_LIST) != 0;
+			bool again = field != 0 && f.GetTouchValue(field, 0) == (short)(v & 0xFFFF);
 			Hand(f, v);
-			if ((v & unchecked((int)0xFFFF0000)) == SELECT_FIELD
-				&& (c.option == null || (c.option.flags_ & FLAG_LIST) == 0 || selected == (short)(v & 0xFFFF)))
+			if (v >= 0x20000 && (list ? again : field == SELECT_FIELD))
 			{
 				Canvas.GetInstance().Press(1 << Canvas.CODE_SELECT);
 			}
