@@ -330,6 +330,8 @@ namespace data
 			{
 				clerk.job_exp_[job] -= clerk.job_.exp_lv_[clerk.job_lv_[job]];
 				clerk.LvUp( clerk.job_lv_[job] );
+				//	職業を極めた店員には転職長が会いに来る (ゲーム画面に戻った時に68)
+				if( clerk.job_lv_[job] == Job.LV_MAX )PlayerData.GetInstance().jobMaster_clerkId = clerk.id_;
 			}
 			if( clerk.job_lv_[job] == 5 )clerk.job_exp_[job] = 0;
 		}

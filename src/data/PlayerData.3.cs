@@ -18,6 +18,8 @@ namespace data
 		public const int AREA_STOCK = 5;
 		// -------------------------
 
+		public int jobMaster_clerkId = -1;		//	転職長が会いに来る店員 (職業LVが最大になった)、なしは-1
+
 		/**
 		* つかんでいる店員を離す
 		*/

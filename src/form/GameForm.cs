@@ -68,8 +68,9 @@ namespace form
 		}
 
 		/// <summary>
-		/// One tick of the game's time: the menu development and the plans go on; a day ends after
-		/// DAY_TICK ticks. Returns false when it opened a window.
+		/// One tick of the game's time: the menu development and the plans go on, the job master
+		/// visits a clerk who has mastered a job; a day ends after DAY_TICK ticks. Returns false when
+		/// it opened a window.
 		/// </summary>
 		private bool Tick()
 		{
@@ -81,6 +82,15 @@ namespace form
 			{
 				//レシピに合えば新しい料理、合わなければ開発完了
 				Push(new SubForm(p_data.Finish_developMenu() != null ? SubForm.TYPE_NEW_DISH : SubForm.TYPE_MENU_DEVELOP_FINISH));
+				return false;
+			}
+			//職業を極めた店員に転職長が会いに来る
+			if (p_data.jobMaster_clerkId != -1)
+			{
+				SubForm sf = new SubForm(SubForm.TYPE_JOB_MASTER);
+				sf.clerkData_index = p_data.jobMaster_clerkId;
+				p_data.jobMaster_clerkId = -1;
+				Push(sf);
 				return false;
 			}
 			for (int i = 0; i < apdat_.mplan_.Length; i++)
@@ -105,8 +115,8 @@ namespace form
 		/// <summary>
 		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development.
 		/// The end of a month: the clerks in the stores are marked as having worked it, the report
-		/// (if the setting is on) and payday open, the shop restocks. The start of LAST_YEAR opens the
-		/// ending.
+		/// opens (if the setting is on), the shop restocks. The end of a year (the term) opens payday
+		/// for its months; the start of LAST_YEAR opens the ending.
 		/// </summary>
 		private bool NextDay()
 		{
@@ -142,7 +152,11 @@ namespace form
 			{
 				Push(new SubForm(SubForm.TYPE_STORE_REPORT));
 			}
-			Push(new SubForm(SubForm.TYPE_PAYSALARY));
+			//給料は1年(今期)の出勤した月の分を年の終わりに (54は「<0>年目 給料支払い」に終わった年を出す)
+			if (ints[2] == 0)
+			{
+				Push(new SubForm(SubForm.TYPE_PAYSALARY));
+			}
 			return false;
 		}
 

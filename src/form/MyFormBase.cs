@@ -179,9 +179,10 @@ namespace form
 			return StringUtil.Replace(LT(text), args);
 		}
 
+		/// <summary>The text with &lt;0&gt; filled by the value; LT("", n) is the number alone.</summary>
 		public static string LT(string text, long value)
 		{
-			return LT(text, value.ToString());
+			return text.Length == 0 ? value.ToString() : LT(text, value.ToString());
 		}
 
 		/// <summary>

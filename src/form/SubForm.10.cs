@@ -1194,10 +1194,11 @@ namespace form {
                         ManagePlan plan = apdat_.mplan_[mplan_index];
                         if (plan.task_ == 8)
                         {
-                            apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerk.name_, null);
                             apdat_.frmMiniGame_.clerkData_index = clerk.id_;
                             apdat_.frmMiniGame_.mplan_index = plan.id_;
                             Push(apdat_.frmMiniGame_);
+                            // mended: the talk that explains the match goes above it, to be read first
+                            apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerk.name_, null);
                             return Pop();
                         }
                         string str = LT("<0>さんを<br>採用しますか", clerk.name_);
@@ -1560,6 +1561,9 @@ namespace form {
                             page2_ = 5;
                             select_ = 0;
                         }
+                        // mended: the SELECT that enters the row is used up, or the slot check
+                        // below took it too (caught the first clerk or opened 30 at once)
+                        canvas_.DecideKeyState();
                     }
                 }
                 else if (page2_ == 1)

@@ -916,7 +916,7 @@ namespace form {
 				//転職長 引数: clerkData_index
 				case TYPE_JOB_MASTER:
 					textLay_ = new UIText.TextLayout();
-					textLay_.SetSize(192f, 40f);
+					textLay_.SetSize(192f, 48f);	// 3行 (名前が長いと1文目が2行になる)
 					textLay_.SetColor(SC_WINDOW_BLACK);
 					textLay_.SetLineSpace(4);
 					textLay_.SetText(LT("転職長が<0>さんに会いに来ました。<br>新しい職業をすすめています。", apdat_.clerkData_[clerkData_index].name_));
