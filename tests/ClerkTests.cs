@@ -1,4 +1,6 @@
+using bririlin.unity.ui;
 using data;
+using form;
 using game;
 using java.lang;
 using main;
@@ -187,5 +189,210 @@ public class ClerkTests
 		Assert.False(Job.Ch5ShefMaster(c));
 		c.job_lv_[Job.JOB_SHEF] = Job.LV_MAX;
 		Assert.True(Job.Ch5ShefMaster(c));
+	}
+
+	// ---- the jobs through the player loop ----
+
+	static int TopType()
+	{
+		SubForm sf = FormManager.GetInstance().GetTopForm() as SubForm;
+		return sf == null ? -1 : sf.type_;
+	}
+
+	// A new game, then the staff manager from the main menu (its first talk read).
+	static PlayerData OpenManager()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20002);			// 店員編成
+		Play.Do("key SELECT;frames 5;key SELECT;frames 5");
+		return PlayerData.GetInstance();
+	}
+
+	[Fact]
+	public void ManagerSendsAClerkToTheStaffRoomAndPlacesHerInAnEmptySlot()
+	{
+		PlayerData p = OpenManager();
+		Store store = p.now_store[0];
+		Assert.Contains("店員ﾏﾈｰｼﾞｬｰ", Play.Screen());
+		// SELECT on the store's row only enters it (mended: it caught the first clerk too)
+		Play.Do("key SELECT;frames 3");
+		Assert.DoesNotContain("入れ替え", Play.Screen());
+		Play.Do("key DOWN;frames 3;key SELECT;frames 3");
+		Assert.Contains("控室へ", Play.Screen());
+		Play.Do("key DOWN;frames 2;key DOWN;frames 2;key SELECT;frames 30");
+		Assert.Contains("店員を控室に移しました。", Play.Screen());
+		Assert.Equal(new int[] { -1, -1 }, store.clerk_hall);
+		Assert.Equal(new JInteger(0), p.clerks_stock.ElementAt(0));
+
+		// the empty hall slot 2: the staff room's clerk is assigned there
+		Play.Do("key SELECT;frames 3;key RIGHT;frames 3;key SELECT;frames 3");
+		Assert.Contains("さくら", Play.Screen());
+		Assert.Contains("配属する", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Equal(new int[] { -1, 0 }, store.clerk_hall);
+		Assert.Equal(0, p.clerks_stock.Size());
+		Assert.Equal(0, AppData.GetInstance().clerkData_[0].nowStoreIndex);
+		Assert.Equal(0, MapClerkStore(0));
+	}
+
+	[Fact]
+	public void StaffListShowsAClerksInfoWithTheMonthsWorked()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		PlayerData p = PlayerData.GetInstance();
+		p.SetClerkWorkMonth(0);
+		p.SetClerkWorkMonth(1);
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20003);			// 情報を見る
+		Play.Touch(0x20004);			// 店員一覧
+		Assert.Contains("店員一覧 1/4", Play.Screen());
+		Play.Do("key LEFT;frames 3");
+		Assert.Contains("店員一覧 4/4", Play.Screen());
+		Play.Touch(0x20001);			// たけし
+		Assert.Equal(SubForm.TYPE_CLERK_INFO_FROM_ALL, TopType());
+		string[] lines = Play.Screen().Split('\n');
+		Assert.Contains("たけし", lines);
+		// 今期 2 勤務 (mended: LT("", n) gave an empty text)
+		Assert.Equal("2", lines[System.Array.IndexOf(lines, "今期") + 1]);
+	}
+
+	[Fact]
+	public void ClerkChangesJobAndSetsALearnedSkill()
+	{
+		PlayerData p = OpenManager();
+		ClerkData clerk = AppData.GetInstance().clerkData_[0];
+		clerk.job_lv_[0] = 3;			// a waiter needs the hall job at Lv3
+		Play.Do("key RIGHT;frames 3;key DOWN;frames 3;key SELECT;frames 3;key DOWN;frames 2;key SELECT;frames 3");
+		Assert.Contains("店員情報", Play.Screen());
+		Play.Do("key SOFT1;frames 3");	// 転職
+		Assert.Contains("現在担当　ホール", Play.Screen());
+		Play.Do("key SELECT;frames 3;key RIGHT;frames 3");
+		Assert.Contains("ウェイター", Play.Screen());
+		Assert.Contains("タッチで職業を決定", Play.Screen());
+		Play.Do("key SELECT;frames 110");
+		Assert.Contains("がんばるぞ", Play.Screen());
+		Assert.Equal(2, clerk.job_.id_);
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
+		Assert.Equal(SubForm.TYPE_JOB_CHANGE_SETSKILL, TopType());
+
+		// the second slot takes the skill learned at Lv3 of the hall job
+		Play.Do("key RIGHT;frames 3;key SELECT;frames 3");
+		Assert.Contains("さくらさんが習得したｽｷﾙ", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Equal(AppData.GetInstance().job_[0].learn_skillId[2], clerk.skill_equipId[1]);
+		Play.Do("key SOFT2;frames 3;key SELECT;frames 3");
+		Assert.Equal(SubForm.TYPE_CLERK_INFO, TopType());
+		Assert.Contains("ウェイター", Play.Screen());
+	}
+
+	[Fact]
+	public void JobMasterVisitsAClerkWhoMasteredHerJob()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		AppData apdat = AppData.GetInstance();
+		ClerkData clerk = apdat.clerkData_[0];
+		clerk.job_lv_[0] = 4;
+		clerk.job_exp_[0] = clerk.job_.exp_lv_[4] - 1;
+		Menu.MenuProvide_setValue(apdat.menu_[1], clerk);		// a dish that gives EXP
+		Assert.Equal(Job.LV_MAX, clerk.job_lv_[0]);
+		Play.Do("frames 2");
+		Assert.Equal(SubForm.TYPE_JOB_MASTER, TopType());
+		Play.Do("frames 60");
+		Assert.Contains("新しい職業をすすめています。", Play.Screen());
+		Play.Do("key SELECT;frames 2;key RIGHT;frames 2;key SELECT;frames 30");
+		Assert.Contains("さくらです。", Play.Screen());
+		Assert.Equal(0, clerk.job_.id_);
+	}
+
+	[Fact]
+	public void PaydayAtTheYearsEndPaysItsMonths()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		AppData apdat = AppData.GetInstance();
+		PlayerData p = PlayerData.GetInstance();
+		int[] ints = apdat.save_.ints;
+		// November ends (after the talks of the first days): its report, no payday
+		ints[0] = GameForm.MONTH_DAY - 1;
+		ints[2] = GameForm.YEAR_MONTH - 2;
+		ints[3] = GameForm.DAY_TICK - 10;
+		for (int i = 0; i < 20 && TopType() != SubForm.TYPE_STORE_REPORT; i++) Play.Do("key SELECT;frames 60");
+		Play.Do("key SOFT2;frames 3");
+		Assert.Equal(-1, TopType());
+		// the year ends (mended: payday came each month, the first as "0年目")
+		ints[0] = GameForm.MONTH_DAY - 1;
+		ints[3] = GameForm.DAY_TICK - 10;
+		Play.Do("frames 2");
+		Assert.Equal(SubForm.TYPE_PAYSALARY, TopType());
+		int total = 2 * (150000 + 160000 + 170000);
+		Assert.Contains("1年目 給料支払い", Play.Screen());
+		Assert.Contains("960,000円", Play.Screen());
+
+		Play.Do("key RIGHT;frames 2;key SELECT;frames 3");		// 詳細
+		Assert.Contains("今期勤務", Play.Screen());
+		Play.Do("key SOFT2;frames 3;key LEFT;frames 2;key SELECT;frames 30");
+		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
+		Assert.Equal(total, p.player_report[2][0][0][1]);
+		Assert.Equal(0, p.GetSalaryPay());
+		Assert.Contains("店員のみんなにお", Play.Screen());		// 給料を支払いました。
+	}
+
+	// The plans of the first store (the talk that a plan was decided read).
+	static void OpenPlans()
+	{
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20001);			// 酒肆经营
+		Play.Touch(0x20000);			// 酒肆事件: 経営計画
+	}
+
+	[Fact]
+	public void JobOfferPlanEndsInHiringAnApplicant()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		PlayerData p = PlayerData.GetInstance();
+		OpenPlans();
+		for (int i = 0; i < 5; i++) Play.Do("key RIGHT;frames 2");
+		Assert.Contains("求人募集", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Equal(5, p.now_store[0].acting_leaderInstructId_);
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3");
+		// a day later: the applicants, after the talks of the first day
+		for (int i = 0; i < 12 && TopType() != SubForm.TYPE_CLERK_JOBOFFER; i++) Play.Do("key SELECT;frames 40");
+		Assert.Contains("求人募集 1/", Play.Screen());
+		Assert.Contains("タッチで採用する", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		string dialog = Play.Screen();
+		Play.Do("key SELECT;frames 3");
+		Assert.Equal(4, p.clerks.Size());
+		ClerkData clerk = AppData.GetInstance().clerkData_[((JInteger)p.clerks.ElementAt(3)).IntValue()];
+		Assert.Contains(clerk.name_ + "さんを", dialog);
+		Assert.Equal(ClerkData.STATE_FINDED, clerk.state_);
+		Assert.Equal(-1, p.now_store[0].acting_leaderInstructId_);
+		Assert.Equal(PlayerData.START_MONEY, AppData.GetInstance().save_.lngs[0]);
+	}
+
+	[Fact]
+	public void ScoutExplainsItsMatchFirst()
+	{
+		Play.Start();
+		Play.NewGame("店");
+		AppData apdat = AppData.GetInstance();
+		OpenPlans();
+		for (int i = 0; i < 7; i++) Play.Do("key RIGHT;frames 2");
+		Assert.Contains("スカウト", Play.Screen());
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
+		Assert.Equal(PlayerData.START_MONEY - apdat.mplan_[7].cost_, apdat.save_.lngs[0]);
+		for (int i = 0; i < 12 && TopType() != SubForm.TYPE_CLERK_JOBOFFER; i++) Play.Do("key SELECT;frames 40");
+		Assert.Contains("しょうた", Play.Screen());
+		// mended: the match came before the talk that explains it
+		Play.Do("key SELECT;frames 60");
+		Assert.Contains("腕前を見せる必要があります", Play.Screen());
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
+		Assert.Contains("スカウト勝負", Play.Screen());
 	}
 }
