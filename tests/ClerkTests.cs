@@ -309,28 +309,20 @@ public class ClerkTests
 	}
 
 	[Fact]
-	public void PaydayAtTheYearsEndPaysItsMonths()
+	public void PaydayAtTheMonthsEndPaysTheClerks()
 	{
 		Play.Start();
 		Play.NewGame("店");
 		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
 		int[] ints = apdat.save_.ints;
-		// November ends (after the talks of the first days): its report, no payday
-		ints[0] = GameForm.MONTH_DAY - 1;
-		ints[2] = GameForm.YEAR_MONTH - 2;
-		ints[3] = GameForm.DAY_TICK - 10;
-		for (int i = 0; i < 20 && TopType() != SubForm.TYPE_STORE_REPORT; i++) Play.Do("key SELECT;frames 60");
-		Play.Do("key SOFT2;frames 3");
-		Assert.Equal(-1, TopType());
-		// the year ends (mended: payday came each month, the first as "0年目")
 		ints[0] = GameForm.MONTH_DAY - 1;
 		ints[3] = GameForm.DAY_TICK - 10;
 		Play.Do("frames 2");
 		Assert.Equal(SubForm.TYPE_PAYSALARY, TopType());
-		int total = 2 * (150000 + 160000 + 170000);
+		int total = 150000 + 160000 + 170000;
 		Assert.Contains("1年目 給料支払い", Play.Screen());
-		Assert.Contains("960,000円", Play.Screen());
+		Assert.Contains("480,000円", Play.Screen());
 
 		Play.Do("key RIGHT;frames 2;key SELECT;frames 3");		// 詳細
 		Assert.Contains("今期勤務", Play.Screen());

@@ -8,7 +8,8 @@ namespace form
 {
 	/// <summary>
 	/// The game screen: the store name, money and date above the view of the store with its table
-	/// spots (a touch opens the table's info); the menu soft key opens the main menu, the other the
+	/// spots (a touch opens the table's info; on the floor around them, the clerk menu 5 with the
+	/// food search); the menu soft key opens the main menu, the other the
 	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
@@ -24,8 +25,10 @@ namespace form
 		public const int YEAR_MONTH = 12;
 		public const int LAST_YEAR = 3;			//	この年の初めに営業はおしまい(エンディング)
 		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
+		private const int TV_STORE = 0x1C0000;	//	お店の床のタッチ (店員メニュー)
 
 		private bool allDraw_;
+		private bool monthEnd_;					//	月末のウィンドウが閉じたら月を進める
 
 		public GameForm() : base(2)
 		{
@@ -36,6 +39,7 @@ namespace form
 			base.Init();
 			SetSoftLabel(AppData.softLabels_[4], AppData.softLabels_[7], null, null);
 			allDraw_ = true;
+			monthEnd_ = false;
 			apdat_.PlayBgm(1);
 			return true;
 		}
@@ -48,6 +52,14 @@ namespace form
 
 		public override bool Update()
 		{
+			if (monthEnd_)
+			{
+				monthEnd_ = false;
+				if (!NextMonth())
+				{
+					return false;
+				}
+			}
 			if (apdat_.IsPushSoftLabel(4))
 			{
 				return Push(new SubForm(SubForm.TYPE_MAIN_MENU, 4, VIEW_Y + 4));
@@ -113,62 +125,97 @@ namespace form
 		}
 
 		/// <summary>
-		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development.
-		/// The end of a month: the clerks in the stores are marked as having worked it, the report
-		/// opens (if the setting is on), the shop restocks. The end of a year (the term) opens payday
-		/// for its months; the start of LAST_YEAR opens the ending.
+		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development;
+		/// a guest who may now come to a store is announced (64).
+		/// The end of a month: the clerks in the stores are marked as having worked it, the shop
+		/// restocks, a table not had yet is received (63), the report (if the setting is on) and
+		/// payday open while the date is still the month's last day; NextMonth follows when they
+		/// are closed.
 		/// </summary>
 		private bool NextDay()
 		{
 			PlayerData p_data = PlayerData.GetInstance();
 			int[] ints = apdat_.save_.ints;
-			ints[0]++;
-			if (!apdat_.CheckAlreadyEvent(125))
+			if (++ints[0] < MONTH_DAY)
 			{
-				apdat_.ExecEvent(125);
+				if (!apdat_.CheckAlreadyEvent(125))
+				{
+					apdat_.ExecEvent(125);
+					return false;
+				}
+				if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
+				{
+					apdat_.ExecEvent(198);
+					return false;
+				}
+				SubForm guest = new SubForm(SubForm.TYPE_GET_GUEST);
+				guest.guest_index = p_data.ComeNewGuest();
+				if (guest.guest_index == -1)
+				{
+					return true;
+				}
+				Push(guest);
 				return false;
 			}
-			if (ints[0] >= 7 && !apdat_.CheckAlreadyEvent(198))
-			{
-				apdat_.ExecEvent(198);
-				return false;
-			}
-			if (ints[0] < MONTH_DAY)
-			{
-				return true;
-			}
-			ints[0] = 0;
+			//月報と給料はその月のうちに(月の数字が月報の月)
+			ints[0] = MONTH_DAY - 1;
+			monthEnd_ = true;
 			p_data.SetClerkWorkMonth(ints[2]);
 			p_data.Refresh_pumpkin();
-			if (++ints[2] == YEAR_MONTH)
+			SubForm sf = new SubForm(SubForm.TYPE_GET_TABLE);
+			sf.furnitureSet_index = p_data.GetNewTable();
+			if (sf.furnitureSet_index != -1)
 			{
-				ints[2] = 0;
-				if (++ints[1] == LAST_YEAR)
-				{
-					Push(new SubForm(SubForm.TYPE_ENDING));
-				}
+				Push(sf);
 			}
 			if (apdat_.sysSave_.ints[AppData.CONFIG_SAVE[SubForm.CONFIG_REPORT]] == 0)
 			{
 				Push(new SubForm(SubForm.TYPE_STORE_REPORT));
 			}
-			//給料は1年(今期)の出勤した月の分を年の終わりに (54は「<0>年目 給料支払い」に終わった年を出す)
-			if (ints[2] == 0)
-			{
-				Push(new SubForm(SubForm.TYPE_PAYSALARY));
-			}
+			Push(new SubForm(SubForm.TYPE_PAYSALARY));
 			return false;
 		}
 
-		/// <summary>A touch on a table spot opens its table info.</summary>
+		/// <summary>
+		/// The next month, and at the year's end the next year (its records start anew); the
+		/// start of LAST_YEAR opens the ending. Returns false when it opened a window.
+		/// </summary>
+		private bool NextMonth()
+		{
+			int[] ints = apdat_.save_.ints;
+			ints[0] = 0;
+			if (++ints[2] < YEAR_MONTH)
+			{
+				return true;
+			}
+			ints[2] = 0;
+			if (++ints[1] == LAST_YEAR)
+			{
+				Push(new SubForm(SubForm.TYPE_ENDING));
+				return false;
+			}
+			PlayerData.GetInstance().NextYear();
+			return true;
+		}
+
+		/// <summary>
+		/// A touch on a table spot opens its table info (an empty spot has none to show, so its
+		/// table change opens); on the store's floor, the clerk menu.
+		/// </summary>
 		public override void SetTouchValue(int type, int value)
 		{
+			if (type == TV_STORE)
+			{
+				Push(new SubForm(SubForm.TYPE_CLERK_MENU, 4, VIEW_Y + 4));
+				return;
+			}
 			if (type != TV_TABLE)
 			{
 				base.SetTouchValue(type, value);
 				return;
 			}
-			SubForm sf = new SubForm(SubForm.TYPE_TABLE_INFO);
+			SetMath spot = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[value];
+			SubForm sf = new SubForm(spot.furniture_set == null ? SubForm.TYPE_TABLE_CHANGE : SubForm.TYPE_TABLE_INFO);
 			sf.setMath_index = value;
 			Push(sf);
 		}
@@ -201,6 +248,10 @@ namespace form
 				{
 					surface.GameView.AddTouch(g, 1, d[0], VIEW_Y + d[1], d[2], d[3], TV_TABLE | i);
 				}
+			}
+			if (apdat_.IsTopForm(this))
+			{
+				surface.GameView.AddTouch(g, 1, 0, VIEW_Y, VIEW_W, VIEW_H, TV_STORE);
 			}
 		}
 	}

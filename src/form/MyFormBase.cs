@@ -179,7 +179,7 @@ namespace form
 			return StringUtil.Replace(LT(text), args);
 		}
 
-		/// <summary>The text with &lt;0&gt; filled by the value; LT("", n) is the number alone.</summary>
+		/// <summary>An empty text is the value alone (the counts drawn as LT("", n)).</summary>
 		public static string LT(string text, long value)
 		{
 			return text.Length == 0 ? value.ToString() : LT(text, value.ToString());
