@@ -226,8 +226,10 @@ public class ClerkTests
 		Assert.Equal(new int[] { -1, -1 }, store.clerk_hall);
 		Assert.Equal(new JInteger(0), p.clerks_stock.ElementAt(0));
 
-		// the empty hall slot 2: the staff room's clerk is assigned there
-		Play.Do("key SELECT;frames 3;key RIGHT;frames 3;key SELECT;frames 3");
+		// a tap on the empty hall slot 2 (mended: a tap on a slot only moved the cursor there):
+		// the staff room's clerk is assigned there
+		Play.Do("key SELECT;frames 3");
+		Play.Touch(0x1000C9);
 		Assert.Contains("さくら", Play.Screen());
 		Assert.Contains("配属する", Play.Screen());
 		Play.Do("key SELECT;frames 3");

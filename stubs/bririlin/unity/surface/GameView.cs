@@ -4,7 +4,8 @@
 // A touch value is field | payload: field = the high 16 bits, payload = the low 16 bits, signed.
 // A value below 0x10000, or 0x10000 | code, presses the DoJa key of that code for the next frame.
 // A tap on a row or button (the select field 0x20000) also decides it; on a list row (flag 16) only
-// a tap on the row already selected decides.
+// a tap on the row already selected decides. So does a tap on a slot of a grid (the field 0x100000,
+// page*100+index: the staff manager's slots, "タッチで配置できます").
 using System.Collections.Generic;
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -15,6 +16,7 @@ namespace bririlin.unity.surface
 	{
 		public const int SELECT_FIELD = 0x20000;
 		public const int FLAG_LIST = 16;
+		public const int SLOT_FIELD = 0x100000;
 
 		private static List<TouchComponent> touches_ = new List<TouchComponent>();
 
@@ -71,7 +73,8 @@ namespace bririlin.unity.surface
 			}
 			int selected = f.GetTouchValue(SELECT_FIELD, 0);
 			Hand(f, v);
-			if ((v & unchecked((int)0xFFFF0000)) == SELECT_FIELD
+			int field = v & unchecked((int)0xFFFF0000);
+			if ((field == SELECT_FIELD || field == SLOT_FIELD)
 				&& (c.option == null || (c.option.flags_ & FLAG_LIST) == 0 || selected == (short)(v & 0xFFFF)))
 			{
 				Canvas.GetInstance().Press(1 << Canvas.CODE_SELECT);
