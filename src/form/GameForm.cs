@@ -80,8 +80,9 @@ namespace form
 		}
 
 		/// <summary>
-		/// One tick of the game's time: the menu development and the plans go on; a day ends after
-		/// DAY_TICK ticks. Returns false when it opened a window.
+		/// One tick of the game's time: the menu development and the plans go on, the job master
+		/// visits a clerk who has mastered a job; a day ends after DAY_TICK ticks. Returns false when
+		/// it opened a window.
 		/// </summary>
 		private bool Tick()
 		{
@@ -105,6 +106,15 @@ namespace form
 				Push(got);
 				Push(new SubForm(SubForm.TYPE_NEW_DISH_INFO));
 				Push(new SubForm(SubForm.TYPE_NEW_DISH));
+				return false;
+			}
+			//職業を極めた店員に転職長が会いに来る
+			if (p_data.jobMaster_clerkId != -1)
+			{
+				SubForm sf = new SubForm(SubForm.TYPE_JOB_MASTER);
+				sf.clerkData_index = p_data.jobMaster_clerkId;
+				p_data.jobMaster_clerkId = -1;
+				Push(sf);
 				return false;
 			}
 			for (int i = 0; i < apdat_.mplan_.Length; i++)

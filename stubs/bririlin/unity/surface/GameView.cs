@@ -3,8 +3,9 @@
 // a touched area to the top form.
 // A touch value is field | payload: field = the high 16 bits, payload = the low 16 bits, signed.
 // A value below 0x10000, or 0x10000 | code, presses the DoJa key of that code for the next frame.
-// A tap on a row or button (the select field 0x20000) also decides it; on a list row (flag 16, any
-// field) only a tap on the row already selected decides.
+// A tap on a row or button (the select field 0x20000), or on a slot of a grid (the field 0x100000,
+// page*100+index: the staff manager's slots, "タッチで配置できます"), also decides it; on a list row
+// (flag 16, any field) only a tap on the row already selected decides.
 using System.Collections.Generic;
 using bririlin.unity.form;
 using bririlin.unity.ui;
@@ -15,6 +16,7 @@ namespace bririlin.unity.surface
 	{
 		public const int SELECT_FIELD = 0x20000;
 		public const int FLAG_LIST = 16;
+		public const int SLOT_FIELD = 0x100000;
 
 		private static List<TouchComponent> touches_ = new List<TouchComponent>();
 
@@ -73,7 +75,7 @@ namespace bririlin.unity.surface
 			bool list = c.option != null && (c.option.flags_ & FLAG_LIST) != 0;
 			bool again = field != 0 && f.GetTouchValue(field, 0) == (short)(v & 0xFFFF);
 			Hand(f, v);
-			if (v >= 0x20000 && (list ? again : field == SELECT_FIELD))
+			if (v >= 0x20000 && (list ? again : field == SELECT_FIELD || field == SLOT_FIELD))
 			{
 				Canvas.GetInstance().Press(1 << Canvas.CODE_SELECT);
 			}
