@@ -311,26 +311,28 @@ public class ClerkTests
 	}
 
 	[Fact]
-	public void PaydayAtTheMonthsEndPaysTheClerks()
+	public void PaydayAtTheYearsEndPaysTheMonthsWorked()
 	{
 		Play.Start();
 		Play.NewGame("店");
 		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
 		int[] ints = apdat.save_.ints;
+		p.SetClerkWorkMonth(GameForm.YEAR_MONTH - 2);				// worked the month before too
+		ints[2] = GameForm.YEAR_MONTH - 1;
 		ints[0] = GameForm.MONTH_DAY - 1;
 		ints[3] = GameForm.DAY_TICK - 10;
 		Play.Do("frames 2");
 		Assert.Equal(SubForm.TYPE_PAYSALARY, TopType());
-		int total = 150000 + 160000 + 170000;
+		int total = 2 * (150000 + 160000 + 170000);
 		Assert.Contains("1年目 給料支払い", Play.Screen());
-		Assert.Contains("480,000円", Play.Screen());
+		Assert.Contains("960,000円", Play.Screen());
 
 		Play.Do("key RIGHT;frames 2;key SELECT;frames 3");		// 詳細
 		Assert.Contains("今期勤務", Play.Screen());
 		Play.Do("key SOFT2;frames 3;key LEFT;frames 2;key SELECT;frames 30");
 		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
-		Assert.Equal(total, p.player_report[2][0][0][1]);
+		Assert.Equal(total, p.player_report[2][0][GameForm.YEAR_MONTH - 1][1]);
 		Assert.Equal(0, p.GetSalaryPay());
 		Assert.Contains("店員のみんなにお", Play.Screen());		// 給料を支払いました。
 	}

@@ -140,9 +140,9 @@ namespace form
 		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development;
 		/// a guest who may now come to a store is announced (64).
 		/// The end of a month: the clerks in the stores are marked as having worked it, the shop
-		/// restocks, a table not had yet is received (63), the report (if the setting is on) and
-		/// payday open while the date is still the month's last day; NextMonth follows when they
-		/// are closed.
+		/// restocks, a table not had yet is received (63), the report (if the setting is on) and,
+		/// at the year's last month, payday for the months worked open while the date is still the
+		/// month's last day; NextMonth follows when they are closed.
 		/// </summary>
 		private bool NextDay()
 		{
@@ -184,7 +184,11 @@ namespace form
 			{
 				Push(new SubForm(SubForm.TYPE_STORE_REPORT));
 			}
-			Push(new SubForm(SubForm.TYPE_PAYSALARY));
+			//給料はその期(年)の最後の月に、出勤した月の分
+			if (ints[2] == YEAR_MONTH - 1)
+			{
+				Push(new SubForm(SubForm.TYPE_PAYSALARY));
+			}
 			return false;
 		}
 
