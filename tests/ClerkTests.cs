@@ -8,15 +8,7 @@ using Xunit;
 
 public class ClerkTests
 {
-	// A new game: hall {0, -1}, kitchen {1, 2} in store slot 0, clerk 3 not hired.
-	static PlayerData NewGame()
-	{
-		PlayerData p = PlayerData.GetInstance();
-		p.initMenuSelect_ = 0;
-		p.NewGame("店");
-		return p;
-	}
-
+	// A new game (Play.NewGameState): hall {0, -1}, kitchen {1, 2} in store slot 0, clerk 3 not hired.
 	static int MapClerkStore(int clerkId)
 	{
 		HumanManager hm = AppData.GetInstance().hm;
@@ -33,7 +25,7 @@ public class ClerkTests
 	[Fact]
 	public void ClerkMovedIntoAnOccupiedSlotSwapsWithIt()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store store = p.now_store[0];
 		// catch the hall clerk 0 and drop it on kitchen slot 1 (clerk 2)
@@ -52,7 +44,7 @@ public class ClerkTests
 	[Fact]
 	public void StaffRoomClerkSwapsWithAStoreClerk()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store store = p.now_store[0];
 		// kitchen clerk 1 goes to the staff room, then comes back in place of clerk 2
@@ -80,7 +72,7 @@ public class ClerkTests
 	[Fact]
 	public void HiredClerkIsNewAndTakesAFreeSlotOfItsPost()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		ClerkData clerk = apdat.clerkData_[3];		// a kitchen job, and the kitchen is full
 		p.AddNewClerk(3);
@@ -102,7 +94,7 @@ public class ClerkTests
 	[Fact]
 	public void PaydayPaysTheMonthsWorked()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		p.Proc_clerkStock(0, PlayerData.AREA_KITCHEN, 1, 2);	// clerk 2 rests: no months
 		p.SetClerkWorkMonth(0);
@@ -124,7 +116,7 @@ public class ClerkTests
 	[Fact]
 	public void PlanRefusedForWantOfMoneyOrStartedAndCountedDown()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		ManagePlan plan = apdat.mplan_[1];		// training, paid when decided
 		apdat.save_.lngs[0] = plan.cost_ - 1;
@@ -156,7 +148,7 @@ public class ClerkTests
 	[Fact]
 	public void StoreFiguresFollowItsClerks()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store store = p.now_store[0];
 		ClerkData hall = apdat.clerkData_[0];
@@ -177,7 +169,7 @@ public class ClerkTests
 	[Fact]
 	public void HiddenJobIsFoundWhenAClerkMeetsItsConditions()
 	{
-		NewGame();
+		Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		ClerkData c = apdat.clerkData_[1];
 		Job shef = apdat.job_[Job.JOB_SHEF];		// needs cook (3) at Lv3

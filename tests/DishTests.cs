@@ -9,9 +9,7 @@ public class DishTests : System.IDisposable
 	// A new game (Japanese dishes), with menu 0 肉じゃが as the base and clerk 1 as the chef.
 	static PlayerData NewGame()
 	{
-		PlayerData p = PlayerData.GetInstance();
-		p.initMenuSelect_ = 0;
-		p.NewGame("テスト亭");
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		PlayerData.menuDev_selectMenu = apdat.menu_[0];
 		PlayerData.menuDev_selectClerk = apdat.clerkData_[1];

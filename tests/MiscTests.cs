@@ -8,13 +8,6 @@ using Xunit;
 
 public class MiscTests
 {
-	static PlayerData NewGame()
-	{
-		PlayerData p = PlayerData.GetInstance();
-		p.NewGame("食堂");
-		return p;
-	}
-
 	static void StartSearch(PlayerData p, int place)
 	{
 		p.selectFs_index = place;
@@ -25,7 +18,7 @@ public class MiscTests
 	[Fact]
 	public void SearchStepFindsTheTreasureItsMeterReaches()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		FoodSeach fs = AppData.GetInstance().fs_[0];
 		fs.meter_ = 20;		// the first treasure (food 0) lies at 30
 		StartSearch(p, 0);
@@ -46,7 +39,7 @@ public class MiscTests
 	[Fact]
 	public void SearchEndsAndItsFindsConquerThePlace()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		long money = apdat.save_.lngs[0];
 		StartSearch(p, 0);
@@ -73,7 +66,7 @@ public class MiscTests
 	[Fact]
 	public void ChangAnStoriesUnlockAndRaiseTheDishOnce()
 	{
-		NewGame();
+		Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Menu menu = apdat.menu_[AppData.effortMenuList[19]];
 		menu.state_ = 1;
@@ -92,7 +85,7 @@ public class MiscTests
 	[Fact]
 	public void ShopSellsOneWhileStockAndMoneyLast()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		int[] item = (int[])p.pumpkin_sellItem.ElementAt(0);
 		Food food = apdat.food_[item[0]];

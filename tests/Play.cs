@@ -38,6 +38,15 @@ public static class Play
 		Do("frames 5");
 	}
 
+	/// <summary>A new game's state alone (no windows), from the first cuisine.</summary>
+	public static data.PlayerData NewGameState()
+	{
+		data.PlayerData p = data.PlayerData.GetInstance();
+		p.initMenuSelect_ = 0;
+		p.NewGame("テスト亭");
+		return p;
+	}
+
 	/// <summary>From the title to the game screen: new game, store name by keyboard, start.</summary>
 	public static void NewGame(string name)
 	{

@@ -10,18 +10,10 @@ using Xunit;
 
 public class StoreTests
 {
-	static PlayerData NewGame()
-	{
-		PlayerData p = PlayerData.GetInstance();
-		p.initMenuSelect_ = 0;
-		p.NewGame("テスト亭");
-		return p;
-	}
-
 	[Fact]
 	public void SubMoneyBooksTheExpenseInItsRowAndMonth()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		apdat.save_.ints[2] = 5;
 		apdat.SubMoney(300000, 3);
@@ -37,7 +29,7 @@ public class StoreTests
 	[Fact]
 	public void BuildingATableTakesOneFromStock()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		FurnitureSet fs = apdat.furnitureSet_[1];
 		fs.haveNum_ = 2;
@@ -50,7 +42,7 @@ public class StoreTests
 	[Fact]
 	public void OpeningAStoreFillsItsSlot()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		p.AddNewStore(1, 4, apdat.store_[4].extend_num);
 		Assert.Same(apdat.store_[4], p.now_store[1]);
@@ -67,7 +59,7 @@ public class StoreTests
 	[Fact]
 	public void MovingAStoreCarriesWhatFitsAndStocksTheRest()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store from = p.now_store[0];
 		p.ExtendStore(0);
@@ -106,12 +98,12 @@ public class StoreTests
 		UnityEngine.Application.persistentDataPath = dir;
 		try
 		{
-			PlayerData p = NewGame();
+			PlayerData p = Play.NewGameState();
 			AppData apdat = AppData.GetInstance();
 			apdat.furnitureSet_[3].haveNum_ = 1;
 			apdat.GetMaps()[0].setmath_node[2].BuildTable(3);
 			apdat.SaveGame();
-			NewGame();
+			Play.NewGameState();
 			Assert.Null(apdat.GetMaps()[0].setmath_node[2].furniture_set);
 			apdat.LoadGame();
 			Assert.Same(apdat.furnitureSet_[3], apdat.GetMaps()[0].setmath_node[2].furniture_set);
@@ -127,7 +119,7 @@ public class StoreTests
 	[Fact]
 	public void PopularityComesFromTheAreaTablesAndStyles()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store.SetPopularEvaFromSubForm(0);
 		// the first store: 4 spots, none used, styles 0 (layouts 0, 3, 6): 42 hearts at most
@@ -151,7 +143,7 @@ public class StoreTests
 	[Fact]
 	public void GuestRatesTheLastDishesByItsLikesAndKeepsTheBest()
 	{
-		NewGame();
+		Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Guest guest = apdat.guest_[1];
 		Human h = new Human();
@@ -186,7 +178,7 @@ public class StoreTests
 	[Fact]
 	public void IncomeGraphShowsEachMonthsBalance()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		p.player_income[0][0][0] = new int[] { 500000, 200000 };
 		p.player_income[0][0][1] = new int[] { 100000, 400000 };
 		p.SetStoreIncomeGraph(0);
@@ -204,7 +196,7 @@ public class StoreTests
 	[Fact]
 	public void StoreChoiceByKeySkipsEmptySlots()
 	{
-		PlayerData p = NewGame();
+		PlayerData p = Play.NewGameState();
 		p.AddNewStore(2, 1, 0);
 		Canvas canvas = Canvas.GetInstance();
 		canvas.Press(Canvas.KEY_RIGHT);
