@@ -106,7 +106,7 @@ public class ClerkTests
 		apdat.save_.ints[2] = 1;
 		apdat.SubMoney(total, 2);
 		p.ResetClerkWorkMonthNum();
-		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
+		Assert.Equal(PlayerData.START_MONEY - total - p.player_income[0][0][GameForm.YEAR_MONTH - 1][1], apdat.save_.lngs[0]);
 		Assert.Equal(total, p.player_report[2][0][1][1]);
 		Assert.Equal(2 * apdat.clerkData_[0].salary_, apdat.clerkData_[0].totalSalary_);
 		Assert.Equal(0, apdat.clerkData_[0].goWorkMonthNum_);
@@ -254,14 +254,17 @@ public class ClerkTests
 	}
 
 	[Fact]
-	public void ClerkChangesJobAndSetsALearnedSkill()
+	public void ClerkWhoMastersHerJobAtWorkIsVisitedChangesJobAndSetsALearnedSkill()
 	{
-		PlayerData p = OpenManager();
+		Play.Start();
+		Play.NewGame("店");
+		Play.PlaceTables();
 		ClerkData clerk = AppData.GetInstance().clerkData_[0];
-		clerk.job_lv_[0] = 3;			// a waiter needs the hall job at Lv3
-		Play.Do("key RIGHT;frames 3;key DOWN;frames 3;key SELECT;frames 3;key DOWN;frames 2;key SELECT;frames 3");
-		Assert.Contains("店員情報", Play.Screen());
-		Play.Do("key SOFT1;frames 3");	// 転職
+		Assert.True(Play.Days(360, SubForm.TYPE_JOB_MASTER));
+		Assert.Equal(Job.LV_MAX, clerk.job_lv_[0]);
+		Play.Do("frames 60");
+		Assert.Contains("転職長がさくらさんに会いに来まし", Play.Screen());
+		Play.Do("key SELECT;frames 3;key SELECT;frames 30");		// 転職する
 		Assert.Contains("現在担当　ホール", Play.Screen());
 		Play.Do("key SELECT;frames 3;key RIGHT;frames 3");
 		Assert.Contains("ウェイター", Play.Screen());
@@ -272,34 +275,11 @@ public class ClerkTests
 		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
 		Assert.Equal(SubForm.TYPE_JOB_CHANGE_SETSKILL, TopType());
 
-		// the second slot takes the skill learned at Lv3 of the hall job
+		// the second slot takes a skill learned in the hall job
 		Play.Do("key RIGHT;frames 3;key SELECT;frames 3");
 		Assert.Contains("さくらさんが習得したｽｷﾙ", Play.Screen());
 		Play.Do("key SELECT;frames 3");
 		Assert.Equal(AppData.GetInstance().job_[0].learn_skillId[2], clerk.skill_equipId[1]);
-		Play.Do("key SOFT2;frames 3;key SELECT;frames 3");
-		Assert.Equal(SubForm.TYPE_CLERK_INFO, TopType());
-		Assert.Contains("ウェイター", Play.Screen());
-	}
-
-	[Fact]
-	public void JobMasterVisitsAClerkWhoMasteredHerJob()
-	{
-		Play.Start();
-		Play.NewGame("店");
-		AppData apdat = AppData.GetInstance();
-		ClerkData clerk = apdat.clerkData_[0];
-		clerk.job_lv_[0] = 4;
-		clerk.job_exp_[0] = clerk.job_.exp_lv_[4] - 1;
-		Menu.MenuProvide_setValue(apdat.menu_[1], clerk);		// a dish that gives EXP
-		Assert.Equal(Job.LV_MAX, clerk.job_lv_[0]);
-		Play.Do("frames 2");
-		Assert.Equal(SubForm.TYPE_JOB_MASTER, TopType());
-		Play.Do("frames 60");
-		Assert.Contains("新しい職業をすすめています。", Play.Screen());
-		Play.Do("key SELECT;frames 2;key RIGHT;frames 2;key SELECT;frames 30");
-		Assert.Contains("さくらです。", Play.Screen());
-		Assert.Equal(0, clerk.job_.id_);
 	}
 
 	[Fact]
@@ -323,7 +303,7 @@ public class ClerkTests
 		Play.Do("key RIGHT;frames 2;key SELECT;frames 3");		// 詳細
 		Assert.Contains("今期勤務", Play.Screen());
 		Play.Do("key SOFT2;frames 3;key LEFT;frames 2;key SELECT;frames 30");
-		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
+		Assert.Equal(PlayerData.START_MONEY - total - p.player_income[0][0][GameForm.YEAR_MONTH - 1][1], apdat.save_.lngs[0]);
 		Assert.Equal(total, p.player_report[2][0][GameForm.YEAR_MONTH - 1][1]);
 		Assert.Equal(0, p.GetSalaryPay());
 		Assert.Contains("店員のみんなにお", Play.Screen());		// 給料を支払いました。

@@ -413,6 +413,31 @@ public class DishTests : System.IDisposable
 	}
 
 	[Fact]
+	public void ElderInvitedByAPlanIsServedADishOfTheStoresMenu()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		Play.PlaceTables();
+		AppData apdat = AppData.GetInstance();
+		ManagePlan plan = System.Array.Find(apdat.mplan_, m => m.task_ == 10);
+		Guest elder = apdat.guest_[plan.taskOpt_obj_];
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20001);			// 酒肆经营
+		Play.Touch(0x20000);			// 経営計画
+		for (int i = 0; i < 12 && !Play.Screen().Contains(plan.explain_.Substring(0, 8)); i++) Play.Do("key RIGHT;frames 2");
+		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
+		Assert.True(Play.Days(3, SubForm.TYPE_GUESTOLDER_MENUSELECT));
+		game.Human h = apdat.hm.GetHumanFromId(0, Top().human_index);
+		Assert.Equal(elder.id_, h.data_index);
+		Play.Do("frames 3;key SELECT;frames 3;key SELECT;frames 3");		// the menu's first dish
+		Assert.Contains("肉じゃがで", Play.Screen());
+		Play.Do("key SELECT;frames 3");
+		Assert.Equal(0, ((int[])h.older_menu.ElementAt(0))[0]);
+		Assert.True(elder.storeEva_highScore > 0);
+		Assert.Null(Top());
+	}
+
+	[Fact]
 	public void RecipeDictionaryShowsAFoundRecipe()
 	{
 		Start();

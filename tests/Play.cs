@@ -57,4 +57,36 @@ public static class Play
 		Touch(0x20000);				// お店の名前
 		Touch(0x20002);				// ゲーム開始
 	}
+
+	/// <summary>
+	/// Plays on the game screen until n more days have ended, closing what opens on the way as the
+	/// player does (SELECT). Stops early, with true, when a window of type stop is on top.
+	/// </summary>
+	public static bool Days(int n, int stop = -1)
+	{
+		int[] ints = main.AppData.GetInstance().save_.ints;
+		int end = ints[1] * 360 + ints[2] * 30 + ints[0] + n;
+		for (int i = 0; i < n * 20 + 50; i++)
+		{
+			Do("frames 30");
+			bririlin.unity.form.FormBase top = FormManager.GetInstance().GetTopForm();
+			if ((top as form.SubForm)?.type_ == stop) return true;
+			if (!(top is form.GameForm)) Do("key SELECT;frames 3");
+			else if (ints[1] * 360 + ints[2] * 30 + ints[0] >= end) return false;
+		}
+		return false;
+	}
+
+	/// <summary>Each table spot of the store gets the first table offered there, bought and placed.</summary>
+	public static void PlaceTables()
+	{
+		Days(0);
+		for (int i = 0; i < main.AppData.GetInstance().GetMaps()[0].setmath_node.Length; i++)
+		{
+			Touch(0x1B0000 | i);			// ﾃｰﾌﾞﾙ入れ替え
+			Do("key SOFT1;frames 5;key SELECT;frames 5;key SELECT;frames 5");		// 購入: はい
+			Touch(0x20000);					// 倉庫のテーブルを置く
+			Days(0);
+		}
+	}
 }

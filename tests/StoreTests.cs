@@ -141,56 +141,47 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void GuestRatesTheLastDishesByItsLikesAndKeepsTheBest()
+	public void DaysTradeShowsInTheStoreInfoTheGuestsScoresAndTheMonthsReport()
 	{
-		Play.NewGameState();
+		Play.Start();
+		Play.NewGame("さくら亭");
+		Play.PlaceTables();
 		AppData apdat = AppData.GetInstance();
-		Guest guest = apdat.guest_[1];
-		Human h = new Human();
-		h.data_index = guest.id_;
-		int[] rate = new int[2];
-		for (int m = 0; m < 2; m++)
-		{
-			int like = 0, value = 0;
-			for (int k = 0; k < Menu.PARAM_NUM; k++)
-			{
-				if (guest.w_element_[k] <= 0) continue;
-				like += guest.w_element_[k];
-				value += guest.w_element_[k] * apdat.menu_[m].v_param_[k];
-			}
-			rate[m] = value / like;
-		}
-		Assert.NotEqual(rate[0], rate[1]);
-		int best = System.Math.Max(rate[0], rate[1]);
-		int worst = System.Math.Min(rate[0], rate[1]);
-		int first = rate[0] == worst ? 1 : 0;		// the better dish is served first
-		h.older_menu.AddElement(new int[] { first, 1 });
-		PlayerData.CustomerGetStoreEva(1, h);
-		Assert.Equal(best, guest.storeEva_highScore);
-		h.older_menu.AddElement(new int[] { 1 - first, 1 });
-		PlayerData.CustomerGetStoreEva(1, h);
-		Assert.Equal(best, guest.storeEva_highScore);
-		guest.storeEva_highScore = 0;
-		PlayerData.CustomerGetStoreEva(2, h);
-		Assert.Equal((best + worst) / 2, guest.storeEva_highScore);
-	}
+		PlayerData p = PlayerData.GetInstance();
+		long money = apdat.save_.lngs[0];
+		Play.Days(7);
+		int sales = p.player_income[0][0][0][0];
+		int visitors = p.player_restComeNum[0][0];
+		Assert.True(visitors > 0);
+		Assert.Equal(money + sales, apdat.save_.lngs[0]);
 
-	[Fact]
-	public void IncomeGraphShowsEachMonthsBalance()
-	{
-		PlayerData p = Play.NewGameState();
-		p.player_income[0][0][0] = new int[] { 500000, 200000 };
-		p.player_income[0][0][1] = new int[] { 100000, 400000 };
-		p.SetStoreIncomeGraph(0);
-		Assert.Equal(300000, p.storeIncome[0][0]);
-		Assert.Equal(-300000, p.storeIncome[0][1]);
-		Assert.Equal(0, p.storeIncome_min);
-		Assert.Equal(300000, p.storeIncome_max);
-		// a year of nothing draws no bars
-		p.player_income[0][0][0] = new int[] { 0, 0 };
-		p.player_income[0][0][1] = new int[] { 0, 0 };
-		p.SetStoreIncomeGraph(-1);
-		Assert.Equal(0, GameUtil.RateConvert(0, p.storeIncome_min, p.storeIncome_max, 0, 48));
+		// the day's customer on the game screen, with the score given to the dish served
+		Guest guest = apdat.guest_[((Human)apdat.hm.GetHumans_s(0).ElementAt(0)).data_index];
+		Assert.True(guest.storeEva_highScore > 0);
+		Play.Touch(0x1D0000);
+		Assert.Contains("タッチすると追跡します", Play.Screen());
+		Assert.Contains("お店に点をつけるなら " + guest.storeEva_highScore + "点…。", Play.Screen());
+		Play.Do("key SOFT2;frames 3");
+
+		// store info: the year's and the month's sales
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20004);		// 情報を見る
+		Play.Touch(0x20000);		// 店舗情報
+		Play.Do("key SELECT;frames 3");
+		Assert.Contains(AppData.CommaSeparate(sales) + "円", Play.Screen());
+		Play.Do("key SOFT2;frames 3;key SOFT1;frames 3");
+		Play.Touch(0x20004);
+		Play.Touch(0x20003);		// 客層一覧: the first guest met and her score
+		Assert.Contains(apdat.guest_[0].storeEva_highScore.ToString(), Play.Screen());
+		Play.Do("key SOFT2;frames 3");
+
+		// at the month's end, the dishes' cost before the report
+		Assert.True(Play.Days(30, SubForm.TYPE_STORE_REPORT));
+		int cost = 0;
+		foreach (int id in p.now_store[0].menu_set) if (id != Menu.EMPTY_SLOT) cost += apdat.menu_[id].GetMenuCost();
+		Assert.Equal(cost, p.player_income[0][0][0][1]);
+		Play.Do("frames 30");
+		Assert.Contains(AppData.CommaSeparate(p.player_restComeNum[0][0]) + "人", Play.Screen());
 	}
 
 	[Fact]

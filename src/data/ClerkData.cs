@@ -542,6 +542,23 @@ namespace data
 			}
 		}
 		
+		/**
+		* 今の職業の経験値: 足りればLVが上がる(LV5まで、LV5の経験値は0)。極めた店員には転職長が会いに来る
+		* (ゲーム画面に戻った時に68)
+		*/
+		public void AddJobExp( int exp )
+		{
+			int job = job_.id_;
+			job_exp_[job] += exp;
+			while( job_lv_[job] < Job.LV_MAX && job_exp_[job] >= job_.exp_lv_[job_lv_[job]] )
+			{
+				job_exp_[job] -= job_.exp_lv_[job_lv_[job]];
+				LvUp( job_lv_[job] );
+				if( job_lv_[job] == Job.LV_MAX )PlayerData.GetInstance().jobMaster_clerkId = id_;
+			}
+			if( job_lv_[job] == Job.LV_MAX )job_exp_[job] = 0;
+		}
+
 		public void LvUp( int job_lv )
 		{
 			main.AppData apdat = main.AppData.GetInstance();

@@ -7,7 +7,7 @@ namespace data
 {
 	public class ManagePlan : BaseData
 	{
-		// task_ごとの名前: 2 出店、3 改装、4 移転、8 求人(指名)、11 求人、12 増築
+		// task_ごとの名前: 2 出店、3 改装、4 移転、8 求人(指名)、10 イベント(お客さんを招く)、11 求人、12 増築
 		public static readonly string[] TASK_NAME = {
 			"宣伝", "研修", "出店", "改装", "移転", "調査", "仕入れ",
 			"休業", "求人", "新メニュー", "イベント", "求人", "増築"
@@ -17,7 +17,7 @@ namespace data
 		public int icon_;					//	アイコン
 		public int cost_;					//	費用
 		public int task_;					//	実施内容
-		public int taskOpt_obj_;			//	実施内容の対象(task 8は店員ID)
+		public int taskOpt_obj_;			//	実施内容の対象(task 8は店員ID、10はお客さんID)
 		public int term_;					//	期間(時間)
 		public int nextState_fail_;			//	失敗した時の次の状態
 		public string explain_;				//	説明
@@ -130,7 +130,8 @@ namespace data
 
 		/**
 		* 実施が終わった時に開く画面(SubFormの種類)、なしは-1
-		* 3 改装(72)、2 出店(73)、4 移転(74)、12 増築(75)、8と11 求人(78)。mplan_indexにこの計画を入れる
+		* 3 改装(72)、2 出店(73)、4 移転(74)、12 増築(75)、8と11 求人(78)、10 御老公のメニュー指定(79)。
+		* mplan_indexにこの計画を入れる
 		*/
 		public int GetEndType()
 		{
@@ -147,6 +148,8 @@ namespace data
 			case 8:
 			case 11:
 				return 78;
+			case 10:
+				return 79;
 			}
 			return -1;
 		}

@@ -304,7 +304,7 @@ namespace data
 
 		/**
 		* 店員にメニューを振る舞う: (味 + ランクx5)/10 だけ上げてMENUPROVIDE_UPPARAMに残す。
-		* EXPは今の職業に入り、足りればLVが上がる(LV5まで、LV5の経験値は0)
+		* EXPは今の職業に入る(ClerkData.AddJobExp)
 		*/
 		public static void MenuProvide_setValue( Menu menu, ClerkData clerk )
 		{
@@ -324,16 +324,7 @@ namespace data
 				clerk.SetDispValue();
 				return;
 			}
-			int job = clerk.job_.id_;
-			clerk.job_exp_[job] += up;
-			while( clerk.job_lv_[job] < 5 && clerk.job_exp_[job] >= clerk.job_.exp_lv_[clerk.job_lv_[job]] )
-			{
-				clerk.job_exp_[job] -= clerk.job_.exp_lv_[clerk.job_lv_[job]];
-				clerk.LvUp( clerk.job_lv_[job] );
-				//	職業を極めた店員には転職長が会いに来る (ゲーム画面に戻った時に68)
-				if( clerk.job_lv_[job] == Job.LV_MAX )PlayerData.GetInstance().jobMaster_clerkId = clerk.id_;
-			}
-			if( clerk.job_lv_[job] == 5 )clerk.job_exp_[job] = 0;
+			clerk.AddJobExp( up );
 		}
 	}
 }

@@ -284,15 +284,159 @@ namespace data
 		}
 
 		/**
-		* 年の変わり目: 今年の収支の記録を去年へ移し、今年は0から(月報は月ごとに今年の記録を見る)
+		* 年の変わり目: 今年の収支と店の売上、来客数の記録を去年へ移し、今年は0から(月報は月ごとに今年の記録を見る)。
+		* 今年の売上(全店舗)がこれまでの最高なら残す
 		*/
 		public void NextYear()
 		{
+			long sales = 0;
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				for( int loop2 = 0; loop2 < 12; loop2++ ){ sales += player_income[loop1][0][loop2][0]; }
+				player_income[loop1][1] = player_income[loop1][0];
+				player_income[loop1][0] = JTool.MakeArray<int[][]>( new int[]{ 12, 2 } );
+				player_restComeNum[loop1] = new int[12];
+			}
+			if( sales > player_yearhighIncome )player_yearhighIncome = sales;
 			for( int loop1 = 0; loop1 < player_report.Length; loop1++ )
 			{
 				player_report[loop1][1] = player_report[loop1][0];
 				player_report[loop1][0] = JTool.MakeArray<int[][]>( new int[]{ 12, 2 } );
 			}
+		}
+
+		// -------------------------
+		public const int TABLE_TURN = 3;			//	席の1つが1日に迎えるお客さん
+		public const int CARRY_GUEST = 20;			//	ﾎｰﾙが一度に運べる皿1枚で1日にもてなせるお客さん
+		public const int GUEST_VISIT = 2;			//	来られるお客さん1組が1日に来る回数
+		public const int GUEST_EXP = 4;				//	店員の職業の経験値1になる、もてなしたお客さんの数
+		// -------------------------
+
+		/**
+		* 一日の営業(一日の終わり): 開いている店ごとに、来られるお客さんが、席(テーブルの人数 x TABLE_TURN)、
+		* ﾎｰﾙが運べる皿(carryNum_ x CARRY_GUEST)、来られるお客さん(x GUEST_VISIT)の一番少ない数だけ来る。
+		* それぞれその日の店のマップのお客さんになり、メニューから好みに一番合う料理を注文して、出された料理の代金を
+		* 払い(資金とmonth月の売上、来客数)、店を評価する。店に置いた店員は、もてなしたお客さんGUEST_EXP人ごとに職業の経験値1を得る
+		*/
+		public void OpenStores( int month )
+		{
+			AppData apdat = AppData.GetInstance();
+			RefreshStoreParam();
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				Vector humans = apdat.hm.humans_s[loop1];
+				humans.RemoveAllElements();
+				apdat.hm.dishes_s[loop1].RemoveAllElements();
+				Store store = now_store[loop1];
+				if( store == null )continue;
+				SetHumanAppearData( loop1 );
+				Vector seats = new Vector();
+				SetMath[] spots = apdat.GetMaps()[loop1].setmath_node;
+				for( int loop2 = 0; loop2 < spots.Length; loop2++ )
+				{
+					if( spots[loop2].furniture_set == null )continue;
+					for( int loop3 = 0; loop3 < spots[loop2].furniture_set.setSize_; loop3++ ){ seats.AddElement( spots[loop2] ); }
+				}
+				Vector guests = appear_guest[loop1];
+				int num = System.Math.Min( seats.Size() * TABLE_TURN, System.Math.Min( store.carryNum_ * CARRY_GUEST, guests.Size() * GUEST_VISIT ) );
+				for( int loop2 = 0; loop2 < num; loop2++ )
+				{
+					Guest guest = apdat.guest_[((JInteger)guests.ElementAt( loop2 % guests.Size() )).IntValue()];
+					Menu menu = GetLikeMenu( store, guest );
+					if( menu == null )break;
+					Human h = new Human();
+					h.data_index = guest.id_;
+					h.map_id = loop1;
+					h.use_tableSetMath = (SetMath)seats.ElementAt( loop2 % seats.Size() );
+					humans.AddElement( h );
+					h.older_menu.AddElement( new int[]{ menu.id_, 1 } );
+					apdat.hm.OlderDish( loop1, h.use_tableSetMath.index, menu.id_ );
+					apdat.save_.lngs[0] += menu.GetMenuPrice();
+					player_income[loop1][0][month][0] += menu.GetMenuPrice();
+					player_restComeNum[loop1][month]++;
+					CustomerGetStoreEva( 1, h );
+				}
+				int[][] slots = { store.clerk_hall, store.clerk_kitchen };
+				for( int loop2 = 0; loop2 < slots.Length; loop2++ )
+				{
+					for( int loop3 = 0; loop3 < slots[loop2].Length; loop3++ )
+					{
+						//	転職長が会いに来るのは一人ずつ: 極めた店員が出たら、残りの店員の経験値は次の日から
+						if( slots[loop2][loop3] == Store.SLOT_NONE || jobMaster_clerkId != -1 )continue;
+						apdat.clerkData_[slots[loop2][loop3]].AddJobExp( humans.Size() / GUEST_EXP );
+					}
+				}
+			}
+		}
+
+		//	お客さんの好みに一番合う店のメニュー、メニューがなければnull
+		static Menu GetLikeMenu( Store store, Guest guest )
+		{
+			Menu ret = null;
+			for( int loop1 = 0; loop1 < store.menu_set.Length; loop1++ )
+			{
+				if( store.menu_set[loop1] == Menu.EMPTY_SLOT )continue;
+				Menu menu = AppData.GetInstance().menu_[store.menu_set[loop1]];
+				if( ret == null || GetLikeScore( guest, menu ) > GetLikeScore( guest, ret ) )ret = menu;
+			}
+			return ret;
+		}
+
+		//	料理がお客さんの好みの要素をどれだけ持つか(好みの重みの平均) 0..100
+		static int GetLikeScore( Guest guest, Menu menu )
+		{
+			int like = 0;
+			int value = 0;
+			for( int loop1 = 0; loop1 < Menu.PARAM_NUM; loop1++ )
+			{
+				if( guest.w_element_[loop1] <= 0 )continue;
+				like += guest.w_element_[loop1];
+				value += guest.w_element_[loop1] * menu.v_param_[loop1];
+			}
+			return like == 0 ? 0 : value / like;
+		}
+
+		/**
+		* 月末の仕入れ: 店ごとに、メニューに置いた料理の仕入れ値(月)を資金から払い、month月の店の支出に付ける
+		*/
+		public void PayMenuCost( int month )
+		{
+			AppData apdat = AppData.GetInstance();
+			for( int loop1 = 0; loop1 < STORE_MAX; loop1++ )
+			{
+				if( now_store[loop1] == null )continue;
+				int[] menuSet = now_store[loop1].menu_set;
+				for( int loop2 = 0; loop2 < menuSet.Length; loop2++ )
+				{
+					if( menuSet[loop2] == Menu.EMPTY_SLOT )continue;
+					int cost = apdat.menu_[menuSet[loop2]].GetMenuCost();
+					apdat.save_.lngs[0] -= cost;
+					player_income[loop1][0][month][1] += cost;
+				}
+			}
+		}
+
+		/**
+		* 計画で招いたお客さん(taskOpt_obj_)が計画の店に来て、テーブルのある一番前の場所に座る。guest_taskはその計画。
+		* 店のマップのお客さんの番号、テーブルがなければ-1
+		*/
+		public int ComeGuestTask( int planId )
+		{
+			AppData apdat = AppData.GetInstance();
+			ManagePlan plan = apdat.mplan_[planId];
+			SetMath[] spots = apdat.GetMaps()[plan.taskOpt_storeNumber_].setmath_node;
+			guest_task = planId;
+			for( int loop1 = 0; loop1 < spots.Length; loop1++ )
+			{
+				if( spots[loop1].furniture_set == null )continue;
+				Human h = new Human();
+				h.data_index = plan.taskOpt_obj_;
+				h.map_id = plan.taskOpt_storeNumber_;
+				h.use_tableSetMath = spots[loop1];
+				apdat.hm.humans_s[h.map_id].AddElement( h );
+				return apdat.hm.humans_s[h.map_id].Size() - 1;
+			}
+			return -1;
 		}
 
 		/**
@@ -307,16 +451,7 @@ namespace data
 			int cnt = 0;
 			for( int loop1 = h.older_menu.Size() - 1; loop1 >= 0 && cnt < num; loop1-- )
 			{
-				Menu menu = apdat.menu_[((int[])h.older_menu.ElementAt( loop1 ))[0]];
-				int like = 0;
-				int value = 0;
-				for( int loop2 = 0; loop2 < Menu.PARAM_NUM; loop2++ )
-				{
-					if( guest.w_element_[loop2] <= 0 )continue;
-					like += guest.w_element_[loop2];
-					value += guest.w_element_[loop2] * menu.v_param_[loop2];
-				}
-				score += like == 0 ? 0 : value / like;
+				score += GetLikeScore( guest, apdat.menu_[((int[])h.older_menu.ElementAt( loop1 ))[0]] );
 				cnt++;
 			}
 			if( cnt == 0 )return;

@@ -8,8 +8,8 @@ namespace form
 {
 	/// <summary>
 	/// The game screen: the store name, money and date above the view of the store with its table
-	/// spots (a touch opens the table's info; on the floor around them, the clerk menu 5 with the
-	/// food search); the menu soft key opens the main menu, the other the
+	/// spots and the day's customers at them (a touch opens the customer's or the table's info; on
+	/// the floor around them, the clerk menu 5 with the food search); the menu soft key opens the main menu, the other the
 	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
@@ -26,6 +26,7 @@ namespace form
 		public const int LAST_YEAR = 3;			//	この年の初めに営業はおしまい(エンディング)
 		private const int TV_TABLE = 0x1B0000;	//	テーブルの場所のタッチ
 		private const int TV_STORE = 0x1C0000;	//	お店の床のタッチ (店員メニュー)
+		private const int TV_HUMAN = 0x1D0000;	//	お客さんのタッチ (お客さん情報)
 
 		private bool allDraw_;
 		private bool monthEnd_;					//	月末のウィンドウが閉じたら月を進める
@@ -124,6 +125,16 @@ namespace form
 				{
 					SubForm sf = new SubForm(plan.GetEndType());
 					sf.mplan_index = i;
+					//招いたお客さん(御老公)は計画の店のテーブルに着いてから
+					if (plan.GetEndType() == SubForm.TYPE_GUESTOLDER_MENUSELECT)
+					{
+						sf.nowStore_index = plan.taskOpt_storeNumber_;
+						sf.human_index = p_data.ComeGuestTask(i);
+						if (sf.human_index == -1)
+						{
+							continue;
+						}
+					}
 					Push(sf);
 					return false;
 				}
@@ -137,9 +148,9 @@ namespace form
 		}
 
 		/// <summary>
-		/// The end of a day: the first day brings the Pumpkin Co., the first week menu development;
+		/// The end of a day: the stores' business of the day (PlayerData.OpenStores); the first day brings the Pumpkin Co., the first week menu development;
 		/// a guest who may now come to a store is announced (64).
-		/// The end of a month: the clerks in the stores are marked as having worked it, the shop
+		/// The end of a month: the stores pay for their dishes, the clerks in the stores are marked as having worked it, the shop
 		/// restocks, a table not had yet is received (63), the report (if the setting is on) and,
 		/// at the year's last month, payday for the months worked open while the date is still the
 		/// month's last day; NextMonth follows when they are closed.
@@ -148,6 +159,7 @@ namespace form
 		{
 			PlayerData p_data = PlayerData.GetInstance();
 			int[] ints = apdat_.save_.ints;
+			p_data.OpenStores(ints[2]);
 			if (++ints[0] < MONTH_DAY)
 			{
 				if (!apdat_.CheckAlreadyEvent(125))
@@ -172,6 +184,7 @@ namespace form
 			//月報と給料はその月のうちに(月の数字が月報の月)
 			ints[0] = MONTH_DAY - 1;
 			monthEnd_ = true;
+			p_data.PayMenuCost(ints[2]);
 			p_data.SetClerkWorkMonth(ints[2]);
 			p_data.Refresh_pumpkin();
 			SubForm sf = new SubForm(SubForm.TYPE_GET_TABLE);
@@ -215,11 +228,18 @@ namespace form
 		}
 
 		/// <summary>
-		/// A touch on a table spot opens its table info (an empty spot has none to show, so its
-		/// table change opens); on the store's floor, the clerk menu.
+		/// A touch on a customer opens the guest info; on a table spot its table info (an empty spot
+		/// has none to show, so its table change opens); on the store's floor, the clerk menu.
 		/// </summary>
 		public override void SetTouchValue(int type, int value)
 		{
+			if (type == TV_HUMAN)
+			{
+				SubForm info = new SubForm(SubForm.TYPE_GUEST_INFO);
+				info.human_index = value;
+				Push(info);
+				return;
+			}
 			if (type == TV_STORE)
 			{
 				Push(new SubForm(SubForm.TYPE_CLERK_MENU, 4, VIEW_Y + 4));
@@ -263,6 +283,22 @@ namespace form
 				if (apdat_.IsTopForm(this))
 				{
 					surface.GameView.AddTouch(g, 1, d[0], VIEW_Y + d[1], d[2], d[3], TV_TABLE | i);
+				}
+			}
+			//その日のお客さん: 座ったテーブルに来た順に並ぶ
+			java.util.Vector humans = apdat_.hm.GetHumans_s(apdat_.GetNowStoreIndex());
+			int[] seated = new int[spots.Length];
+			for (int i = 0; i < humans.Size(); i++)
+			{
+				Human h = (Human)humans.ElementAt(i);
+				int[] d = h.use_tableSetMath.data;
+				int n = seated[h.use_tableSetMath.index]++;
+				int x = d[0] + 2 + n % 4 * 12;
+				int y = VIEW_Y + d[1] + 2 + n / 4 % 3 * 12;
+				HumanManager.Draw_human(g, h, x + 5, y + 10, h.data_index, 0, 1, false, null, 0);
+				if (apdat_.IsTopForm(this))
+				{
+					surface.GameView.AddTouch(g, 1, x, y, 10, 10, TV_HUMAN | i);
 				}
 			}
 			if (apdat_.IsTopForm(this))
