@@ -229,11 +229,26 @@ public class StoreTests
 	[Fact]
 	public void StoreInfoPagesThroughTheStoresAndTheGraphLeadsToTheStore()
 	{
+		// a second store, from the takings of the first
 		Play.Start();
 		Play.NewGame("さくら亭");
-		PlayerData.GetInstance().AddNewStore(1, 1, 0);
+		Play.PlaceTables();
+		AppData apdat = AppData.GetInstance();
+		while (apdat.save_.lngs[0] < apdat.store_[1].cost_[0]) Play.Days(1);
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20001);		// 酒肆经营
+		Play.Touch(0x20000);		// 経営計画
+		Play.Do("key RIGHT;frames 2;key RIGHT;frames 2;key SELECT;frames 3");		// 新店舗の出店
+		Play.Do("key RIGHT;frames 3;key SELECT;frames 3;key SELECT;frames 3");		// 駅前: はい
+		Assert.True(Play.Days(4, SubForm.TYPE_STORE_NEWOPEN));
+		Assert.True(Play.Days(1, SubForm.TYPE_CLERK_MANAGER));		// its clerks first
+		Play.Do("key SOFT2;frames 3;key SELECT;frames 3");		// 終了: はい
+		Assert.True(Play.Days(1, SubForm.TYPE_MENU_SET));		// then its menu
+		Play.Do("key SOFT2;frames 3");
+		Play.Days(0);
+		Assert.Equal(apdat.store_[1], PlayerData.GetInstance().now_store[1]);
 		Play.Do("key SOFT1;frames 3");
-		Play.Touch(0x20003);		// 情報を見る
+		Play.Touch(0x20004);		// 情報を見る
 		Play.Touch(0x20000);		// 店舗情報
 		Assert.Contains("店舗情報 1/3", Play.Screen());
 		Assert.Contains("さくら亭 全店舗", Play.Screen());
