@@ -185,6 +185,29 @@ public class StoreTests
 	}
 
 	[Fact]
+	public void VisitorsAreTheFewestOfSeatsHallAndGuestsAndNoneWithoutADish()
+	{
+		PlayerData p = Play.NewGameState();
+		AppData apdat = AppData.GetInstance();
+		Store store = p.now_store[0];
+		p.OpenStores(0);
+		Assert.Equal(0, p.player_restComeNum[0][0]);		// no table
+		apdat.furnitureSet_[2].haveNum_++;
+		apdat.GetMaps()[0].setmath_node[3].BuildTable(2);	// 家族席, 4 seats
+		p.OpenStores(0);
+		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
+		Assert.Equal(4 * PlayerData.TABLE_TURN, apdat.hm.GetHumans_s(0).Size());
+		store.clerk_hall[0] = Store.SLOT_NONE;				// no one in the hall
+		p.OpenStores(0);
+		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
+		store.clerk_hall[0] = 0;
+		for (int i = 0; i < store.menu_set.Length; i++) Menu.RemoveMenuSet(store, i);
+		p.OpenStores(0);
+		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
+		Assert.Equal(0, apdat.hm.GetHumans_s(0).Size());
+	}
+
+	[Fact]
 	public void StoreChoiceByKeySkipsEmptySlots()
 	{
 		PlayerData p = Play.NewGameState();

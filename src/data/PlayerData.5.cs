@@ -314,7 +314,7 @@ namespace data
 
 		/**
 		* 一日の営業(一日の終わり): 開いている店ごとに、来られるお客さんが、席(テーブルの人数 x TABLE_TURN)、
-		* ﾎｰﾙが運べる皿(carryNum_ x CARRY_GUEST)、来られるお客さん(x GUEST_VISIT)の一番少ない数だけ来る。
+		* ﾎｰﾙが運べる皿(carryNum_ x CARRY_GUEST、ﾎｰﾙの速度の%増し)、来られるお客さん(x GUEST_VISIT)の一番少ない数だけ来る。
 		* それぞれその日の店のマップのお客さんになり、メニューから好みに一番合う料理を注文して、出された料理の代金を
 		* 払い(資金とmonth月の売上、来客数)、店を評価する。店に置いた店員は、もてなしたお客さんGUEST_EXP人ごとに職業の経験値1を得る
 		*/
@@ -338,7 +338,8 @@ namespace data
 					for( int loop3 = 0; loop3 < spots[loop2].furniture_set.setSize_; loop3++ ){ seats.AddElement( spots[loop2] ); }
 				}
 				Vector guests = appear_guest[loop1];
-				int num = System.Math.Min( seats.Size() * TABLE_TURN, System.Math.Min( store.carryNum_ * CARRY_GUEST, guests.Size() * GUEST_VISIT ) );
+				int carry = store.carryNum_ * CARRY_GUEST * (100 + store.clerkParam_[ClerkData.PARAM_SPEED]) / 100;
+				int num = System.Math.Min( seats.Size() * TABLE_TURN, System.Math.Min( carry, guests.Size() * GUEST_VISIT ) );
 				for( int loop2 = 0; loop2 < num; loop2++ )
 				{
 					Guest guest = apdat.guest_[((JInteger)guests.ElementAt( loop2 % guests.Size() )).IntValue()];
