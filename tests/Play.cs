@@ -10,10 +10,18 @@ using UnityEngine;
 /// </summary>
 public static class Play
 {
+	// This run's own save folder (another run at the same time has its own), removed at the end.
+	static readonly string FOLDER = Path.Combine(Path.GetTempPath(), "restaurant-tests-" + System.Guid.NewGuid());
+
+	static Play()
+	{
+		System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (Directory.Exists(FOLDER)) Directory.Delete(FOLDER, true); };
+	}
+
 	public static void Start()
 	{
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "restaurant-tests");
-		if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
+		Application.persistentDataPath = FOLDER;
+		if (Directory.Exists(FOLDER)) Directory.Delete(FOLDER, true);
 		FormManager.GetInstance().RemoveAllForms();
 		Player.Start();
 		Do("frames 2");
