@@ -20,14 +20,6 @@ public class GameTests
 		return sf == null ? -1 : sf.type_;
 	}
 
-	/// <summary>The game started again on the saves kept (Play.Start empties them).</summary>
-	static void Restart()
-	{
-		FormManager.GetInstance().RemoveAllForms();
-		UnityEngine.Player.Start();
-		Play.Do("frames 2");
-	}
-
 	/// <summary>The events already run, as a game played that far has them.</summary>
 	static void EventsDone(params int[] ids)
 	{
@@ -77,7 +69,7 @@ public class GameTests
 		Assert.IsType<GameForm>(Top());
 		Play.Do("key SOFT1;frames 5;key SOFT1;frames 5");			// the main menu's セーブ
 		Assert.Contains("ゲームセーブ完了", Play.Screen());
-		Restart();
+		Play.Restart();
 		Play.Do("key SELECT;frames 5");
 		Play.Touch(0x20000);						// 続きから
 		Assert.IsType<GameForm>(Top());
@@ -85,7 +77,7 @@ public class GameTests
 		Assert.Contains("1年目 1月2日", Play.Screen());
 		Assert.True(AppData.GetInstance().CheckAlreadyEvent(125));
 
-		Restart();
+		Play.Restart();
 		Play.Do("key SELECT;frames 5");
 		Play.Touch(0x20002);						// 削除する
 		Play.Touch(0x20000);						// はい
@@ -170,7 +162,7 @@ public class GameTests
 			Play.Do("key SOFT2;frames 3");
 			Assert.IsType<GameForm>(Top());
 
-			Restart();
+			Play.Restart();
 			AppData apdat = AppData.GetInstance();
 			Assert.Equal(1, apdat.sysSave_.ints[AppData.CONFIG_SAVE[0]]);
 			Assert.Equal(4, apdat.sysSave_.ints[AppData.CONFIG_SAVE[3]]);
@@ -273,7 +265,8 @@ public class GameTests
 		Assert.Contains(AppData.CommaSeparate(score) + "点", screen);
 		Assert.Contains("小さい銅のトロフィー", screen);
 
-		Restart();
+		Play.Restart();
+		apdat = AppData.GetInstance();
 		Assert.Equal(score, apdat.GetHighScore());
 		Assert.Equal(1, apdat.sysSave_.ints[9]);	// cleared: the speed setting opens
 	}

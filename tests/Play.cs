@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using bririlin.unity.surface;
 using bririlin.unity.ui;
 using UnityEngine;
@@ -13,15 +14,31 @@ public static class Play
 	// This run's own save folder (another run at the same time has its own), removed at the end.
 	static readonly string FOLDER = Path.Combine(Path.GetTempPath(), "restaurant-tests-" + System.Guid.NewGuid());
 
+	// What a new process makes anew at its first use: the game's singletons and the saved keys read.
+	static readonly (System.Type type, string field)[] SINGLETONS = {
+		(typeof(main.AppData), "instance_"), (typeof(data.PlayerData), "instance_"),
+		(typeof(data.StreamingData), "instance"), (typeof(PlayerPrefs), "keys_") };
+
 	static Play()
 	{
 		System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (Directory.Exists(FOLDER)) Directory.Delete(FOLDER, true); };
 	}
 
+	/// <summary>A new program on an empty save folder.</summary>
 	public static void Start()
 	{
 		Application.persistentDataPath = FOLDER;
 		if (Directory.Exists(FOLDER)) Directory.Delete(FOLDER, true);
+		Restart();
+	}
+
+	/// <summary>
+	/// The program started again on the saves kept, as a new process: nothing of the game before
+	/// is left (singletons, form stack), so only the saves can bring it back.
+	/// </summary>
+	public static void Restart()
+	{
+		foreach (var s in SINGLETONS) s.type.GetField(s.field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 		FormManager.GetInstance().RemoveAllForms();
 		Player.Start();
 		Do("frames 2");
