@@ -237,33 +237,68 @@ public class GameTests
 	{
 		Play.Start();
 		Play.NewGame("さくら亭");
-		AppData apdat = AppData.GetInstance();
-		EventsDone(125, 198);
-		// the last tick of year 3
-		apdat.save_.ints[0] = 29;
-		apdat.save_.ints[1] = 2;
-		apdat.save_.ints[2] = 11;
-		apdat.save_.ints[3] = GameForm.DAY_TICK - 1;
-		Play.Do("frames 2");
-		bool tally = false, record = false;
-		for (int i = 0; i < 300 && !(Top() is GameForm); i++)
+		// three years played day by day, each window on the way (talks, guests, tables, reports,
+		// paydays) read and closed, to the ending at the start of the fourth: the tally
+		for (int i = 0; i < 2000 && TopType() != SubForm.TYPE_CLEARPOINT; i++)
 		{
-			tally |= TopType() == SubForm.TYPE_CLEARPOINT;
-			record |= Play.Screen().Contains("ハイスコアを更新しました!");
-			Play.Do("key SELECT;frames 20");
+			Play.Do(Top() is GameForm ? "frames 180" : "key SELECT;frames 10");
 		}
-		Assert.True(tally);
-		Assert.True(record);
-		long score = apdat.GetHighScore();
-		Assert.True(score > 0);
+		Assert.Equal(SubForm.TYPE_CLEARPOINT, TopType());
+		Assert.Contains("4年目 1月1日", Play.Screen());
+
+		// the tally: each figure with its points, the key pressed at each pause
+		string[] values = new string[6], points = new string[6];
+		int index = -1;
+		for (int i = 0; i < 3000 && TopType() == SubForm.TYPE_CLEARPOINT; i++)
+		{
+			Play.Do(i % 10 == 0 ? "key SELECT;frames 1" : "frames 1");
+			string[] lines = Play.Screen().Split('\n');
+			for (int k = 0; k < 6; k++)
+			{
+				int at = System.Array.IndexOf(lines, data.PlayerData.CPOINT_STR[k][0]);
+				if (at >= 0)
+				{
+					index = k;
+					values[k] = lines[at + 1];
+				}
+			}
+			int added = System.Array.IndexOf(lines, "点追加!!");
+			if (added > 0) points[index] = lines[added - 1];
+		}
+		// as the play left the game: this and last year's sales, stores, clerks, dishes, recipes
+		// and guests found, at 1 point per 10,000 yen, 5,000 a store, 500 a clerk, 300 a dish,
+		// 1,000 a recipe, 200 a guest
+		data.PlayerData p = data.PlayerData.GetInstance();
+		AppData apdat = AppData.GetInstance();
+		long sales = p.player_income.Sum(s => s.Sum(y => y.Sum(m => (long)m[0])));
+		long[] counts = { sales, p.nowStoreNum, p.clerks.Size(), apdat.menu_.Count(m => m.state_ != 0),
+			apdat.recipe_.Count(r => r.state_ != 0), apdat.guest_.Count(g => g.state_ != 0) };
+		long[] rates = { 1, 5000, 500, 300, 1000, 200 };
+		long score = 0;
+		for (int k = 0; k < 6; k++)
+		{
+			long add = (k == 0 ? counts[k] / 10000 : counts[k]) * rates[k];
+			score += add;
+			Assert.Equal(k == 0 ? MyFormBase.YEN("円", sales) : AppData.CommaSeparate(counts[k]) + data.PlayerData.CPOINT_STR[k][1], values[k]);
+			Assert.Equal(AppData.CommaSeparate(add), points[k]);
+		}
+		Assert.True(counts[5] > 0);				// guests came during the years
+		// a first record: the news of it with its trophy (tiers at 50,000, 75,000, 100,000)
+		int tier = score >= 100000 ? 4 : score >= 75000 ? 3 : score >= 50000 ? 2 : 1;
+		string trophy = SubForm.TROPHY_NAME[tier];
+		Play.Do("frames 60");
+		Assert.Contains("クリアポイント" + AppData.CommaSeparate(score) + "点で", Play.Screen().Replace("\n", ""));
+		Assert.Contains(trophy + "トロフィー", Play.Screen().Replace("\n", ""));
+		Assert.Equal(score, apdat.GetHighScore());
 		Assert.Equal("さくら亭", apdat.sysSave_.strs[0]);
+		for (int i = 0; i < 20 && !(Top() is GameForm); i++) Play.Do("key SELECT;frames 20");
 
 		OpenSystemMenu(5);
 		Play.Touch(0x20003);						// ハイスコア
 		string screen = Play.Screen();
 		Assert.Contains("さくら亭", screen);
 		Assert.Contains(AppData.CommaSeparate(score) + "点", screen);
-		Assert.Contains("小さい銅のトロフィー", screen);
+		Assert.Contains(trophy + "トロフィー", screen);
 
 		Play.Restart();
 		apdat = AppData.GetInstance();
