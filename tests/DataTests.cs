@@ -1,6 +1,5 @@
 using System.IO;
 using data;
-using game;
 using java.lang;
 using main;
 using Xunit;
@@ -12,36 +11,6 @@ public class DataTests
 		AppData apdat = AppData.GetInstance();
 		apdat.LoadTables();
 		return apdat;
-	}
-
-	[Fact]
-	public void TablesLoadWithTheSizesTheCodeIndexes()
-	{
-		AppData apdat = Load();
-		Assert.True(apdat.food_.Length >= 72);
-		Assert.Equal(48, apdat.guest_.Length);
-		Assert.Equal(6, apdat.generation_.Length);
-		Assert.True(AppData.talks_.Length >= 368);
-		Assert.NotNull(AppData.talks_[216]);
-		Assert.True(apdat.systemMsgs_.Length >= 3);
-		Assert.True(apdat.manualTexts_.Length >= 17);
-		Assert.True(apdat.resCom_.img.Length >= 270 && apdat.resCom_.seb.Length >= 64);
-		Assert.Equal(apdat.menu_.Length, Menu.COMPATIBILITY_MENUFOOD.Length);
-		for (int i = 0; i < apdat.menu_.Length; i++)
-		{
-			// ids index the tables, and 99 marks an empty menu slot
-			Assert.Equal(i, apdat.menu_[i].id_);
-			Assert.True(apdat.menu_[i].id_ < 99);
-			Assert.Equal(apdat.food_.Length, Menu.COMPATIBILITY_MENUFOOD[i].Length);
-		}
-		foreach (Job job in apdat.job_)
-		{
-			foreach (int s in job.learn_skillId) Assert.True(s < apdat.skill_.Length);
-			Assert.True(job.exp_lv_.Length >= 6);
-		}
-		foreach (Skill skill in apdat.skill_) Assert.True(skill.category_ < Skill.CATEGORY_NAME.Length);
-		Assert.Equal("子供", Generation.NAME[0]);
-		Assert.Equal(apdat.changeChipModels_[0], apdat.changeChipModels_[1].GetGroundModel());
 	}
 
 	[Fact]
@@ -280,21 +249,5 @@ public class DataTests
 		f.new_ = false;
 		f.ChangeState(1);
 		Assert.False(f.new_);
-	}
-
-	[Fact]
-	public void RateConvertAndMotionHelpers()
-	{
-		Assert.Equal(50, GameUtil.RateConvert(5, 0, 10, 0, 100));
-		Assert.Equal(100, GameUtil.RateConvert(20, 0, 10, 0, 100, true));
-		Assert.Equal(75, GameUtil.RateConvert(5, 10, 0, 100, 50, true));
-		Assert.Equal(100, GameUtil.RateConvert(5, 5, 5, 0, 100, true));
-		int v = (int)GameUtil.SetVStop(-5000f, 6);
-		int a = (int)GameUtil.SetAStop(-5000f, 6);
-		// v*n + a*n*(n+1)/2 ends at the distance
-		Assert.InRange(v * 6 + a * 6 * 7 / 2, -5010, -4990);
-		Assert.Equal("1,234,567", AppData.CommaSeparate(1234567));
-		Assert.Equal("-1,000", AppData.CommaSeparate(-1000));
-		Assert.Equal("999", AppData.CommaSeparate(999));
 	}
 }

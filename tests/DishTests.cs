@@ -361,6 +361,8 @@ public class DishTests : System.IDisposable
 
 		DishMenu(0x20000);			// ﾒﾆｭｰｾｯﾄ
 		Assert.Contains("店内メニュー", Play.Screen());
+		Play.Do("key LEFT;frames 3");				// the store choice: the one store (the empty slots skipped)
+		Assert.Equal(0, Menu.menuSet_storeIndex);
 		Play.Do("key SELECT;frames 3;key SOFT1;frames 3");	// the first slot, はずす
 		Assert.Equal(Menu.EMPTY_SLOT, store.menu_set[0]);
 		Assert.Equal(1, nikujaga.haveNum_);

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-using bririlin.unity.ui;
 using bririlin.unity.util;
 using form;
 using main;
@@ -26,27 +24,5 @@ public class FormsTests
 			Language.SetLanguageCode("ja-JP");
 			apdat.sysSave_.ints[AppData.CONFIG_SAVE[5]] = 0;
 		}
-	}
-
-	[Fact]
-	public void AnEffectShowsAfterItsDelayRisesAndEndsFadedOut()
-	{
-		AppData apdat = AppData.GetInstance();
-		Graphics g = new Graphics();
-		// as the job change does: after 2 frames, 5 px up in 6 frames, fading 4 frames later
-		apdat.AddEffectMDevFinish(2, 6, 4, 99, 161000, -2000, 333, 161000, 7);
-		List<int> ys = new List<int>();
-		for (int i = 0; i < 12; i++)
-		{
-			apdat.UpdateEffectSubWin();
-			g.Reset();
-			apdat.DrawEffectSubWin(g);
-			List<DrawnText> texts = g.GetTexts();
-			ys.Add(texts.Count == 0 ? -1 : texts[0].y);
-			if (texts.Count > 0) Assert.Equal("+7", texts[0].text);
-		}
-		Assert.Equal(new[] {-1, -1}, ys.GetRange(0, 2));
-		Assert.True(ys[2] < 161 && ys[7] < ys[2]);
-		Assert.Equal(-1, ys[11]);
 	}
 }

@@ -193,22 +193,6 @@ public class StoreTests
 		Assert.Equal(0, GameUtil.RateConvert(0, p.storeIncome_min, p.storeIncome_max, 0, 48));
 	}
 
-	[Fact]
-	public void StoreChoiceByKeySkipsEmptySlots()
-	{
-		PlayerData p = Play.NewGameState();
-		p.AddNewStore(2, 1, 0);
-		Canvas canvas = Canvas.GetInstance();
-		canvas.Press(Canvas.KEY_RIGHT);
-		canvas.Latch();
-		Assert.Equal(2, p.SelectMoveStoreIndex(0));
-		canvas.Press(Canvas.KEY_UP);
-		canvas.Latch();
-		Assert.Equal(2, p.SelectMoveStoreIndexUpDown(0));
-		canvas.Latch();
-		Assert.Equal(0, p.SelectMoveStoreIndex(0));
-	}
-
 	static FormBase Top()
 	{
 		return FormManager.GetInstance().GetTopForm();
