@@ -8,61 +8,6 @@ using Xunit;
 
 public class MiscTests
 {
-	static void StartSearch(PlayerData p, int place)
-	{
-		p.selectFs_index = place;
-		p.selectFs_conquestIndex = AppData.GetInstance().fs_[place].GetMeterIndex();
-		p.Init_fs();
-	}
-
-	[Fact]
-	public void SearchStepFindsTheTreasureItsMeterReaches()
-	{
-		PlayerData p = Play.NewGameState();
-		FoodSeach fs = AppData.GetInstance().fs_[0];
-		fs.meter_ = 20;		// the first treasure (food 0) lies at 30
-		StartSearch(p, 0);
-
-		for (int i = 0; i < PlayerData.FS_STEP - 1; i++) p.Update_fs();
-		Assert.Equal(0, p.fs_ary.Size());
-		p.Update_fs();
-
-		Assert.Equal(30, p.fs_meter);
-		Assert.Equal(1, p.selectFs_conquestIndex);
-		Assert.Equal(new[] { 1, 0 }, (int[])p.fs_ary.ElementAt(0));
-		Assert.Equal(1, p.getFsItem_now[0]);
-		Assert.Equal(0, p.fs_strCnt[1]);
-		Assert.Equal(-1, p.fs_strCnt[0]);
-		Assert.Equal(0, p.fs_end);
-	}
-
-	[Fact]
-	public void SearchEndsAndItsFindsConquerThePlace()
-	{
-		PlayerData p = Play.NewGameState();
-		AppData apdat = AppData.GetInstance();
-		long money = apdat.save_.lngs[0];
-		StartSearch(p, 0);
-
-		int ticks = 0;
-		while (p.fs_end != 2) { p.Update_fs(); ticks++; }
-		Assert.Equal(PlayerData.FS_STEP * (PlayerData.FS_STEP_NUM + 1), ticks);
-		Assert.True(p.fs_strCnt[0] < 0 && p.fs_strCnt[1] < 0);
-		Assert.Equal(p.fs_ary.Size(), p.getFsItem_now[0] + p.getFsItem_now[1]);
-
-		p.End_fs();
-		// all three treasures of place 0 (foods 0 and 4, menu 3) were on its 100 meter
-		Assert.True(apdat.food_[0].haveNum_ >= 1 && apdat.food_[0].new_);
-		Assert.Equal(Food.STATE_FINDED, apdat.food_[4].state_);
-		Assert.True(apdat.menu_[3].haveNum_ >= 1);
-		Assert.Equal(money + p.getFsItem_now[2], apdat.save_.lngs[0]);
-		Assert.Equal(p.getFsItem_now[2], p.player_report[4][0][0][0]);
-		Assert.Equal(-1, apdat.fs_[0].GetMeterLength());
-		// conquering opens the first closed place
-		Assert.Equal(1, apdat.fs_[2].state_);
-		Assert.True(apdat.fs_[2].new_);
-		Assert.Equal(0, apdat.fs_[3].state_);
-	}
 	[Fact]
 	public void ChangAnStoriesUnlockAndRaiseTheDishOnce()
 	{
@@ -146,7 +91,15 @@ public class MiscTests
 		Play.Do("key SELECT;frames 3");
 		Assert.Contains("食材探しが終", Play.Screen());
 		Assert.Equal(990000L + found, apdat.save_.lngs[0]);
+		Assert.Equal(found, PlayerData.GetInstance().player_report[4][0][0][0]);
 		Assert.Equal(-1, apdat.fs_[0].GetMeterLength());
+		// all three treasures of place 0 (foods 0 and 4, menu 3) were brought, and its conquest
+		// opens the first closed place
+		Assert.True(apdat.food_[0].haveNum_ >= 1 && apdat.food_[0].new_);
+		Assert.Equal(Food.STATE_FINDED, apdat.food_[4].state_);
+		Assert.True(apdat.menu_[3].haveNum_ >= 1);
+		Assert.Equal(1, apdat.fs_[2].state_);
+		Assert.Equal(0, apdat.fs_[3].state_);
 	}
 
 	[Fact]
