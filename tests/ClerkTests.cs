@@ -92,7 +92,7 @@ public class ClerkTests
 	}
 
 	[Fact]
-	public void PaydayPaysTheMonthsWorked()
+	public void PaydayCountsNoMonthInTheStaffRoomAndEachMonthOnce()
 	{
 		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
@@ -100,17 +100,7 @@ public class ClerkTests
 		p.SetClerkWorkMonth(0);
 		p.SetClerkWorkMonth(1);
 		p.SetClerkWorkMonth(1);
-		int total = p.GetSalaryPay();
-		Assert.Equal(2 * (apdat.clerkData_[0].salary_ + apdat.clerkData_[1].salary_), total);
-
-		apdat.save_.ints[2] = 1;
-		apdat.SubMoney(total, 2);
-		p.ResetClerkWorkMonthNum();
-		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
-		Assert.Equal(total, p.player_report[2][0][1][1]);
-		Assert.Equal(2 * apdat.clerkData_[0].salary_, apdat.clerkData_[0].totalSalary_);
-		Assert.Equal(0, apdat.clerkData_[0].goWorkMonthNum_);
-		Assert.Equal(0, p.GetSalaryPay());
+		Assert.Equal(2 * (apdat.clerkData_[0].salary_ + apdat.clerkData_[1].salary_), p.GetSalaryPay());
 	}
 
 	[Fact]
@@ -326,6 +316,7 @@ public class ClerkTests
 		Assert.Equal(PlayerData.START_MONEY - total, apdat.save_.lngs[0]);
 		Assert.Equal(total, p.player_report[2][0][GameForm.YEAR_MONTH - 1][1]);
 		Assert.Equal(0, p.GetSalaryPay());
+		Assert.Equal(2 * 150000, apdat.clerkData_[0].totalSalary_);
 		Assert.Contains("店員のみんなにお", Play.Screen());		// 給料を支払いました。
 	}
 
