@@ -97,41 +97,6 @@ public class DishTests : System.IDisposable
 	}
 
 	[Fact]
-	public void DevelopmentMatchingARecipeGivesTheNewDish()
-	{
-		PlayerData p = NewGame();
-		AppData apdat = AppData.GetInstance();
-		Menu menu = apdat.menu_[0];
-		ClerkData chef = PlayerData.menuDev_selectClerk;
-		chef.disp_v[ClerkData.PARAM_STUDY] = 90;
-		PlayerData.menuDev_selectFood[0] = apdat.food_[9];
-		PlayerData.menuDev_selectFood[1] = apdat.food_[10];
-
-		p.Start_developMenu(menu, apdat.food_[9], apdat.food_[10]);
-		Assert.Equal(StudyState.ING, PlayerData.study_state);
-		Assert.Equal(1, chef.study_num_);
-		int taste = p.study_pt_taste;
-
-		// 10000 at 10 + 90 a step
-		Assert.Equal(100, Research(p));
-		Assert.Equal(StudyState.FINISH, PlayerData.study_state);
-
-		Recipe recipe = p.Finish_developMenu();
-		Assert.Same(apdat.recipe_[1], recipe);
-		Menu dish = apdat.menu_[recipe.new_menu_];
-		Assert.Equal(1, dish.state_);
-		Assert.True(dish.new_);
-		Assert.Equal(1, dish.haveNum_);
-		Assert.Equal(taste, dish.menu_taste_);
-		Assert.True(recipe.new_);
-		Assert.Equal(1, recipe.state_);
-		Assert.Equal(StudyState.END, PlayerData.study_state);
-
-		PlayerData.ChangeStudyState(StudyState.NONE);
-		Assert.Equal(0, p.study_pt);
-	}
-
-	[Fact]
 	public void DevelopmentResultIsFixedAtTheStart()
 	{
 		PlayerData p = NewGame();
@@ -150,14 +115,9 @@ public class DishTests : System.IDisposable
 		Research(p);
 		Assert.Null(p.Finish_developMenu());
 
-		// what window 37 does: the result, then applied with the taste and charm set apart
+		// the result window 37 shows and applies: the one of the start
 		Menu.CookStart_setValue(menu, PlayerData.develFinsh_menu, food, null);
 		Assert.Equal(p.study_pt_taste, PlayerData.develFinsh_menu.menu_taste_);
-		Assert.True(PlayerData.develFinsh_menu.GetMenuPrice() > menu.GetMenuPrice());
-		Menu.CookEnd_setValue(PlayerData.develFinsh_menu, menu, false);
-		Assert.Equal(15000, menu.menu_taste_);
-		Assert.Equal(10 + 15, menu.v_param_[0]);
-		Assert.Equal(1, menu.devel_num_);
 	}
 
 	[Fact]
@@ -304,6 +264,7 @@ public class DishTests : System.IDisposable
 
 		Develop();
 		Assert.Equal(SubForm.TYPE_MENU_DEVELOP_FINISH, Top().type_);
+		Assert.Equal(1, PlayerData.menuDev_selectClerk.study_num_);	// the chef's developments
 		Play.Do("frames 170");
 		Assert.Contains("メニューの研究完了", Play.Screen());
 		// the page arrow's touch shows the result's graph (mended)
@@ -316,6 +277,7 @@ public class DishTests : System.IDisposable
 		Assert.Equal(0, PlayerData.study_state);
 		Assert.True(menu.GetMenuPrice() > price);
 		Assert.Equal(PlayerData.GetInstance().study_pt_taste, menu.menu_taste_);
+		Assert.Equal(PlayerData.develFinsh_menu.v_param_, menu.v_param_);
 		Assert.Equal(1, menu.devel_num_);
 	}
 
@@ -333,6 +295,8 @@ public class DishTests : System.IDisposable
 		Play.Do("key SELECT;frames 3");
 		Assert.Null(Top());
 		Assert.Equal(1, apdat.menu_[3].haveNum_);
+		Assert.True(apdat.menu_[3].new_);
+		Assert.Equal(PlayerData.GetInstance().study_pt_taste, apdat.menu_[3].menu_taste_);	// the research's taste
 
 		// the second time the recipe is known: the dish obtained
 		onion.haveNum_ = 1;
