@@ -237,11 +237,13 @@ public class GameTests
 	{
 		Play.Start();
 		Play.NewGame("さくら亭");
+		Play.PlaceTables();
 		// three years played day by day, each window on the way (talks, guests, tables, reports,
-		// paydays) read and closed, to the ending at the start of the fourth: the tally
-		for (int i = 0; i < 2000 && TopType() != SubForm.TYPE_CLEARPOINT; i++)
+		// paydays, the job master's offers turned down) read and closed, to the ending at the start
+		// of the fourth: the tally
+		for (int i = 0; i < 3000 && TopType() != SubForm.TYPE_CLEARPOINT; i++)
 		{
-			Play.Do(Top() is GameForm ? "frames 180" : "key SELECT;frames 10");
+			Play.Do(Top() is GameForm ? "frames 180" : TopType() == SubForm.TYPE_JOB_MASTER ? "key RIGHT;frames 3;key SELECT;frames 10" : "key SELECT;frames 10");
 		}
 		Assert.Equal(SubForm.TYPE_CLEARPOINT, TopType());
 		Assert.Contains("4年目 1月1日", Play.Screen());
