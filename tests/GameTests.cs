@@ -97,6 +97,16 @@ public class GameTests
 	}
 
 	[Fact]
+	public void DeleteOnAFreshInstallSaysSo()
+	{
+		Play.Start();								// no save folder before the start
+		Play.Do("key SELECT;frames 3");
+		Play.Touch(0x20002);						// 削除する
+		Play.Touch(0x20000);						// はい
+		Assert.Contains("セーブデータを削除しました", Play.Screen());
+	}
+
+	[Fact]
 	public void DialogAnsweredNoKeepsTheMenuAndYesGoesOn()
 	{
 		Play.Start();

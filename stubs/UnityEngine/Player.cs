@@ -34,6 +34,7 @@ namespace UnityEngine
 		/// <summary>Creates the game's MonoBehaviour and calls its Start.</summary>
 		public static MonoBehaviour Start()
 		{
+			System.IO.Directory.CreateDirectory(Application.persistentDataPath);	// the engine always has it
 			MonoBehaviour.coroutines_.Clear();
 			foreach (Type t in typeof(Player).Assembly.GetTypes())
 			{
