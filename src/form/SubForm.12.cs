@@ -606,10 +606,6 @@ namespace form {
 				formMan_.Pop();
 				return null;
 			}
-			else if(apdat_.IsPushSoftLabel(5)) {
-				bririlin.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
-				return null;
-			}
 
 			return null;
 		}
