@@ -118,7 +118,7 @@ public class ClerkTests
 	{
 		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
-		ManagePlan plan = apdat.mplan_[1];		// training, paid when decided
+		ManagePlan plan = apdat.mplan_[5];		// the scout, paid when decided
 		apdat.save_.lngs[0] = plan.cost_ - 1;
 		Assert.Equal(2, plan.DecideLeaderInstruct(0));
 		Assert.Equal(-1, p.now_store[0].acting_leaderInstructId_);
@@ -137,7 +137,7 @@ public class ClerkTests
 		Assert.False(plan.new_);
 
 		// a plan whose place is chosen in its window is not charged again
-		ManagePlan open = apdat.mplan_[2];
+		ManagePlan open = apdat.mplan_[0];
 		Assert.Equal(52, open.GetSelectType());
 		Assert.Equal(1, open.DecideLeaderInstruct(0));
 		Assert.Equal(0, apdat.save_.lngs[0]);
@@ -344,10 +344,10 @@ public class ClerkTests
 		Play.NewGame("店");
 		PlayerData p = PlayerData.GetInstance();
 		OpenPlans();
-		for (int i = 0; i < 5; i++) Play.Do("key RIGHT;frames 2");
+		for (int i = 0; i < 3; i++) Play.Do("key RIGHT;frames 2");
 		Assert.Contains("求人募集", Play.Screen());
 		Play.Do("key SELECT;frames 3");
-		Assert.Equal(5, p.now_store[0].acting_leaderInstructId_);
+		Assert.Equal(3, p.now_store[0].acting_leaderInstructId_);
 		Play.Do("key SELECT;frames 3;key SELECT;frames 3");
 		// a day later: the applicants, after the talks of the first day
 		for (int i = 0; i < 12 && TopType() != SubForm.TYPE_CLERK_JOBOFFER; i++) Play.Do("key SELECT;frames 40");
@@ -371,10 +371,10 @@ public class ClerkTests
 		Play.NewGame("店");
 		AppData apdat = AppData.GetInstance();
 		OpenPlans();
-		for (int i = 0; i < 7; i++) Play.Do("key RIGHT;frames 2");
+		for (int i = 0; i < 5; i++) Play.Do("key RIGHT;frames 2");
 		Assert.Contains("スカウト", Play.Screen());
 		Play.Do("key SELECT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
-		Assert.Equal(PlayerData.START_MONEY - apdat.mplan_[7].cost_, apdat.save_.lngs[0]);
+		Assert.Equal(PlayerData.START_MONEY - apdat.mplan_[5].cost_, apdat.save_.lngs[0]);
 		for (int i = 0; i < 12 && TopType() != SubForm.TYPE_CLERK_JOBOFFER; i++) Play.Do("key SELECT;frames 40");
 		Assert.Contains("しょうた", Play.Screen());
 		// mended: the match came before the talk that explains it
