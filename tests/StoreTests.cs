@@ -335,4 +335,40 @@ public class StoreTests
 		Assert.Equal(50000, p.player_report[0][1][11][1]);
 		Assert.Equal(0, p.player_report[0][0][11][1]);
 	}
+
+	[Fact]
+	public void PlansOfferANewStoreWhileASlotIsFreeAndAnExtensionWhileOneIsLeft()
+	{
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
+		PlayerData p = PlayerData.GetInstance();
+		// the money of years of trade: nothing else reaches two more stores and two extensions in a test's time
+		apdat.save_.lngs[0] = 30000000;
+		// 新店舗の出店 (row 0) at 駅前 and 住宅街, then 店の増築 (row 3 with no slot free) of the first store twice
+		foreach (int[] plan in new[] { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 3, 0 }, new[] { 3, 0 } })
+		{
+			Play.Do("key SOFT1;frames 5");
+			Play.Touch(0x20001);		// 酒肆经营
+			Play.Touch(0x20000);		// 酒肆事件: 経営計画
+			for (int i = 0; i < plan[0]; i++) Play.Do("key RIGHT;frames 2");
+			Play.Do("key SELECT;frames 3");
+			for (int i = 0; i < plan[1]; i++) Play.Do("key RIGHT;frames 30");
+			Play.Do("key SELECT;frames 5");
+			// the plan's days, its window and the talks after it (the first new store's staff and menus left as they are)
+			for (int i = 0; i < 60 && !(Top() is GameForm && p.now_store[0].acting_leaderInstructId_ == -1); i++)
+			{
+				int type = (Top() as SubForm)?.type_ ?? -1;
+				Play.Do(type == SubForm.TYPE_CLERK_MANAGER || type == SubForm.TYPE_MENU_SET ? "key SOFT2;frames 30" : "key SELECT;frames 30");
+			}
+		}
+		Assert.Equal(new[] { apdat.store_[0], apdat.store_[1], apdat.store_[2] }, p.now_store);
+		Assert.Equal(2, p.now_store[0].extend_num);
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20001);
+		Play.Touch(0x20000);
+		Assert.Contains("店の改装", Play.Screen());
+		Assert.DoesNotContain("新店舗の出店", Play.Screen());
+		Assert.DoesNotContain("店の増築", Play.Screen());
+	}
 }
