@@ -15,7 +15,7 @@ namespace data
 		// -------------------------
 
 		/**
-		* 研究の状態を変える(StudyState)。0に戻すと研究の進みも0
+		* 研究の状態を変える(StudyState)。0に戻すと研究の進みも0、使った食材の枠も空き
 		*/
 		public static void ChangeStudyState( int state )
 		{
@@ -23,6 +23,7 @@ namespace data
 			if( state == StudyState.NONE )
 			{
 				GetInstance().study_pt = 0;
+				menuDev_selectFood = new Food[2];
 			}
 		}
 
