@@ -303,7 +303,7 @@ namespace data
 		static readonly int[] PROVIDE_CLERKPARAM = { -1, ClerkData.PARAM_CHARM, ClerkData.PARAM_SPEED, ClerkData.PARAM_COOK };
 
 		/**
-		* 店員にメニューを振る舞う: (味 + ランクx5)/10 だけ上げてMENUPROVIDE_UPPARAMに残す。
+		* 店員にメニューを振る舞う: (味 + ランクx5)/10 だけ上げてMENUPROVIDE_UPPARAMに残す(能力は表示の値の上がり)。
 		* EXPは今の職業に入り、足りればLVが上がる(LV5まで、LV5の経験値は0)
 		*/
 		public static void MenuProvide_setValue( Menu menu, ClerkData clerk )
@@ -320,8 +320,10 @@ namespace data
 			MENUPROVIDE_UPPARAM[2] = up;
 			if( param != 0 )
 			{
+				int before = clerk.disp_v[PROVIDE_CLERKPARAM[param]];
 				clerk.GetVParam()[PROVIDE_CLERKPARAM[param]] += up;
 				clerk.SetDispValue();
+				MENUPROVIDE_UPPARAM[2] = clerk.disp_v[PROVIDE_CLERKPARAM[param]] - before;
 				return;
 			}
 			int job = clerk.job_.id_;
