@@ -175,8 +175,7 @@ namespace form
 				
 				if( menuHaveNum > 0 ){
 					g.SetColor( SC_WINDOW_BLUE );
-					// Mended: the format was empty, so nothing was drawn; the count as the shop shows it.
-					g.DrawString( LT("<0>個所持しています" , menuHaveNum) , 120 , 187 , 2 );
+					g.DrawString( LT("" , menuHaveNum) , 120 , 187 , 2 );
 				}
 				else
 				{
