@@ -1,4 +1,5 @@
-// Stand-in for the Unity player: plays Unity's part and no more. It creates the game's MonoBehaviour,
+// Stand-in for the Unity player: plays Unity's part and no more. It hands the game the device
+// language (LANG), creates the game's MonoBehaviour (the save folder first, as the engine has it),
 // calls its Start, then runs the coroutines and one Update a frame, as the player's commands on
 // standard input ask (one a line):
 //   frames N    run N frames
@@ -23,6 +24,7 @@ namespace UnityEngine
 
 		public static void Main(string[] args)
 		{
+			bririlin.unity.util.Language.SetFromEnvironment();
 			Start();
 			string line;
 			while ((line = System.Console.In.ReadLine()) != null)
