@@ -3005,15 +3005,6 @@ namespace form
 		{
 			switch (type_)
 			{
-				// サブフォーム：アクションメニュー、リストメニュー
-				case TYPE_ACTION_MENU:
-				case TYPE_LIST_MENU:
-					//どの項目でもメニューを閉じる
-					if (FrameMenu() != null)
-					{
-						return apdat_.RemoveAllMenuForms();
-					}
-					break;
 				// サブフォーム：エンディング　クリアの記録を付けてクリアポイント発表へ
 				case TYPE_ENDING:
 					apdat_.sysSave_.ints[9] = 1;
