@@ -298,6 +298,19 @@ public class DishTests : System.IDisposable
 		Assert.True(apdat.menu_[3].new_);
 		Assert.Equal(PlayerData.GetInstance().study_pt_taste, apdat.menu_[3].menu_taste_);	// the research's taste
 
+		// the recipe found is in the dictionary, new until seen
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20004);		// 情報を見る
+		Play.Do("frames 8");
+		Play.Touch(0x20002);		// ﾚｼﾋﾟ辞典
+		string screen = Play.Screen();
+		Assert.Contains("レシピ辞典 1/1", screen);
+		Assert.Contains("すき焼きの作り方", screen);
+		Assert.Contains("もってない", screen);		// たまねぎ, used
+		Play.Do("key SOFT2;frames 3");
+		Assert.False(apdat.recipe_[0].new_);
+		Assert.Null(Top());
+
 		// the second time the recipe is known: the dish obtained
 		onion.haveNum_ = 1;
 		DishMenu(0x20000);
@@ -400,28 +413,6 @@ public class DishTests : System.IDisposable
 		Play.Do("key SELECT;frames 3");
 		Assert.Equal(0, ((int[])h.older_menu.ElementAt(0))[0]);
 		Assert.True(elder.storeEva_highScore > 0);
-		Assert.Null(Top());
-	}
-
-	[Fact]
-	public void RecipeDictionaryShowsAFoundRecipe()
-	{
-		Start();
-		AppData apdat = AppData.GetInstance();
-		Recipe recipe = apdat.recipe_[0];		// found by a development
-		recipe.state_ = 1;
-		recipe.new_ = true;
-
-		Play.Do("key SOFT1;frames 3");
-		Play.Touch(0x20003);		// 情報を見る
-		Play.Do("frames 8");
-		Play.Touch(0x20002);		// ﾚｼﾋﾟ辞典
-		string screen = Play.Screen();
-		Assert.Contains("レシピ辞典 1/1", screen);
-		Assert.Contains("すき焼きの作り方", screen);
-		Assert.Contains("もってない", screen);		// たまねぎ
-		Play.Do("key SOFT2;frames 3");
-		Assert.False(recipe.new_);
 		Assert.Null(Top());
 	}
 }
