@@ -85,7 +85,8 @@ public static class Play
 
 	/// <summary>
 	/// Plays on the game screen until n more days have ended, closing what opens on the way as the
-	/// player does (SELECT). Stops early, with true, when a window of type stop is on top.
+	/// player does (SELECT; the job master's offer turned down). Stops early, with true, when a
+	/// window of type stop is on top.
 	/// </summary>
 	public static bool Days(int n, int stop = -1)
 	{
@@ -96,7 +97,8 @@ public static class Play
 			Do("frames 30");
 			bririlin.unity.form.FormBase top = FormManager.GetInstance().GetTopForm();
 			if ((top as form.SubForm)?.type_ == stop) return true;
-			if (!(top is form.GameForm)) Do("key SELECT;frames 3");
+			if ((top as form.SubForm)?.type_ == form.SubForm.TYPE_JOB_MASTER) Do("key RIGHT;frames 3;key SELECT;frames 3");
+			else if (!(top is form.GameForm)) Do("key SELECT;frames 3");
 			else if (ints[1] * 360 + ints[2] * 30 + ints[0] >= end) return false;
 		}
 		return false;

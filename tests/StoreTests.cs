@@ -354,13 +354,17 @@ public class StoreTests
 	{
 		Play.Start();
 		Play.NewGame("さくら亭");
+		Play.PlaceTables();
 		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
-		// the money of years of trade: nothing else reaches two more stores and two extensions in a test's time
-		apdat.save_.lngs[0] = 30000000;
-		// 新店舗の出店 (row 0) at 駅前 and 住宅街, then 店の増築 (row 3 with no slot free) of the first store twice
+		// 新店舗の出店 (row 0) at 駅前 and 住宅街, then 店の増築 (row 3 with no slot free) of the first store
+		// twice, each when the first store's takings have paid for it (years of play)
+		int[] costs = { apdat.store_[1].cost_[0], apdat.store_[2].cost_[0], apdat.store_[0].cost_[1], apdat.store_[0].cost_[2] };
+		int step = 0;
 		foreach (int[] plan in new[] { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 3, 0 }, new[] { 3, 0 } })
 		{
+			while (apdat.save_.lngs[0] < costs[step]) Play.Days(10);
+			step++;
 			Play.Do("key SOFT1;frames 5");
 			Play.Touch(0x20001);		// 酒肆经营
 			Play.Touch(0x20000);		// 酒肆事件: 経営計画
