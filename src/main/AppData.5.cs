@@ -27,11 +27,12 @@ namespace main
 		}
 
 		/**
-		* 店が変わった(出店、移転、増築、ロード)スロットのマップを捨てる、次のGetMapsで作り直す
+		* 店が変わった(出店、移転、増築、ロード)スロットのマップを、そのお客さんと一緒に捨てる。次のGetMapsで作り直す
 		*/
 		public void ResetMap( int slot )
 		{
 			maps_[slot] = null;
+			hm.humans_s[slot].RemoveAllElements();
 		}
 
 		/**
