@@ -9,8 +9,9 @@ namespace form
 	/// <summary>
 	/// The game screen: the store name, money and date above the view of the store with its table
 	/// spots and the day's customers at them (a touch opens the customer's or the table's info; on
-	/// the floor around them, the clerk menu 5 with the food search); the menu soft key opens the main menu, the other the
-	/// store switch. While it is on top, the game's time runs and opens what its moments bring.
+	/// the floor around them, the clerk menu 5 with the food search); the menu soft key opens the
+	/// main menu, the other the store switch. While it is on top, the game's time runs and opens
+	/// what its moments bring.
 	/// </summary>
 	public class GameForm : MyFormBase
 	{
@@ -148,10 +149,11 @@ namespace form
 		}
 
 		/// <summary>
-		/// The end of a day: the stores' business of the day (PlayerData.OpenStores); the first day brings the Pumpkin Co., the first week menu development;
-		/// a guest who may now come to a store is announced (64).
-		/// The end of a month: the stores pay for their dishes, the clerks in the stores are marked as having worked it, the shop
-		/// restocks, a table not had yet is received (63), the report (if the setting is on) and,
+		/// The end of a day: the stores' business of the day (PlayerData.OpenStores); the first day
+		/// brings the Pumpkin Co., the first week menu development; a guest who may now come to a
+		/// store is announced (64).
+		/// The end of a month: the stores pay for their dishes, the clerks in the stores are marked
+		/// as having worked it, the shop restocks, a table not had yet is received (63), the report (if the setting is on) and,
 		/// at the year's last month, payday for the months worked open while the date is still the
 		/// month's last day; NextMonth follows when they are closed.
 		/// </summary>
