@@ -198,19 +198,26 @@ public class DataTests
 		Assert.Equal(4, Menu.GetMenuPGrade(999000));
 	}
 
+	// The clerk works the job to its last level, by its experience.
+	public static void Master(ClerkData c, int job)
+	{
+		c.SetJob(job);
+		while (c.job_lv_[job] < Job.LV_MAX) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[job]]);
+	}
+
 	[Fact]
 	public void JobChangeNeedsEveryConditionLevel()
 	{
 		AppData apdat = Load();
 		ClerkData c = apdat.clerkData_[0];
 		c.NewGame();
-		c.job_lv_[0] = 5;
+		Master(c, 0);
 		Job.SetPossibleJobChange(c);
 		Assert.True(apdat.job_[1].temp_possibleJobChange);
 		Assert.True(apdat.job_[2].temp_possibleJobChange);
 		// job 6 also needs job 4 at level 5
 		Assert.False(apdat.job_[6].temp_possibleJobChange);
-		c.job_lv_[4] = 5;
+		Master(c, 4);
 		Job.SetPossibleJobChange(c);
 		Assert.True(apdat.job_[6].temp_possibleJobChange);
 	}
