@@ -226,11 +226,9 @@ public class ClerkTests
 	{
 		Play.Start();
 		Play.NewGame("店");
-		PlayerData p = PlayerData.GetInstance();
-		p.SetClerkWorkMonth(0);
-		p.SetClerkWorkMonth(1);
+		Play.Days(2 * GameForm.MONTH_DAY);		// two months worked
 		Play.Do("key SOFT1;frames 5");
-		Play.Touch(0x20003);			// 情報を見る
+		Play.Touch(0x20004);			// 情報を見る
 		Play.Touch(0x20004);			// 店員一覧
 		Assert.Contains("店員一覧 1/4", Play.Screen());
 		Play.Do("key LEFT;frames 3");
@@ -277,26 +275,28 @@ public class ClerkTests
 	{
 		Play.Start();
 		Play.NewGame("店");
+		Play.PlaceTables();
 		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
-		int[] ints = apdat.save_.ints;
-		p.SetClerkWorkMonth(GameForm.YEAR_MONTH - 2);				// worked the month before too
-		ints[2] = GameForm.YEAR_MONTH - 1;
-		ints[0] = GameForm.MONTH_DAY - 1;
-		ints[3] = GameForm.DAY_TICK - 10;
-		Play.Do("frames 2");
-		Assert.Equal(SubForm.TYPE_PAYSALARY, TopType());
-		int total = 2 * (150000 + 160000 + 170000);
+		Assert.True(Play.Days(400, SubForm.TYPE_PAYSALARY));
+		// each clerk of the store worked the year's months
+		Store store = p.now_store[0];
+		int total = 0;
+		foreach (int[] slots in new[] { store.clerk_hall, store.clerk_kitchen })
+		{
+			foreach (int id in slots) if (id != Store.SLOT_NONE) total += GameForm.YEAR_MONTH * apdat.clerkData_[id].salary_;
+		}
 		Assert.Contains("1年目 給料支払い", Play.Screen());
-		Assert.Contains("960,000円", Play.Screen());
+		Assert.Contains(AppData.CommaSeparate(total) + "円", Play.Screen());
 
+		long money = apdat.save_.lngs[0];
 		Play.Do("key RIGHT;frames 2;key SELECT;frames 3");		// 詳細
 		Assert.Contains("今期勤務", Play.Screen());
 		Play.Do("key SOFT2;frames 3;key LEFT;frames 2;key SELECT;frames 30");
-		Assert.Equal(PlayerData.START_MONEY - total - p.player_income[0][0][GameForm.YEAR_MONTH - 1][1], apdat.save_.lngs[0]);
+		Assert.Equal(money - total, apdat.save_.lngs[0]);
 		Assert.Equal(total, p.player_report[2][0][GameForm.YEAR_MONTH - 1][1]);
 		Assert.Equal(0, p.GetSalaryPay());
-		Assert.Equal(2 * 150000, apdat.clerkData_[0].totalSalary_);
+		Assert.Equal(GameForm.YEAR_MONTH * apdat.clerkData_[0].salary_, apdat.clerkData_[0].totalSalary_);
 		Assert.Contains("店員のみんなにお", Play.Screen());		// 給料を支払いました。
 	}
 
