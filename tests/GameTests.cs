@@ -20,13 +20,6 @@ public class GameTests
 		return sf == null ? -1 : sf.type_;
 	}
 
-	/// <summary>The events already run, as a game played that far has them.</summary>
-	static void EventsDone(params int[] ids)
-	{
-		int[] ints = AppData.GetInstance().save_.ints;
-		foreach (int id in ids) ints[AppData.EVENT_FLAG_INDEX + id / 32] |= 1 << (id % 32);
-	}
-
 	/// <summary>From the game screen: the main menu, then its system menu (its last row: 4, 5 after event 125).</summary>
 	static void OpenSystemMenu(int row = 4)
 	{
@@ -47,7 +40,6 @@ public class GameTests
 		Assert.Contains("不可使用禁用词，请重试", Play.Screen());
 		Play.Do("key SELECT;frames 3;type さくら亭");
 		Play.Touch(0x20000);
-		data.PlayerData.GetInstance().initMenuSelect_ = 0;	// a new game's window keeps the last choice
 		Play.Do("key RIGHT;frames 3");				// the starting cuisine
 		Assert.Contains("中華メイン", Play.Screen());
 		Play.Do("key LEFT;frames 3");
@@ -118,7 +110,7 @@ public class GameTests
 	{
 		Play.Start();
 		Play.NewGame("さくら亭");
-		EventsDone(125, 198);
+		Play.Days(7);								// the first week: menu development opens
 		Play.Do("key SOFT1;frames 5");
 		Play.Touch(0x20000);						// 料理ﾒﾆｭｰ
 		Play.Touch(0x20000);						// ﾒﾆｭｰ開発: its first time tells how (talk 130, then 230)
