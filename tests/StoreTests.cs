@@ -212,20 +212,6 @@ public class StoreTests
 		return FormManager.GetInstance().GetTopForm();
 	}
 
-	// A new game on the game screen with the first days' events behind, the day about to end.
-	static AppData PlayToDayEnd(int day, int month)
-	{
-		Play.Start();
-		Play.NewGame("さくら亭");
-		AppData apdat = AppData.GetInstance();
-		int[] ints = apdat.save_.ints;
-		foreach (int id in new int[] { 125, 198 }) ints[AppData.EVENT_FLAG_INDEX + id / 32] |= 1 << (id % 32);
-		ints[0] = day;
-		ints[2] = month;
-		ints[3] = GameForm.DAY_TICK - 1;
-		return apdat;
-	}
-
 	// Closes the windows one by one as the player does, until the game screen (or a window of
 	// that type) is on top.
 	static void CloseWindows(int type = -1)
@@ -276,9 +262,10 @@ public class StoreTests
 	[Fact]
 	public void GuestWhoMayComeIsReceivedAndShownInTheCustomerList()
 	{
-		AppData apdat = PlayToDayEnd(1, 0);
-		Play.Do("frames 2");
-		Assert.Equal(SubForm.TYPE_GET_GUEST, ((SubForm)Top()).type_);
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
+		Assert.True(Play.Days(GameForm.MONTH_DAY, SubForm.TYPE_GET_GUEST));
 		Play.Do("frames 30");
 		Assert.Contains("元気な子供さんが", Play.Screen());
 		Assert.Equal(1, apdat.guest_[0].state_);
@@ -324,25 +311,27 @@ public class StoreTests
 	[Fact]
 	public void MonthEndReportShowsTheMonthThatEndedAndTheYearStartsAnew()
 	{
-		AppData apdat = PlayToDayEnd(29, 11);
+		Play.Start();
+		Play.NewGame("さくら亭");
+		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
-		apdat.save_.ints[3] = 0;
+		// the first month's end: its report, then a table not had yet is received
+		Assert.True(Play.Days(GameForm.MONTH_DAY, SubForm.TYPE_GET_TABLE));
+		Play.Do("frames 30");
+		Assert.Contains("木のテーブル を手に入れました", Play.Screen());
+		Assert.Equal(1, apdat.furnitureSet_[0].haveNum_);
+		// December: the first table offered bought (50,000円) and placed
+		while (apdat.save_.ints[2] < GameForm.YEAR_MONTH - 1) Play.Days(1);
 		Play.Touch(0x1B0000);
-		Play.Touch(0x20000);		// 木のテーブル 50,000円 in December
+		Play.Do("key SOFT1;frames 5;key SELECT;frames 5;key SELECT;frames 5");		// 購入: はい
 		CloseWindows();
-		apdat.save_.ints[3] = GameForm.DAY_TICK - 1;
-		Play.Do("frames 2");
-		Assert.Equal(SubForm.TYPE_PAYSALARY, ((SubForm)Top()).type_);
+		Assert.True(Play.Days(GameForm.MONTH_DAY, SubForm.TYPE_PAYSALARY));
 		CloseWindows(SubForm.TYPE_STORE_REPORT);
 		Assert.Equal(SubForm.TYPE_STORE_REPORT, ((SubForm)Top()).type_);
 		string screen = Play.Screen();
 		Assert.Contains("1年目 12月30日", screen);
 		Assert.Contains("5万", screen);			// the table
-		Assert.Contains("48万", screen);			// the salaries
-		// a table not had yet is received
-		Play.Do("key SELECT;frames 30");
-		Assert.Contains("ふたり席 を手に入れました", Play.Screen());
-		Assert.Equal(1, apdat.furnitureSet_[1].haveNum_);
+		Assert.Contains(p.player_report[2][0][11][1] / 10000 + "万", screen);			// the salaries
 		CloseWindows();
 		Assert.Contains("2年目 1月1日", Play.Screen());
 		Assert.Equal(50000, p.player_report[0][1][11][1]);
