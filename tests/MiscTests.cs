@@ -123,9 +123,16 @@ public class MiscTests
 		Assert.Equal(PlayerData.PUMPKIN_STOCK - 1, item[1]);
 		Assert.Contains("1個所持しています", Play.Screen());
 
-		apdat.save_.lngs[0] = food.price_ - 1;
+		// a year with no table earns nothing: its salaries leave the money short
+		Play.Do("key SOFT2;frames 3");
+		Play.Days(GameForm.YEAR_MONTH * GameForm.MONTH_DAY);
+		long money = apdat.save_.lngs[0];
+		Assert.True(money < food.price_);
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20002);					// 食材の購入
 		Play.Touch(0x20000);
 		Assert.Contains("資金が足りません", Play.Screen());
+		Assert.Equal(money, apdat.save_.lngs[0]);
 		Assert.Equal(1, food.haveNum_);
 	}
 
