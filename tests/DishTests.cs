@@ -182,7 +182,6 @@ public class DishTests : System.IDisposable
 	static void Start()
 	{
 		Play.Start();
-		PlayerData.GetInstance().initMenuSelect_ = 0;
 		Play.NewGame("さくら亭");
 	}
 
@@ -206,25 +205,22 @@ public class DishTests : System.IDisposable
 		}
 	}
 
-	// The game's time runs to the end of that day (the day before is set), then its talks are read.
-	static void EndOfDay(int day)
-	{
-		AppData.GetInstance().save_.ints[0] = day - 1;
-		AppData.GetInstance().save_.ints[3] = GameForm.DAY_TICK - 1;
-		Play.Do("frames 1");
-		CloseTalks();
-	}
-
-	// A new game past the first week (Pumpkin Co. and menu development there), owning one of the food.
-	static Food NewGameWeek(int foodId)
+	// A new game played through its first week (the Pumpkin Co. and menu development open then).
+	static void StartWeek()
 	{
 		Start();
-		EndOfDay(1);
-		EndOfDay(7);
-		Food food = AppData.GetInstance().food_[foodId];
-		food.ChangeState(1);
-		food.haveNum_ = 1;
-		return food;
+		Play.Days(7);
+	}
+
+	// From the game screen: one of the food bought at the Pumpkin Co. (main menu, 食材の購入).
+	static Food Buy(int foodId)
+	{
+		Play.Do("key SOFT1;frames 3");
+		Play.Touch(0x20002);
+		CloseTalks();
+		for (int i = 0; ((int[])PlayerData.GetInstance().pumpkin_sellItem.ElementAt(i))[0] != foodId; i++) Play.Do("key DOWN;frames 2");
+		Play.Do("key SELECT;frames 3;key SOFT2;frames 3");
+		return AppData.GetInstance().food_[foodId];
 	}
 
 	// From the game screen: main menu, 料理ﾒﾆｭｰ, then the row of that value.
@@ -251,10 +247,20 @@ public class DishTests : System.IDisposable
 		}
 	}
 
+	// From the game screen: すき焼き developed from 肉じゃが and a たまねぎ bought for it, its windows read.
+	static void DevelopSukiyaki()
+	{
+		Buy(2);
+		DishMenu(0x20000);			// ﾒﾆｭｰ開発
+		Develop();
+		for (int i = 0; i < 20 && Top() != null; i++) Play.Do("key SELECT;frames 10");
+	}
+
 	[Fact]
 	public void DevelopmentImprovesTheDishWhenItsResearchEnds()
 	{
-		Food tomato = NewGameWeek(4);
+		StartWeek();
+		Food tomato = Buy(4);
 		DishMenu(0x20000);			// ﾒﾆｭｰ開発
 		Assert.Contains("新しい料理を開発", Play.Screen());
 		Assert.Contains("トマト", Play.Screen());
@@ -284,7 +290,8 @@ public class DishTests : System.IDisposable
 	[Fact]
 	public void NewDishShowsItsInfoThenTheRecipeOrTheDishObtained()
 	{
-		Food onion = NewGameWeek(2);	// 肉じゃが + たまねぎ = すき焼き
+		StartWeek();
+		Buy(2);						// 肉じゃが + たまねぎ = すき焼き
 		AppData apdat = AppData.GetInstance();
 		DishMenu(0x20000);
 		Develop();
@@ -312,7 +319,7 @@ public class DishTests : System.IDisposable
 		Assert.Null(Top());
 
 		// the second time the recipe is known: the dish obtained
-		onion.haveNum_ = 1;
+		Buy(2);
 		DishMenu(0x20000);
 		Develop();
 		while (Top().type_ != SubForm.TYPE_GET_NEWMENU) Play.Do("key SELECT;frames 10");
@@ -325,18 +332,15 @@ public class DishTests : System.IDisposable
 	[Fact]
 	public void MenuSetPlacesADishFromTheStockAndStrengthensIt()
 	{
-		Start();
+		StartWeek();
+		DevelopSukiyaki();			// a new dish in the stock
+		Food onion = Buy(2);		// match 4 "最高" with すき焼き
 		AppData apdat = AppData.GetInstance();
 		Store store = PlayerData.GetInstance().now_store[0];
 		Menu nikujaga = apdat.menu_[0];
-		Menu sukiyaki = apdat.menu_[3];		// a new dish from a development
-		sukiyaki.state_ = 1;
-		sukiyaki.haveNum_ = 1;
-		Food onion = apdat.food_[2];		// match 4 "最高" with すき焼き
-		onion.ChangeState(1);
-		onion.haveNum_ = 1;
+		Menu sukiyaki = apdat.menu_[3];
 
-		DishMenu(0x20000);			// ﾒﾆｭｰｾｯﾄ
+		DishMenu(0x20001);			// ﾒﾆｭｰｾｯﾄ
 		Assert.Contains("店内メニュー", Play.Screen());
 		Play.Do("key LEFT;frames 3");				// the store choice: the one store (the empty slots skipped)
 		Assert.Equal(0, Menu.menuSet_storeIndex);
@@ -369,26 +373,29 @@ public class DishTests : System.IDisposable
 	[Fact]
 	public void ServingListsTheStockEvenAfterTheMenuSet()
 	{
-		Start();
-		AppData apdat = AppData.GetInstance();
-		Menu nikujaga = apdat.menu_[0];
-		nikujaga.haveNum_ = 1;		// one more than the one on the store's menu
-		DishMenu(0x20000);			// ﾒﾆｭｰｾｯﾄ, seen and closed
+		StartWeek();
+		DevelopSukiyaki();
+		DevelopSukiyaki();			// two: one for the store's menu, one kept
+		Menu sukiyaki = AppData.GetInstance().menu_[3];
+		DishMenu(0x20001);			// ﾒﾆｭｰｾｯﾄ: the first empty slot (right of the first) takes one
+		Play.Do("key RIGHT;frames 3;key RIGHT;frames 3;key SELECT;frames 3;key SELECT;frames 3");
+		Assert.Equal(sukiyaki.id_, PlayerData.GetInstance().now_store[0].menu_set[3]);
+		Assert.Equal(1, sukiyaki.haveNum_);
 		Play.Do("key SOFT2;frames 3");
 		CloseTalks();
 
 		Play.Do("key SOFT1;frames 3");
-		Play.Touch(0x20003);		// 情報を見る
+		Play.Touch(0x20004);		// 情報を見る
 		Play.Do("frames 8");
 		Play.Touch(0x20004);		// 店員一覧
 		Play.Do("frames 8;key SELECT;frames 8;key SELECT;frames 3");	// the first clerk, 食事支給
 		CloseTalks();
-		Assert.Contains("肉じゃが", Play.Screen());		// mended: it was hidden as on the store's menu
+		Assert.Contains("すき焼き", Play.Screen());		// mended: it was hidden as on the store's menu
 		Play.Do("key SELECT;frames 60");
 		Assert.Contains("ごちそうしたところ", Play.Screen());
 		Play.Do("frames 80");
 		Assert.Contains("ｱｯﾌﾟしました", Play.Screen());
-		Assert.Equal(0, nikujaga.haveNum_);
+		Assert.Equal(0, sukiyaki.haveNum_);
 	}
 
 	[Fact]
