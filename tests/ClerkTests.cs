@@ -165,11 +165,12 @@ public class ClerkTests
 		Job shef = apdat.job_[Job.JOB_SHEF];		// needs cook (3) at Lv3
 		Job.SetPossibleJobChange(c);
 		Assert.Equal(0, shef.state_);
-		c.job_lv_[3] = 3;
+		c.SetJob(3);
+		while (c.job_lv_[3] < 3) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[3]]);		// cook Lv3 by work
 		Job.SetPossibleJobChange(c);
 		Assert.Equal(1, shef.state_);
 		Assert.False(Job.Ch5ShefMaster(c));
-		c.job_lv_[Job.JOB_SHEF] = Job.LV_MAX;
+		DataTests.Master(c, Job.JOB_SHEF);
 		Assert.True(Job.Ch5ShefMaster(c));
 	}
 
