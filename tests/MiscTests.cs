@@ -137,6 +137,28 @@ public class MiscTests
 	}
 
 	[Fact]
+	public void InEnglishTheShopExplainsAFood()
+	{
+		try
+		{
+			bririlin.unity.util.Language.SetLanguageCode("en-US");
+			Play.Start();
+			Play.NewGame("さくら亭");
+			Play.Days(1);
+			Play.Do("key SOFT1;frames 3");
+			Play.Touch(0x20002);					// 食材の購入
+			Food food = AppData.GetInstance().food_[((int[])PlayerData.GetInstance().pumpkin_sellItem.ElementAt(0))[0]];
+			Play.Touch(0x130001);					// the explanation's hint
+			Assert.Equal(SubForm.TYPE_FOOD_EXPLAIN, Top().type_);
+			Assert.Contains(food.en_explain_, Play.Screen().Replace("\n", " "));
+		}
+		finally
+		{
+			bririlin.unity.util.Language.SetLanguageCode("ja-JP");
+		}
+	}
+
+	[Fact]
 	public void ChangAnBookPagesToADishStoryAndItsExplanation()
 	{
 		Play.Start();

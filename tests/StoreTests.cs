@@ -173,6 +173,11 @@ public class StoreTests
 		Play.Touch(0x20004);
 		Play.Touch(0x20003);		// 客層一覧: the first guest met and her score
 		Assert.Contains(apdat.guest_[0].storeEva_highScore.ToString(), Play.Screen());
+		Play.Do("key SOFT2;frames 3;key SOFT1;frames 3");
+		Play.Touch(0x20004);
+		Play.Touch(0x20001);		// 周辺地域: the first store's area
+		Assert.Contains("周辺地域 1/6", Play.Screen());
+		Assert.Contains("1号店", Play.Screen());
 		Play.Do("key SOFT2;frames 3");
 
 		// at the month's end, the dishes' cost before the report
