@@ -120,7 +120,7 @@ public class ClerkTests
 		Assert.Equal(plan.id_, p.now_store[0].acting_leaderInstructId_);
 		Assert.Equal(ManagePlan.STATE_ACTING, plan.state_);
 		int ticks = 0;
-		while (!plan.Update_acting()) ticks++;
+		while (!plan.Update_acting() && ticks < 1000000) ticks++;
 		Assert.Equal(plan.term_ * 10800 / 24, ticks + 1);
 		Assert.Equal(-1, p.now_store[0].acting_leaderInstructId_);
 		Assert.Equal(ManagePlan.STATE_OPEN, plan.state_);
@@ -166,7 +166,7 @@ public class ClerkTests
 		Job.SetPossibleJobChange(c);
 		Assert.Equal(0, shef.state_);
 		c.SetJob(3);
-		while (c.job_lv_[3] < 3) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[3]]);		// cook Lv3 by work
+		for (int i = 0; i < 5 && c.job_lv_[3] < 3; i++) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[3]]);		// cook Lv3 by work
 		Job.SetPossibleJobChange(c);
 		Assert.Equal(1, shef.state_);
 		Assert.False(Job.Ch5ShefMaster(c));

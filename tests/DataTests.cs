@@ -202,7 +202,7 @@ public class DataTests
 	public static void Master(ClerkData c, int job)
 	{
 		c.SetJob(job);
-		while (c.job_lv_[job] < Job.LV_MAX) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[job]]);
+		for (int i = 0; i < Job.LV_MAX && c.job_lv_[job] < Job.LV_MAX; i++) c.AddJobExp(c.job_.exp_lv_[c.job_lv_[job]]);
 	}
 
 	[Fact]

@@ -21,7 +21,7 @@ public class DishTests : System.IDisposable
 	{
 		int steps = 0;
 		AppData.GetInstance().save_.ints[3] = 0;
-		while (PlayerData.study_state == StudyState.ING)
+		while (PlayerData.study_state == StudyState.ING && steps < 1000000)
 		{
 			p.Update_developMenu();
 			steps++;
@@ -199,7 +199,7 @@ public class DishTests : System.IDisposable
 	// Reads the talks and event cards on top to their end.
 	static void CloseTalks()
 	{
-		while (Top() != null && (Top().type_ == SubForm.TYPE_TALK || Top().type_ == SubForm.TYPE_EVENT))
+		for (int i = 0; i < 40 && Top() != null && (Top().type_ == SubForm.TYPE_TALK || Top().type_ == SubForm.TYPE_EVENT); i++)
 		{
 			Play.Do("key SELECT;frames 30");
 		}
@@ -295,7 +295,7 @@ public class DishTests : System.IDisposable
 		AppData apdat = AppData.GetInstance();
 		DishMenu(0x20000);
 		Develop();
-		while (Top().type_ == SubForm.TYPE_NEW_DISH) Play.Do("key SELECT;frames 10");
+		for (int i = 0; i < 20 && Top().type_ == SubForm.TYPE_NEW_DISH; i++) Play.Do("key SELECT;frames 10");
 		Assert.Contains("新メニューの完成!!", Play.Screen());
 		Play.Do("key SELECT;frames 3");
 		Assert.Contains("すき焼きの作り方", Play.Screen());
@@ -322,7 +322,7 @@ public class DishTests : System.IDisposable
 		Buy(2);
 		DishMenu(0x20000);
 		Develop();
-		while (Top().type_ != SubForm.TYPE_GET_NEWMENU) Play.Do("key SELECT;frames 10");
+		for (int i = 0; i < 20 && Top().type_ != SubForm.TYPE_GET_NEWMENU; i++) Play.Do("key SELECT;frames 10");
 		Play.Do("frames 30");
 		Assert.Contains("すき焼きを", Play.Screen());
 		Assert.Equal(2, apdat.menu_[3].haveNum_);

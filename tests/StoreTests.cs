@@ -232,7 +232,7 @@ public class StoreTests
 		Play.NewGame("さくら亭");
 		Play.PlaceTables();
 		AppData apdat = AppData.GetInstance();
-		while (apdat.save_.lngs[0] < apdat.store_[1].cost_[0]) Play.Days(1);
+		for (int d = 0; d < 720 && apdat.save_.lngs[0] < apdat.store_[1].cost_[0]; d++) Play.Days(1);
 		Play.Do("key SOFT1;frames 5");
 		Play.Touch(0x20001);		// 酒肆经营
 		Play.Touch(0x20000);		// 経営計画
@@ -326,7 +326,7 @@ public class StoreTests
 		Assert.Contains("木のテーブル を手に入れました", Play.Screen());
 		Assert.Equal(1, apdat.furnitureSet_[0].haveNum_);
 		// December: the first table offered bought (50,000円) and placed
-		while (apdat.save_.ints[2] < GameForm.YEAR_MONTH - 1) Play.Days(1);
+		for (int d = 0; d < 400 && apdat.save_.ints[2] < GameForm.YEAR_MONTH - 1; d++) Play.Days(1);
 		Play.Touch(0x1B0000);
 		Play.Do("key SOFT1;frames 5;key SELECT;frames 5;key SELECT;frames 5");		// 購入: はい
 		CloseWindows();
@@ -357,7 +357,7 @@ public class StoreTests
 		int step = 0;
 		foreach (int[] plan in new[] { new[] { 0, 1 }, new[] { 0, 2 }, new[] { 3, 0 }, new[] { 3, 0 } })
 		{
-			while (apdat.save_.lngs[0] < costs[step]) Play.Days(10);
+			for (int d = 0; d < 720 && apdat.save_.lngs[0] < costs[step]; d++) Play.Days(10);
 			step++;
 			Play.Do("key SOFT1;frames 5");
 			Play.Touch(0x20001);		// 酒肆经营
