@@ -345,15 +345,12 @@ namespace data
 					Guest guest = apdat.guest_[((JInteger)guests.ElementAt( loop2 % guests.Size() )).IntValue()];
 					Menu menu = GetLikeMenu( store, guest );
 					if( menu == null )break;
-					Human h = new Human();
-					h.data_index = guest.id_;
-					h.map_id = loop1;
-					h.use_tableSetMath = (SetMath)seats.ElementAt( loop2 % seats.Size() );
-					humans.AddElement( h );
+					Human h = apdat.hm.GetHumanFromId( loop1, apdat.hm.AddCustomer( loop1, guest.id_, (SetMath)seats.ElementAt( loop2 % seats.Size() ) ) );
 					h.older_menu.AddElement( new int[]{ menu.id_, 1 } );
 					apdat.hm.OlderDish( loop1, h.use_tableSetMath.index, menu.id_ );
-					apdat.save_.lngs[0] += menu.GetMenuPrice();
-					player_income[loop1][0][month][0] += menu.GetMenuPrice();
+					int price = menu.GetMenuPrice();
+					apdat.save_.lngs[0] += price;
+					player_income[loop1][0][month][0] += price;
 					player_restComeNum[loop1][month]++;
 					CustomerGetStoreEva( 1, h );
 				}
@@ -374,11 +371,13 @@ namespace data
 		static Menu GetLikeMenu( Store store, Guest guest )
 		{
 			Menu ret = null;
+			int best = -1;
 			for( int loop1 = 0; loop1 < store.menu_set.Length; loop1++ )
 			{
 				if( store.menu_set[loop1] == Menu.EMPTY_SLOT )continue;
 				Menu menu = AppData.GetInstance().menu_[store.menu_set[loop1]];
-				if( ret == null || GetLikeScore( guest, menu ) > GetLikeScore( guest, ret ) )ret = menu;
+				int score = GetLikeScore( guest, menu );
+				if( score > best ){ ret = menu; best = score; }
 			}
 			return ret;
 		}
@@ -429,13 +428,7 @@ namespace data
 			guest_task = planId;
 			for( int loop1 = 0; loop1 < spots.Length; loop1++ )
 			{
-				if( spots[loop1].furniture_set == null )continue;
-				Human h = new Human();
-				h.data_index = plan.taskOpt_obj_;
-				h.map_id = plan.taskOpt_storeNumber_;
-				h.use_tableSetMath = spots[loop1];
-				apdat.hm.humans_s[h.map_id].AddElement( h );
-				return apdat.hm.humans_s[h.map_id].Size() - 1;
+				if( spots[loop1].furniture_set != null )return apdat.hm.AddCustomer( plan.taskOpt_storeNumber_, plan.taskOpt_obj_, spots[loop1] );
 			}
 			return -1;
 		}

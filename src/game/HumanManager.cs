@@ -85,6 +85,19 @@ namespace game
 		}
 
 		/**
+		* お客さんを店のマップのテーブルの場所(spot)に座らせる。マップのお客さんの番号
+		*/
+		public int AddCustomer( int storeIndex, int guestId, SetMath spot )
+		{
+			Human human = new Human();
+			human.data_index = guestId;
+			human.map_id = storeIndex;
+			human.use_tableSetMath = spot;
+			humans_s[storeIndex].AddElement( human );
+			return humans_s[storeIndex].Size() - 1;
+		}
+
+		/**
 		* 店のマップにいるお客さん
 		*/
 		public Vector GetHumans_s( int storeIndex )
