@@ -243,11 +243,7 @@ public class GameTests
 		// three years played day by day, each window on the way (talks, guests, tables, reports,
 		// paydays, the job master's offers turned down) read and closed, to the ending at the start
 		// of the fourth: the tally
-		for (int i = 0; i < 3000 && TopType() != SubForm.TYPE_CLEARPOINT; i++)
-		{
-			Play.Do(Top() is GameForm ? "frames 180" : TopType() == SubForm.TYPE_JOB_MASTER ? "key RIGHT;frames 3;key SELECT;frames 10" : "key SELECT;frames 10");
-		}
-		Assert.Equal(SubForm.TYPE_CLEARPOINT, TopType());
+		Assert.True(Play.Days(GameForm.LAST_YEAR * GameForm.YEAR_MONTH * GameForm.MONTH_DAY + 1, SubForm.TYPE_CLEARPOINT));
 		Assert.Contains("4年目 1月1日", Play.Screen());
 
 		// the tally: each figure with its points, the key pressed at each pause
