@@ -241,9 +241,18 @@ public class GameTests
 		Play.NewGame("さくら亭");
 		Play.PlaceTables();
 		// three years played day by day, each window on the way (talks, guests, tables, reports,
-		// paydays, the job master's offers turned down) read and closed, to the ending at the start
-		// of the fourth: the tally
-		Assert.True(Play.Days(GameForm.LAST_YEAR * GameForm.YEAR_MONTH * GameForm.MONTH_DAY + 1, SubForm.TYPE_CLEARPOINT));
+		// paydays, the job master's offers turned down) read and closed, the sales each monthly
+		// report books added up, to the ending at the start of the fourth: the tally
+		data.PlayerData p = data.PlayerData.GetInstance();
+		AppData apdat = AppData.GetInstance();
+		long sales = 0;
+		for (int m = 0; m < GameForm.LAST_YEAR * GameForm.YEAR_MONTH; m++)
+		{
+			Assert.True(Play.Days(GameForm.MONTH_DAY + 1, SubForm.TYPE_STORE_REPORT));
+			sales += p.player_income.Sum(s => (long)s[0][apdat.save_.ints[2]][0]);
+			Play.Do("key SELECT;frames 3");
+		}
+		Assert.True(Play.Days(2, SubForm.TYPE_CLEARPOINT));
 		Assert.Contains("4年目 1月1日", Play.Screen());
 
 		// the tally: each figure with its points, the key pressed at each pause
@@ -265,12 +274,9 @@ public class GameTests
 			int added = System.Array.IndexOf(lines, "点追加!!");
 			if (added > 0) points[index] = lines[added - 1];
 		}
-		// as the play left the game: this and last year's sales, stores, clerks, dishes, recipes
+		// as the play left the game: the three years' sales, stores, clerks, dishes, recipes
 		// and guests found, at 1 point per 10,000 yen, 5,000 a store, 500 a clerk, 300 a dish,
 		// 1,000 a recipe, 200 a guest
-		data.PlayerData p = data.PlayerData.GetInstance();
-		AppData apdat = AppData.GetInstance();
-		long sales = p.player_income.Sum(s => s.Sum(y => y.Sum(m => (long)m[0])));
 		long[] counts = { sales, p.nowStoreNum, p.clerks.Size(), apdat.menu_.Count(m => m.state_ != 0),
 			apdat.recipe_.Count(r => r.state_ != 0), apdat.guest_.Count(g => g.state_ != 0) };
 		long[] rates = { 1, 5000, 500, 300, 1000, 200 };

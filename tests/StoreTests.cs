@@ -171,8 +171,17 @@ public class StoreTests
 		Assert.Contains(AppData.CommaSeparate(sales) + "円", Play.Screen());
 		Play.Do("key SOFT2;frames 3;key SOFT1;frames 3");
 		Play.Touch(0x20004);
-		Play.Touch(0x20003);		// 客層一覧: the first guest met and her score
-		Assert.Contains(apdat.guest_[0].storeEva_highScore.ToString(), Play.Screen());
+		// 客層一覧: the day's customers are guests already received (64); the one seen is listed as come
+		for (int i = 0; i < apdat.hm.GetHumans_s(0).Size(); i++)
+		{
+			Assert.NotEqual(0, apdat.guest_[((Human)apdat.hm.GetHumans_s(0).ElementAt(i)).data_index].state_);
+		}
+		Play.Touch(0x20003);
+		for (int page = 1; page <= guest.generation_; page++) Play.Touch(0xD0000 | page);		// its generation's page
+		Play.Touch(0x20000 | guest.id_ % 8);
+		Assert.Contains("お客さん情報", Play.Screen());
+		Assert.Contains(guest.name_, Play.Screen());
+		Play.Do("key SOFT2;frames 3");
 		Play.Do("key SOFT2;frames 3;key SOFT1;frames 3");
 		Play.Touch(0x20004);
 		Play.Touch(0x20001);		// 周辺地域: the first store's area
@@ -190,25 +199,41 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void VisitorsAreTheFewestOfSeatsHallAndGuestsAndNoneWithoutADish()
+	public void VisitorsAreTheReceivedGuestsInTurnAndNoneWithoutTableStaffOrDish()
 	{
 		PlayerData p = Play.NewGameState();
 		AppData apdat = AppData.GetInstance();
 		Store store = p.now_store[0];
+		var received = new System.Collections.Generic.HashSet<int> { p.ComeNewGuest() };
 		p.OpenStores(0);
 		Assert.Equal(0, p.player_restComeNum[0][0]);		// no table
 		apdat.furnitureSet_[2].haveNum_++;
 		apdat.GetMaps()[0].setmath_node[3].BuildTable(2);	// 家族席, 4 seats
 		p.OpenStores(0);
-		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
-		Assert.Equal(4 * PlayerData.TABLE_TURN, apdat.hm.GetHumans_s(0).Size());
-		store.clerk_hall[0] = Store.SLOT_NONE;				// no one in the hall
-		p.OpenStores(0);
-		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
-		store.clerk_hall[0] = 0;
+		Assert.Equal(PlayerData.GUEST_VISIT, p.player_restComeNum[0][0]);	// the one guest received, twice
+		// 13 received guests for 12 seats a day: the next day goes on where this one stopped, so each comes
+		for (int i = 1; i < 13; i++) received.Add(p.ComeNewGuest());
+		var seen = new System.Collections.Generic.HashSet<int>();
+		for (int day = 0; day < 2; day++)
+		{
+			p.OpenStores(0);
+			Assert.Equal(4 * PlayerData.TABLE_TURN, apdat.hm.GetHumans_s(0).Size());
+			for (int i = 0; i < apdat.hm.GetHumans_s(0).Size(); i++) seen.Add(((Human)apdat.hm.GetHumans_s(0).ElementAt(i)).data_index);
+		}
+		Assert.Equal(received, seen);
+		int came = p.player_restComeNum[0][0];
+		int[][] staff = { store.clerk_hall, store.clerk_kitchen };
+		foreach (int[] slots in staff)						// no one in the hall, no one in the kitchen
+		{
+			int[] was = (int[])slots.Clone();
+			System.Array.Fill(slots, Store.SLOT_NONE);
+			p.OpenStores(0);
+			Assert.Equal(came, p.player_restComeNum[0][0]);
+			was.CopyTo(slots, 0);
+		}
 		for (int i = 0; i < store.menu_set.Length; i++) Menu.RemoveMenuSet(store, i);
 		p.OpenStores(0);
-		Assert.Equal(4 * PlayerData.TABLE_TURN, p.player_restComeNum[0][0]);
+		Assert.Equal(came, p.player_restComeNum[0][0]);
 		Assert.Equal(0, apdat.hm.GetHumans_s(0).Size());
 	}
 
@@ -344,13 +369,24 @@ public class StoreTests
 	}
 
 	[Fact]
-	public void PlansOfferANewStoreWhileASlotIsFreeAndAnExtensionWhileOneIsLeft()
+	public void PlansOfferANewStoreWhileASlotIsFreeAnExtensionWhileOneIsLeftAndTheElderToATable()
 	{
 		Play.Start();
 		Play.NewGame("さくら亭");
-		Play.PlaceTables();
 		AppData apdat = AppData.GetInstance();
 		PlayerData p = PlayerData.GetInstance();
+		// 御老公の招待 only to a store with a table
+		string elder = System.Array.Find(apdat.mplan_, m => m.task_ == 10).name_;
+		Play.Do("key SOFT1;frames 5");
+		Play.Touch(0x20001);		// 酒肆经营
+		Play.Touch(0x20000);		// 経営計画
+		string rows = "";
+		for (int i = 0; i < apdat.mplan_.Length; i++, Play.Do("key RIGHT;frames 2")) rows += Play.Screen();		// each row in turn
+		Assert.Contains("店の改装", rows);
+		Assert.DoesNotContain(elder, rows);
+		Play.Do("key SOFT2;frames 3");
+		CloseWindows();
+		Play.PlaceTables();
 		// 新店舗の出店 (row 0) at 駅前 and 住宅街, then 店の増築 (row 3 with no slot free) of the first store
 		// twice, each when the first store's takings have paid for it (years of play)
 		int[] costs = { apdat.store_[1].cost_[0], apdat.store_[2].cost_[0], apdat.store_[0].cost_[1], apdat.store_[0].cost_[2] };
@@ -378,7 +414,7 @@ public class StoreTests
 		Play.Do("key SOFT1;frames 5");
 		Play.Touch(0x20001);
 		Play.Touch(0x20000);
-		Assert.Contains("店の改装", Play.Screen());
+		Assert.Contains(elder, Play.Screen());
 		Assert.DoesNotContain("新店舗の出店", Play.Screen());
 		Assert.DoesNotContain("店の増築", Play.Screen());
 	}

@@ -71,25 +71,14 @@ namespace data
 		}
 
 		/// <summary>
-		/// The clear points of the game: for each CPOINT_STR entry its value (sales of this and
-		/// last year, stores, clerks, dishes found, recipes found, guests come) and its points.
+		/// The clear points of the game: for each CPOINT_STR entry its value (sales of the whole
+		/// game, stores, clerks, dishes found, recipes found, guests come) and its points.
 		/// </summary>
 		public void SetClearPoint()
 		{
 			AppData apdat = AppData.GetInstance();
-			long sales = 0;
-			for (int i = 0; i < player_income.Length; i++)
-			{
-				for (int y = 0; y < player_income[i].Length; y++)
-				{
-					for (int m = 0; m < player_income[i][y].Length; m++)
-					{
-						sales += player_income[i][y][m][0];
-					}
-				}
-			}
-			clear_point[0][0] = sales;
-			clear_point[0][1] = sales / 10000 * CPOINT_RATE[0];
+			clear_point[0][0] = player_totalIncome;
+			clear_point[0][1] = player_totalIncome / 10000 * CPOINT_RATE[0];
 			clear_point[1][0] = nowStoreNum;
 			clear_point[2][0] = clerks.Size();
 			clear_point[3][0] = 0;

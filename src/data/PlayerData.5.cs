@@ -313,10 +313,10 @@ namespace data
 		// -------------------------
 
 		/**
-		* 一日の営業(一日の終わり): 開いている店ごとに、来られるお客さんが、席(テーブルの人数 x TABLE_TURN)、
-		* ﾎｰﾙが運べる皿(carryNum_ x CARRY_GUEST、ﾎｰﾙの速度の%増し)、来られるお客さん(x GUEST_VISIT)の一番少ない数だけ来る。
+		* 一日の営業(一日の終わり): 開いている店ごとに、来られるお客さんのうち来店済みの人が順に、席(テーブルの人数 x TABLE_TURN)、
+		* ﾎｰﾙが運べる皿(carryNum_ x CARRY_GUEST、ﾎｰﾙの速度の%増し、ｷｯﾁﾝに誰もいなければ0)、来店済みの人(x GUEST_VISIT)の一番少ない数だけ来る。
 		* それぞれその日の店のマップのお客さんになり、メニューから好みに一番合う料理を注文して、出された料理の代金を
-		* 払い(資金とmonth月の売上、来客数)、店を評価する。店に置いた店員は、もてなしたお客さんGUEST_EXP人ごとに職業の経験値1を得る
+		* 払い(資金とmonth月の売上、来客数、ゲーム全体の売上)、店を評価する。店に置いた店員は、もてなしたお客さんGUEST_EXP人ごとに職業の経験値1を得る
 		*/
 		public void OpenStores( int month )
 		{
@@ -337,12 +337,21 @@ namespace data
 					if( spots[loop2].furniture_set == null )continue;
 					for( int loop3 = 0; loop3 < spots[loop2].furniture_set.setSize_; loop3++ ){ seats.AddElement( spots[loop2] ); }
 				}
-				Vector guests = appear_guest[loop1];
+				Vector guests = new Vector();
+				for( int loop2 = 0; loop2 < appear_guest[loop1].Size(); loop2++ )
+				{
+					JInteger id = (JInteger)appear_guest[loop1].ElementAt( loop2 );
+					if( apdat.guest_[id.IntValue()].state_ != 0 )guests.AddElement( id );
+				}
 				int carry = store.carryNum_ * CARRY_GUEST * (100 + store.clerkParam_[ClerkData.PARAM_SPEED]) / 100;
+				if( !System.Array.Exists( store.clerk_kitchen, clerkId => clerkId != Store.SLOT_NONE ) )carry = 0;
 				int num = System.Math.Min( seats.Size() * TABLE_TURN, System.Math.Min( carry, guests.Size() * GUEST_VISIT ) );
+				//	来店済みのお客さんが順に: 今年の来客数の続きから
+				int turn = 0;
+				for( int loop2 = 0; loop2 < 12; loop2++ ){ turn += player_restComeNum[loop1][loop2]; }
 				for( int loop2 = 0; loop2 < num; loop2++ )
 				{
-					Guest guest = apdat.guest_[((JInteger)guests.ElementAt( loop2 % guests.Size() )).IntValue()];
+					Guest guest = apdat.guest_[((JInteger)guests.ElementAt( (turn + loop2) % guests.Size() )).IntValue()];
 					Menu menu = GetLikeMenu( store, guest );
 					if( menu == null )break;
 					Human h = apdat.hm.GetHumanFromId( loop1, apdat.hm.AddCustomer( loop1, guest.id_, (SetMath)seats.ElementAt( loop2 % seats.Size() ) ) );
@@ -351,6 +360,7 @@ namespace data
 					int price = menu.GetMenuPrice();
 					apdat.save_.lngs[0] += price;
 					player_income[loop1][0][month][0] += price;
+					player_totalIncome += price;
 					player_restComeNum[loop1][month]++;
 					CustomerGetStoreEva( 1, h );
 				}
@@ -417,7 +427,7 @@ namespace data
 		}
 
 		/**
-		* 計画で招いたお客さん(taskOpt_obj_)が計画の店に来て、テーブルのある一番前の場所に座る。guest_taskはその計画。
+		* 計画で招いたお客さん(taskOpt_obj_)が計画の店に来て、テーブルのある一番前の場所に座り、来店済みになる。guest_taskはその計画。
 		* 店のマップのお客さんの番号、テーブルがなければ-1
 		*/
 		public int ComeGuestTask( int planId )
@@ -425,10 +435,12 @@ namespace data
 			AppData apdat = AppData.GetInstance();
 			ManagePlan plan = apdat.mplan_[planId];
 			SetMath[] spots = apdat.GetMaps()[plan.taskOpt_storeNumber_].setmath_node;
-			guest_task = planId;
 			for( int loop1 = 0; loop1 < spots.Length; loop1++ )
 			{
-				if( spots[loop1].furniture_set != null )return apdat.hm.AddCustomer( plan.taskOpt_storeNumber_, plan.taskOpt_obj_, spots[loop1] );
+				if( spots[loop1].furniture_set == null )continue;
+				guest_task = planId;
+				apdat.guest_[plan.taskOpt_obj_].state_ = 1;
+				return apdat.hm.AddCustomer( plan.taskOpt_storeNumber_, plan.taskOpt_obj_, spots[loop1] );
 			}
 			return -1;
 		}

@@ -71,6 +71,7 @@ namespace data
 		public int[][][][] player_report;			//	[項目][0 今年 1 去年][月][0 収入 1 支出]
 		public int[][] player_restComeNum;			//	[店][月] 来店数
 		public long player_yearhighIncome;			//	年間売上の最高
+		public long player_totalIncome;				//	ゲーム全体の売上
 		public int[][] storeIncome;					//	グラフ用 [店][月]
 		public int storeIncome_min;
 		public int storeIncome_max;
@@ -130,6 +131,7 @@ namespace data
 			player_report = JTool.MakeArray<int[][][][]>(new int[]{5, 2, 12, 2});
 			player_restComeNum = JTool.MakeArray<int[][]>(new int[]{STORE_MAX, 12});
 			player_yearhighIncome = 0;
+			player_totalIncome = 0;
 			storeIncome = JTool.MakeArray<int[][]>(new int[]{STORE_MAX, 12});
 			clear_point = JTool.MakeArray<long[][]>(new int[]{6, 2});
 			study_pt = 0;
@@ -225,6 +227,7 @@ namespace data
 				}
 			}
 			StreamUtil.WriteLong( os, player_yearhighIncome );
+			StreamUtil.WriteLong( os, player_totalIncome );
 			StreamUtil.WriteShort( os, (short)pumpkin_sellItem.Size() );
 			for( int loop1 = 0; loop1 < pumpkin_sellItem.Size(); loop1++ )
 			{
@@ -281,6 +284,7 @@ namespace data
 				}
 			}
 			player_yearhighIncome = StreamUtil.ReadLong( stream );
+			player_totalIncome = StreamUtil.ReadLong( stream );
 			int num = StreamUtil.ReadShort( stream );
 			for( int loop1 = 0; loop1 < num; loop1++ )
 			{

@@ -901,7 +901,7 @@ namespace form {
 					break;
 				//店長の指示 引数: nowStore_index
 				case TYPE_LEADER_STUDY2:
-					//選べる指示 (指名の求人は雇っていない店員だけ、出店は店の空きがある時、増築は増築できる回数がある時)
+					//選べる指示 (指名の求人は雇っていない店員だけ、出店は店の空きがある時、増築は増築できる回数がある時、お客さんを招くのはテーブルのある時)
 					ary1 = new java.util.Vector();
 					for (int i=0; i<apdat_.mplan_.Length; i++) {
 						ManagePlan mplan = apdat_.mplan_[i];
@@ -909,6 +909,7 @@ namespace form {
 						if (mplan.task_ == 8 && apdat_.clerkData_[mplan.taskOpt_obj_].state_ == ClerkData.STATE_FINDED) continue;
 						if (mplan.task_ == 2 && System.Array.IndexOf(p_data.now_store, null) == -1) continue;
 						if (mplan.task_ == 12 && p_data.extendable_num_ <= 0) continue;
+						if (mplan.task_ == 10 && !System.Array.Exists(apdat_.GetMaps()[nowStore_index].setmath_node, s => s.furniture_set != null)) continue;
 						mplan.SetMinCost(nowStore_index);
 						ary1.AddElement(mplan);
 					}
