@@ -422,11 +422,7 @@ public class DishTests : System.IDisposable
 		Assert.True(elder.storeEva_highScore > 0);
 		Assert.Null(Top());
 		// 客層一覧 lists him as come
-		Play.Do("key SOFT1;frames 3");
-		Play.Touch(0x20004);			// 情報を見る
-		Play.Touch(0x20003);			// 客層一覧
-		Play.Touch(0xD0000 | elder.generation_);
-		Play.Touch(0x20000 | elder.id_ % 8);
+		Play.GuestInfo(elder);
 		Assert.Contains("お客さん情報", Play.Screen());
 		Assert.Contains(elder.name_, Play.Screen());
 	}

@@ -104,6 +104,16 @@ public static class Play
 		return false;
 	}
 
+	/// <summary>From the game screen: 情報を見る, 客層一覧, the guest's generation's page and the guest (its information when come).</summary>
+	public static void GuestInfo(data.Guest guest)
+	{
+		Do("key SOFT1;frames 3");
+		Touch(0x20004);
+		Touch(0x20003);
+		for (int page = 1; page <= guest.generation_; page++) Touch(0xD0000 | page);
+		Touch(0x20000 | guest.id_ % 8);
+	}
+
 	/// <summary>Each table spot of the store gets the first table offered there, bought and placed.</summary>
 	public static void PlaceTables()
 	{

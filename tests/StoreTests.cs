@@ -169,16 +169,13 @@ public class StoreTests
 		Play.Touch(0x20000);		// 店舗情報
 		Play.Do("key SELECT;frames 3");
 		Assert.Contains(AppData.CommaSeparate(sales) + "円", Play.Screen());
-		Play.Do("key SOFT2;frames 3;key SOFT1;frames 3");
-		Play.Touch(0x20004);
+		Play.Do("key SOFT2;frames 3");
 		// 客層一覧: the day's customers are guests already received (64); the one seen is listed as come
 		for (int i = 0; i < apdat.hm.GetHumans_s(0).Size(); i++)
 		{
 			Assert.NotEqual(0, apdat.guest_[((Human)apdat.hm.GetHumans_s(0).ElementAt(i)).data_index].state_);
 		}
-		Play.Touch(0x20003);
-		for (int page = 1; page <= guest.generation_; page++) Play.Touch(0xD0000 | page);		// its generation's page
-		Play.Touch(0x20000 | guest.id_ % 8);
+		Play.GuestInfo(guest);
 		Assert.Contains("お客さん情報", Play.Screen());
 		Assert.Contains(guest.name_, Play.Screen());
 		Play.Do("key SOFT2;frames 3");
@@ -300,10 +297,7 @@ public class StoreTests
 		Assert.Contains("元気な子供さんが", Play.Screen());
 		Assert.Equal(1, apdat.guest_[0].state_);
 		CloseWindows();
-		Play.Do("key SOFT1;frames 3");
-		Play.Touch(0x20004);		// 情報を見る
-		Play.Touch(0x20003);		// 客層一覧
-		Play.Touch(0x20000);
+		Play.GuestInfo(apdat.guest_[0]);
 		Assert.Contains("お客さん情報", Play.Screen());
 		Assert.Contains("元気な子供", Play.Screen());
 		Play.Do("key SOFT2;frames 3");
