@@ -1,4 +1,5 @@
 using bririlin.unity.ui;
+using bririlin.unity.util;
 using data;
 using form;
 using game;
@@ -204,6 +205,14 @@ public class ClerkTests
 		Assert.DoesNotContain("入れ替え", Play.Screen());
 		Play.Do("key DOWN;frames 3;key SELECT;frames 3");
 		Assert.Contains("控室へ", Play.Screen());
+		// and in English (mended: its last row took back a font size never pushed)
+		try
+		{
+			Language.SetLanguageCode("en-US");
+			Play.Do("frames 2");
+			Assert.Contains("控室へ", Play.Screen());
+		}
+		finally { Language.SetLanguageCode("ja-JP"); }
 		Play.Do("key DOWN;frames 2;key DOWN;frames 2;key SELECT;frames 30");
 		Assert.Contains("店員を控室に移しました。", Play.Screen());
 		Assert.Equal(new int[] { -1, -1 }, store.clerk_hall);

@@ -167,6 +167,15 @@ public class StoreTests
 		Play.Do("key SOFT1;frames 3");
 		Play.Touch(0x20004);		// 情報を見る
 		Play.Touch(0x20000);		// 店舗情報
+		// in Chinese its first page gives back the font sizes it takes (mended: it kept one each frame)
+		int size = FormManager.GetInstance().GetGraphics().GetFont().GetSize();
+		try
+		{
+			bririlin.unity.util.Language.SetLanguageCode("zh-CN");
+			Play.Do("frames 2");
+			Assert.Equal(size, FormManager.GetInstance().GetGraphics().GetFont().GetSize());
+		}
+		finally { bririlin.unity.util.Language.SetLanguageCode("ja-JP"); }
 		Play.Do("key SELECT;frames 3");
 		Assert.Contains(AppData.CommaSeparate(sales) + "円", Play.Screen());
 		Play.Do("key SOFT2;frames 3");

@@ -555,7 +555,7 @@ namespace form
 				if(this.ary1.Size() == 0)
 				{
 					// 指定したフォーム（ｻﾌﾞﾌｫｰﾑ：店長修行2）を閉じる
-					formMan_.Pop();
+					return formMan_.Pop();
 				}
 
 				//サブフォームが存在するとき

@@ -174,10 +174,10 @@ namespace form
 									chonsa.job_
 									);
 							} else {
+								g.ClipRect(cellX, nowy + 1, 20, 16, true);
 								if((page2_ == 1 && i == select_)) {
 								} else if(chonsaId == p_data.s1_clerkId) {
 									if(frame_ % 20 < 10) {
-										g.ClipRect(cellX, nowy + 1, 20, 16, true);
 										HumanManager.Draw_clerk(
 											g,
 											tempDisp_human,
@@ -192,7 +192,6 @@ namespace form
 											);
 									}
 								} else {
-									g.ClipRect(cellX, nowy + 1, 20, 16, true);
 									HumanManager.Draw_clerk(
 										g,
 										tempDisp_human,
@@ -851,7 +850,7 @@ namespace form
 									int msftYadj = 0;
 									SetFontSize(g, 11);
 									g.DrawString(menuItem[i], x + (innerw / 2 - 1), nowy + ((innerh - 12) / 2) + 1 + msftYadj, 2);
-									BackFontSize(g);
+									ResetFontSize(g);
 								}
 							}
 						}

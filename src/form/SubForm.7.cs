@@ -832,7 +832,7 @@ namespace form
 							//Other
 							PushFontSize(g, 10);
 							g.DrawString(Generation.NAME[generations[i3]], (c + 18), (d + 3 + 1));
-							ResetFontSize(g);
+							BackFontSize(g);
 						}
 
 						Draw_heart(g, c + TYPE_MASKCLERK, d + 5, lay.popular_[generations[i3]]);

@@ -305,9 +305,7 @@ namespace form
 							PushFontSize( g , 10 );
 						}
 						g.DrawString( "食材発見" , 24 , y+1, 1 );
-						if( bririlin.unity.util.Language.GetLanguageCode() == "en-US" ){
-							BackFontSize( g );
-						}
+						BackFontSize( g );
 						PushFontSize( g , 10 );
 						g.DrawString( "計画実行" , 156+bias2 , y , 1 );
 						g.SetColor( SC_WINDOW_BLACK );
