@@ -7,7 +7,7 @@ public class FPSCounter
 	private float timeleft;
 	private float delta;
 	public float updateInterval = .5F;
-	private int frames = 100;
+	private int frames = 0;
 	
 	public FPSCounter()
 	{

@@ -15,9 +15,9 @@ public class MemoryCounter{
 
 	public bool Update(int updateInterval)
 	{
-		// Samples at most once per interval seconds of real time; preTime starts at -10 so the
-		// first call always samples.
-		if(Time.realtimeSinceStartup - preTime < interval)
+		// Samples at most once per updateInterval seconds of real time; preTime starts at -10 so
+		// the first call samples for an interval of up to 10 seconds.
+		if(Time.realtimeSinceStartup - preTime < updateInterval)
 		{
 			return false;
 		}

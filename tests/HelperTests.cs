@@ -30,7 +30,7 @@ public class HelperTests
 		float saved = Time.deltaTime;
 		try
 		{
-			// the first interval starts with 100 counted frames; run it out first
+			// a first interval of one frame
 			Time.deltaTime = 0.5f;
 			Assert.True(fps.Update());
 			Time.deltaTime = 0.125f;

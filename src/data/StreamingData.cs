@@ -49,13 +49,18 @@ namespace data
             }
             yield return www;
 
-            if (!www.Equals(string.Empty) && !www.Equals(null))
+            if (string.IsNullOrEmpty(www.error))
             {
                 Debug.Log(www.text);
-                // Entries are separated by the ideographic comma; blank or whitespace-only entries
-                // this leaves behind are skipped later.
-                banWords = www.text.Split('、');
+                // Entries are separated by the ideographic comma and trimmed; blank entries this
+                // leaves behind are skipped later.
+                banWords = System.Array.ConvertAll(www.text.Split('、'), w => w.Trim());
             }
+            else
+            {
+                Debug.LogError(www.error);
+            }
+            www.Dispose();
         }
         /// <summary>
         /// 将oldWord中的banword替换成*,并返回
@@ -73,7 +78,7 @@ namespace data
 
             foreach (string banWord in banWords)
             {
-                // Trim is only used to skip blank entries; matching still uses the untrimmed word.
+                // Blank entries are skipped.
                 if (string.IsNullOrEmpty(banWord.Trim()))
                 {
                     continue;

@@ -80,8 +80,8 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Reads a local file (a path or a file:// address) at once; error holds what failed.</summary>
-	public class WWW
+	/// <summary>Reads a local file (a path or a file:// address) at once; error holds what failed. It holds nothing to free.</summary>
+	public class WWW : System.IDisposable
 	{
 		public string text = string.Empty;
 		public string error;
@@ -93,6 +93,8 @@ namespace UnityEngine
 			try { text = File.ReadAllText(path); }
 			catch (System.Exception e) { error = e.Message; }
 		}
+
+		public void Dispose() { }
 	}
 
 	public class MonoBehaviour
