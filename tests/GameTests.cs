@@ -161,6 +161,15 @@ public class GameTests
 			Play.Do("key RIGHT;frames 2");			// 収支報告 OFF
 			Play.Do("key DOWN;frames 1;key DOWN;frames 1;key DOWN;frames 1;key RIGHT;frames 2");	// BGM 3 -> 4
 			Assert.Contains("sound: bgm1 now at volume 0.8", log.ToString());
+			// a save that fails says so (mended: the window closed as if saved), then one that works
+			string sys = Path.Combine(UnityEngine.Application.persistentDataPath, "system.dat");
+			Directory.CreateDirectory(sys);
+			Play.Do("key SOFT2;frames 3");
+			Assert.Contains("セーブに失敗しました", Play.Screen());
+			Play.Do("key SELECT;frames 3");
+			Directory.Delete(sys);
+			OpenSystemMenu();
+			Play.Touch(0x20001);
 			Play.Do("key SOFT2;frames 3");
 			Assert.IsType<GameForm>(Top());
 

@@ -580,6 +580,7 @@ namespace form {
                             {
                                 Log.Info(e);
                             }
+                            Push(MakeDialog(LT("セーブに失敗しました")));
                         }
                         formMan_.DrawAllForms();
                         apdat_.frmGame_.SetAllDraw();
@@ -675,6 +676,7 @@ namespace form {
                             {
                                 Log.Info(e);
                             }
+                            Push(MakeDialog(LT("セーブに失敗しました")));
                         }
                         formMan_.DrawAllForms();
                         apdat_.frmGame_.SetAllDraw();

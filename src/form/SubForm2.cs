@@ -192,8 +192,8 @@ namespace form
 					// Mode 7 has no handler. If Update runs again, CLEARPOINT_ANIMETIME is still
 					// indexed with 7, so that table needs an eighth entry.
 					this.clearPoint_mode = 7;
-					// A failed system save is only logged. The form has already been popped and
-					// the events are already queued.
+					// A failed system save is logged and told in a dialog above the events. The
+					// form has already been popped and the events are already queued.
 					try
 					{
 						this.apdat_.SaveSystem();
@@ -201,6 +201,7 @@ namespace form
 					catch (Exception ex)
 					{
 						Log.Info(ex);
+						this.Push(MakeDialog(MyFormBase.LT("セーブに失敗しました")));
 					}
 				}
 			}
