@@ -52,8 +52,8 @@ namespace form {
             jingle_ = -1;
 
             apdat_.resCom_.seb[30].Frame();
-            apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Frame();
-            apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Frame();
+            apdat_.resCom_.seb[31].Frame();
+            apdat_.resCom_.seb[32].Frame();
             tempDisp_human.frame = (tempDisp_human.frame + 1) % JInteger.MAX_VALUE;
 
             apdat_.UpdateEffectSubWin();
@@ -111,7 +111,7 @@ namespace form {
                     int resltr = reslt[0];
                     int resltf = reslt[1];
 
-                    int h = TYPE_CLERK_INFO_FROM_MAIN;
+                    int h = 27;
                     if (resltr == 0)
                     {
                         //採用ゲスト
@@ -930,7 +930,7 @@ namespace form {
                                     apdat_.ExecEvent(185, null, null);
                                 }
 
-                                SubForm sf = apdat_.ExecEvent(TYPE_CLERK_ALL, clerk.name_, null);
+                                SubForm sf = apdat_.ExecEvent(33, clerk.name_, null);
                                 sf.humanCharaIndex_ = clerk.id_ + 1000;
 
                                 p_data.AddNewClerk(clerk.id_);
@@ -1108,7 +1108,7 @@ namespace form {
                             if (select_ == 0 && clerk.job_.learn_skillId[0] != -1)
                             {
                                 //チュートリアル特異　スキル入れ替え
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                             }
                             else
                             {
@@ -1200,7 +1200,7 @@ namespace form {
                             apdat_.frmMiniGame_.mplan_index = plan.id_;
                             Push(apdat_.frmMiniGame_);
                             // mended: the talk that explains the match goes above it, to be read first
-                            apdat_.ExecEvent(TYPE_CLERK_SKILL_SELECT, clerk.name_, null);
+                            apdat_.ExecEvent(32, clerk.name_, null);
                             return Pop();
                         }
                         string str = LT("<0>さんを<br>採用しますか", clerk.name_);
@@ -1248,7 +1248,7 @@ namespace form {
                             if (select_ == 0 && clerk.job_.learn_skillId[0] != -1)
                             {
                                 //チュートリアル特異　スキル入れ替え
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                                 return true;
                             }
 
@@ -1366,7 +1366,7 @@ namespace form {
                             if (select_ == 0 && clerk.job_.learn_skillId[0] != -1)
                             {
                                 //チュートリアル特異　スキル入れ替え
-                                apdat_.ExecEvent(TYPE_TVNEWS, null, null);
+                                apdat_.ExecEvent(51, null, null);
                                 return true;
                             }
 
@@ -1951,7 +1951,7 @@ namespace form {
                             SubForm setSkillForm = new SubForm(TYPE_JOB_CHANGE_SETSKILL);
                             setSkillForm.clerkData_index = clerkData_index;
                             apdat_.Push(setSkillForm);
-                            apdat_.ExecEvent(TYPE_MENU_SET, null, null);
+                            apdat_.ExecEvent(41, null, null);
 
                             SubForm changeForm = new SubForm(TYPE_JOB_CHANGE);
                             changeForm.clerkData_index = clerkData_index;
@@ -1961,7 +1961,7 @@ namespace form {
                     }
                     else
                     {
-                        apdat_.ExecEvent(TYPE_PAYSALARY, null, null);
+                        apdat_.ExecEvent(54, null, null);
                     }
                 }
                 else if (apdat_.IsPushSoftLabel(2))
@@ -1987,11 +1987,11 @@ namespace form {
                                 terms += LT("<0> Lv<1><br>", termJob.name_ + "\t" + job.termJobChange_[i][1]);
                             }
                         }
-                        apdat_.ExecEvent(TYPE_CLERK_INFO_FROM_ALL, terms, null);
+                        apdat_.ExecEvent(28, terms, null);
                     }
                     else
                     {
-                        apdat_.ExecEvent(TYPE_CLERK_MANAGER, null, null);
+                        apdat_.ExecEvent(29, null, null);
                     }
                 }
             }
@@ -2299,7 +2299,7 @@ namespace form {
                                 {
                                     apdat_.ExecEvent(171, null, null);
                                 }else{
-                                    apdat_.ExecEvent(TYPE_PAYSALARY_LIST, null, null);
+                                    apdat_.ExecEvent(55, null, null);
                                 }
                             }
                         }
@@ -2646,7 +2646,7 @@ namespace form {
                 {
                     if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_S)))
                     {
-                        if (frame_ <= TYPE_GUEST_INFO_FROM_G)
+                        if (frame_ <= 25)
                         {
                             apdat_.PlaySe(13);
                         }
@@ -2657,7 +2657,7 @@ namespace form {
 
                 if (frame_ < anime_strenFinish[0])
                 {
-                    if (frame_ == TYPE_GUEST_INFO_FROM_G)
+                    if (frame_ == 25)
                     {
                         apdat_.PlaySe(13);
                     }

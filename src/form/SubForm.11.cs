@@ -144,7 +144,7 @@ namespace form
 				}
 				
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
-				if(canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if(canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//メニュー設定インデックスが先頭位置のとき
 					if(data.Menu.menuSet_index == MENUSET_TOPINDEX)
@@ -183,7 +183,7 @@ namespace form
 							if(select_ == 0)
 							{
 								// イベントを実行する
-								apdat_.ExecEvent(TYPE_GET_NEWMENU,null,null);
+								apdat_.ExecEvent(65,null,null);
 
 								// 指定したフォーム（ｻﾌﾞﾌｫｰﾑ：新ﾒﾆｭｰ食材選択（ﾒﾆｭｰの売り食材）をプッシュする
 								return Push(new form.SubForm(TYPE_MENUSTREN_FOODSELECT));
@@ -283,7 +283,7 @@ namespace form
 							// スクリプトをクリアする
 							custom_human.ClearScript();
 							// 指定されたフラグをＯＦＦにする
-							custom_human.AddCommandFlagOff(TYPE_CLERK_INFO_FROM_ALL);
+							custom_human.AddCommandFlagOff(28);
 							//椅子を確保するコマンドを追加する
 							custom_human.Proc_registPartChair(custom_human);
 							// These commands are queued in this order after the customer's script
@@ -386,7 +386,7 @@ namespace form
 				}
 				
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
-				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) || (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//メニュー設定インデックスが先頭位置のとき
 					if (data.Menu.menuSet_index == MENUSET_TOPINDEX)
@@ -443,7 +443,7 @@ namespace form
 
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 選択されている店の情報を取得する
 					data.Store nowStore = data.PlayerData.GetInstance().now_store[select_];
@@ -472,7 +472,7 @@ namespace form
 						data.ManagePlan manageplan = apdat_.mplan_[nowStore.acting_leaderInstructId_];
 
 						// イベントを実行する 引数:店番号と指示名
-						apdat_.ExecEvent(TYPE_TABLE_CHANGE ,(select_ + 1) + "\t" + manageplan.name_,null);
+						apdat_.ExecEvent(48 ,(select_ + 1) + "\t" + manageplan.name_,null);
 
 						// A store that already has an active instruction only gets the event,
 						// which is passed its 1-based store number and the instruction name. No
@@ -692,7 +692,7 @@ namespace form
 
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 指示情報を取得する
 					data.ManagePlan manageplan = (data.ManagePlan) this.ary1.ElementAt(select_);
@@ -798,7 +798,7 @@ namespace form
 				frame_++;
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//サブフォーム：テーブル入れ替えをプッシュする 引数: テーブルの位置
 					SubForm subForm = new SubForm(TYPE_TABLE_CHANGE);
@@ -961,7 +961,7 @@ namespace form
 				
 				//[Z]キーを押したとき 、[デバッグCMD][D押下]のとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//指定したマップの指定した位置にある家具セットを取得する
 					game.SetMath smath = apdat_.GetMaps()[apdat_.GetNowStoreIndex()].setmath_node[setMath_index];
@@ -1129,7 +1129,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑ：店舗開始を閉じる
 					formMan_.Pop();
@@ -1148,7 +1148,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑ：エリア開始を閉じる
 					formMan_.Pop();
@@ -1167,7 +1167,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//指定したフォーム（ｻﾌﾞﾌｫｰﾑ：TVﾆｭｰｽ）を閉じる
 					formMan_.Pop();
@@ -1197,7 +1197,7 @@ namespace form
 				
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//サブフォーム：エリア情報からの場合のとき
 					if (type_ == TYPE_AREA_INFO)
@@ -1244,7 +1244,7 @@ namespace form
 								if (address.extend_num >= 2)
 								{
 									//イベントを実行する
-									apdat_.ExecEvent(TYPE_STORE_INFO_TOP, null, null);
+									apdat_.ExecEvent(84, null, null);
 									// A store with two or more extensions is blocked by an event,
 									// with no charge.
 									return true;
@@ -1258,7 +1258,7 @@ namespace form
 									if (ap_m_plan.task_ == 4)
 									{
 										//イベントを実行する
-										apdat_.ExecEvent(TYPE_GUEST_STOREEVA, null, null);
+										apdat_.ExecEvent(85, null, null);
 										// A store whose active instruction is task 4 is also
 										// blocked, with no charge.
 										return true;
@@ -1302,7 +1302,7 @@ namespace form
 							else
 							{
 								// Task 12 on a store the player does not own only runs the event.
-								apdat_.ExecEvent(TYPE_RECIPE_GET, null, null);
+								apdat_.ExecEvent(81, null, null);
 								// Handling stops here, so nothing is charged on this path.
 								return true;
 							}
@@ -1313,7 +1313,7 @@ namespace form
 							if (area_index != -1)
 							{
 								//イベントを実行する 引数:店番号
-								apdat_.ExecEvent(TYPE_AREA_INFO,
+								apdat_.ExecEvent(52,
 										(area_index + 1) + "",
 										null);
 								// A store that is already owned is reported by an event, which is
@@ -1384,7 +1384,7 @@ namespace form
 				}
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//選択位置が0のとき
 					if(select_ == 0)
@@ -1431,7 +1431,7 @@ namespace form
 				}
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑ：給料リストを見るを閉じる
 					formMan_.Pop();
@@ -1511,7 +1511,7 @@ namespace form
 				
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//食材探索場所情報を取得する
 					data.FoodSeach foodSeach = (data.FoodSeach) ary1.ElementAt(select_);
@@ -1577,13 +1577,13 @@ namespace form
 					count = 2 ;
 				}
 				//デバッグオンのときにSが押されたとき
-				else if((Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_CLERK_SKILL_SELECT)))
+				else if((Config.DEBUG_CMD && canvas_.CheckKeyState(32)))
 				{
 					//変数を20にする
 					count = 20 ;
 				}
 				//デバッグオンのときにDが押されたとき
-				else if((Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+				else if((Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//変数を10にする
 					count = 10 ;
@@ -1597,7 +1597,7 @@ namespace form
 
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//食材探索が終了しているとき
 					if(PlayerData.GetInstance().fs_end == 2)
@@ -1660,7 +1660,7 @@ namespace form
 				
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑを閉じる
 					formMan_.Pop();
@@ -1679,7 +1679,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑを閉じる
 					formMan_.Pop();
@@ -1712,7 +1712,7 @@ namespace form
 
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑを閉じる
 					formMan_.Pop();
@@ -1826,7 +1826,7 @@ namespace form
 				
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					// 選択位置が先頭ではないとき
 					if (select_ != MENUSET_TOPINDEX)
@@ -1839,7 +1839,7 @@ namespace form
 						if (guest.state_ == 0)
 						{
 							//イベントを実行する
-							apdat_.ExecEvent(TYPE_NEW_DISH,null,null);
+							apdat_.ExecEvent(69,null,null);
 						}
 						//それ以外のとき
 						else
@@ -1910,7 +1910,7 @@ namespace form
 				}
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ページが3未満のとき
 					if(page_ < 3)
@@ -2016,7 +2016,7 @@ namespace form
 							else
 							{
 								//変更がないときのイベント
-								apdat_.ExecEvent(TYPE_SETLAYOUT,null,null);
+								apdat_.ExecEvent(62,null,null);
 							}
 						}
 					}
@@ -2042,7 +2042,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//フレームが合計した時間を超えているとき
 					if(frame_ >= anime_getTable[anime_getTable.Length - 1])
@@ -2071,7 +2071,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//フレームが合計した時間を超えているとき
 					if(frame_ >= anime_getTable[anime_getTable.Length - 1])
@@ -2100,7 +2100,7 @@ namespace form
 				frame_++;
 				 //ボタンが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//フレームが合計した時間を越えているとき
 					if(frame_ >= anime_getTable[anime_getTable.Length - 1])
@@ -2161,7 +2161,7 @@ namespace form
 					for(int i = 0 ; i < nowAbilities.Length ; i++)
 					{
 						//ラベルのID
-						label_id = MENUSET_TOPINDEX + (i%2) * TYPE_CHANGANXING_INFO;
+						label_id = 99 + (i%2) * 98;
 						//表示位置y
 						dest_y = 161 + (i/2) * 20;
 						//上昇エフェクトを追加する
@@ -2184,7 +2184,7 @@ namespace form
 				if(frame_ < anime_jobChange[4]) {return true;}
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//サブフォーム：転職を閉じる
 					formMan_.Pop();
@@ -2200,7 +2200,7 @@ namespace form
 					if(!skill_select)
 					{
 						//イベントを実行する
-						apdat_.ExecEvent(TYPE_AREA_INFO_FROM_M ,null,null);
+						apdat_.ExecEvent(53 ,null,null);
 					}
 				}
 			}
@@ -2250,13 +2250,13 @@ namespace form
 				
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//選択位置が0で、習得スキルがあるとき
 					if(select_ == 0 && clerk_data.job_.learn_skillId[0] != -1)
 					{
 						//イベントを実行する
-						apdat_.ExecEvent(TYPE_TVNEWS,null,null);
+						apdat_.ExecEvent(51,null,null);
 					}
 					//それ以外のとき
 					else
@@ -2364,7 +2364,7 @@ namespace form
 					textLay_.Frame();
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//「文字レイアウトが全て表示されたかどうかの判定」
 						if(textLay_.IsEnd())
@@ -2387,7 +2387,7 @@ namespace form
 					textLay_.Frame();
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//「文字レイアウトが全て表示されたかどうかの判定」
 						if(textLay_.IsEnd())
@@ -2420,7 +2420,7 @@ namespace form
 					}
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//選択する位置が0のとき
 						if(select_ == 0)
@@ -2551,7 +2551,7 @@ namespace form
 					textLay_.Frame();
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//「文章レイアウトが全て表示されたかどうかの判定」
 						if(textLay_.IsEnd())
@@ -2592,7 +2592,7 @@ namespace form
 					textLay_.Frame();
 					 //[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//「文章レイアウトが全て表示されたかどうかの判定」
 						if(textLay_.IsEnd())
@@ -2631,7 +2631,7 @@ namespace form
 					textLay_.Frame();
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//「文章レイアウトが全て表示されたかどうかの判定」
 						if(textLay_.IsEnd())
@@ -2682,7 +2682,7 @@ namespace form
 				}
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//開発の状態を変更する
 					data.PlayerData.ChangeStudyState(0);
@@ -2697,7 +2697,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑ：雇われ人リスト情報を閉じる
 					formMan_.Pop();
@@ -2825,15 +2825,15 @@ namespace form
 					//ｻﾌﾞﾌｫｰﾑ：店開店を閉じる
 					formMan_.Pop();
 					//イベントを実行する
-					apdat_.ExecEvent(TYPE_MENU_DEVELOP_FINISH, null, null);
+					apdat_.ExecEvent(37, null, null);
 					// ｻﾌﾞﾌｫｰﾑ：メニュー設定をプッシュする
 					apdat_.Push(new SubForm(TYPE_MENU_SET,1));
 					// イベントを実行する
-					apdat_.ExecEvent(TYPE_MENU_DEVELOP,null,null);
+					apdat_.ExecEvent(36,null,null);
 					// ｻﾌﾞﾌｫｰﾑ：雇われ人管理をプッシュする
 					apdat_.Push(new SubForm(TYPE_CLERK_MANAGER,1));
 					// イベントを実行する
-					apdat_.ExecEvent(TYPE_MENU_GRAPH,null,null);
+					apdat_.ExecEvent(35,null,null);
 				}
 			}
 			// サブフォーム：店移動 引数:nil
@@ -2882,15 +2882,15 @@ namespace form
 					//ｻﾌﾞﾌｫｰﾑ：店移動を閉じる
 					formMan_.Pop();
 					//イベントを実行する
-					apdat_.ExecEvent(TYPE_MENUSTREN_UP, null, null);
+					apdat_.ExecEvent(44, null, null);
 					// ｻﾌﾞﾌｫｰﾑ：メニュー設定をプッシュする
 					apdat_.Push(new SubForm(TYPE_MENU_SET,1));
 					// イベントを実行する
-					apdat_.ExecEvent(TYPE_MENU_DEVELOP,null,null);
+					apdat_.ExecEvent(36,null,null);
 					// ｻﾌﾞﾌｫｰﾑ：雇われ人管理をプッシュする
 					apdat_.Push(new SubForm(TYPE_CLERK_MANAGER,1));
 					// イベントを実行する
-					apdat_.ExecEvent(TYPE_MENUSTREN_FOODSELECT ,null,null);
+					apdat_.ExecEvent(43 ,null,null);
 				}
 			}
 			// サブフォーム：店舗拡張 引数:なし
@@ -2936,7 +2936,7 @@ namespace form
 					//ｻﾌﾞﾌｫｰﾑ：店舗拡張を閉じる
 					formMan_.Pop();
 					//イベントを実行する
-					apdat_.ExecEvent(TYPE_STORE_REPORT, null, null);
+					apdat_.ExecEvent(83, null, null);
 				}
 			}
 			// サブフォーム：メダル紹介 引数:対象のメダル番号
@@ -2946,7 +2946,7 @@ namespace form
 				frame_++;
 				//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 				if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+					|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 				{
 					//ｻﾌﾞﾌｫｰﾑ：メダル紹介を閉じる
 					formMan_.Pop();
@@ -2968,7 +2968,7 @@ namespace form
 				{
 					//[Z]キー、[デバッグCMD][D押下]のいずれかが押されたとき
 					if (canvas_.CheckKeyPulse(TouchManager.KEY_DECIDE) 
-						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(TYPE_GET_GUEST)))
+						|| (Config.DEBUG_CMD && canvas_.CheckKeyState(64)))
 					{
 						//ｻﾌﾞﾌｫｰﾑ：メダルゲット演出を閉じる
 						formMan_.Pop();

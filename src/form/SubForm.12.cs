@@ -23,7 +23,7 @@ namespace form {
 		private void DrawMenu(Graphics g, int type) {
 			int adjust_up = 2;
 
-			int height_space = TYPE_CLERK_INFO_FROM_MAIN * menus_.Length+5;
+			int height_space = 27 * menus_.Length+5;
 
 			for(int i=0; i<WIDTH.Length; i++) {
 				// WIDTH is refilled on every draw from the row for the current language, so a
@@ -76,18 +76,18 @@ namespace form {
 				}
 
 				if(type == 0) {
-					apdat_.DrawSeb(g, offset_x+5, offset_y+6+TYPE_CLERK_INFO_FROM_MAIN*i+up2, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
+					apdat_.DrawSeb(g, offset_x+5, offset_y+6+27*i+up2, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
 				}
 				else if(type == 1) {
-					apdat_.DrawSeb(g, offset_x+5, offset_y+5+TYPE_CLERK_INFO*i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
+					apdat_.DrawSeb(g, offset_x+5, offset_y+5+26*i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
 				}
 				else if(type == 2) {
-					apdat_.DrawSeb(g, offset_x+5, offset_y+5+TYPE_CLERK_INFO*i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
+					apdat_.DrawSeb(g, offset_x+5, offset_y+5+26*i, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
 				}
 
 				if(type == 0) {
 					int k = MENU_ICON[menu[0]];
-					apdat_.DrawSeb(g, offset_x+9, offset_y+9+TYPE_CLERK_INFO*i+adjust_up, apdat_.resCom_.seb[22], apdat_.resCom_.img, k, glow, glow);
+					apdat_.DrawSeb(g, offset_x+9, offset_y+9+26*i+adjust_up, apdat_.resCom_.seb[22], apdat_.resCom_.img, k, glow, glow);
 				}
 
 				// タッチ
@@ -95,10 +95,10 @@ namespace form {
 					// The touch value carries the row index in its low bits, so the handler reads
 					// the row back from it. The index must stay below 131072 or it spills into the
 					// flag bit.
-					GameView.AddTouch(g, 8, offset_x, offset_y+6+TYPE_CLERK_INFO_FROM_MAIN*i , right_width, TYPE_CLERK_INFO_FROM_MAIN, 131072|i);
+					GameView.AddTouch(g, 8, offset_x, offset_y+6+27*i , right_width, 27, 131072|i);
 				}
 				else if(type_ != 3) {
-					GameView.AddTouch(g, 9, offset_x, offset_y+5+TYPE_CLERK_INFO_FROM_MAIN*i , right_width, TYPE_CLERK_INFO_FROM_MAIN, 131072|i);
+					GameView.AddTouch(g, 9, offset_x, offset_y+5+27*i , right_width, 27, 131072|i);
 				}
 
 				int fontSizeAdjust = 0;
@@ -115,10 +115,10 @@ namespace form {
 				int to = 0;
 
 				if(type == 0) {
-					to = offset_y+12+TYPE_CLERK_INFO*i;
+					to = offset_y+12+26*i;
 				}
 				else {
-					to = offset_y+10+TYPE_CLERK_INFO*i;
+					to = offset_y+10+26*i;
 				}
 				int dx2 = dx;
 				int dy = to - from;
@@ -126,10 +126,10 @@ namespace form {
 				// 選択
 				if(i == select_) {
 					// セレクトエリア
-					g.SetColor(Graphics.GetColorOfRGB(253, TYPE_SETLAYOUT, 0));
+					g.SetColor(Graphics.GetColorOfRGB(253, 62, 0));
 					if(MyFormBase.Jp()) {
 						if(type == 0) {
-							g.FillRect(dx2-4, dy-2+adjust_up, TYPE_NEW_DISH_INFO+add_w, 16f);
+							g.FillRect(dx2-4, dy-2+adjust_up, 70+add_w, 16f);
 						}
 						else {
 							g.FillRect(dx2-11, dy-2+adjust_up, right_width-6, 16f);
@@ -137,7 +137,7 @@ namespace form {
 					}
 					else {
 						if(type == 0) {
-							g.FillRect(dx2-4, dy-2+adjust_up, TYPE_NEW_DISH_INFO+add_w+10, 16f);
+							g.FillRect(dx2-4, dy-2+adjust_up, 70+add_w+10, 16f);
 						}
 						else {
 							g.FillRect(dx2-11, dy-2+adjust_up, right_width-6, 16f);
@@ -192,10 +192,10 @@ namespace form {
 							}
 							if(red) {
 								if(MyFormBase.Jp()) {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4, to+4+adjust_up);
 								}
 								else {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4+TYPE_FOODSEARCH_PLACE, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4+56, to+4+adjust_up);
 								}
 							}
 						}
@@ -212,10 +212,10 @@ namespace form {
 							}
 							if(red) {
 								if(MyFormBase.Jp()) {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4, to+4+adjust_up);
 								}
 								else {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4+TYPE_FOODSEARCH_PLACE, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4+56, to+4+adjust_up);
 								}
 							}
 						}
@@ -232,10 +232,10 @@ namespace form {
 							}
 							if(red) {
 								if(MyFormBase.Jp()) {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4, to+4+adjust_up);
 								}
 								else {
-									g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+4+TYPE_FOODSEARCH_PLACE, to+4+adjust_up);
+									g.DrawImage(apdat_.resCom_.img[91], offset_x+4+56, to+4+adjust_up);
 								}
 							}
 						}
@@ -249,10 +249,10 @@ namespace form {
 			if(frame_ >= 3) {
 				if(type == 0) {
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
-					g.DrawRect(offset_x+4, offset_y+5, right_width-2, TYPE_CLERK_INFO_FROM_MAIN*menus_.Length+2);
+					g.DrawRect(offset_x+4, offset_y+5, right_width-2, 27*menus_.Length+2);
 
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
-					g.DrawRect(offset_x+3, offset_y+4, right_width, TYPE_CLERK_INFO_FROM_MAIN*menus_.Length+4);
+					g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
+					g.DrawRect(offset_x+3, offset_y+4, right_width, 27*menus_.Length+4);
 
 
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
@@ -260,10 +260,10 @@ namespace form {
 				}
 				else {
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
-					g.DrawRect(offset_x+4, offset_y+5, right_width-2, TYPE_CLERK_INFO*menus_.Length+1);
+					g.DrawRect(offset_x+4, offset_y+5, right_width-2, 26*menus_.Length+1);
 
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
-					g.DrawRect(offset_x+3, offset_y+4, right_width, TYPE_CLERK_INFO*menus_.Length+3);
+					g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
+					g.DrawRect(offset_x+3, offset_y+4, right_width, 26*menus_.Length+3);
 
 
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
@@ -282,7 +282,7 @@ namespace form {
 					}
 				}
 				if(red) {
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+TYPE_GUEST_INFO_FROM_G-1+adjust_up);
+					g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+25-1+adjust_up);
 				}
 
 				red = false;
@@ -293,7 +293,7 @@ namespace form {
 					}
 				}
 				if(red) {
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+TYPE_GUEST_INFO_FROM_G-1+adjust_up);
+					g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+25-1+adjust_up);
 				}
 
 				red = false;
@@ -304,12 +304,12 @@ namespace form {
 					}
 				}
 				if(red) {
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+TYPE_AREA_START-1+adjust_up);
+					g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+50-1+adjust_up);
 				}
 
 				red = false;
 				// A six-row main menu has one extra row. The later badges move down by
-				// TYPE_GUEST_INFO_FROM_G to stay on their rows.
+				// 25 to stay on their rows.
 				if(menus_.Length == 6) {
 					bool found = false;
 					for(int j=0; j<p_data.pumpkin_sellItem.Size(); j++) {
@@ -323,7 +323,7 @@ namespace form {
 						}
 					}
 					if(found) {
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+TYPE_STORE_EXTEND-1+adjust_up);
+						g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+75-1+adjust_up);
 					}
 				}
 
@@ -339,9 +339,9 @@ namespace form {
 				if(red) {
 					int dyAd = 0;
 					if(menus_.Length == 6) {
-						dyAd = TYPE_GUEST_INFO_FROM_G;
+						dyAd = 25;
 					}
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+TYPE_STORE_EXTEND-1+dyAd+adjust_up);
+					g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+75-1+dyAd+adjust_up);
 				}
 
 				red = false;
@@ -354,9 +354,9 @@ namespace form {
 				if(red) {
 					int dyAd = 0;
 					if(menus_.Length == 6) {
-						dyAd = TYPE_GUEST_INFO_FROM_G;
+						dyAd = 25;
 					}
-					g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], offset_x+7, offset_y+100-1+dyAd+adjust_up);
+					g.DrawImage(apdat_.resCom_.img[91], offset_x+7, offset_y+100-1+dyAd+adjust_up);
 				}
 
 				bool move_infoWindow = false;
@@ -374,29 +374,29 @@ namespace form {
 							int scrollUp = 0;
 
 							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
-							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp+TYPE_CLERK_INFO_FROM_MAIN, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
+							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp+27, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
 
 							if(frame_ >= 3) {
 								g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 								g.DrawRect(preview_blink_x+1, offset_y+5+scrollUp, right_width-2, 28f*2);
 
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
+								g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
 								g.DrawRect(preview_blink_x, offset_y+4+scrollUp, right_width, 28f*2+2);
 
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_CHANGANXING_INFO, TYPE_AREA_INFO_FROM_M, 8));
-								g.DrawString(MyFormBase.LT("<0>を", data.PlayerData.menuDev_selectMenu.name_), preview_blink_x+TYPE_MASKCLERK, offset_y+13+scrollUp, 2);
-								g.DrawString("研究中…", preview_blink_x+TYPE_CLERK_MANAGER, offset_y+TYPE_CLERK_SKILL_SELECT+scrollUp);
+								g.SetColor(Graphics.GetColorOfRGB(98, 53, 8));
+								g.DrawString(MyFormBase.LT("<0>を", data.PlayerData.menuDev_selectMenu.name_), preview_blink_x+59, offset_y+13+scrollUp, 2);
+								g.DrawString("研究中…", preview_blink_x+29, offset_y+32+scrollUp);
 
 								ClerkData cd = data.PlayerData.menuDev_selectClerk;
 
-								g.ClipRect(preview_blink_x, scrollUp+TYPE_CLERK_INFO, 30, 24, true);
-								HumanManager.Draw_clerk(g, tempDisp_human, preview_blink_x+16, offset_y+TYPE_FOODSEARCH_LIST+scrollUp, cd.id_, 0, 1, cd.jobInfo_, false, cd.job_);
+								g.ClipRect(preview_blink_x, scrollUp+26, 30, 24, true);
+								HumanManager.Draw_clerk(g, tempDisp_human, preview_blink_x+16, offset_y+58+scrollUp, cd.id_, 0, 1, cd.jobInfo_, false, cd.job_);
 								g.PopClip();
 								
 								// Maps study_pt from 0..10000 to a percent, e.g. 2500 gives 25.
 								int vv2 = game.GameUtil.RateConvert(p_data.study_pt, 0, 10000, 0, 100, true);
-								apdat_.DrawNumImage(g, 10, vv2, preview_blink_x+101, offset_y+TYPE_CLERK_ALL+scrollUp, 0, 4);
-								apdat_.DrawSeb(g, preview_blink_x+102, offset_y+TYPE_CLERK_ALL+scrollUp, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
+								apdat_.DrawNumImage(g, 10, vv2, preview_blink_x+101, offset_y+33+scrollUp, 0, 4);
+								apdat_.DrawSeb(g, preview_blink_x+102, offset_y+33+scrollUp, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
 							}
 							
 						}
@@ -411,35 +411,35 @@ namespace form {
 							// right edge. The clip keeps the wider background sprites inside it.
 							g.ClipRect(preview_blink_x, offset_y+4+scrollUp, dx_, 28f*2+2, true);
 							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
-							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp+TYPE_CLERK_INFO_FROM_MAIN, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
+							apdat_.DrawSeb(g, preview_blink_x+2, offset_y+6+scrollUp+27, apdat_.resCom_.seb[21], apdat_.resCom_.img, type, glow, glow);
 							g.PopClip();
 
 							if(frame_ >= 3) {
 								g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 								g.DrawRect(preview_blink_x+1, offset_y+5+scrollUp, dx_-2-2, 28f*2);
 
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_UP, TYPE_CLERK_INFO_FROM_MAIN, 20));
+								g.SetColor(Graphics.GetColorOfRGB(44, 27, 20));
 								g.DrawRect(preview_blink_x, offset_y+4+scrollUp, dx_-2, 28f*2+2);
 
-								g.SetColor(Graphics.GetColorOfRGB(TYPE_CHANGANXING_INFO, TYPE_AREA_INFO_FROM_M, 8));
+								g.SetColor(Graphics.GetColorOfRGB(98, 53, 8));
 								
 								MyFormBase.PushFontSize(g, 9);
 								g.DrawString(MyFormBase.LT("<0>を", data.PlayerData.menuDev_selectMenu.name_), preview_blink_x+(dx_>>1)-14-6, offset_y+13+scrollUp+1+1, 1);
 								MyFormBase.BackFontSize(g);
 
 								MyFormBase.PushFontSize(g, 8);
-								g.DrawString("研究中…", preview_blink_x+TYPE_CLERK_MANAGER-20-3, offset_y+TYPE_CLERK_SKILL_SELECT+scrollUp+2+6);
+								g.DrawString("研究中…", preview_blink_x+29-20-3, offset_y+32+scrollUp+2+6);
 								MyFormBase.BackFontSize(g);
 
 								ClerkData cd = data.PlayerData.menuDev_selectClerk;
 
-								g.ClipRect(preview_blink_x, scrollUp+TYPE_CLERK_INFO-20, 30, 24, true);
-								HumanManager.Draw_clerk(g, tempDisp_human, preview_blink_x+16, offset_y+TYPE_FOODSEARCH_LIST+scrollUp-20, cd.id_, 0, 1, cd.jobInfo_, false, cd.job_);
+								g.ClipRect(preview_blink_x, scrollUp+26-20, 30, 24, true);
+								HumanManager.Draw_clerk(g, tempDisp_human, preview_blink_x+16, offset_y+58+scrollUp-20, cd.id_, 0, 1, cd.jobInfo_, false, cd.job_);
 								g.PopClip();
 								
 								int vv2 = game.GameUtil.RateConvert(p_data.study_pt, 0, 10000, 0, 100, true);
-								apdat_.DrawNumImage(g, 10, vv2, preview_blink_x+dx_-14, offset_y+TYPE_CLERK_ALL+scrollUp+6, 0, 4);
-								apdat_.DrawSeb(g, preview_blink_x+dx_-14+1, offset_y+TYPE_CLERK_ALL+scrollUp+6, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
+								apdat_.DrawNumImage(g, 10, vv2, preview_blink_x+dx_-14, offset_y+33+scrollUp+6, 0, 4);
+								apdat_.DrawSeb(g, preview_blink_x+dx_-14+1, offset_y+33+scrollUp+6, apdat_.resCom_.seb[10], apdat_.resCom_.img[17], 10);
 							}
 						}
 					}
@@ -448,9 +448,9 @@ namespace form {
 				// The running-task list sits 114 px from the right edge. Each store takes a 21 px
 				// row (space_y-1), indexed by its slot, so empty slots leave gaps.
 				int move_x = GameForm.VIEW_W-114;
-				int move_y = TYPE_MENU_INFO;
+				int move_y = 34;
 				if(move_infoWindow) {
-					move_y += TYPE_CLERK_JOBSELECT;
+					move_y += 31;
 				}
 				int space_y = 22;
 
@@ -474,14 +474,14 @@ namespace form {
 					// The bar background grows with frame_ to its full 113x18 at frame 3.
 					int dx1 = GameUtil.RateConvert(frame_, 0, 3, 0, 113, true);
 					int dy1 = GameUtil.RateConvert(frame_, 0, 3, 0, 18, true);
-					g.DrawImage(apdat_.resCom_.img[TYPE_PUMPKIN], move_x-3, move_y+2+(space_y-1)*i, 0, 0, dx1, dy1);
+					g.DrawImage(apdat_.resCom_.img[80], move_x-3, move_y+2+(space_y-1)*i, 0, 0, dx1, dy1);
 					g.SetColor(Graphics.GetColorOfRGB(219, 185, 138));
 					g.DrawRect(move_x-4, move_y+1+(space_y-1)*i, dx1+1, dy1+1);
 
 					g.SetColor(Graphics.GetColorOfRGB(231, 231, 199));
 					g.DrawLine(move_x-4, move_y+1+(space_y-1)*i, move_x-4+dx1+1, move_y+1+(space_y-1)*i, 1);
 
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_STORE_START, TYPE_CLERK_INFO_FROM_MAIN, 20));
+					g.SetColor(Graphics.GetColorOfRGB(49, 27, 20));
 					g.DrawRect(move_x-4-1, move_y+1+(space_y-1)*i-1, dx1+3, dy1+3);
 
 					int dx2 = move_x+1;
@@ -535,10 +535,10 @@ namespace form {
 
 				// 上下に動かして強調する
 				if(offset_x < 120) {
-					apdat_.resCom_.seb[30].Draw(g, offset_x+right_width+up3+add_w, offset_y+TYPE_CLERK_INFO*select_+19+up4, apdat_.resCom_.img, -1);
+					apdat_.resCom_.seb[30].Draw(g, offset_x+right_width+up3+add_w, offset_y+26*select_+19+up4, apdat_.resCom_.img, -1);
 				}
 				else {
-					apdat_.resCom_.seb[30].Draw(g, offset_x-2+add_w, offset_y+TYPE_CLERK_INFO*select_+19+up4, apdat_.resCom_.img, -1);
+					apdat_.resCom_.seb[30].Draw(g, offset_x-2+add_w, offset_y+26*select_+19+up4, apdat_.resCom_.img, -1);
 				}
 			}
 		}
@@ -674,11 +674,11 @@ namespace form {
 
 			if(star_num <= 5) {
 				for(int i=star_num-1; i>=0; i--) {
-					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 0);
 				}
 			}
 			else {
-				apdat_.DrawSeb(g, dx, dy, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 0);
+				apdat_.DrawSeb(g, dx, dy, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 0);
 				g.SetColor(SC_WINDOW_BLACK);
 				apdat_.DrawNumImage(g, 9, star_num, dx+12, dy+2, 0, 1);
 			}
@@ -722,12 +722,12 @@ namespace form {
 			// Kind 2 is drawn before kind 1, so kind 1 icons sit on top where they overlap.
 			for(int i=num-1; i>=0; i--) {
 				if(fs.conquest[i][0] == 2) {
-					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[TYPE_MENU_SET], apdat_.resCom_.img[TYPE_TVNEWS], 1);
+					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[41], apdat_.resCom_.img[51], 1);
 				}
 			}
 			for(int i=num-1; i>=0; i--) {
 				if(fs.conquest[i][0] == 1) {
-					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[TYPE_MENU_SET], apdat_.resCom_.img[TYPE_TVNEWS], 0);
+					apdat_.DrawSeb(g, dx+haba*i, dy, apdat_.resCom_.seb[41], apdat_.resCom_.img[51], 0);
 				}
 			}
 		}
@@ -758,12 +758,12 @@ namespace form {
 				// Two units draw a full 9 px heart. A single leftover draws the left 4 px plus a 5
 				// px right piece from x 22, then stops.
 				if(h_num >= 2) {
-					g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x+i*10, y, 0+x0, 0, 9, 8);
+					g.DrawImage(appData.resCom_.img[67], x+i*10, y, 0+x0, 0, 9, 8);
 					h_num -= 2;
 				}
 				else if(h_num == 1) {
-					g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x+i*10, y, 0+x0, 0, 4, 8);
-					g.DrawImage(appData.resCom_.img[TYPE_JOB_CHANGE_SETSKILL], x+i*10+4, y, 22, 0, 5, 8);
+					g.DrawImage(appData.resCom_.img[67], x+i*10, y, 0+x0, 0, 4, 8);
+					g.DrawImage(appData.resCom_.img[67], x+i*10+4, y, 22, 0, 5, 8);
 					break;
 				}
 			}
@@ -844,11 +844,11 @@ namespace form {
 				// set_offSize4_.
 				for(int j=0; j<2; j++) {
 					if(j == 1 && id == 0) {
-						if(!bririlin.unity.util.BitUtil.Check(furniture_set.flag_, TYPE_CLERK_SKILL_SELECT)) {
+						if(!bririlin.unity.util.BitUtil.Check(furniture_set.flag_, 32)) {
 							continue;
 						}
 					}
-					else if(j == 1 && !bririlin.unity.util.BitUtil.Check(furniture_set.flag_, TYPE_GET_GUEST)) {
+					else if(j == 1 && !bririlin.unity.util.BitUtil.Check(furniture_set.flag_, 64)) {
 						continue;
 					}
 
@@ -898,7 +898,7 @@ namespace form {
 		}
 
 		private void DrawMeter(Graphics g, int x, int y, int value, int max) {
-			DrawMeter(g, x, y, value, max, TYPE_MDEV_CLERK_SELECT);
+			DrawMeter(g, x, y, value, max, 40);
 		}
 
 		private void DrawMeter(Graphics g, int x, int y, int value, int max, int scaleNum) {
@@ -916,14 +916,14 @@ namespace form {
 
 			// 外側黒
 				
-			x -= TYPE_CLERK_INFO_FROM_ALL;
+			x -= 28;
 			y -= 2;
 
 			g.SetColor(Graphics.GetColorOfRGB(0, 0, 0));
-			g.FillRect(x+TYPE_CLERK_INFO_FROM_ALL, y+2, scaleNum*2+3, 8);
+			g.FillRect(x+28, y+2, scaleNum*2+3, 8);
 
-			g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_GUEST, TYPE_GET_GUEST, TYPE_GET_GUEST));
-			g.FillRect(x+TYPE_CLERK_MANAGER, y+3, scaleNum*2+1, 6);
+			g.SetColor(Graphics.GetColorOfRGB(64, 64, 64));
+			g.FillRect(x+29, y+3, scaleNum*2+1, 6);
 
 			int result = max/scaleNum;
 			int rest = value;
@@ -932,12 +932,12 @@ namespace form {
 				x_ += (scaleNum-1)*2;
 			}
 			for(int i=0; i<scaleNum; i++) {
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_SKILL_SELECT));
+				g.SetColor(Graphics.GetColorOfRGB(32, 32, 32));
 				g.FillRect(x_, y+4, 1f, 4);
 
 				int n = AppData.ClampMax(rest*4/result, 4);
 				if(n > 0) {
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_GET_GUEST, 255, 128));
+					g.SetColor(Graphics.GetColorOfRGB(64, 255, 128));
 					g.FillRect(x_, y+4+4-n, 1f, n);
 				}
 				

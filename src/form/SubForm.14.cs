@@ -1,18 +1,18 @@
 namespace form {
     public partial class SubForm : MyFormBase {
         private void DrawConfig_en(bririlin.unity.ui.Graphics g) {
-            int[] pos = DrawWindow(g, 210, 220, MyFormBase.LT("設定"), 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, MyFormBase.WNDFLAG_BOX);
+            int[] pos = DrawWindow(g, 210, 220, MyFormBase.LT("設定"), 4, 4, 39, 80, MyFormBase.WNDFLAG_BOX);
             int x = (pos[MyFormBase.WNDRET_BOX_LEFT] + 10);
             int y = pos[MyFormBase.WNDRET_BOX_TOP] + 10 - 1;
-            int x2 = (x + TYPE_GET_NEWMENU);
+            int x2 = (x + 65);
             int x3 = pos[MyFormBase.WNDRET_BOX_RIGHT] - 15;
             for (int i = 0; i < CONFIG_EN_NAMES.Length; i++) {
-                int width2 = TYPE_MENU_DEVELOP;
+                int width2 = 36;
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE) {
-                    width2 = TYPE_PAYSALARY;
+                    width2 = 54;
                 }
                 else if (i == CONFIG_EN_CURRENCY || i == CONFIG_EN_ORIENTATION) {
-                    width2 = TYPE_TABLE_CHANGE;
+                    width2 = 48;
                 }
                 if (select_ == i) {
                     g.SetColor(159, 189, 255);
@@ -42,7 +42,7 @@ namespace form {
                     g.DrawString((long)(value), (float)(x2 - 12), (float)y, 4);
                     surface.GameView.AddTouch(g, 21, x4, y - 6, x2 + 20 - x4, 22, 131072 | i, bririlin.unity.surface.TouchOption.Create().ExtendValues(65536 + 16));
                     surface.GameView.AddTouch(g, 20, x3 - 20, y - 6, 240, 22, 131072 | i, bririlin.unity.surface.TouchOption.Create().ExtendValues(65536 + 18));
-                    surface.GameView.AddTouch(g, 19, x2 + TYPE_GUEST_INFO_FROM_G, y - 6, x3 - x2 - TYPE_AREA_START, 22, CONFIG_VALUES[i], bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + x2 + TYPE_GUEST_INFO_FROM_G, g.GetOriginY(), x3 - x2 - TYPE_AREA_START, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
+                    surface.GameView.AddTouch(g, 19, x2 + 25, y - 6, x3 - x2 - 50, 22, CONFIG_VALUES[i], bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + x2 + 25, g.GetOriginY(), x3 - x2 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
                 }
                 else {
                     for (int j = 0; j < CONFIG_EN_VALUE_NAMES[i].Length; j++) {
@@ -57,7 +57,7 @@ namespace form {
                         else if (value == j) flg = true;
                         if (flg) {
                             g.SetColor(159, 189, 255);
-                            g.FillRect(area5[0] + (area5[1] - area5[0]) / 2 - TYPE_CLERK_INFO - 1, y - 1, 54F, 14F);
+                            g.FillRect(area5[0] + (area5[1] - area5[0]) / 2 - 26 - 1, y - 1, 54F, 14F);
                         }
                         g.SetColor(30, 30, 30);
                         // The first speed choice is greyed and, further down, given no touch area
@@ -118,10 +118,10 @@ namespace form {
             }
         }
         private void DrawConfig_lang(bririlin.unity.ui.Graphics g) {
-            int[] pos = DrawWindow(g, 210, (198), MyFormBase.LT("設定"), 4, 4, TYPE_MDEV_FOOD_SELECT, TYPE_PUMPKIN, MyFormBase.WNDFLAG_BOX);
+            int[] pos = DrawWindow(g, 210, (198), MyFormBase.LT("設定"), 4, 4, 39, 80, MyFormBase.WNDFLAG_BOX);
             int x = (pos[MyFormBase.WNDRET_BOX_LEFT] + 10);
             int y = pos[MyFormBase.WNDRET_BOX_TOP] + 10 - 1;
-            int x2 = (x + TYPE_GET_NEWMENU);
+            int x2 = (x + 65);
             int x3 = pos[MyFormBase.WNDRET_BOX_RIGHT] - 15;
             for (int i = 0; i < CONFIG_EN_NAMES.Length; i++) {
                 // This variant leaves out the currency row, which is why its window is shorter
@@ -130,12 +130,12 @@ namespace form {
                 if (i == CONFIG_EN_CURRENCY) {
                     continue;
                 }
-                int width2 = TYPE_MENU_DEVELOP;
+                int width2 = 36;
                 if (i == CONFIG_EN_BGM || i == CONFIG_EN_SE) {
-                    width2 = TYPE_PAYSALARY;
+                    width2 = 54;
                 }
                 else if (i == CONFIG_EN_ORIENTATION) {
-                    width2 = TYPE_TABLE_CHANGE;
+                    width2 = 48;
                 }
                 if (select_ == i) {
                     g.SetColor(159, 189, 255);
@@ -157,7 +157,7 @@ namespace form {
                     g.DrawString((long)(value), (float)(x2 - 12), (float)y, 4);
                     surface.GameView.AddTouch(g, 21, x4, y - 6, x2 + 20 - x4, 22, 131072 | i, bririlin.unity.surface.TouchOption.Create().ExtendValues(65536 + 16));
                     surface.GameView.AddTouch(g, 20, x3 - 20, y - 6, 240, 22, 131072 | i, bririlin.unity.surface.TouchOption.Create().ExtendValues(65536 + 18));
-                    surface.GameView.AddTouch(g, 19, x2 + TYPE_GUEST_INFO_FROM_G, y - 6, x3 - x2 - TYPE_AREA_START, 22, CONFIG_VALUES[i], bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + x2 + TYPE_GUEST_INFO_FROM_G, g.GetOriginY(), x3 - x2 - TYPE_AREA_START, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
+                    surface.GameView.AddTouch(g, 19, x2 + 25, y - 6, x3 - x2 - 50, 22, CONFIG_VALUES[i], bririlin.unity.surface.TouchOption.Drag(g.GetOriginX() + x2 + 25, g.GetOriginY(), x3 - x2 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
                 }
                 else {
                     for (int j = 0; j < CONFIG_EN_VALUE_NAMES[i].Length; j++) {
@@ -170,7 +170,7 @@ namespace form {
                         else if (value == j) flg = true;
                         if (flg) {
                             g.SetColor(159, 189, 255);
-                            g.FillRect(area5[0] + (area5[1] - area5[0]) / 2 - TYPE_CLERK_INFO - 1, y - 1, 54F, 14F);
+                            g.FillRect(area5[0] + (area5[1] - area5[0]) / 2 - 26 - 1, y - 1, 54F, 14F);
                         }
                         g.SetColor(30, 30, 30);
                         if ((i == CONFIG_EN_SPEED && j == 0) && apdat_.sysSave_.ints[9] == 0) g.SetColor(128, 128, 128);
@@ -257,7 +257,7 @@ namespace form {
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString(str, 120F, dy + 2, 2);
             if (flgCursor) {
-                data1.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, 120 - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
+                data1.resCom_.seb[31].Draw(g, 120 - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
             }
         }
         public static void Draw_btmMsg(bririlin.unity.ui.Graphics g, string str, int dx, int dy) {
@@ -273,7 +273,7 @@ namespace form {
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString(str, (float)dx, dy + 2, 2);
             if (flgCursor) {
-                data1.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, dx - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
+                data1.resCom_.seb[31].Draw(g, dx - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
             }
         }
         public static void Draw_btmMsg_touch(bririlin.unity.ui.Graphics g, string str, int dx, int dy, bool flgSelect, bool flgCursor, int touchSelectIndex) {
@@ -290,7 +290,7 @@ namespace form {
             g.SetColor(SC_WINDOW_BLACK);
             g.DrawString(str, (float)dx, dy + 2, 2);
             if (flgCursor) {
-                data1.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, dx - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
+                data1.resCom_.seb[31].Draw(g, dx - (w + 16) / 2 - 4, dy + 9, data1.resCom_.img, -1);
             }
         }
         public override int GetTouchValue(int type, int index) {
@@ -314,9 +314,9 @@ namespace form {
             // Save the current time.
             UnityEngine.PlayerPrefs.SetString("Video_StartTime", System.DateTime.Now.ToString());//设置-视频观看开始时间
             System.Random ran = new System.Random();
-            // The upper bound is exclusive, so RanKey is always a valid index below TYPE_REFORM
+            // The upper bound is exclusive, so RanKey is always a valid index below 72
             // into food_; food_ must hold at least that many entries.
-            int RanKey = ran.Next(0, TYPE_REFORM);
+            int RanKey = ran.Next(0, 72);
             Debug.LogWarning("Random number：" + RanKey);
             // A food still in state 0 is switched to state 1 before its count is raised, so the
             // granted item shows up as obtained and not just counted.
@@ -498,7 +498,7 @@ namespace form {
             }
             else if (type_ == TYPE_RECIPE_DICTIONARY || type_ == TYPE_PUMPKIN || type_ == TYPE_MENU_SELECT || type_ == TYPE_MDEV_MENU_SELECT || type_ == TYPE_MENUPROVIDE || type_ == TYPE_MDEV_FOOD_SELECT || type_ == TYPE_MENUSTREN_FOODSELECT) {
                 int id = c.id;
-                if (id != TYPE_CLERK_INFO_FROM_MAIN) {
+                if (id != 27) {
                     return true;
                 }
                 if ((int)((int)c.value & 4294901760L) != 1245184) {
@@ -508,7 +508,7 @@ namespace form {
                     // The hint only reacts once its own touch component (1245184 | 1) is
                     // registered on the view, which happens while DrawEnExplainNotes shows it;
                     // returning false stops further handling of this press.
-                    bririlin.unity.surface.TouchComponent w = view_.GetComponent(TYPE_CLERK_INFO_FROM_MAIN, 1245184 | 1);
+                    bririlin.unity.surface.TouchComponent w = view_.GetComponent(27, 1245184 | 1);
                     if (w != null) {
                         canvas_.KeyClick(2);
                         StartEnExplainEf();
@@ -535,13 +535,13 @@ namespace form {
             // Drawn in screen coordinates so the hint keeps its place whatever origin the caller
             // set; the origin is restored afterwards.
             g.SetOrigin(0, 0);
-            int x = 0 + surface.GameView.GetInstance().GetGameWidth() - TYPE_GET_TABLE;
+            int x = 0 + surface.GameView.GetInstance().GetGameWidth() - 63;
             // The hint slides in from the right edge over the first four frames: at count 0 it is
-            // offset by its full width, by count 4 it rests at GetGameWidth() - TYPE_GET_TABLE.
-            x += game.GameUtil.RateConvert(enExplainDispCnt, 0, 4, TYPE_GET_TABLE, 0, true);
+            // offset by its full width, by count 4 it rests at GetGameWidth() - 63.
+            x += game.GameUtil.RateConvert(enExplainDispCnt, 0, 4, 63, 0, true);
             int y = 0 + GameForm.VIEW_Y;
             g.DrawImage(this.apdat_.resCom_.img[204], x, y);
-            surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, x, y, TYPE_GET_TABLE, 22, 1245184 | 1, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_MENU_GRAPH, 10, 10, 10));
+            surface.GameView.AddTouch(g, 27, x, y, 63, 22, 1245184 | 1, bririlin.unity.surface.TouchOption.Create().Margin(35, 10, 10, 10));
             g.SetOrigin(ox, oy);
             enExplainDispCnt++;
             return;
@@ -614,8 +614,8 @@ namespace form {
                 int ox = g.GetOriginX();
                 int oy = g.GetOriginY();
                 g.SetOrigin(0, 0);
-                int x = 0 + surface.GameView.GetInstance().GetGameWidth() - TYPE_GET_TABLE;
-                x += game.GameUtil.RateConvert(enExplainDispCnt, 0, 4, TYPE_GET_TABLE, 0, true);
+                int x = 0 + surface.GameView.GetInstance().GetGameWidth() - 63;
+                x += game.GameUtil.RateConvert(enExplainDispCnt, 0, 4, 63, 0, true);
                 int y = 0 + GameForm.VIEW_Y;
                 int addSizeX = 3 * enExplainStateCnt_;
                 int addSizeY = 3 * enExplainStateCnt_;

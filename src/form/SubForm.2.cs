@@ -140,7 +140,7 @@ namespace form {
 						ClerkData clerk = apdat_.clerkData_[mplan.taskOpt_obj_];
 						ary2.AddElement(clerk);
 						
-						apdat_.ExecEvent(TYPE_MDEV_MENU_SELECT, clerk.name_, null);
+						apdat_.ExecEvent(38, clerk.name_, null);
 					} else {
 						SetClerkJobOfferList();
 						
@@ -159,7 +159,7 @@ namespace form {
 						}
 
 						// The offer count is passed as a string.
-						apdat_.ExecEvent(TYPE_CLERK_JOBSELECT, ary2.Size()+string.Empty, null);
+						apdat_.ExecEvent(31, ary2.Size()+string.Empty, null);
 					}
 				} else if (type_ == TYPE_CLERK_INFO) {
 					ary2  = new java.util.Vector();
@@ -290,7 +290,7 @@ namespace form {
 				// With no skill to offer, the window closes and the follow-up event runs.
 				if (ary1.Size() == 0) {
 					formMan_.Pop();
-					apdat_.ExecEvent(TYPE_LEADER_STUDY2, null, null);
+					apdat_.ExecEvent(46, null, null);
 					return true;
 				}
 				
@@ -578,7 +578,7 @@ namespace form {
 					formMan_.Pop();
 					
 					if (type_ == TYPE_MENU_SELECT) {
-                        apdat_.ExecEvent(TYPE_TABLE_INFO, null, null);
+                        apdat_.ExecEvent(47, null, null);
 					} else {
 						//テーブルに行く前にイベントを挟む
 						apdat_.ExecEvent(192, null, null);
@@ -787,7 +787,7 @@ namespace form {
 						ManagePlan mplan = apdat_.mplan_[p_data.now_store[0].acting_leaderInstructId_];
 						
 						// The event gets the 1-based selection and the plan name, joined by a tab.
-						apdat_.ExecEvent(TYPE_TABLE_CHANGE, (select_+1) +"\t" + mplan.name_, null);
+						apdat_.ExecEvent(48, (select_+1) +"\t" + mplan.name_, null);
 						return true;
 					} else {
 						SubForm subWin = new SubForm(TYPE_LEADER_STUDY2);
@@ -805,7 +805,7 @@ namespace form {
 						subWin.nowStore_index = i;
 						return Push(subWin);
 					}
-					apdat_.ExecEvent(TYPE_JOB_MASTER, null, null);
+					apdat_.ExecEvent(68, null, null);
 					return true;
 				}
                 

@@ -72,12 +72,12 @@ namespace form
 				err_line = 205;
 				//$pNo APPENDIX F-2
 				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
-				apdat_.DrawBox(g, TYPE_CLERK_INFO, TYPE_MENUPROVIDE_MAIN, 213, 148, -12);
+				apdat_.DrawBox(g, 26, 90, 213, 148, -12);
 
 				//文章を描画
 				if (text_ != null) {
 					TextLayout.Draw(g, text_, 26, 105, 187, 32,
-						SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+						SC_WINDOW_BLACK, 6, 34);
 				}//if
 
 				err_line = 206;
@@ -115,7 +115,7 @@ namespace form
 						{
 							continue;
 						}
-						int x = 120 - (selectButtons_.Length - 1) * TYPE_REFORM / 2 + i * TYPE_REFORM;
+						int x = 120 - (selectButtons_.Length - 1) * 72 / 2 + i * 72;
 
 						if (i == select_)
 						{
@@ -161,13 +161,13 @@ namespace form
 					    || (ts.TotalSeconds >= MAX_SECOND))
 					{
 						//再生可能
-						g.DrawScaledImage(apdat_.resCom_.img[205], view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
-						surface.GameView.AddTouch(g, 4, view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, TYPE_AREA_START, TYPE_AREA_START, 1572864);
+						g.DrawScaledImage(apdat_.resCom_.img[205], view.GetGameWidth() - 70, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
+						surface.GameView.AddTouch(g, 4, view.GetGameWidth() - 70, view.GetGameHeight() - 130, 50, 50, 1572864);
 					}
 					else
 					{
 						//再生不可
-						g.DrawScaledImage(apdat_.resCom_.img[206], view.GetGameWidth() - TYPE_NEW_DISH_INFO, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
+						g.DrawScaledImage(apdat_.resCom_.img[206], view.GetGameWidth() - 70, view.GetGameHeight() - 130, 50, 50, 0, 0, 60, 60);
 						g.SetColor(MyFormBase.SC_WINDOW_RED);
 					}
 				}
@@ -175,8 +175,8 @@ namespace form
 				//飛ぶボタン
 				if (GameDefines.isShowJump)
 				{
-					g.DrawScaledImage(apdat_.resCom_.img[111], view_.GetGameWidth() - TYPE_NEW_DISH_INFO, 90, 50, 50, 0, 0, TYPE_CHANGANXING_FU, TYPE_CHANGANXING_FU);
-					surface.GameView.AddTouch(g, 4, view_.GetGameWidth() - TYPE_NEW_DISH_INFO, TYPE_MENUPROVIDE_MAIN, TYPE_AREA_START, TYPE_AREA_START, 1638400);
+					g.DrawScaledImage(apdat_.resCom_.img[111], view_.GetGameWidth() - 70, 90, 50, 50, 0, 0, 96, 96);
+					surface.GameView.AddTouch(g, 4, view_.GetGameWidth() - 70, 90, 50, 50, 1638400);
 				}
 			}
 			else if (type_ == 6)
@@ -231,9 +231,9 @@ namespace form
 				//$pNo APPENDIX F-2
 				apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
 				//$pNo APPENDIX F-2
-				apdat_.DrawBox(g, TYPE_CLERK_INFO_FROM_MAIN, TYPE_RECIPE_DICTIONARY, 214, 159, -12);
+				apdat_.DrawBox(g, 27, 82, 214, 159, -12);
 				//お話ターゲットの画像を表示
-				g.DrawImage(apdat_.resCom_.img[TYPE_MENU_SET], 174, 157);
+				g.DrawImage(apdat_.resCom_.img[41], 174, 157);
 
 				//文章を描画
 				textLay_.Draw(g, 37, 90);
@@ -250,12 +250,12 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				if (humanCharaIndex_ == -1)
 				{
-					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
+					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
 					g.DrawString(HISHOKO_NAME, 84, 164 + shimoyose);
 				}
 				else if (humanCharaIndex_ == -2)
 				{
-					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[TYPE_GET_NEWMENU], apdat_.resCom_.img[198], 0);
+					apdat_.DrawSeb(g, 193, 179, apdat_.resCom_.seb[65], apdat_.resCom_.img[198], 0);
 					g.DrawString(PUMPKIN_NAME, 84, 164 + shimoyose);
 				}
 				else if (humanCharaIndex_ < 1000)
@@ -294,7 +294,7 @@ namespace form
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 
 				//喜怒画像を表示
-				int ibx = TYPE_JOB_CHANGE_SETSKILL;
+				int ibx = 67;
 				if (event_id == 0)
 				{
 					g.DrawImage(apdat_.resCom_.img[130], 30, ibx);
@@ -307,20 +307,20 @@ namespace form
 				//文章を描画
 				//$pNo APPENDIX F-2
 				ibx = 159;
-				int ib = game.GameUtil.RateConvert(frame_, 5, 60, 0, TYPE_TABLE_CHANGE, true);
+				int ib = game.GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
 				g.ClipRect(0, ibx, 240, ib, true);
 				if (MyFormBase.Jp()) {
 					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 49,
 					            SC_WINDOW_BLACK, 6, 2);
 				} else {
 					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 46,
-					            SC_WINDOW_BLACK, 6, TYPE_MENU_INFO);
+					            SC_WINDOW_BLACK, 6, 34);
 				}
 
 				g.PopClip();
 
 				//アニメ描画
-				ibx = TYPE_JOB_CHANGE_SETSKILL;
+				ibx = 67;
 				g.ClipRect(0, ibx, 240, 79, true);
 				int anmFrame = frame_/2;
 
@@ -332,8 +332,8 @@ namespace form
 					}
 					int anmoy = EVENT_HAPPY_ANIME_OY[anmFrame] + 148;
 					//喜びアニメ
-					apdat_.DrawSeb(g, TYPE_CHANGANXING_MAIN, anmoy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132],  0);
-					apdat_.DrawSeb(g, 143, anmoy, apdat_.resCom_.seb[TYPE_MASKCLERK], apdat_.resCom_.img[132],  
+					apdat_.DrawSeb(g, 95, anmoy, apdat_.resCom_.seb[59], apdat_.resCom_.img[132],  0);
+					apdat_.DrawSeb(g, 143, anmoy, apdat_.resCom_.seb[59], apdat_.resCom_.img[132],  
 						1);
 				}
 				else if (event_id == 1)
@@ -344,7 +344,7 @@ namespace form
 					}
 					int anmoy = EVENT_SAD_ANIME_OY[anmFrame] + 148 - 3;
 					//哀しみアニメ
-					apdat_.DrawSeb(g, TYPE_CHANGANXING_MAIN, anmoy, apdat_.resCom_.seb[ 60 ], apdat_.resCom_.img[133],  0);
+					apdat_.DrawSeb(g, 95, anmoy, apdat_.resCom_.seb[ 60 ], apdat_.resCom_.img[133],  0);
 					apdat_.DrawSeb(g, 142, anmoy, apdat_.resCom_.seb[ 60 ], apdat_.resCom_.img[133], 
 						1);
 				}
@@ -355,7 +355,7 @@ namespace form
 				}
 
 				//ひよこ歩きアニメ
-				int[] chickX = { TYPE_MENUSTREN_UP, TYPE_GET_NEWMENU, 174, 196 };
+				int[] chickX = { 44, 65, 174, 196 };
 				for (int i = 0; i < 4; i++) 
 				{
 					p_data.Draw_miniChara(g, chickX[i], 143, frame_, i/2, chickLeft);
@@ -387,7 +387,7 @@ namespace form
 				int ofs = 0;
 				if (!MyFormBase.Jp())
 				{
-					ofs = TYPE_MDEV_CLERK_SELECT;
+					ofs = 40;
 				}
 				string ttl = "遊び方";
 				if ( MyFormBase.Jp() )
@@ -400,17 +400,17 @@ namespace form
 				}
 				//ページ移動タッチ
 				surface.GameView.AddTouch(g, 1,
-				                  TYPE_MENUSTREN_UP - ((frame_ % 20) / 5) - ofs/2,
-				                  TYPE_FOODSEARCH_PLACE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+				                  44 - ((frame_ % 20) / 5) - ofs/2,
+				                  56, apdat_.resCom_.seb[28], 3,
 				                  16);
 				surface.GameView.AddTouch(g, 1,
 				                  193 + ((frame_ % 20) / 5) + ofs/2,
-				                  TYPE_FOODSEARCH_PLACE, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+				                  56, apdat_.resCom_.seb[28], 0,
 				                  18);
 
 				//ウィンドウを表示
 				//$pNo APPENDIX F-2
-				apdat_.DrawBox(g, TYPE_MENU_DEVELOP_FINISH - ofs / 2, 60, 203 + ofs/2, 182 + 15);
+				apdat_.DrawBox(g, 37 - ofs / 2, 60, 203 + ofs/2, 182 + 15);
 
 				//説明を描画
 				//最終ページは固定レイアウト
@@ -436,13 +436,13 @@ namespace form
 					g.DrawString("(C)ヒカリ工房", 120, 182, 2);
 
 					g.ClipRect(39, 101, 162, 46, true);
-					g.DrawImage(apdat_.resMinigame_.img[10], 39, 101, TYPE_CLERK_INFO, TYPE_CLERK_INFO_FROM_MAIN, 162, TYPE_LEADER_STUDY2);
+					g.DrawImage(apdat_.resMinigame_.img[10], 39, 101, 26, 27, 162, 46);
 					p_data.Draw_manual(g);
 					g.PopClip();
 				}
 				else
 				{
-					textLay_.Draw(g, TYPE_TABLE_CHANGE - ofs / 2, 80);
+					textLay_.Draw(g, 48 - ofs / 2, 80);
 				}
 
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -457,25 +457,25 @@ namespace form
 				{
 					apdat_.DrawWindow(g, 194, 186, 0, LT("まんぷく新聞 ")+" " +(page_ + 1) + "/" + pagesNum_ + "");
 				}
-				g.DrawImage(apdat_.resCom_.img[TYPE_CLERK_JOBOFFER], 35, 59);
+				g.DrawImage(apdat_.resCom_.img[78], 35, 59);
 				//ターゲット名
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(name_, 120, 81, 2);
 				if (pagesNum_ > 1)
 				{
 					surface.GameView.AddTouch(g, 1,
-					                  TYPE_MENUSTREN_UP - ((frame_ % 20) / 5),
-					                  TYPE_LEADER_STUDY2, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+					                  44 - ((frame_ % 20) / 5),
+					                  46, apdat_.resCom_.seb[28], 3,
 					                  16);
 					surface.GameView.AddTouch(g, 1,
 					                  193 + ((frame_ % 20) / 5),
-					                  TYPE_LEADER_STUDY2, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+					                  46, apdat_.resCom_.seb[28], 0,
 					                  18);
 				}//if
 
 				//ウィンドウを表示
 				//$pNo APPENDIX F-2
-				apdat_.DrawBox(g, TYPE_CLERK_JOBSELECT, TYPE_RECIPE_DICTIONARY, 210, 209);
+				apdat_.DrawBox(g, 31, 82, 210, 209);
 
 				//説明を描画
 				textLay_.Draw(g, 41, 106, page_ * 18 * 6);
@@ -507,9 +507,9 @@ namespace form
 				int uopx = 4;
 				int uopy = 108;
 				int uopx2 = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
-				int uopy2 = TYPE_AREA_INFO_FROM_M;
+				int uopy2 = 53;
 				uopx = 120 - uopx2 / 2;
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_MENUSTREN_FOODSELECT, TYPE_MENU_DEVELOP_FINISH, TYPE_CLERK_SKILL_SELECT));
+				g.SetColor(Graphics.GetColorOfRGB(43, 37, 32));
 				g.DrawRect(uopx, uopy, uopx2 - 1, uopy2 - 1 - 1);
 				//影
 				g.DrawLine(uopx, uopy + uopy2 - 2, uopx + uopx2 - 1, uopy + uopy2 - 2, 1);
@@ -518,7 +518,7 @@ namespace form
 				g.DrawRect(uopx + 1, uopy + 1, uopx2 - 3, uopy2 - 4);
 				g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
 				g.DrawRect(uopx + 2, uopy + 2, uopx2 - 5, uopy2 - 6);
-				g.SetColor(Graphics.GetColorOfRGB(TYPE_REFORM, TYPE_GUEST_INFOALL, TYPE_PAYSALARY_LIST));
+				g.SetColor(Graphics.GetColorOfRGB(72, 61, 55));
 				g.FillRect(uopx + 3, uopy + 3, uopx2 - 6, uopy2 - 7);
 
 				if (frame_ >= 3)
@@ -530,13 +530,13 @@ namespace form
 					}
 					else
 					{
-						g.DrawString2(text_, 120, 135, TYPE_MENU_INFO);
+						g.DrawString2(text_, 120, 135, 34);
 					}
 
 					//矢印の点滅
-					if (frame_ % TYPE_AREA_START < 30)
+					if (frame_ % 50 < 30)
 					{
-						apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[TYPE_CLERK_MANAGER], apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+						apdat_.DrawSeb(g, 223, 148, apdat_.resCom_.seb[29], apdat_.resCom_.img[43], 0);
 					}
 				}//if
 
@@ -554,7 +554,7 @@ namespace form
 				int iroy = 0 - g.GetOriginY();
 				int iroVIEW_W = GameForm.VIEW_W;
 				int iroVIEW_H = GameForm.VIEW_H;
-				int iroh = TYPE_PUMPKIN;
+				int iroh = 80;
 				g.SetRenderMode(0, 255, 255);
 				g.SetColor(Graphics.GetColorOfRGB(60, 60, 60, 100));
 				g.FillRect(iruo, (iroy + iroVIEW_H) / 2 - iroh / 2, iroVIEW_W, iroh);
@@ -581,42 +581,42 @@ namespace form
 						g.FillRect(iroz - 19, iroa, 38, 38);
 						g.SetColor(Graphics.GetColorOfRGB(255, 178, 255));
 						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
-						g.SetColor(Graphics.GetColorOfRGB(236, 115, TYPE_GET_GUEST));
+						g.SetColor(Graphics.GetColorOfRGB(236, 115, 64));
 						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
 						g.SetColor(Graphics.GetColorOfRGB(247, 195, 170));
 						g.DrawRect(iroz - 19, iroa, 37, 37);
 						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
-						                  TYPE_CHANGANXING_INFO, TYPE_CHANGANXING_INFO,
+						                  98, 98,
 						                  851968 | iro);
 					}
 					else
 					{
 						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
 						g.FillRect(iroz - 19, iroa, 38, 38);
-						g.SetColor(Graphics.GetColorOfRGB(202, TYPE_RECIPE_GET, TYPE_LEADER_STUDY));
+						g.SetColor(Graphics.GetColorOfRGB(202, 81, 45));
 						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
 						g.SetColor(Graphics.GetColorOfRGB(226, 147, 123));
 						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
 						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
 						g.DrawRect(iroz - 19, iroa, 37, 37);
 						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
-						                  TYPE_CHANGANXING_INFO, TYPE_CHANGANXING_INFO,
+						                  98, 98,
 						                  851968 | iro);
 					}
-					apdat_.DrawSeb(g, iroz - 19 + 12, iroa + 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], iro);
+					apdat_.DrawSeb(g, iroz - 19 + 12, iroa + 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], iro);
 					if (MyFormBase.Jp())
 					{
-						apdat_.DrawSeb(g, iroz + 4, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-						apdat_.DrawSeb(g, iroz - 19 + 9, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], iro);
+						apdat_.DrawSeb(g, iroz + 4, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, iroz - 19 + 9, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], iro);
 					}
 					else
 					{
-						apdat_.DrawSeb(g, iroz + 4 - 10 + 2, iroa + TYPE_CLERK_SKILL_SELECT + 1, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], 3);
-						apdat_.DrawSeb(g, iroz - 19 + 9 + 20 + 2, iroa + TYPE_CLERK_SKILL_SELECT, apdat_.resCom_.seb[TYPE_AREA_INFO], apdat_.resCom_.img[TYPE_GET_NEWMENU], iro);
+						apdat_.DrawSeb(g, iroz + 4 - 10 + 2, iroa + 32 + 1, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, iroz - 19 + 9 + 20 + 2, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], iro);
 					}
 					if (iro == page_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, iroz + TYPE_CLERK_INFO, iroa + 19, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, iroz + 26, iroa + 19, apdat_.resCom_.img, -1);
 					}
 					iroho++;
 				}
@@ -634,7 +634,7 @@ namespace form
 					apdat_.DrawWindow(g, 222, 135, 0, "お客さん情報", -12);
 				}
 
-				apdat_.DrawBox(g, 15, TYPE_STORE_EXTEND + uobx / 2, 224, TYPE_STORE_EXTEND + uobx / 2 + TYPE_CHANGANXING_INFO);
+				apdat_.DrawBox(g, 15, 75 + uobx / 2, 224, 75 + uobx / 2 + 98);
 
 				data.Guest guest = null;
 				//始めに下準備
@@ -668,50 +668,50 @@ namespace form
 
 				//年齢
 				uoox = 18;
-				uooy = TYPE_CLERK_LIST + uobx / 2;
+				uooy = 71 + uobx / 2;
 				if (guest.generation_ < 6)
 				{
-					apdat_.DrawSeb(g, uoox, uooy, apdat_.resCom_.seb[TYPE_GET_TABLE], apdat_.resCom_.img[TYPE_MEDAL_GET], guest.generation_);
+					apdat_.DrawSeb(g, uoox, uooy, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], guest.generation_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(data.Generation.NAME[guest.generation_], uoox + 18, uooy + 2);
 				}
 
 				//評価の枠
-				uooy = TYPE_GET_MONEY + uobx / 2;
+				uooy = 91 + uobx / 2;
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
 				g.DrawRect(19, uooy, 200, 37);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
 				g.DrawLine(20, uooy - 1, 218, uooy - 1, 1);
-				g.DrawLine(20, uooy + TYPE_MDEV_MENU_SELECT, 218, uooy + TYPE_MDEV_MENU_SELECT, 1);
-				g.DrawLine(18, uooy + 1, 18, uooy + TYPE_MENU_DEVELOP, 1);
-				g.DrawLine(220, uooy + 1, 220, uooy + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(20, uooy + 38, 218, uooy + 38, 1);
+				g.DrawLine(18, uooy + 1, 18, uooy + 36, 1);
+				g.DrawLine(220, uooy + 1, 220, uooy + 36, 1);
 				g.DrawLine(19, uooy + 1 + 1, 21, uooy - 1 + 1, 1);
 				g.DrawLine(218, uooy - 1 + 1, 220, uooy + 1 + 1, 1);
-				g.DrawLine(220, uooy + TYPE_MENU_DEVELOP, 218, uooy + TYPE_MDEV_MENU_SELECT, 1);
-				g.DrawLine(21, uooy + TYPE_MDEV_MENU_SELECT, 19, uooy + TYPE_MENU_DEVELOP, 1);
+				g.DrawLine(220, uooy + 36, 218, uooy + 38, 1);
+				g.DrawLine(21, uooy + 38, 19, uooy + 36, 1);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect(76, uooy + TYPE_MENU_DEVELOP_FINISH, 3, 6);
+				g.FillRect(76, uooy + 37, 3, 6);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(76, uooy + TYPE_MDEV_MENU_SELECT, 76, uooy + TYPE_MENU_SELECT, 1);
+				g.DrawLine(76, uooy + 38, 76, uooy + 42, 1);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(77, uooy + TYPE_MENU_SELECT, 80, uooy + TYPE_MDEV_FOOD_SELECT, 1);
+				g.DrawLine(77, uooy + 42, 80, uooy + 39, 1);
 				g.SetColor(Graphics.GetColorOfRGB(223, 235, 239));
-				g.DrawLine(77, uooy + TYPE_MENU_SELECT - 1, 80, uooy + TYPE_MDEV_FOOD_SELECT - 1, 1);
+				g.DrawLine(77, uooy + 42 - 1, 80, uooy + 39 - 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
-				g.DrawLine(77, uooy + TYPE_MENU_SELECT - 2, 80, uooy + TYPE_MDEV_FOOD_SELECT - 2, 1);
+				g.DrawLine(77, uooy + 42 - 2, 80, uooy + 39 - 2, 1);
 
 				//評価
-				uoox = TYPE_CLERK_INFO_FROM_ALL;
-				uooy = TYPE_CHANGANXING_MAIN + uobx / 2;
+				uoox = 28;
+				uooy = 95 + uobx / 2;
 				g.SetColor(SC_WINDOW_BLUE);
 				g.DrawString(LT("お店に点をつけるなら <0>点…。", guest.storeEva_highScore), uoox, uooy);
 				g.DrawString(GetGuestMessage(guest), uoox, uooy + 16);
 
 				//画像
-				game.HumanManager.Draw_human(g, tempDisp_human, TYPE_GET_NEWMENU, uooy + TYPE_FOODSEARCH_MAIN, guest.id_, 0, 1, false, null, 0);
+				game.HumanManager.Draw_human(g, tempDisp_human, 65, uooy + 57, guest.id_, 0, 1, false, null, 0);
 
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(guest.name_, 97, uooy + TYPE_MDEV_FOOD_SELECT);
+				g.DrawString(guest.name_, 97, uooy + 39);
 
 				uooy = 164 + uobx / 2;
 				if (MyFormBase.Jp())
@@ -773,12 +773,12 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0,
 						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
 						surface.GameView.AddTouch(g, 1,
-						                  TYPE_STORE_START - ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  49 - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[28], 3,
 						                  16);
 						surface.GameView.AddTouch(g, 1,
 						                  188 + ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  60, apdat_.resCom_.seb[28], 0,
 						                  18);
 					}
 					else
@@ -802,12 +802,12 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0,
 						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + p_data.clerks_stock.Size())));
 						surface.GameView.AddTouch(g, 1,
-						                  TYPE_STORE_START - ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  49 - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[28], 3,
 						                  16);
 						surface.GameView.AddTouch(g, 1,
 						                  188 + ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  60, apdat_.resCom_.seb[28], 0,
 						                  18);
 					}//if
 				}
@@ -825,21 +825,21 @@ namespace form
 						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0, LT("求人募集 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
 						surface.GameView.AddTouch(g, 1,
-						                  TYPE_STORE_START - ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3,
+						                  49 - ((frame_ % 20) / 5),
+						                  60, apdat_.resCom_.seb[28], 3,
 						                  16);
 						surface.GameView.AddTouch(g, 1,
 						                  188 + ((frame_ % 20) / 5),
-						                  60, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0,
+						                  60, apdat_.resCom_.seb[28], 0,
 						                  18);
 					}
 				}//if
 
 
-				apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
+				apdat_.DrawBox(g, 16, 79, 224, 177);
 
 				//現在地、今月出勤
-				int mainview_metod = TYPE_STORE_EXTEND;
+				int mainview_metod = 75;
 				if (page_ == 0 || page_ == 1)
 				{
 					if (type_ == TYPE_CLERK_JOBOFFER)
@@ -849,7 +849,7 @@ namespace form
 					}
 					else if (cdata.nowStoreIndex != -1)
 					{
-						apdat_.DrawSeb(g, 23, mainview_metod - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], cdata.nowStoreIndex);
+						apdat_.DrawSeb(g, 23, mainview_metod - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], cdata.nowStoreIndex);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(cdata.name_, 48, mainview_metod);
 						if (MyFormBase.Jp())
@@ -926,7 +926,7 @@ namespace form
 						surface.GameView.AddTouch(g, 4,
 						                  145 + DLGSEL_TRECT[0][0],
 						                  191 + DLGSEL_TRECT[0][1],
-						                  TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
+						                  73 + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
 						                  20);
 					}
 					else
@@ -935,7 +935,7 @@ namespace form
 						surface.GameView.AddTouch(g, 4,
 						                  145 + DLGSEL_TRECT[0][0],
 						                  191 + DLGSEL_TRECT[0][1],
-						                  TYPE_STORE_NEWOPEN + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
+						                  73 + DLGSEL_TRECT[0][2], 17 + DLGSEL_TRECT[0][3],
 						                  20);
 					}
 				}
@@ -950,15 +950,15 @@ namespace form
 				}//if
 
 				//スクロールバー
-				apdat_.DrawVerticalScroll2(g, 225, TYPE_GET_MONEY, 4, TYPE_CHANGANXING_INFO, page_, 2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
+				apdat_.DrawVerticalScroll2(g, 225, 91, 4, 98, page_, 2 + ((ary1.Size() - 1) / 6 + 1) - 1, 1);
 
 				if (page_ == 0)
 				{
-					game.HumanManager.Draw_clerk(g, tempDisp_human, TYPE_JOB_CHANGE, 134, cdata.id_, 0, 1, cdata.jobInfo_, true, cdata.job_);
+					game.HumanManager.Draw_clerk(g, tempDisp_human, 66, 134, cdata.id_, 0, 1, cdata.jobInfo_, true, cdata.job_);
 
 					if (cdata.job_lv_[cdata.job_.id_] == 5)
 					{
-						apdat_.DrawSeb(g, TYPE_GUESTOLDER_MENUSELECT, 125, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+						apdat_.DrawSeb(g, 79, 125, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 1);
 					}
 					////パラメータ描画//////////////////////
 					//$pNo APPENDIX F-2
@@ -967,13 +967,13 @@ namespace form
 					int[] ucPara = cdata.disp_v;
 					for (int i = 0; i < 4; i++)
 					{
-						uocal = TYPE_VIDEO_END + i * 17;
+						uocal = 97 + i * 17;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 						g.DrawRect(uospX, uocal, 91, 16);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 						g.FillRect(uospX + 1, uocal + 1, 40, 15);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine(uospX + 1 + TYPE_MDEV_CLERK_SELECT, uocal,  uospX + 1 + TYPE_MDEV_CLERK_SELECT, uocal + 15);
+						g.DrawLine(uospX + 1 + 40, uocal,  uospX + 1 + 40, uocal + 15);
 						g.SetColor(SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
 						{
@@ -989,33 +989,33 @@ namespace form
 						int uoparabar = 0;
 						if (i == 3)
 						{
-							uoparabar = game.GameUtil.RateConvert(ucPara[i], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+							uoparabar = game.GameUtil.RateConvert(ucPara[i], data.ClerkData.PARAM_STUDY_MIN, data.ClerkData.PARAM_STUDY_MAX, 0, 49, true);
 						}
 						else
 						{
-							uoparabar = game.GameUtil.RateConvert(ucPara[i], 0, 999, 0, TYPE_STORE_START, true);
+							uoparabar = game.GameUtil.RateConvert(ucPara[i], 0, 999, 0, 49, true);
 						}
-						g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-						g.FillRect(uospX + TYPE_MENU_SELECT, uocal + 1, uoparabar, 15);
-						g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+						g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+						g.FillRect(uospX + 42, uocal + 1, uoparabar, 15);
+						g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 						if (i == 3)
 						{
-						       apdat_.DrawNumImage(g, 3, ucPara[i], uospX + TYPE_JOB_MASTER, uocal + 4, 0, 2);
+						       apdat_.DrawNumImage(g, 3, ucPara[i], uospX + 68, uocal + 4, 0, 2);
 						}
 						else
 						{
-							apdat_.DrawNumImage(g, 14, ucPara[i], uospX + TYPE_JOB_MASTER, uocal + 4, 0, 2);
+							apdat_.DrawNumImage(g, 14, ucPara[i], uospX + 68, uocal + 4, 0, 2);
 						}
 					}
 
 					g.DrawImage(apdat_.resCom_.img[109], 41, 137);
-					int uothX = TYPE_JOB_CHANGE_SETSKILL;
+					int uothX = 67;
 					int uotvY = 141;
 					int uotBarW = cdata.p_energy_ * 3 + 1;
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], uothX, uotvY, 0, 0, uotBarW, 5);
+					g.DrawImage(apdat_.resCom_.img[50], uothX, uotvY, 0, 0, uotBarW, 5);
 					int uotBarH = game.GameUtil.RateConvert(cdata.now_energy_, 0, 100000, 0, 10, true) * 3;
-					g.DrawImage(apdat_.resCom_.img[TYPE_AREA_START], uothX + 1, uotvY + 1, 1, 5, uotBarH, 3);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_TABLE_INFO, 103, 19));
+					g.DrawImage(apdat_.resCom_.img[50], uothX + 1, uotvY + 1, 1, 5, uotBarH, 3);
+					g.SetColor(Graphics.GetColorOfRGB(47, 103, 19));
 					g.DrawLine(uothX + uotBarW - 1, uotvY, uothX + uotBarW - 1, uotvY + 5 - 1);
 
 
@@ -1025,7 +1025,7 @@ namespace form
 					int uokJobLv = 153;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("月給", uothX, uokJobLv);
-					g.DrawString(MyFormBase.YEN("円", cdata.salary_), uothX + TYPE_JIUSI_MANAGE, uokJobLv, 4);
+					g.DrawString(MyFormBase.YEN("円", cdata.salary_), uothX + 94, uokJobLv, 4);
 					uokJobLv += 18;
 					g.DrawString("" + cdata.job_.name_, uothX, uokJobLv);
 					int lvofs = 0;
@@ -1033,7 +1033,7 @@ namespace form
 					{
 						lvofs = UPARROW_ADDH;
 					}
-					g.DrawString("Lv", uothX + TYPE_CHANGANXING_MAIN + lvofs, uokJobLv);
+					g.DrawString("Lv", uothX + 95 + lvofs, uokJobLv);
 					apdat_.DrawNumImage(g, 3, cdata.job_lv_[cdata.job_.id_], uothX + 110, uokJobLv);
 					//バー
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
@@ -1055,9 +1055,9 @@ namespace form
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom_.img[TYPE_PAYSALARY], uothX + 130, uokJobLv);
+						g.DrawImage(apdat_.resCom_.img[54], uothX + 130, uokJobLv);
 					}
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					int yenNum = cdata.job_exp_[cdata.job_.id_];
 					if (cdata.job_lv_[cdata.job_.id_] == 5)
 					{
@@ -1065,11 +1065,11 @@ namespace form
 						yenNum = 0;
 					}
 					g.DrawString("" + (yenNum), uothX + 197, uokJobLv - 2, 4);
-					uotBarH = game.GameUtil.RateConvert(yenNum, 0, cdata.job_.exp_lv_[cdata.job_lv_[cdata.job_.id_]], 0, TYPE_JOB_MASTER, true);
+					uotBarH = game.GameUtil.RateConvert(yenNum, 0, cdata.job_.exp_lv_[cdata.job_lv_[cdata.job_.id_]], 0, 68, true);
 					g.SetColor(Graphics.GetColorOfRGB(242, 17, 13));
 					g.FillRect(21 + 130, 181, uotBarH, 3);
-					g.SetColor(Graphics.GetColorOfRGB(6, TYPE_GUEST_STOREEVA, 5));
-					g.FillRect(21 + 130 + uotBarH, 181, TYPE_JOB_MASTER - uotBarH, 3); 
+					g.SetColor(Graphics.GetColorOfRGB(6, 85, 5));
+					g.FillRect(21 + 130 + uotBarH, 181, 68 - uotBarH, 3); 
 				}
 				else if (page_ == 1)
 				{
@@ -1080,20 +1080,20 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("装備スキル", 120, 95, 2);
 
-					uozfasOX = TYPE_STORE_START;
+					uozfasOX = 49;
 					if ( En())
 					{
 						uozfasOX += 6;
 					}
 					for (int i = 0; i < 3; i++)
 					{
-						uozfsokPY = 108 + TYPE_GUEST_INFO_FROM_G * i;
-						g.DrawImage(apdat_.resCom_.img[110], uozfasOX, uozfsokPY, TYPE_FOODSEARCH_PLACE, 0, 145, TYPE_CLERK_INFO);
-						uozfin = TYPE_MDEV_CLERK_SELECT;
-						surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, uozfasOX - uozfin / 2 - 10, uozfsokPY, 145 + uozfin, TYPE_CLERK_INFO, 131072 | i);
+						uozfsokPY = 108 + 25 * i;
+						g.DrawImage(apdat_.resCom_.img[110], uozfasOX, uozfsokPY, 56, 0, 145, 26);
+						uozfin = 40;
+						surface.GameView.AddTouch(g, 27, uozfasOX - uozfin / 2 - 10, uozfsokPY, 145 + uozfin, 26, 131072 | i);
 						if (i == 0 && cdata.job_.learn_skillId[0] != -1)
 						{
-							g.DrawImage(apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN], 18, uozfsokPY + 2);
+							g.DrawImage(apdat_.resCom_.img[90], 18, uozfsokPY + 2);
 						}
 						int uozfas = cdata.skill_equipId[i];
 						data.Skill skdata = null;
@@ -1105,13 +1105,13 @@ namespace form
 						{
 							g.SetColor(SC_WINDOW_GRAY);
 							//何もなし
-							g.DrawString("設定なし", uozfasOX + TYPE_AREA_INFO, uozfsokPY + 7, 2);
+							g.DrawString("設定なし", uozfasOX + 52, uozfsokPY + 7, 2);
 						}
 						else
 						{
 							//skill名です
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(skdata.dispName_, uozfasOX + TYPE_AREA_INFO, uozfsokPY + 7, 2);
+							g.DrawString(skdata.dispName_, uozfasOX + 52, uozfsokPY + 7, 2);
 						}
 						if (skdata != null)
 						{
@@ -1144,7 +1144,7 @@ namespace form
 					g.DrawLine(uozfasOX - 1, 108, uozfasOX - 1, 183);
 					if(type_ != TYPE_CLERK_JOBOFFER)
 					{
-						apdat_.resCom_.seb[30].Draw(g, uozfasOX + 150, 113 + TYPE_GUEST_INFO_FROM_G * select_ + 8, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, uozfasOX + 150, 113 + 25 * select_ + 8, apdat_.resCom_.img, -1);
 					}
 				}
 				else
@@ -1161,7 +1161,7 @@ namespace form
 					for (int i = 0; i < 6; i++)
 					{
 						uozx = 19 + (i % 2) * 102;
-						uozy = TYPE_FOOD_EXPLAIN + (i / 2) * TYPE_CLERK_JOBSELECT;
+						uozy = 93 + (i / 2) * 31;
 						int uop7 = uop5 * 6 + i;
 						if (uop7 >= ary1.Size())
 						{
@@ -1175,13 +1175,13 @@ namespace form
 						g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
 						g.DrawRect(uozx + 1, uozy + 1, 97, 28);
 						g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
-						g.DrawLine(uozx + 1, uozy + 1 + TYPE_CLERK_INFO_FROM_ALL + 1,  uozx + 1 + MENUSET_TOPINDEX - 2, uozy + 30);
+						g.DrawLine(uozx + 1, uozy + 1 + 28 + 1,  uozx + 1 + 99 - 2, uozy + 30);
 						g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
 						g.FillRect(uozx + 2, uozy + 2, 96, 14);
 						g.SetColor(Graphics.GetColorOfRGB(254, 243, 233));
 						g.FillRect(uozx + 2, uozy + 17, 96, 12);
 						g.SetColor(Graphics.GetColorOfRGB(254, 241, 216));
-						g.DrawLine(uozx + 2, uozy + 16, uozx + 2 + TYPE_CHANGANXING_MAIN, uozy + 16);
+						g.DrawLine(uozx + 2, uozy + 16, uozx + 2 + 95, uozy + 16);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString(oJobData.name_, uozx + 6, uozy + 3);
 						int fontsize = 0;
@@ -1196,14 +1196,14 @@ namespace form
 							fonty = 3;
 							fontneg = -3;
 						}
-						g.DrawString("Lv", uozx + TYPE_NEW_DISH_INFO + fontneg, uozy + 18 + fonty);
+						g.DrawString("Lv", uozx + 70 + fontneg, uozy + 18 + fonty);
 						if (Language.GetLanguageCode() == "zh-CN")
 						{
 							Font fm1 = new Font();
 							fm1.SetSize(fontsize, true);
 							g.SetFont(fm1);
 						}
-						apdat_.DrawNumImage(g, 3, chk_unit[1], uozx + TYPE_NEW_DISH_INFO + 16, uozy + 17);
+						apdat_.DrawNumImage(g, 3, chk_unit[1], uozx + 70 + 16, uozy + 17);
 					} //end-for
 				}//if
 			}

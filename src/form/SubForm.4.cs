@@ -44,7 +44,7 @@ namespace form
 				}
 
 				x = 18;
-				y = TYPE_AREA_START;
+				y = 50;
 				g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 				g.DrawRect(x, y, 53, 130);
 				g.SetColor(Graphics.GetColorOfRGB(239, 206, 191));
@@ -56,8 +56,8 @@ namespace form
 				int yofs = 0;
 				int yofs2 = -18;
 				int yofs3 = 12; //位置調整用
-				x = TYPE_LEADER_STUDY2 + yofs;
-				y = TYPE_CHANGE_NOWSTOREINDEX + yofs2;
+				x = 46 + yofs;
+				y = 86 + yofs2;
 				for(int i=0; i < p_data.clerkM_menu.Size(); i++) {
 					menuSet = (int[])p_data.clerkM_menu.ElementAt(i);
 					string str;
@@ -71,14 +71,14 @@ namespace form
 
 					if(Jp()) {
 						if(page_ == i) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(x - 23, nowy - 1, 44, 14);
 							g.SetColor(SC_WINDOW_WHITE);
 							// 上部（行）
 							g.DrawString(str, (float)x, (float)nowy, 2);
 
 							if(page2_ == 0) {
-								apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, x - TYPE_CLERK_INFO_FROM_MAIN, nowy + 6, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[31].Draw(g, x - 27, nowy + 6, apdat_.resCom_.img, -1);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLACK);
@@ -95,14 +95,14 @@ namespace form
 						PushFontSize(g, msft);
 
 						if(page_ == i) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(x - 23, nowy - 1, 44, 14);
 							g.SetColor(SC_WINDOW_WHITE);
 							// 上部（行）
 							g.DrawString(str, (float)x, (float)(nowy + msfty), 2);
 
 							if(page2_ == 0) {
-								apdat_.resCom_.seb[TYPE_CLERK_JOBSELECT].Draw(g, x - TYPE_CLERK_INFO_FROM_MAIN, nowy + 6, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[31].Draw(g, x - 27, nowy + 6, apdat_.resCom_.img, -1);
 							}
 						} else {
 							g.SetColor(SC_WINDOW_BLACK);
@@ -113,9 +113,9 @@ namespace form
 					}
 
 					if(page2_ != 3) {
-						int touchAdjXsum = TYPE_AREA_START;
+						int touchAdjXsum = 50;
 						int touchAdjYsum = 10;
-						GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, (x - 23) - ((touchAdjXsum) / 2) - 30, nowy - 1 - (touchAdjYsum / 2), TYPE_MENUSTREN_UP + touchAdjXsum, 14 + touchAdjYsum, 1114112 | (0 + i));
+						GameView.AddTouch(g, 27, (x - 23) - ((touchAdjXsum) / 2) - 30, nowy - 1 - (touchAdjYsum / 2), 44 + touchAdjXsum, 14 + touchAdjYsum, 1114112 | (0 + i));
 					}
 				}
 
@@ -124,8 +124,8 @@ namespace form
 
 				if(menuSet[0] == 0) {
 					// 店
-					x = TYPE_STORE_EXTEND;
-					y = TYPE_AREA_START;
+					x = 75;
+					y = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					// 背景
 					g.DrawRect(x, y, 147, 51);
@@ -135,24 +135,24 @@ namespace form
 					g.FillRect(x + 2, y + 2, 144, 48);
 		
 					g.DrawImage(apdat_.resCom_.img[100], x + 1, y + 1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 1);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 1);
 
 					Store now = p_data.now_store[menuSet[1]];
 					int[] clerkIndexs = now.clerk_kitchen;
 					nowy = y + 21;
 					for(int i=0; i < clerkIndexs.Length; i++) {
 						apdat_.DrawSeb(g, x + 16, nowy + 18, apdat_.resCom_.seb[7], apdat_.resCom_.img[14], 10);
-						cellX = x + TYPE_CLERK_INFO_FROM_ALL + i * 21;
+						cellX = x + 28 + i * 21;
 						g.DrawImage(apdat_.resCom_.img[104], cellX, nowy);
 						if((page2_ == 1 && i == select_) || (page2_ == 3 && p_data.s1_page2 == 1 && i == p_data.s1_aryIndex)) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(cellX + 1, nowy + 1, 18, 23);
 						}
 
 						if(page2_ != 3) {
 							int touchAdjXsum = 20;
 							int touchAdjYsum = 20;
-							GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (100 + i));
+							GameView.AddTouch(g, 27, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (100 + i));
 						}
 						int chonsaId = clerkIndexs[i];
 						if(chonsaId == -1) {
@@ -165,7 +165,7 @@ namespace form
 									g,
 									tempDisp_human,
 									cellX + 11,
-									nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+									nowy + 27 - 4,
 									chonsa.id_,
 									0,
 									1,
@@ -182,7 +182,7 @@ namespace form
 											g,
 											tempDisp_human,
 											cellX + 11,
-											nowy + TYPE_CLERK_INFO_FROM_MAIN,
+											nowy + 27,
 											chonsa.id_,
 											0,
 											1,
@@ -196,7 +196,7 @@ namespace form
 										g,
 										tempDisp_human,
 										cellX + 11,
-										nowy + TYPE_CLERK_INFO_FROM_MAIN,
+										nowy + 27,
 										chonsa.id_,
 										0,
 										1,
@@ -209,12 +209,12 @@ namespace form
 							g.PopClip();
 							apdat_.DrawNumImage(g, 7, (long)chonsa.lvUp_num_, cellX + 10, nowy + 19, 1, 18);
 							if(chonsa.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], cellX - 2, nowy + 17);
+								g.DrawImage(apdat_.resCom_.img[91], cellX - 2, nowy + 17);
 							}
 						}
 					}
 					if(page2_ == 1) {
-						cellX = x + TYPE_CLERK_INFO_FROM_ALL + select_ * 21;
+						cellX = x + 28 + select_ * 21;
 						int chonsaId;
 						if(p_data.s1_clerkId != -1) {
 							chonsaId = p_data.s1_clerkId;
@@ -228,7 +228,7 @@ namespace form
 								g,
 								tempDisp_human,
 								cellX + 11,
-								nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+								nowy + 27 - 4,
 								chonsa.id_,
 								0,
 								1,
@@ -237,19 +237,19 @@ namespace form
 								chonsa.job_
 								);
 							if(p_data.s1_clerkId != -1) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_CHANGANXING_INFO], cellX + 4, nowy - 13);
+								g.DrawImage(apdat_.resCom_.img[98], cellX + 4, nowy - 13);
 							} else {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						} else {
-							apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
 						}
 					}
 				}
 				if(menuSet[0] == 0) {
 					// 店
-					x = TYPE_STORE_EXTEND;
+					x = 75;
 					y = 103;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					// 背景
@@ -260,24 +260,24 @@ namespace form
 					g.FillRect(x + 2, y + 2, 144, 74);
 					
 					g.DrawImage(apdat_.resCom_.img[100], x + 1, y + 1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 2);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 2);
 
 					Store now = p_data.now_store[menuSet[1]];
 					int[] clerkIndexs = now.clerk_hall;
 					nowy = y + 22;
 					for(int i=0; i < clerkIndexs.Length; i++) {
-						cellX = x + TYPE_CLERK_INFO_FROM_ALL + (i % 5) * 21;
-						nowy = y + 21 + (i / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+						cellX = x + 28 + (i % 5) * 21;
+						nowy = y + 21 + (i / 5) * 27;
 						g.DrawImage(apdat_.resCom_.img[104], cellX, nowy);
 						if((page2_ == 2 && i == select_) || (page2_ == 3 && p_data.s1_page2 == 2 && i == p_data.s1_aryIndex)) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(cellX + 1, nowy + 1, 18, 23);
 						}
 
 						if(page2_ != 3) {
 							int touchAdjXsum = 20;
 							int touchAdjYsum = 20;
-							GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (200 + i));
+							GameView.AddTouch(g, 27, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (200 + i));
 						}
 						int chonsaId = clerkIndexs[i];
 						if(page2_ == 2 && i == select_ && p_data.s1_clerkId != -1) {
@@ -286,7 +286,7 @@ namespace form
 						if(chonsaId == -1) {
 							g.DrawImage(apdat_.resCom_.img[103], cellX + 6, nowy + 5);
 							if(page2_ == 2 && i == select_) {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
 							}
 						} else {
 							ClerkData chonsa = apdat_.clerkData_[chonsaId];
@@ -296,7 +296,7 @@ namespace form
 									g,
 									tempDisp_human,
 									cellX + 11,
-									nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+									nowy + 27 - 4,
 									chonsa.id_,
 									13,
 									1,
@@ -312,7 +312,7 @@ namespace form
 											g,
 											tempDisp_human,
 											cellX + 11,
-											nowy + TYPE_CLERK_INFO_FROM_MAIN,
+											nowy + 27,
 											chonsa.id_,
 											13,
 											1,
@@ -326,7 +326,7 @@ namespace form
 										g,
 										tempDisp_human,
 										cellX + 11,
-										nowy + TYPE_CLERK_INFO_FROM_MAIN,
+										nowy + 27,
 										chonsa.id_,
 										13,
 										1,
@@ -339,7 +339,7 @@ namespace form
 							g.PopClip();
 							apdat_.DrawNumImage(g, 7, (long)chonsa.lvUp_num_, cellX + 10, nowy + 19, 1, 18);
 							if(chonsa.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], cellX - 2, nowy + 17);
+								g.DrawImage(apdat_.resCom_.img[91], cellX - 2, nowy + 17);
 							}
 						}
 
@@ -351,8 +351,8 @@ namespace form
 					apdat_.DrawSeb(g, x + 16, nowy + 18, apdat_.resCom_.seb[7], apdat_.resCom_.img[14], 10);
 
 					if(page2_ == 2) {
-						cellX = x + TYPE_CLERK_INFO_FROM_ALL + (select_ % 5) * 21;
-						nowy = y + 21 + (select_ / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+						cellX = x + 28 + (select_ % 5) * 21;
+						nowy = y + 21 + (select_ / 5) * 27;
 						int chonsaId;
 						if(p_data.s1_clerkId != -1) {
 							chonsaId = p_data.s1_clerkId;
@@ -366,7 +366,7 @@ namespace form
 								g,
 								tempDisp_human,
 								cellX + 11,
-								nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+								nowy + 27 - 4,
 								chonsa.id_,
 								13,
 								1,
@@ -375,18 +375,18 @@ namespace form
 								chonsa.job_
 								);
 							if(p_data.s1_clerkId != -1) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_CHANGANXING_INFO], cellX + 4, nowy - 13);
+								g.DrawImage(apdat_.resCom_.img[98], cellX + 4, nowy - 13);
 							} else {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
 							}
 							g.PopClip();
 						} else {
-							apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
+							apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
 						}
 					}
 				} else if(menuSet[0] == 1) {
-					x = TYPE_STORE_EXTEND;
-					y = TYPE_AREA_START;
+					x = 75;
+					y = 50;
 					g.SetColor(Graphics.GetColorOfRGB(243, 223, 208));
 					// 背景
 					g.DrawRect(x, y, 147, 130);
@@ -396,11 +396,11 @@ namespace form
 					g.FillRect(x + 2, y + 2, 144, 127);
 
 					if(page2_ != 3) {
-						apdat_.DrawVerticalScroll3(g, 225, TYPE_CLERK_LIST, 4, 107, scrollValue_, (p_data.clerks_stock.Size() + 4) / 5, 4);
+						apdat_.DrawVerticalScroll3(g, 225, 71, 4, 107, scrollValue_, (p_data.clerks_stock.Size() + 4) / 5, 4);
 					}
 
 					g.DrawImage(apdat_.resCom_.img[100], x + 1, y + 1, 0, 0, 146, 17);
-					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[TYPE_MENU_INFO], apdat_.resCom_.img[102], 0);
+					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 0);
 
 					for(int i=0; i < p_data.clerks_stock.Size(); i++) {
 						int headmsftIndex = i - scrollValue_ * 5;
@@ -408,23 +408,23 @@ namespace form
 						if(headmsftIndex >= 20) break;
 
 						int cindex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(i)).IntValue();
-						cellX = x + TYPE_CLERK_INFO_FROM_ALL + (headmsftIndex % 5) * 21;
-						nowy = y + 21 + (headmsftIndex / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+						cellX = x + 28 + (headmsftIndex % 5) * 21;
+						nowy = y + 21 + (headmsftIndex / 5) * 27;
 						g.DrawImage(apdat_.resCom_.img[104], cellX, nowy);
 						if((page2_ == 5 && i == select_) || (page2_ == 3 && p_data.s1_page2 == 5 && i == p_data.s1_aryIndex)) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(cellX + 1, nowy + 1, 18, 23);
 						}
 
 						if(page2_ != 3) {
 							int touchAdjXsum = 20;
 							int touchAdjYsum = 20;
-							GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (500 + i));
+							GameView.AddTouch(g, 27, (cellX + 1) - ((touchAdjXsum) / 2), (nowy + 1) - (touchAdjYsum / 2), 18 + touchAdjXsum, 23 + touchAdjYsum, 1048576 | (500 + i));
 						}
 						if(cindex == -1) {
 							g.DrawImage(apdat_.resCom_.img[103], cellX + 6, nowy + 5);
 							if(page2_ == 1 && i == select_) {
-								apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
+								apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12 + 4, apdat_.resCom_.img, -1);
 							}
 						} else {
 							ClerkData chonsa = apdat_.clerkData_[cindex];
@@ -434,7 +434,7 @@ namespace form
 									g,
 									tempDisp_human,
 									cellX + 11,
-									nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+									nowy + 27 - 4,
 									chonsa.id_,
 									13,
 									1,
@@ -450,7 +450,7 @@ namespace form
 											g,
 											tempDisp_human,
 											cellX + 11,
-											nowy + TYPE_CLERK_INFO_FROM_MAIN,
+											nowy + 27,
 											chonsa.id_,
 											13,
 											1,
@@ -464,7 +464,7 @@ namespace form
 										g,
 										tempDisp_human,
 										cellX + 11,
-										nowy + TYPE_CLERK_INFO_FROM_MAIN,
+										nowy + 27,
 										chonsa.id_,
 										13,
 										1,
@@ -477,7 +477,7 @@ namespace form
 							g.PopClip();
 							apdat_.DrawNumImage(g, 7, (long)chonsa.lvUp_num_, cellX + 10, nowy + 19, 1, 18);
 							if(chonsa.new_) {
-								g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], cellX - 2, nowy + 17);
+								g.DrawImage(apdat_.resCom_.img[91], cellX - 2, nowy + 17);
 							}
 						}
 
@@ -489,8 +489,8 @@ namespace form
 						if(select_ < p_data.clerks_stock.Size()) {
 							int headmsftIndex = select_ - scrollValue_ * 5;
 							if(headmsftIndex >= 0 && headmsftIndex < 20) {
-								cellX = x + TYPE_CLERK_INFO_FROM_ALL + (headmsftIndex % 5) * 21;
-								nowy = y + 21 + (headmsftIndex / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+								cellX = x + 28 + (headmsftIndex % 5) * 21;
+								nowy = y + 21 + (headmsftIndex / 5) * 27;
 
 								int cindex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(select_)).IntValue();
 								ClerkData chonsa = apdat_.clerkData_[cindex];
@@ -499,7 +499,7 @@ namespace form
 									g,
 									tempDisp_human,
 									cellX + 11,
-									nowy + TYPE_CLERK_INFO_FROM_MAIN - 4,
+									nowy + 27 - 4,
 									chonsa.id_,
 									13,
 									1,
@@ -509,9 +509,9 @@ namespace form
 									);
 
 								if(p_data.s1_clerkId != -1) {
-									g.DrawImage(apdat_.resCom_.img[TYPE_CHANGANXING_INFO], cellX + 4, nowy - 13);
+									g.DrawImage(apdat_.resCom_.img[98], cellX + 4, nowy - 13);
 								} else {
-									apdat_.resCom_.seb[TYPE_CLERK_SKILL_SELECT].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
+									apdat_.resCom_.seb[32].Draw(g, cellX + 12, nowy - 12, apdat_.resCom_.img, -1);
 								}
 								g.PopClip();
 							}
@@ -525,21 +525,21 @@ namespace form
 				if(p_data.s1_clerkId != -1 && page2_ != 3) {
 					ox = 12;
 					oy = 183;
-					int innerw = TYPE_MDEV_CLERK_SELECT;
+					int innerw = 40;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
 					g.DrawRect(ox, oy, innerw, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect(ox + 1, oy + 1, innerw - 2, 45 - 2);
-					g.SetColor(Graphics.GetColorOfRGB(198, TYPE_CHANGANXING_FU, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect(ox + 2, oy + 2, innerw - 4, 45 - 4);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect(ox + 3, oy + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect(ox + 4, oy + 4, 27, 7);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect(ox + 4, oy + 4 + 7, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect(ox + TYPE_CLERK_SKILL_SELECT, oy + 3, 6, 40);
+					g.FillRect(ox + 32, oy + 3, 6, 40);
 					if(p_data.s1_clerkId != -1) {
 						ClerkData ch = apdat_.clerkData_[p_data.s1_clerkId];
 						apdat_.DrawSeb(g, ox + 8, oy + 5, apdat_.resCom_.seb[7], apdat_.resCom_.img[14], 10);
@@ -549,7 +549,7 @@ namespace form
 							g,
 							tempDisp_human,
 							ox + 18,
-							oy + TYPE_MDEV_CLERK_SELECT,
+							oy + 40,
 							ch.id_,
 							0,
 							1,
@@ -559,28 +559,28 @@ namespace form
 						);
 
 						if(ch.new_) {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], ox + 5, oy + TYPE_CLERK_SKILL_SELECT);
+							g.DrawImage(apdat_.resCom_.img[91], ox + 5, oy + 32);
 						}
 					}
 
 					// 右部
-					ox = TYPE_FOODSEARCH_MAIN;
+					ox = 57;
 					oy = 183;
 					int innerw2 = 170;
 					g.SetColor(Graphics.GetColorOfRGB(253, 210, 189));
 					g.DrawRect(ox, oy, innerw2, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect(ox + 1, oy + 1, innerw2 - 2, 45 - 2);
-					g.SetColor(Graphics.GetColorOfRGB(198, TYPE_CHANGANXING_FU, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect(ox + 2, oy + 2, innerw2 - 4, 45 - 4);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect(ox + 3, oy + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect(ox + 4, oy + 4, 27, 7);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect(ox + 4, oy + 4 + 7, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect(ox + TYPE_CLERK_SKILL_SELECT, oy + 3, innerw2 - TYPE_MENU_INFO, 40);
+					g.FillRect(ox + 32, oy + 3, innerw2 - 34, 40);
 					if(selectClerkIndex != -1 || ((p_data.s1_clerkId != -1 && page2_ == 3))) {
 						if(selectClerkIndex == -1) {
 							selectClerkIndex = p_data.s1_clerkId;
@@ -588,7 +588,7 @@ namespace form
 						if(page2_ == 3) {
 							selectClerkIndex = p_data.s1_clerkId;
 						}
-						ox = TYPE_FOODSEARCH_MAIN;
+						ox = 57;
 						oy = 183;
 						ClerkData ch = apdat_.clerkData_[selectClerkIndex];
 						apdat_.DrawSeb(g, ox + 8, oy + 5, apdat_.resCom_.seb[7], apdat_.resCom_.img[14], 10);
@@ -598,7 +598,7 @@ namespace form
 							g,
 							tempDisp_human,
 							ox + 18,
-							oy + TYPE_MDEV_CLERK_SELECT,
+							oy + 40,
 							ch.id_,
 							0,
 							1,
@@ -608,13 +608,13 @@ namespace form
 							);
 
 						if(ch.new_) {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], ox + 5, oy + TYPE_CLERK_SKILL_SELECT);
+							g.DrawImage(apdat_.resCom_.img[91], ox + 5, oy + 32);
 						}
 
 						int[] disp_v = ch.disp_v;
 						for(int i=0; i < 4; i++) {
 							if(Jp()) {
-								x = ox + TYPE_MENU_DEVELOP + (i % 2) * TYPE_MEDAL_GET;
+								x = ox + 36 + (i % 2) * 77;
 								nowy = oy + 10 + (i / 2) * 15;
 								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString(
@@ -623,9 +623,9 @@ namespace form
 									nowy,
 									1
 								);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + TYPE_AREA_INFO, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52, nowy + 2, 0, 4);
 							} else {
-								x = ox + TYPE_MENU_DEVELOP + (i % 2) * TYPE_JOB_CHANGE_SETSKILL;
+								x = ox + 36 + (i % 2) * 67;
 								nowy = oy + 10 + (i / 2) * 15;
 								g.SetColor(SC_WINDOW_BLUE);
 
@@ -637,15 +637,15 @@ namespace form
 									nowy + msftYadj,
 									1
 									);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + TYPE_AREA_INFO + 10, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52 + 10, nowy + 2, 0, 4);
 								
 								BackFontSize(g);
 							}
 						}
 					} else if(p_data.s1_clerkId != -1) {
-						ox = TYPE_FOODSEARCH_MAIN;
+						ox = 57;
 						oy = 183;
-						g.DrawImage(apdat_.resCom_.img[103], ox + 18 - 5, oy + TYPE_MDEV_CLERK_SELECT - 12);
+						g.DrawImage(apdat_.resCom_.img[103], ox + 18 - 5, oy + 40 - 12);
 						if(page2_ == 0) {
 							if(menuSet[0] == 0) {
 								int shopIndex = menuSet[1];
@@ -668,16 +668,16 @@ namespace form
 					g.DrawRect(ox, oy, innerw, 45);
 					g.SetColor(Graphics.GetColorOfRGB(255, 254, 251));
 					g.DrawRect(ox + 1, oy + 1, innerw - 2, 45 - 2);
-					g.SetColor(Graphics.GetColorOfRGB(198, TYPE_CHANGANXING_FU, TYPE_MENUSTREN_FOODSELECT));
+					g.SetColor(Graphics.GetColorOfRGB(198, 96, 43));
 					g.DrawRect(ox + 2, oy + 2, innerw - 4, 45 - 4);
-					g.SetColor(Graphics.GetColorOfRGB(255, 143, TYPE_STORE_NEWOPEN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 143, 73));
 					g.DrawRect(ox + 3, oy + 3, 28, 39);
 					g.SetColor(Graphics.GetColorOfRGB(250, 204, 114));
 					g.FillRect(ox + 4, oy + 4, 27, 7);
-					g.SetColor(Graphics.GetColorOfRGB(207, 116, TYPE_MASKCLERK));
+					g.SetColor(Graphics.GetColorOfRGB(207, 116, 59));
 					g.FillRect(ox + 4, oy + 4 + 7, 27, 31);
 					g.SetColor(Graphics.GetColorOfRGB(255, 218, 106));
-					g.FillRect(ox + TYPE_CLERK_SKILL_SELECT, oy + 3, innerw - 34, 40);
+					g.FillRect(ox + 32, oy + 3, innerw - 34, 40);
 					if(selectClerkIndex != -1 || ((p_data.s1_clerkId != -1 && page2_ == 3))) {
 						if(selectClerkIndex == -1) {
 							selectClerkIndex = p_data.s1_clerkId;
@@ -695,7 +695,7 @@ namespace form
 							g,
 							tempDisp_human,
 							ox + 18,
-							oy + TYPE_MDEV_CLERK_SELECT,
+							oy + 40,
 							ch.id_,
 							0,
 							1,
@@ -705,13 +705,13 @@ namespace form
 							);
 
 						if(ch.new_) {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], ox + 5, oy + TYPE_CLERK_SKILL_SELECT);
+							g.DrawImage(apdat_.resCom_.img[91], ox + 5, oy + 32);
 						}
 
 						int[] disp_v = ch.disp_v;
 						for(int i=0; i < 4; i++) {
 							if(Jp()) {
-								x = ox + TYPE_FOODSEARCH_PLACE + (i % 2) * TYPE_MEDAL_GET;
+								x = ox + 56 + (i % 2) * 77;
 								nowy = oy + 10 + (i / 2) * 15;
 								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString(
@@ -720,11 +720,11 @@ namespace form
 									nowy,
 									1
 								);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + TYPE_AREA_INFO, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52, nowy + 2, 0, 4);
 							} else {
 								int msftYadj = 1;
 								PushFontSize(g, 10);
-								x = ox + TYPE_FOODSEARCH_PLACE - 7 + (i % 2) * TYPE_MEDAL_GET;
+								x = ox + 56 - 7 + (i % 2) * 77;
 								nowy = oy + 10 + (i / 2) * 15;
 								g.SetColor(SC_WINDOW_BLUE);
 								g.DrawString(
@@ -733,7 +733,7 @@ namespace form
 									nowy + msftYadj,
 									1
 									);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + TYPE_AREA_INFO + 18, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52 + 18, nowy + 2, 0, 4);
 								
 								BackFontSize(g);
 							}
@@ -784,9 +784,9 @@ namespace form
 
 				if(p_data.s1_clerkId != -1 && page2_ != 3) {
 					int tmp = frame_ % 12 / 6;
-					apdat_.DrawSeb(g, TYPE_PAYSALARY_LIST, 220, apdat_.resCom_.seb[TYPE_MENU_DEVELOP], apdat_.resCom_.img[MENUSET_TOPINDEX], tmp);
+					apdat_.DrawSeb(g, 55, 220, apdat_.resCom_.seb[36], apdat_.resCom_.img[99], tmp);
 
-					g.DrawImage(apdat_.resCom_.img[TYPE_VIDEO_END], 38, 196);
+					g.DrawImage(apdat_.resCom_.img[97], 38, 196);
 				}
 
 				if(page2_ == 3) {
@@ -795,24 +795,24 @@ namespace form
 					if(menuSet[0] == 1) {
 						graphI = p_data.s1_aryIndex - scrollValue_ * 5;
 					}
-					x = TYPE_MENU_GRAPH + (graphI % 5) * 21;
+					x = 35 + (graphI % 5) * 21;
 					if(p_data.s1_page2 == 1) {
-						y = TYPE_RECIPE_GET;
+						y = 81;
 					} else if(p_data.s1_page2 == 2) {
-						y = 134 + (graphI / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+						y = 134 + (graphI / 5) * 27;
 					} else if(p_data.s1_page2 == 5) {
-						y = TYPE_RECIPE_GET + (graphI / 5) * TYPE_CLERK_INFO_FROM_MAIN;
+						y = 81 + (graphI / 5) * 27;
 					}
 					string[] menuItem = new string[] {
 						"入れ替え",
 						"能力を見る",
 						"控室へ"
 					};
-					int innerw = TYPE_STORE_EXTEND;
-					int innerh = TYPE_CLERK_INFO;
-					int touchAdjXsum = TYPE_PUMPKIN;
-					int touchAdjYsum = TYPE_MDEV_CLERK_SELECT;
-					g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+					int innerw = 75;
+					int innerh = 26;
+					int touchAdjXsum = 80;
+					int touchAdjYsum = 40;
+					g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
 					if(p_data.s1_page2 != 5) {
 						g.DrawRect(x, y, innerw, innerh*3+1);
 					} else {
@@ -822,21 +822,21 @@ namespace form
 						nowy = y + innerh * i;
 
 						if(!(i > 1 && (p_data.s1_page2 == 5))) {
-							g.SetColor(Graphics.GetColorOfRGB(TYPE_VIDEO_END, TYPE_MENUSTREN_UP, 12));
+							g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
 							g.DrawRect(x + 1, nowy + 1, innerw - 2, innerh - 1); //背景
 						}
 						if(!(i > 1 && (p_data.s1_page2 == 5))) {
-							g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+							g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
 							g.FillRect(x + 2, nowy + 2, innerw - 3, innerh - 2); //背景
 						}
 
 						if(i == select_) {
-							g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
 							g.FillRect(x + 2, nowy + 3, innerw - 3, innerh - 4);
 						}
 
 						if(!(i > 1 && (p_data.s1_page2 == 5))) {
-							GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, (x + 2) - ((touchAdjXsum) / 2), (nowy + 3) - (touchAdjYsum / 2), (innerw - 3) + touchAdjXsum, (innerh - 4) + touchAdjYsum, 131072 | i);
+							GameView.AddTouch(g, 27, (x + 2) - ((touchAdjXsum) / 2), (nowy + 3) - (touchAdjYsum / 2), (innerw - 3) + touchAdjXsum, (innerh - 4) + touchAdjYsum, 131072 | i);
 						}
 
 						if(!(i > 1 && (p_data.s1_page2 == 5))) {
@@ -863,12 +863,12 @@ namespace form
 				Job selectJob = (Job)ary1.ElementAt(page_);
 				apdat_.DrawWindow(g, 222, 170, 0, LT("転職する <0>/<1>", (page_ + 1) + "\t" + ary1.Size()));
 		
-				apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				apdat_.DrawBox(g, 34, 104, 212, 126);
 				apdat_.DrawBox(g, 15, 128, 224, 187);
 
-				nowy = TYPE_JOB_MASTER;
+				nowy = 68;
 				if(selectClerk.nowStoreIndex != -1) {
-					apdat_.DrawSeb(g, 23, nowy - 3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], apdat_.resCom_.img[TYPE_NEW_DISH_INFO], selectClerk.nowStoreIndex);
+					apdat_.DrawSeb(g, 23, nowy - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], selectClerk.nowStoreIndex);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(selectClerk.name_, 47, nowy);
 					g.SetColor(SC_WINDOW_BLUE);
@@ -915,13 +915,13 @@ namespace form
 					);
 
 				if(selectClerk.job_lv_[selectJob.id_] == 5) {
-					apdat_.DrawSeb(g, 159, nowy - 9, apdat_.resCom_.seb[TYPE_MENU_DEVELOP_FINISH], apdat_.resCom_.img[TYPE_LEADER_STUDY], 1);
+					apdat_.DrawSeb(g, 159, nowy - 9, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 1);
 				}
 
 				HumanManager.Draw_clerk(
 					g,
 					tempDisp_human,
-					TYPE_MENUPROVIDE_MAIN,
+					90,
 					nowy,
 					clerkData_index,
 					0,
@@ -932,27 +932,27 @@ namespace form
 					selectClerk.sex_
 					);
 
-				int wspanl = frame_ % TYPE_MENU_SELECT / 14;
+				int wspanl = frame_ % 42 / 14;
 				for(int i=0; i < 3; i++) {
 					if(i == wspanl) {
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, 110 + i * 8, nowy - 13, apdat_.resCom_.img, 3, -1);
+						apdat_.resCom_.seb[28].DrawFrame(g, 110 + i * 8, nowy - 13, apdat_.resCom_.img, 3, -1);
 					} else {
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL].DrawFrame(g, 110 + i * 8, nowy - 13, apdat_.resCom_.img, 1, -1);
+						apdat_.resCom_.seb[28].DrawFrame(g, 110 + i * 8, nowy - 13, apdat_.resCom_.img, 1, -1);
 					}
 				}
 
 				nowy = 121;
 
-				GameView.AddTouch(g, 18, TYPE_AREA_START, nowy + 5, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16, TouchOption.Create().Margin(TYPE_GET_NEWMENU, 15, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
-				GameView.AddTouch(g, 18, 199, nowy + 5, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18, TouchOption.Create().Margin(15, TYPE_GET_NEWMENU, TYPE_LEADER_STUDY, TYPE_LEADER_STUDY));
+				GameView.AddTouch(g, 18, 50, nowy + 5, apdat_.resCom_.seb[28], 3, 16, TouchOption.Create().Margin(65, 15, 45, 45));
+				GameView.AddTouch(g, 18, 199, nowy + 5, apdat_.resCom_.seb[28], 0, 18, TouchOption.Create().Margin(15, 65, 45, 45));
 
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(selectJob.name_, 64, nowy);
 				if(selectClerk.job_lv_[selectJob.id_] == 0) {
 					if(Jp()) {
-						g.DrawImage(apdat_.resCom_.img[TYPE_STORE_EXTEND], 165, nowy - 2);
+						g.DrawImage(apdat_.resCom_.img[75], 165, nowy - 2);
 					} else {
-						g.DrawImage(apdat_.resCom_.img[TYPE_STORE_EXTEND], 165, nowy - 2 + 2);
+						g.DrawImage(apdat_.resCom_.img[75], 165, nowy - 2 + 2);
 					}
 				} else {
 					int langChineseAdjX = 0;
@@ -977,7 +977,7 @@ namespace form
 						g.DrawString("" + apdat_.skill_[selectJob.learn_skillId[0]].dispName_, 120, nowy, 2);
 					}
 				} else {
-					x = TYPE_MENUPROVIDE_MAIN;
+					x = 90;
 					PushFontSize(g, 11);
 					g.DrawString("固有ｽｷﾙ", 21, nowy);
 					if(selectJob.learn_skillId[0] == -1) {
@@ -991,7 +991,7 @@ namespace form
 				int[] iupDisp;
 				iupDisp = selectClerk.GetDispValue(selectJob);
 				for(int i=0; i < 4; i++) {
-					x = 21 + (i % 2) * MENUSET_TOPINDEX;
+					x = 21 + (i % 2) * 99;
 					y = 144 + (i / 2) * 21;
 
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
@@ -999,7 +999,7 @@ namespace form
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect(x + 1, y + 1, 40, 15);
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine(x + 1 + TYPE_MDEV_CLERK_SELECT, y, x + 1 + TYPE_MDEV_CLERK_SELECT, y + 15, 1);
+					g.DrawLine(x + 1 + 40, y, x + 1 + 40, y + 15, 1);
 
 					g.SetColor(SC_WINDOW_BLUE);
 					if(Jp()) {
@@ -1023,29 +1023,29 @@ namespace form
 						BackFontSize(g);
 					}
 
-					int barW = game.GameUtil.RateConvert(iupDisp[i], 0, 999, 0, TYPE_STORE_START, true);
-					g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect(x + TYPE_MENU_SELECT, y + 1, barW, 15);
-					g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					int barW = game.GameUtil.RateConvert(iupDisp[i], 0, 999, 0, 49, true);
+					g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(x + 42, y + 1, barW, 15);
+					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					if(selectJob.clerkParam_rate_[i] > 100) {
 						for(int j=0; j < 3; j++) {
-							apdat_.DrawSeb(g, x + TYPE_TVNEWS + j * 10, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
+							apdat_.DrawSeb(g, x + 51 + j * 10, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
 						}
-					} else if(selectJob.clerkParam_rate_[i] >= TYPE_PUMPKIN) {
+					} else if(selectJob.clerkParam_rate_[i] >= 80) {
 						for(int j=0; j < 2; j++) {
-							apdat_.DrawSeb(g, x + TYPE_TVNEWS + j * 10, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
+							apdat_.DrawSeb(g, x + 51 + j * 10, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
 						}
-					} else if(selectJob.clerkParam_rate_[i] >= TYPE_AREA_START) {
-						apdat_.DrawSeb(g, x + TYPE_TVNEWS, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
+					} else if(selectJob.clerkParam_rate_[i] >= 50) {
+						apdat_.DrawSeb(g, x + 51, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
 					} else {
-						apdat_.DrawSeb(g, x + TYPE_TVNEWS, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 15);
+						apdat_.DrawSeb(g, x + 51, y + 4, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 15);
 					}
 				}
 			} else if(type_ == TYPE_CLERK_SKILL_SELECT) {
 				ClerkData selectClerk = apdat_.clerkData_[clerkData_index];
 				apdat_.DrawWindow(g, 217, 185, 0, "ｽｷﾙ選択");
 
-				apdat_.DrawBox(g, 19, TYPE_SETLAYOUT, 220, 168);
+				apdat_.DrawBox(g, 19, 62, 220, 168);
 				apdat_.DrawBox(g, 19, 170, 220, 211);
 
 				nowy = 60;
@@ -1061,8 +1061,8 @@ namespace form
 					BackFontSize(g);
 				}
 
-				x = TYPE_MDEV_MENU_SELECT;
-				y = TYPE_CLERK_JOBOFFER;
+				x = 38;
+				y = 78;
 				for(int i=0; i < ary1.Size(); i++) {
 					int headmsftIndex = i - scrollValue_;
 					if(headmsftIndex < 0) continue;
@@ -1077,7 +1077,7 @@ namespace form
 						g.FillRect(x, nowy, 163, 16);
 					}
 
-					GameView.AddTouch(g, 11, x, nowy, 163, 16, 131072 | i, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+					GameView.AddTouch(g, 11, x, nowy, 163, 16, 131072 | i, TouchOption.Create(16).Margin(29, 29, 0, 0));
 
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(Skill.CATEGORY_NAME[skillData.category_], x + 4, nowy + 2);
@@ -1102,10 +1102,10 @@ namespace form
 
 					apdat_.DrawNumImage(g, 3, (long)skillData.lv_, x + 135 + 14, nowy + 3);
 				}
-				apdat_.DrawVerticalScroll2(g, 221, TYPE_STORE_EXTEND, 4, 105, scrollValue_, ary1.Size() - 1, 6);
+				apdat_.DrawVerticalScroll2(g, 221, 75, 4, 105, scrollValue_, ary1.Size() - 1, 6);
 
 				x = 120;
-				y = TYPE_MENU_DEVELOP_FINISH;
+				y = 37;
 				int yofs6 = 193;
 				if(udArrowCnt == 0) {
 					TouchOption toptionU;
@@ -1114,18 +1114,18 @@ namespace form
 					toptionD = TouchOption.Create(2);
 					GameView.AddTouch(g,
 						2,
-						x - TYPE_GUEST_INFO_FROM_G - 5,
+						x - 25 - 5,
 						y,
-						TYPE_NEW_DISH_INFO,
+						70,
 						30,
 						1376456,
 						toptionU);
 
 					GameView.AddTouch(g,
 						2,
-						x - TYPE_GUEST_INFO_FROM_G - 5,
+						x - 25 - 5,
 						y + yofs6,
-						TYPE_NEW_DISH_INFO,
+						70,
 						30,
 						1376456,
 						toptionD);
@@ -1135,21 +1135,21 @@ namespace form
 					toptionU = TouchOption.Create();
 					toptionD = TouchOption.Create();
 					GameView.AddTouch(g,
-						TYPE_CLERK_ALL,
+						33,
 						x,
-						y + TYPE_MENU_DEVELOP_FINISH,
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],
+						y + 37,
+						apdat_.resCom_.seb[28],
 						0,
 						17,
-						toptionU.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
+						toptionU.Margin(40, 40, 45, 0));
 					GameView.AddTouch(g,
-						TYPE_CLERK_ALL,
+						33,
 						x,
 						y + yofs6 - 23,
-						apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL],
+						apdat_.resCom_.seb[28],
 						1,
 						19,
-						toptionD.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+						toptionD.Margin(40, 40, -5, 60));
 				}
 			} else if(type_ == TYPE_MENU_INFO) {
 				Menu menuData = null;
@@ -1161,11 +1161,11 @@ namespace form
 				GameView.AddTouch(2);
 				apdat_.DrawWindow(g, 226, 167, 0, LT("ﾒﾆｭｰ情報 <0>/<1>", (data.Menu.menuSet_index + 1) + "\t" + (menuIndexs.Length)));
 
-				GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_PAYSALARY_LIST, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-				GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_PAYSALARY_LIST, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+				GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 55, apdat_.resCom_.seb[28], 3, 16);
+				GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 55, apdat_.resCom_.seb[28], 0, 18);
 
-				x = TYPE_LEADER_STUDY2;
-				y = TYPE_STORE_MOVE;
+				x = 46;
+				y = 74;
 				if(menuData == null) {
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("設定なし", 120, y + 6, 2);
@@ -1180,26 +1180,26 @@ namespace form
 						g.SetColor(SC_WINDOW_BLUE);
 						g.DrawString("タッチで入れ替えができます", 120, 202, 2);
 
-						Draw_star(g, 189, TYPE_NEW_DISH, menuData.rank_, 6);
+						Draw_star(g, 189, 69, menuData.rank_, 6);
 					}
 					if(select_ == 0) {
-						apdat_.DrawBox(g, 10, TYPE_REFORM, 223, 187);
+						apdat_.DrawBox(g, 10, 72, 223, 187);
 
-						x = TYPE_CLERK_SKILL_SELECT;
+						x = 32;
 						y = 117;
 						g.SetColor(SC_WINDOW_BLACK);
 						for(int i=0; i < 3; i++) {
-							cellX = TYPE_PAYSALARY;
-							nowy = TYPE_CHANGANXING_FU + i * 17;
+							cellX = 54;
+							nowy = 96 + i * 17;
 							g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 							g.DrawRect(cellX, nowy, 131, 16);
 							g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
 							g.FillRect(cellX + 1, nowy + 1, 40, 15);
 							g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-							g.DrawLine(cellX + 1 + TYPE_MDEV_CLERK_SELECT, nowy, cellX + 1 + TYPE_MDEV_CLERK_SELECT, nowy + 15, 1);
+							g.DrawLine(cellX + 1 + 40, nowy, cellX + 1 + 40, nowy + 15, 1);
 							g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
 							g.DrawLine(cellX + 1 + 105, nowy, cellX + 1 + 105, nowy + 15, 1);
-							g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+							g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
 							g.FillRect(cellX + 1 + 105 + 1, nowy + 1, 24, 15);
 
 							g.SetColor(SC_WINDOW_BLUE);
@@ -1229,20 +1229,20 @@ namespace form
 								int tprice = menuData.GetMenuPrice();
 								int tWidth = StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8 + 8;
 								if(Jp()) {
-									apdat_.DrawNumImageComma(g, 14, tprice, cellX + TYPE_MEDAL_INFO - tWidth / 2, nowy + 3 + 1, 0, 0, 1);
-									apdat_.DrawSeb(g, cellX + TYPE_MEDAL_INFO - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
+									apdat_.DrawNumImageComma(g, 14, tprice, cellX + 76 - tWidth / 2, nowy + 3 + 1, 0, 0, 1);
+									apdat_.DrawSeb(g, cellX + 76 - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 								} else {
-									apdat_.DrawMoney_en(g, 14, (long)tprice, cellX + TYPE_MEDAL_INFO - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, 0, 0, 4);
+									apdat_.DrawMoney_en(g, 14, (long)tprice, cellX + 76 - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, 0, 0, 4);
 								}
 								_value = data.Menu.GetPriceGrade(menuData.GetMenuPrice());
 							} else if(i == 1) {
-								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_taste_ / 1000), cellX + TYPE_MEDAL_INFO, nowy + 3 + 1, 0, 2);
+								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_taste_ / 1000), cellX + 76, nowy + 3 + 1, 0, 2);
 								_value = data.Menu.GetMenuPGrade(menuData.menu_taste_);
 							} else if(i == 2) {
-								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_charm_ / 1000), cellX + TYPE_MEDAL_INFO, nowy + 3 + 1, 0, 2);
+								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_charm_ / 1000), cellX + 76, nowy + 3 + 1, 0, 2);
 								_value = data.Menu.GetMenuPGrade(menuData.menu_charm_);
 							}
-							apdat_.DrawSeb(g, cellX + 120, nowy + 14 + 1, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], _value);
+							apdat_.DrawSeb(g, cellX + 120, nowy + 14 + 1, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], _value);
 						}
 
 						int havenum = menuData.haveNum_;
@@ -1280,20 +1280,20 @@ namespace form
 							apdat_.DrawMoney_en(g, 14, (long)menuCost, 175 + 8, 178, 0, 0, 4);
 						}
 					} else if(select_ == 1) {
-						apdat_.DrawBox(g, 10, TYPE_REFORM, 130, 187);
-						apdat_.DrawBox(g, 132, TYPE_REFORM, 223, 187);
+						apdat_.DrawBox(g, 10, 72, 130, 187);
+						apdat_.DrawBox(g, 132, 72, 223, 187);
 
 						x = -6;
 						y = 12;
 						DrawGraph_menuElement(g, x, y, data.PlayerData.mdev_graphParam1, data.PlayerData.mdev_graphParam2, frame_);
 
 						x = 140;
-						y = TYPE_STORE_POPULAR;
+						y = 87;
 						int[] iupDisp = menuData.v_param_;
 						for(int i=0; i < 8; i++) {
 							nowy = y + 14 * i;
 
-							apdat_.DrawSeb(g, x - 2, nowy, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i);
+							apdat_.DrawSeb(g, x - 2, nowy, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i);
 							g.SetColor(SC_WINDOW_BLACK);
 							int numType = 0;
 							if(data.PlayerData.mdev_graphParam2[i] > data.PlayerData.mdev_graphParam1[i]) {
@@ -1303,16 +1303,16 @@ namespace form
 							} else {
 								numType = 12;
 							}
-							apdat_.DrawNumImage(g, numType, (long)iupDisp[i], x + TYPE_MEDAL_GET, nowy + 1, 0, 4);
+							apdat_.DrawNumImage(g, numType, (long)iupDisp[i], x + 77, nowy + 1, 0, 4);
 
 							g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 							g.DrawRect(x - 6, nowy - 1, 85, 13);
 						}
 					} else if(select_ == 2) {
-						apdat_.DrawBox(g, 20, TYPE_MENUPROVIDE, 219, 181);
+						apdat_.DrawBox(g, 20, 89, 219, 181);
 					}
 
-					apdat_.DrawVerticalScroll2(g, 225, TYPE_STORE_INFO_TOP, 4, 115, select_, 1, 1);
+					apdat_.DrawVerticalScroll2(g, 225, 84, 4, 115, select_, 1, 1);
 				}
 			} else {
 				_draw1_2(g);

@@ -28,20 +28,20 @@ namespace form {
             if (type_ == TYPE_MENU_DEVELOP) {
                 apdat_.DrawWindow(g, 228, 200, 0, "新しい料理を開発");
                 isBigMenu = false;
-                apdat_.DrawBox(g, 11, TYPE_MDEV_CLERK_SELECT, 229, 200);
+                apdat_.DrawBox(g, 11, 40, 229, 200);
                 if (page_ == 1) {
                     // The page arrows bob with frame_ % 20 / 5, which steps 0 to 3 every five
                     // frames. At frame 13 it is 2, so this left arrow sits 2 px further left and
                     // the right arrow below sits 2 px further right.
-                    GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
+                    GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 40, apdat_.resCom_.seb[28], 3, 16);
                 }
 
                 if (page_ == 0) {
-                    GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, TYPE_MDEV_CLERK_SELECT, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+                    GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 40, apdat_.resCom_.seb[28], 0, 18);
                 }
 
                 x = 20;
-                y = TYPE_FOODSEARCH_PLACE;
+                y = 56;
                 if (page_ == 0) {
                     // capacity comes only from the cook row and starTotal only from the menu and
                     // ingredient rows. Row 4 compares the two, so rows 0 to 3 must be drawn before
@@ -52,7 +52,7 @@ namespace form {
                     // Row 4 is the total row and ends the loop with break, so the star and cursor
                     // code at the bottom of the body only runs for rows 0 to 3.
                     for (var row = 0; row < 5; row++) {
-                        y2 = y + TYPE_GUEST_INFO_FROM_G * row;
+                        y2 = y + 25 * row;
                         if (row < 4) {
                             g.DrawImage(apdat_.resCom_.img[110], x, y2);
                             g.SetColor(SC_WINDOW_WHITE);
@@ -71,14 +71,14 @@ namespace form {
                                 if (PlayerData.menuDev_selectClerk.id_ != -1) {
                                     // Only row 0 gets here, where y2 equals y. The clip keeps the
                                     // clerk sprite inside a 22x20 portrait box.
-                                    g.ClipRect(x + TYPE_CLERK_ALL, y + 3, 22, 20);
-                                    HumanManager.Draw_clerk(g, tempDisp_human, x + TYPE_MENUSTREN_UP, y + TYPE_CLERK_SKILL_SELECT, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
+                                    g.ClipRect(x + 33, y + 3, 22, 20);
+                                    HumanManager.Draw_clerk(g, tempDisp_human, x + 44, y + 32, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
                                     g.PopClip();
                                 }
                             } else if (row == 1) {
                                 // The icon sheets hold 15 icons per row in 16 px cells. Icon 17 is
                                 // column 2, row 1, so the source is at 32,16.
-                                g.DrawImage(apdat_.resCom_.img[112], x + TYPE_MENU_DEVELOP, y2 + 5, PlayerData.menuDev_selectMenu.icon_ % 15 * 16, PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
+                                g.DrawImage(apdat_.resCom_.img[112], x + 36, y2 + 5, PlayerData.menuDev_selectMenu.icon_ % 15 * 16, PlayerData.menuDev_selectMenu.icon_ / 15 * 16, 16, 16);
                             } else if (row == 2 || row == 3) {
                                 Food food = null;
                                 // Ingredient slots 0 and 1 belong to rows 2 and 3. An empty slot
@@ -88,22 +88,22 @@ namespace form {
                                 }
 
                                 if (food != null) {
-                                    g.DrawImage(apdat_.resCom_.img[111], x + TYPE_MENU_DEVELOP, y2 + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
+                                    g.DrawImage(apdat_.resCom_.img[111], x + 36, y2 + 5, food.icon_ % 15 * 16, food.icon_ / 15 * 16, 16, 16);
                                 } else {
-                                    g.DrawImage(apdat_.resCom_.img[111], x + TYPE_MENU_DEVELOP, y2 + 5, 0, 0, 16, 16);
+                                    g.DrawImage(apdat_.resCom_.img[111], x + 36, y2 + 5, 0, 0, 16, 16);
                                 }
                             }
 
                             if (row == select_) {
                                 g.SetColor(SC_WINDOW_SELECT);
-                                g.FillRect(x + TYPE_FOODSEARCH_LIST, y2 + 5, 102, 17);
+                                g.FillRect(x + 58, y2 + 5, 102, 17);
                             }
 
                             int touchWidth = 110;
                             // The touch area starts 55 px left of the highlight and is 110 px
                             // wider, before the DLGSEL_TRECT adjustment. The id ORs the row into
                             // 131072, and since row stays below 5 it only uses the low bits.
-                            GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, x + TYPE_FOODSEARCH_LIST + DLGSEL_TRECT[0][0] - touchWidth / 2, y2 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + touchWidth, 17 + DLGSEL_TRECT[0][3], 131072 | row);
+                            GameView.AddTouch(g, 27, x + 58 + DLGSEL_TRECT[0][0] - touchWidth / 2, y2 + 5 + DLGSEL_TRECT[0][1], 102 + DLGSEL_TRECT[0][2] + touchWidth, 17 + DLGSEL_TRECT[0][3], 131072 | row);
                         }
 
                         bool showStars = true;
@@ -120,7 +120,7 @@ namespace form {
                                 // The cook's disp_v[3] is shown as a number at a fixed x of 200,
                                 // not as stars, and it becomes the capacity.
                                 stars = clerkData.disp_v[3];
-                                apdat_.DrawNumImage(g, 3, stars, 200, TYPE_GET_TABLE, 0, 2);
+                                apdat_.DrawNumImage(g, 3, stars, 200, 63, 0, 2);
                                 // With no cook, capacity stays 0, so any star total above 0 reads
                                 // as not cookable.
                                 capacity = stars;
@@ -133,7 +133,7 @@ namespace form {
                                 stars = menu.rank_;
                                 starTotal += stars;
                                 if (menu.new_) {
-                                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, y2 + 15);
+                                    g.DrawImage(apdat_.resCom_.img[91], x + 32, y2 + 15);
                                 }
                             }
                         } else if (row == 2) {
@@ -143,7 +143,7 @@ namespace form {
                                 stars = food1.star_;
                                 starTotal += stars;
                                 if (food1.new_) {
-                                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, y2 + 15);
+                                    g.DrawImage(apdat_.resCom_.img[91], x + 32, y2 + 15);
                                 }
                             } else {
                                 // An empty ingredient slot shows the "none set" text in blue and
@@ -159,7 +159,7 @@ namespace form {
                                 stars = food2.star_;
                                 starTotal += stars;
                                 if (food2.new_) {
-                                    g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x + TYPE_CLERK_SKILL_SELECT, y2 + 15);
+                                    g.DrawImage(apdat_.resCom_.img[91], x + 32, y2 + 15);
                                 }
                             } else {
                                 g.SetColor(SC_WINDOW_BLUE);
@@ -170,7 +170,7 @@ namespace form {
 
                         BackFontSize(g);
                         if (row == 4) {
-                            g.DrawImage(apdat_.resCom_.img[110], x, y2, 0, 0, TYPE_CLERK_SKILL_SELECT, TYPE_CLERK_INFO);
+                            g.DrawImage(apdat_.resCom_.img[110], x, y2, 0, 0, 32, 26);
                             g.SetColor(SC_WINDOW_WHITE);
                             if (Jp()) {
                                 g.DrawString(labels[row], x + 4, y2 + 9);
@@ -181,9 +181,9 @@ namespace form {
                             }
 
                             g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-                            g.DrawRect(x + TYPE_CLERK_JOBSELECT, y2, 169, 25);
+                            g.DrawRect(x + 31, y2, 169, 25);
                             g.SetColor(Graphics.GetColorOfRGB(255, 244, 229));
-                            g.FillRect(x + TYPE_CLERK_JOBSELECT + 1, y2 + 1, 168, 24);
+                            g.FillRect(x + 31 + 1, y2 + 1, 168, 24);
                             g.SetColor(SC_WINDOW_BLACK);
                             // For example, a 2-star menu with two 1-star ingredients and a cook
                             // rated 5 shows "4/5" and counts as cookable. A total equal to the
@@ -192,10 +192,10 @@ namespace form {
                             Draw_star(g, x + 150, y2 + 7, 1, 0);
                             if (starTotal <= capacity) {
                                 g.SetColor(SC_WINDOW_BLUE);
-                                g.DrawString("調理可能", x + TYPE_NEW_DISH_INFO, y2 + 8);
+                                g.DrawString("調理可能", x + 70, y2 + 8);
                             } else {
                                 g.SetColor(SC_WINDOW_RED);
-                                g.DrawString("調理不可", x + TYPE_NEW_DISH_INFO, y2 + 8);
+                                g.DrawString("調理不可", x + 70, y2 + 8);
                             }
 
                             break;
@@ -260,11 +260,11 @@ namespace form {
                     DrawGraph_menuElement(g, x, y, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, frame_);
                     apdat_.DrawBox(g, 136, 60, 227, 175);
                     x = 144;
-                    y = TYPE_STORE_EXTEND;
+                    y = 75;
                     int[] expected = p_data.mdev_expect.v_param_;
                     for (var row = 0; row < 8; row++) {
                         y2 = y + 14 * row;
-                        apdat_.DrawSeb(g, x - 2, y2, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], row);
+                        apdat_.DrawSeb(g, x - 2, y2, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], row);
                         g.SetColor(SC_WINDOW_BLACK);
                         int numColor = 0;
                         // The value's colour compares graphParam2 with graphParam1: higher uses
@@ -278,7 +278,7 @@ namespace form {
                             numColor = 12;
                         }
 
-                        apdat_.DrawNumImage(g, numColor, expected[row], x + TYPE_MEDAL_GET, y2 + 1, 0, 4);
+                        apdat_.DrawNumImage(g, numColor, expected[row], x + 77, y2 + 1, 0, 4);
                         g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
                         g.DrawRect(x - 6, y2 - 1, 85, 13);
                     }
@@ -288,7 +288,7 @@ namespace form {
                     y = 190;
                     if (PlayerData.menuDev_selectClerk.id_ != -1) {
                         g.ClipRect(x - 2, y - 2, 22, 20);
-                        HumanManager.Draw_clerk(g, tempDisp_human, x + 7, y + TYPE_CLERK_INFO_FROM_ALL, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
+                        HumanManager.Draw_clerk(g, tempDisp_human, x + 7, y + 28, PlayerData.menuDev_selectClerk.id_, 0, 1, 2, false, PlayerData.menuDev_selectClerk.job_);
                         g.PopClip();
                     }
 
@@ -296,7 +296,7 @@ namespace form {
                     g.DrawString(p_data.shef_comment, x + 21, y + 3);
                     g.SetColor(SC_WINDOW_BLACK);
                     x = 222;
-                    y = TYPE_FOODSEARCH_MAIN;
+                    y = 57;
                     g.DrawString("完成予想", 23, y);
                 }
 
@@ -327,10 +327,10 @@ namespace form {
             } else if (type_ == TYPE_MENU_DEVELOP_FINISH) {
                 apdat_.DrawWindow(g, 222, 170, 0, "完成");
                 if (page_ == 0) {
-                    apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, 224, 187);
+                    apdat_.DrawBox(g, 15, 70, 224, 187);
                 }
 
-                y = TYPE_JOB_CHANGE_SETSKILL;
+                y = 67;
                 g.SetColor(SC_WINDOW_BLACK);
                 g.DrawString("メニューの研究完了", 120, y, 2);
                 // The two clerks come from neighbouring entries of p_data.clerks, starting at
@@ -339,23 +339,23 @@ namespace form {
                 ClerkData clerkData1 = apdat_.clerkData_[(p_data.clerks.ElementAt(p_data.subWin_topClerkId) as JInteger).IntValue()];
                 ClerkData clerkData2 = apdat_.clerkData_[(p_data.clerks.ElementAt(p_data.subWin_topClerkId + 1) as JInteger).IntValue()];
                 g.ClipRect(0, y - 3, 240, 18);
-                HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, y + TYPE_CLERK_INFO, clerkData1.id_, 13, 1, clerkData1.jobInfo_, false, clerkData1.job_);
-                HumanManager.Draw_clerk(g, tempDisp_human, 198, y + TYPE_CLERK_INFO, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+                HumanManager.Draw_clerk(g, tempDisp_human, 42, y + 26, clerkData1.id_, 13, 1, clerkData1.jobInfo_, false, clerkData1.job_);
+                HumanManager.Draw_clerk(g, tempDisp_human, 198, y + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
                 g.PopClip();
                 if (page_ == 0) {
                     Menu menu = PlayerData.menuDev_selectMenu;
                     x = 30;
-                    y = TYPE_CHANGE_NOWSTOREINDEX;
-                    g.DrawImage(apdat_.resCom_.img[112], x + TYPE_NEW_DISH_INFO, y + 1, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
+                    y = 86;
+                    g.DrawImage(apdat_.resCom_.img[112], x + 70, y + 1, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(menu.name_, 120, 106, 2);
-                    Draw_star(g, 118, TYPE_MENUPROVIDE, menu.rank_, 6);
+                    Draw_star(g, 118, 89, menu.rank_, 6);
                     // anime_develFinish is a frame schedule, and its second-to-last entry marks
                     // the end of the animation. Only from that frame on are the arrow touch, the
                     // blinking sprites and the OK button active. The check at the sprite code
                     // below reads the same entry.
                     if (frame_ >= anime_develFinish[anime_develFinish.Length - 1 - 1]) {
-                        GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 223, 131, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 851969, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+                        GameView.AddTouch(g, 32, 223, 131, apdat_.resCom_.seb[28], 0, 851969, TouchOption.Create().Margin(30, 50, 30, 30));
                     }
 
                     for (var row = 0; row < 3; row++) {
@@ -364,7 +364,7 @@ namespace form {
                         Color color1;
                         Color color2;
                         Color color3;
-                        boxX = TYPE_CLERK_JOBSELECT;
+                        boxX = 31;
                         int boxY = 121 + row * 19;
                         color = Graphics.GetColorOfRGB(233, 233, 232);
                         g.SetColor(color);
@@ -374,11 +374,11 @@ namespace form {
                         g.FillRect(boxX + 1, boxY + 1, 56, 15);
                         color2 = Graphics.GetColorOfRGB(233, 233, 232);
                         g.SetColor(color2);
-                        g.DrawLine(boxX + 1 + TYPE_FOODSEARCH_PLACE, boxY, boxX + 1 + TYPE_FOODSEARCH_PLACE, boxY + 15, 1);
+                        g.DrawLine(boxX + 1 + 56, boxY, boxX + 1 + 56, boxY + 15, 1);
                         Color color4 = Graphics.GetColorOfRGB(233, 233, 232);
                         g.SetColor(color4);
                         g.DrawLine(boxX + 1 + 128, boxY, boxX + 1 + 128, boxY + 15, 1);
-                        color3 = Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL);
+                        color3 = Graphics.GetColorOfRGB(238, 172, 67);
                         g.SetColor(color3);
                         g.FillRect(boxX + 1 + 128 + 1, boxY + 1, 47, 15);
                         g.SetColor(SC_WINDOW_BLUE);
@@ -396,8 +396,8 @@ namespace form {
                     }
 
                     if (frame_ < anime_develFinish[anime_develFinish.Length - 2]) {
-                        apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
-                        apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], 1);
+                        apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
+                        apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], 1);
                     } else {
                         int blink = 0;
                         // This parses as (frame_ % 6) * 2 < 6, which is true for remainders 0 to
@@ -407,12 +407,12 @@ namespace form {
                             blink = 1;
                         }
 
-                        apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], blink + 3);
-                        apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], blink + 3);
+                        apdat_.DrawSeb(g, x + 183, y + 110, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], blink + 3);
+                        apdat_.DrawSeb(g, x - 2, y + 110, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], blink + 3);
                     }
 
                     x2 = x + 155;
-                    y2 = y + TYPE_MDEV_MENU_SELECT;
+                    y2 = y + 38;
                     // Before schedule entry 5 the grade badges are hidden. Between entries 5 and 6
                     // each badge is clipped to a 12 px window and moved by slide, which is bounded
                     // by 24 and 12, so it appears to rise into place. After entry 6 they sit at
@@ -423,27 +423,27 @@ namespace form {
                         int slide = GameUtil.RateConvert(frame_, anime_develFinish[5], anime_develFinish[6] - 15, 24, 12, true);
                         g.ClipRect(x2 - 10, y2, 20, 12);
                         grade = Menu.GetPriceGrade(PlayerData.develFinsh_menu.GetMenuPrice());
-                        apdat_.DrawSeb(g, x2, y2 + slide, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + slide, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         g.PopClip();
                         g.ClipRect(x2 - 10, y2 + 19, 20, 12);
                         grade = Menu.GetMenuPGrade(p_data.study_pt_taste);
-                        apdat_.DrawSeb(g, x2, y2 + 19 + slide, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + 19 + slide, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         g.PopClip();
-                        g.ClipRect(x2 - 10, y2 + TYPE_MDEV_MENU_SELECT, 20, 12);
+                        g.ClipRect(x2 - 10, y2 + 38, 20, 12);
                         grade = Menu.GetMenuPGrade(p_data.study_pt_charm);
-                        apdat_.DrawSeb(g, x2, y2 + TYPE_MDEV_MENU_SELECT + slide, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + 38 + slide, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         g.PopClip();
                     } else {
                         int grade = Menu.GetPriceGrade(PlayerData.develFinsh_menu.GetMenuPrice());
-                        apdat_.DrawSeb(g, x2, y2 + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         grade = Menu.GetMenuPGrade(p_data.study_pt_taste);
-                        apdat_.DrawSeb(g, x2, y2 + 12 + 19, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + 12 + 19, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         grade = Menu.GetMenuPGrade(p_data.study_pt_charm);
-                        apdat_.DrawSeb(g, x2, y2 + 12 + TYPE_MDEV_MENU_SELECT, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, x2, y2 + 12 + 38, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                     }
 
                     x2 = x + 120;
-                    y2 = y + TYPE_FOODSEARCH_MAIN + 1;
+                    y2 = y + 57 + 1;
                     // Taste and charm are stored multiplied by 1000, so 12345 shows as 12. The old
                     // menu's values show before entry 2, move toward p_data's study points until
                     // 10 frames before entry 3, and after that show the new values.
@@ -461,7 +461,7 @@ namespace form {
                     }
 
                     x2 = x + 121;
-                    y2 = y + TYPE_MDEV_MENU_SELECT + 1;
+                    y2 = y + 38 + 1;
                     // Japanese shows a comma-grouped number followed by the currency glyph. Other
                     // languages use DrawMoney_en, shifted 8 px to the right.
                     if (Jp()) {
@@ -484,21 +484,21 @@ namespace form {
                         apdat_.DrawMoney_en(g, 6, PlayerData.develFinsh_menu.GetMenuPrice(), x2 - 9 + 8, y2, 0, 0, 4);
                     }
                 } else if (page_ == 1) {
-                    apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+                    apdat_.DrawBox(g, 14, 71, 134, 186);
                     x = -2;
                     y = 11;
                     // The graph on this page is animated from frame2_, not frame_.
                     DrawGraph_menuElement(g, x, y, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, frame2_);
                     // Page 0 adds the right arrow (sprite 0, id 851969) at x 223, and page 1 adds
                     // the left arrow (sprite 3, id 851968) at x 19, with mirrored margins.
-                    GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-                    apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+                    GameView.AddTouch(g, 32, 19, 129, apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(50, 30, 30, 30));
+                    apdat_.DrawBox(g, 136, 71, 227, 186);
                     x = 144;
-                    y = TYPE_CHANGE_NOWSTOREINDEX;
+                    y = 86;
                     int[] param = PlayerData.develFinsh_menu.v_param_;
                     for (var row = 0; row < 8; row++) {
                         y2 = y + 14 * row;
-                        apdat_.DrawSeb(g, x - 2, y2, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], row);
+                        apdat_.DrawSeb(g, x - 2, y2, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], row);
                         g.SetColor(SC_WINDOW_BLACK);
                         int numColor = 0;
                         if (PlayerData.mdev_graphParam2[row] > PlayerData.mdev_graphParam1[row]) {
@@ -509,7 +509,7 @@ namespace form {
                             numColor = 12;
                         }
 
-                        apdat_.DrawNumImage(g, numColor, param[row], x + TYPE_MEDAL_GET, y2 + 1, 0, 4);
+                        apdat_.DrawNumImage(g, numColor, param[row], x + 77, y2 + 1, 0, 4);
                         g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
                         g.DrawRect(x - 6, y2 - 1, 85, 13);
                     }
@@ -542,7 +542,7 @@ namespace form {
                     Menu.public_disp = Menu.subwin_disp;
                 }
 
-                // An empty page closes this window and then fires the TYPE_TABLE_INFO event.
+                // An empty page closes this window and then fires event 47.
                 if (Menu.public_disp[page_].Size() > 0) {
                     int pad = 0;
                     // This repeats the outer type check, so pad is always 4 here and the boxes
@@ -568,10 +568,10 @@ namespace form {
 
                     // The arrows follow the window's vertical centring: (240 - 189) / 2 = 25, so y
                     // = 8 + 25 + 12 = 45.
-                    GameView.AddTouch(g, 1, TYPE_STORE_START - frame_ % 20 / 5, 8 + (240 - (185 + pad)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-                    GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (185 + pad)) / 2 + 12, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
-                    apdat_.DrawBox(g, 20, TYPE_SETLAYOUT - pad / 2, 221, TYPE_SETLAYOUT - pad / 2 + 106);
-                    apdat_.DrawBox(g, 20, 170 - pad / 2, 221, 170 - pad / 2 + TYPE_MENU_SET);
+                    GameView.AddTouch(g, 1, 49 - frame_ % 20 / 5, 8 + (240 - (185 + pad)) / 2 + 12, apdat_.resCom_.seb[28], 3, 16);
+                    GameView.AddTouch(g, 1, 188 + frame_ % 20 / 5, 8 + (240 - (185 + pad)) / 2 + 12, apdat_.resCom_.seb[28], 0, 18);
+                    apdat_.DrawBox(g, 20, 62 - pad / 2, 221, 62 - pad / 2 + 106);
+                    apdat_.DrawBox(g, 20, 170 - pad / 2, 221, 170 - pad / 2 + 41);
                     y = 60 - pad / 2;
                     g.SetColor(SC_WINDOW_BLACK);
                     string categoryName = Menu.CATEGORY_M_NAME[Menu.subwin_categoryId[page_]];
@@ -580,7 +580,7 @@ namespace form {
                     g.SetColor(countColor);
                     g.DrawString(LT("全 <0>種", Menu.subwin_disp[page_].Size()), 167, y);
                     x = 30;
-                    y = TYPE_CLERK_JOBOFFER - pad / 2;
+                    y = 78 - pad / 2;
                     // Six lines are visible, starting at scrollValue_. With scrollValue_ 3,
                     // entries 3 to 8 are drawn.
                     for (int idx = 0; idx < Menu.public_disp[page_].Size(); idx++) {
@@ -604,7 +604,7 @@ namespace form {
 
                         if (type_ == TYPE_MDEV_MENU_SELECT || type_ == TYPE_MENU_SELECT || type_ == TYPE_MENUPROVIDE) {
                             // As above, the touch id ORs the entry index into 131072.
-                            GameView.AddTouch(g, 11, x + 19, y2 + 1, 163, 16, 131072 | idx, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+                            GameView.AddTouch(g, 11, x + 19, y2 + 1, 163, 16, 131072 | idx, TouchOption.Create(16).Margin(29, 29, 0, 0));
                         } else {
                             GameView.AddTouch(g, 11, x + 19 - 15, y2 + 1, 212, 16, 131072 | idx);
                         }
@@ -642,12 +642,12 @@ namespace form {
                         }
 
                         if (item.new_) {
-                            g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], x - 4, y2 + 8);
+                            g.DrawImage(apdat_.resCom_.img[91], x - 4, y2 + 8);
                         }
                     }
 
                     x = 30;
-                    y = TYPE_CLERK_JOBOFFER - pad / 2;
+                    y = 78 - pad / 2;
                     // The scroll bar takes Size() - 1 as its maximum and 6 as the visible line
                     // count.
                     apdat_.DrawVerticalScroll2(g, x + 192, y - 3, 4, 105, scrollValue_, Menu.subwin_disp[page_].Size() - 1, 6);
@@ -657,7 +657,7 @@ namespace form {
                     // select_ must be a valid index into this page's subwin_disp list, because the
                     // detail panel reads it directly.
                     Menu selected = Menu.subwin_disp[page_].ElementAt(select_) as Menu;
-                    x = TYPE_CLERK_MANAGER;
+                    x = 29;
                     y = 187 - pad / 2;
                     g.SetColor(SC_WINDOW_BLUE);
                     if (Jp()) {
@@ -697,19 +697,19 @@ namespace form {
                     int grade = 0;
                     if (Jp()) {
                         grade = Menu.GetMenuPGrade(selected.menu_taste_);
-                        apdat_.DrawSeb(g, 197, y + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, 197, y + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         grade = Menu.GetMenuPGrade(selected.menu_charm_);
-                        apdat_.DrawSeb(g, 197, y + 12 + 18, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, 197, y + 12 + 18, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                     } else {
                         grade = Menu.GetMenuPGrade(selected.menu_taste_);
-                        apdat_.DrawSeb(g, 197 + enGradeOffset, y + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, 197 + enGradeOffset, y + 12, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                         grade = Menu.GetMenuPGrade(selected.menu_charm_);
-                        apdat_.DrawSeb(g, 197 + enGradeOffset, y + 12 + 18, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], apdat_.resCom_.img[TYPE_PAYSALARY_LIST], grade);
+                        apdat_.DrawSeb(g, 197 + enGradeOffset, y + 12 + 18, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], grade);
                     }
 
                     if (type_ == TYPE_MDEV_MENU_SELECT || type_ == TYPE_MENU_SELECT || type_ == TYPE_MENUPROVIDE) {
                         x = 120;
-                        y = TYPE_MENU_DEVELOP_FINISH - pad / 2;
+                        y = 37 - pad / 2;
                         int arrowSpan = 192;
                         // With udArrowCnt at 0, the up and down areas are plain rectangles 192 px
                         // apart. Otherwise arrow sprites are registered with margins that widen
@@ -717,13 +717,13 @@ namespace form {
                         if (udArrowCnt == 0) {
                             TouchOption upOption = TouchOption.Create();
                             TouchOption downOption = TouchOption.Create();
-                            GameView.AddTouch(g, 2, x - TYPE_GUEST_INFO_FROM_G - 5, y, TYPE_NEW_DISH_INFO, 30, 1376456, upOption);
-                            GameView.AddTouch(g, 2, x - TYPE_GUEST_INFO_FROM_G - 5, y + arrowSpan, TYPE_NEW_DISH_INFO, 30, 1376456, downOption);
+                            GameView.AddTouch(g, 2, x - 25 - 5, y, 70, 30, 1376456, upOption);
+                            GameView.AddTouch(g, 2, x - 25 - 5, y + arrowSpan, 70, 30, 1376456, downOption);
                         } else {
                             TouchOption upArrowOption = TouchOption.Create();
                             TouchOption downArrowOption = TouchOption.Create();
-                            GameView.AddTouch(g, TYPE_CLERK_ALL, x, y + TYPE_MENU_DEVELOP_FINISH, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, upArrowOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-                            GameView.AddTouch(g, TYPE_CLERK_ALL, x, y + arrowSpan - 23, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, downArrowOption.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -5, 60));
+                            GameView.AddTouch(g, 33, x, y + 37, apdat_.resCom_.seb[28], 0, 17, upArrowOption.Margin(40, 40, 45, 0));
+                            GameView.AddTouch(g, 33, x, y + arrowSpan - 23, apdat_.resCom_.seb[28], 1, 19, downArrowOption.Margin(40, 40, -5, 60));
                         }
                     }
 
@@ -731,7 +731,7 @@ namespace form {
                     DrawEnExplainNotes(g, explained, null);
                 } else if (Menu.public_disp[page_].Size() <= 0) {
                     formMan_.Pop();
-                    apdat_.ExecEvent(TYPE_TABLE_INFO);
+                    apdat_.ExecEvent(47);
                 }
             } else {
                 _draw2(g);

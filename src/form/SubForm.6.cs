@@ -44,33 +44,33 @@ namespace form
                 int num5 = Menu.COMPATIBILITY_MENUFOOD[menu.id_][food.id_];
                 if (this.page_ == 0)
                 {
-                    this.apdat_.DrawBox(g, 15, TYPE_AREA_START, 224, 194);
+                    this.apdat_.DrawBox(g, 15, 50, 224, 194);
                 }
                 if (this.page_ == 0)
                 {
-                    g.DrawImage(this.apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 73f, 65f);
+                    g.DrawImage(this.apdat_.resCom_.img[73], 73f, 65f);
                     if (this.frame_ < anime_strenFinish[0])
                     {
                         g.DrawImage(this.apdat_.resCom_.img[112], 112f, 80f, (float)(menu.icon_ % 15 * 16), (float)(menu.icon_ / 15 * 16), 16, 16);
-                        Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+                        Draw_star(g, 131, 82, menu.rank_, 6);
                         if (this.frame_ < 5)
                         {
                         }
                         else
                         {
-                            if (this.frame_ < TYPE_GUEST_INFO_FROM_G)
+                            if (this.frame_ < 25)
                             {
                                 int num6 = this.frame_ - 5;
-                                int rateOut = GameUtil.RateConvert(num6, 0, 19, TYPE_GET_GUEST, TYPE_CHANGANXING_FU, true);
+                                int rateOut = GameUtil.RateConvert(num6, 0, 19, 64, 96, true);
                                 g.DrawImage(this.apdat_.resCom_.img[111], 112f, (float)(rateOut - 16), (float)(food.icon_ % 15 * 16), (float)(food.icon_ / 15 * 16), 16, 16);
                             }
                             else
                             {
-                                if (this.frame_ < TYPE_STORE_START)
+                                if (this.frame_ < 49)
                                 {
                                     int num7 = this.frame_ - 5 + 20;
                                     int num8 = num7 % 8 * 3 / 8;
-                                    this.apdat_.DrawSeb(g, 120, TYPE_NEWGAME, this.apdat_.resCom_.seb[TYPE_JOB_CHANGE], this.apdat_.resCom_.img[TYPE_STORE_INFO_TOP], num8);
+                                    this.apdat_.DrawSeb(g, 120, 88, this.apdat_.resCom_.seb[66], this.apdat_.resCom_.img[84], num8);
                                 }
                             }
                         }
@@ -78,7 +78,7 @@ namespace form
                     else
                     {
                         g.DrawImage(this.apdat_.resCom_.img[112], 112f, 80f, (float)(menu.icon_ % 15 * 16), (float)(menu.icon_ / 15 * 16), 16, 16);
-                        Draw_star(g, 131, TYPE_RECIPE_DICTIONARY, menu.rank_, 6);
+                        Draw_star(g, 131, 82, menu.rank_, 6);
                     }
                     g.SetColor(SC_WINDOW_BLACK);
                     if (MyFormBase.Jp())
@@ -106,7 +106,7 @@ namespace form
                     int num9 = 132;
                     int[] array = new int[]
                     {
-                        TYPE_TABLE_CHANGE,
+                        48,
                         192
                     };
                     for (int j = 0; j < array.Length; j++)
@@ -146,22 +146,22 @@ namespace form
                             {
                                 num9 = 0;
                             }
-                            this.apdat_.DrawSeb(g, 120, TYPE_STORE_NEWOPEN + num9, this.apdat_.resCom_.seb[TYPE_JOB_MASTER], this.apdat_.resCom_.img[TYPE_MENUPROVIDE], num10);
+                            this.apdat_.DrawSeb(g, 120, 73 + num9, this.apdat_.resCom_.seb[68], this.apdat_.resCom_.img[89], num10);
                         }
                     }
                     for (int k = 0; k < 3; k++)
                     {
-                        num12 = TYPE_CLERK_INFO;
+                        num12 = 26;
                         num13 = 142 + k * 19;
                         g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
                         g.DrawRect((float)num12, (float)num13, 187f, 16f);
                         g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
                         g.FillRect((float)(num12 + 1), (float)(num13 + 1), 56f, 15f);
                         g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                        g.DrawLine((float)(num12 + 1 + TYPE_FOODSEARCH_PLACE), (float)num13, (float)(num12 + 1 + TYPE_FOODSEARCH_PLACE), (float)(num13 + 15), 1f);
+                        g.DrawLine((float)(num12 + 1 + 56), (float)num13, (float)(num12 + 1 + 56), (float)(num13 + 15), 1f);
                         g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
                         g.DrawLine((float)(num12 + 1 + 128), (float)num13, (float)(num12 + 1 + 128), (float)(num13 + 15), 1f);
-                        g.SetColor(Graphics.GetColorOfRGB(238, 172, TYPE_JOB_CHANGE_SETSKILL));
+                        g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
                         g.FillRect((float)(num12 + 1 + 128 + 1), (float)(num13 + 1), 57f, 15f);
                         g.SetColor(SC_WINDOW_BLUE);
                         if (MyFormBase.Jp())
@@ -212,18 +212,18 @@ namespace form
                     }
                     num12 = 0;
                     num13 = 0;
-                    num15 = TYPE_AREA_START;
+                    num15 = 50;
                     num16 = 145;
                     num12 = num15 + 136;
                     num13 = num16;
                     if (this.frame_ < this.anime_strenFinish[5])
                     {
                         int priceGrade = Menu.GetPriceGrade(menu.GetMenuPrice());
-                        this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                        this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade);
                         priceGrade = Menu.GetMenuPGrade(menu.menu_taste_);
-                        this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                        this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade);
                         priceGrade = Menu.GetMenuPGrade(menu.menu_charm_);
-                        this.apdat_.DrawSeb(g, num12, num13 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade);
+                        this.apdat_.DrawSeb(g, num12, num13 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade);
                     }
                     else
                     {
@@ -234,47 +234,47 @@ namespace form
                             int priceGrade2 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
                             if (priceGrade2 != Menu.GetPriceGrade(menu.GetMenuPrice()))
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             else
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             g.PopClip();
                             g.ClipRect((float)(num12 - 10), (float)(num13 + 19), 20f, 12f, true);
                             priceGrade2 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
                             if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_taste_))
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + 19 + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + 19 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             else
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + 19 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + 19 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             g.PopClip();
-                            g.ClipRect((float)(num12 - 10), (float)(num13 + TYPE_MDEV_MENU_SELECT), 20f, 12f, true);
+                            g.ClipRect((float)(num12 - 10), (float)(num13 + 38), 20f, 12f, true);
                             priceGrade2 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
                             if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_charm_))
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + TYPE_MDEV_MENU_SELECT + num17, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + 38 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             else
                             {
-                                this.apdat_.DrawSeb(g, num12, num13 + TYPE_MDEV_MENU_SELECT + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade2);
+                                this.apdat_.DrawSeb(g, num12, num13 + 38 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             g.PopClip();
                         }
                         else
                         {
                             int priceGrade3 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
-                            this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
                             priceGrade3 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
-                            this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
                             priceGrade3 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
-                            this.apdat_.DrawSeb(g, num12, num13 + 12 + TYPE_MDEV_MENU_SELECT, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade3);
+                            this.apdat_.DrawSeb(g, num12, num13 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
                         }
                     }
-                    num12 = num15 + TYPE_CHANGANXING_MAIN;
+                    num12 = num15 + 95;
                     num13 = num16 + 19;
                     if (this.frame_ < this.anime_strenFinish[2])
                     {
@@ -296,7 +296,7 @@ namespace form
                             this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + num4), num12, num13 + 19, 0, 4);
                         }
                     }
-                    num12 = num15 + TYPE_CHANGANXING_FU;
+                    num12 = num15 + 96;
                     num13 = num16;
                     if (MyFormBase.Jp())
                     {
@@ -446,19 +446,19 @@ namespace form
                 {
                     if (this.page_ == 1)
                     {
-                        this.apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+                        this.apdat_.DrawBox(g, 14, 71, 134, 186);
                         int xofs = -2;
                         int yofs = 11;
                         this.DrawGraph_menuElement(g, xofs, yofs, PlayerData.mdev_graphParam1, PlayerData.mdev_graphParam2, this.frame2_);
-                        GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 19, 129, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 851968, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-                        this.apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+                        GameView.AddTouch(g, 32, 19, 129, this.apdat_.resCom_.seb[28], 3, 851968, TouchOption.Create().Margin(50, 30, 30, 30));
+                        this.apdat_.DrawBox(g, 136, 71, 227, 186);
                         num15 = 144;
-                        num16 = TYPE_CHANGE_NOWSTOREINDEX;
+                        num16 = 86;
                         int[] v_param_ = PlayerData.menu_stren.v_param_;
                         for (int l = 0; l < 8; l++)
                         {
                             num13 = num16 + 14 * l;
-                            this.apdat_.DrawSeb(g, num15 - 2, num13, this.apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], this.apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], l);
+                            this.apdat_.DrawSeb(g, num15 - 2, num13, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], l);
                             g.SetColor(SC_WINDOW_BLACK);
                             int num26 = 0;
                             if (PlayerData.mdev_graphParam2[l] > PlayerData.mdev_graphParam1[l])
@@ -476,7 +476,7 @@ namespace form
                                     num26 = 12;
                                 }
                             }
-                            this.apdat_.DrawNumImage(g, num26, (long)v_param_[l], num15 + TYPE_MEDAL_GET, num13 + 1, 0, 4);
+                            this.apdat_.DrawNumImage(g, num26, (long)v_param_[l], num15 + 77, num13 + 1, 0, 4);
                             g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
                             g.DrawRect((float)(num15 - 6), (float)(num13 - 1), 85f, 13f);
                         }
@@ -502,10 +502,10 @@ namespace form
                         '\t',
                         Menu.subwin_disp.Length
                     })));
-                    GameView.AddTouch(g, 1, TYPE_STORE_START - this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-                    GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
-                    this.apdat_.DrawBox(g, 20, TYPE_STORE_EXTEND - num28 / 2, 221, TYPE_STORE_EXTEND - num28 / 2 + 106);
-                    num16 = TYPE_STORE_MOVE - num28 / 2;
+                    GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16);
+                    GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18);
+                    this.apdat_.DrawBox(g, 20, 75 - num28 / 2, 221, 75 - num28 / 2 + 106);
+                    num16 = 74 - num28 / 2;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[this.page_]], 30f, (float)num16, 1);
                     g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
@@ -591,7 +591,7 @@ namespace form
                         }
                     }
                     num15 = 30;
-                    num16 = TYPE_GET_MONEY - num28 / 2;
+                    num16 = 91 - num28 / 2;
                     for (int m = 0; m < Menu.subwin_disp[this.page_].Size(); m++)
                     {
                         int num36 = m - this.scrollValue_;
@@ -650,31 +650,31 @@ namespace form
                                 g.DrawString(MyFormBase.LT("<0>個", (long)food4.haveNum_), (float)(num15 + 178), (float)(num13 + 3), 4);
                                 if (food4.new_)
                                 {
-                                    g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num15 - 4), (float)(num13 + 8));
+                                    g.DrawImage(this.apdat_.resCom_.img[91], (float)(num15 - 4), (float)(num13 + 8));
                                 }
                             }
-                            GameView.AddTouch(g, 11, num15 + 19, num13 + 1, 163, 16, 131072 | m, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+                            GameView.AddTouch(g, 11, num15 + 19, num13 + 1, 163, 16, 131072 | m, TouchOption.Create(16).Margin(29, 29, 0, 0));
                         }
                     }
                     num15 = 30;
-                    num16 = TYPE_GET_MONEY - num28 / 2;
+                    num16 = 91 - num28 / 2;
                     this.apdat_.DrawVerticalScroll2(g, num15 + 192, num16 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[this.page_].Size() - 1, 6);
                     num15 = 120;
-                    num16 = TYPE_TVNEWS - num28 / 2;
+                    num16 = 51 - num28 / 2;
                     int num38 = 169;
                     if (this.udArrowCnt == 0)
                     {
                         TouchOption ytouch_option = TouchOption.Create();
                         TouchOption ytouch_option2 = TouchOption.Create();
-                        GameView.AddTouch(g, 2, num15 - TYPE_GUEST_INFO_FROM_G - 5, num16, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option);
-                        GameView.AddTouch(g, 2, num15 - TYPE_GUEST_INFO_FROM_G - 5, num16 + num38, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option2);
+                        GameView.AddTouch(g, 2, num15 - 25 - 5, num16, 70, 30, 1376456, ytouch_option);
+                        GameView.AddTouch(g, 2, num15 - 25 - 5, num16 + num38, 70, 30, 1376456, ytouch_option2);
                     }
                     else
                     {
                         TouchOption ytouch_option3 = TouchOption.Create();
                         TouchOption ytouch_option4 = TouchOption.Create();
-                        GameView.AddTouch(g, TYPE_CLERK_ALL, num15, num16 + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, ytouch_option3.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-                        GameView.AddTouch(g, TYPE_CLERK_ALL, num15, num16 + num38 - 23, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, ytouch_option4.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, -15, 60));
+                        GameView.AddTouch(g, 33, num15, num16 + 37, this.apdat_.resCom_.seb[28], 0, 17, ytouch_option3.Margin(40, 40, 45, 0));
+                        GameView.AddTouch(g, 33, num15, num16 + num38 - 23, this.apdat_.resCom_.seb[28], 1, 19, ytouch_option4.Margin(40, 40, -15, 60));
                     }
                     int num39 = ((JInteger)Menu.subwin_disp[this.page_].ElementAt(this.select_)).IntValue();
                     if (num39 != -1)
@@ -688,7 +688,7 @@ namespace form
                     if (this.type_ == TYPE_MDEV_CLERK_SELECT)
                     {
                         this.apdat_.DrawWindow(g, 217, 185, 0, "シェフ選択");
-                        this.apdat_.DrawBox(g, 20, TYPE_SETLAYOUT, 221, 168);
+                        this.apdat_.DrawBox(g, 20, 62, 221, 168);
                         this.apdat_.DrawBox(g, 20, 170, 221, 211);
                         int num40 = 24;
                         int num41 = 60;
@@ -725,14 +725,14 @@ namespace form
                         int num46;
                         for (int n = 0; n < 2; n++)
                         {
-                            num45 = TYPE_CLERK_INFO + n % 2 * TYPE_CHANGANXING_INFO;
+                            num45 = 26 + n % 2 * 98;
                             num46 = 202 + n / 2 * 21;
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
                             g.DrawRect((float)num45, (float)num46, 91f, 16f);
                             g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
                             g.FillRect((float)(num45 + 1), (float)(num46 + 1), 40f, 15f);
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                            g.DrawLine((float)(num45 + 1 + TYPE_MDEV_CLERK_SELECT), (float)num46, (float)(num45 + 1 + TYPE_MDEV_CLERK_SELECT), (float)(num46 + 15), 1f);
+                            g.DrawLine((float)(num45 + 1 + 40), (float)num46, (float)(num45 + 1 + 40), (float)(num46 + 15), 1f);
                             g.SetColor(SC_WINDOW_BLUE);
                             if (MyFormBase.Jp())
                             {
@@ -747,19 +747,19 @@ namespace form
                             int rateOut6 = 0;
                             if (n == 1)
                             {
-                                rateOut6 = GameUtil.RateConvert(disp_v[3], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+                                rateOut6 = GameUtil.RateConvert(disp_v[3], ClerkData.PARAM_STUDY_MIN, ClerkData.PARAM_STUDY_MAX, 0, 49, true);
                             }
                             else
                             {
-                                rateOut6 = GameUtil.RateConvert(disp_v[2], 0, 999, 0, TYPE_STORE_START, true);
+                                rateOut6 = GameUtil.RateConvert(disp_v[2], 0, 999, 0, 49, true);
                             }
-                            g.SetColor(Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-                            g.FillRect((float)(num45 + TYPE_MENU_SELECT), (float)(num46 + 1), (float)rateOut6, 15f);
-                            g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
-                            g.DrawString(string.Empty + disp_v[n + 2], (float)(num45 + TYPE_JOB_MASTER), (float)(num46 + 3), 2);
+                            g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
+                            g.FillRect((float)(num45 + 42), (float)(num46 + 1), (float)rateOut6, 15f);
+                            g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
+                            g.DrawString(string.Empty + disp_v[n + 2], (float)(num45 + 68), (float)(num46 + 3), 2);
                         }
                         num40 = 24;
-                        num41 = TYPE_CLERK_JOBOFFER;
+                        num41 = 78;
                         for (int num47 = 0; num47 < Menu.subwin_disp[0].Size(); num47++)
                         {
                             int num48 = num47 - this.scrollValue_;
@@ -775,21 +775,21 @@ namespace form
                                     g.SetColor(SC_WINDOW_SELECT);
                                     g.FillRect((float)num40, (float)num46, 190f, 16f);
                                 }
-                                GameView.AddTouch(g, 11, num40, num46, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(TYPE_CLERK_MANAGER, TYPE_CLERK_MANAGER, 0, 0));
+                                GameView.AddTouch(g, 11, num40, num46, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(29, 29, 0, 0));
                                 int num49 = ((JInteger)Menu.subwin_disp[0].ElementAt(num47)).IntValue();
                                 ClerkData clerkData2 = this.apdat_.clerkData_[num49];
                                 g.ClipRect((float)(num40 + 3), (float)num46, 16f, 16f, true);
-                                HumanManager.Draw_clerk(g, tempDisp_human, num40 + 11, num46 + TYPE_CLERK_INFO_FROM_MAIN, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+                                HumanManager.Draw_clerk(g, tempDisp_human, num40 + 11, num46 + 27, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
                                 g.PopClip();
                                 g.SetColor(SC_WINDOW_BLACK);
                                 if (MyFormBase.Jp())
                                 {
-                                    g.DrawString(clerkData2.name_, (float)(num40 + TYPE_GUEST_INFO_FROM_G), (float)(num46 + 2));
+                                    g.DrawString(clerkData2.name_, (float)(num40 + 25), (float)(num46 + 2));
                                 }
                                 else
                                 {
                                     MyFormBase.PushFontSize(g, 10);
-                                    g.DrawString(clerkData2.name_, (float)(num40 + TYPE_GUEST_INFO_FROM_G - 2), (float)(num46 + 2 + 1));
+                                    g.DrawString(clerkData2.name_, (float)(num40 + 25 - 2), (float)(num46 + 2 + 1));
                                     MyFormBase.BackFontSize(g);
                                 }
                                 this.apdat_.DrawNumImage(g, 6, (long)clerkData2.study_num_, num40 + 125, num46 + 5, 0, 4);
@@ -801,24 +801,24 @@ namespace form
                         g.DrawLine(123f, 75f, 123f, 177f, 1f);
                         g.DrawLine(165f, 75f, 165f, 177f, 1f);
                         num40 = 24;
-                        num41 = TYPE_CLERK_JOBOFFER;
+                        num41 = 78;
                         this.apdat_.DrawVerticalScroll2(g, num40 + 198, num41 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[0].Size() - 1, 6);
                         num40 = 120;
-                        num41 = TYPE_MENU_DEVELOP_FINISH;
+                        num41 = 37;
                         int num51 = 192;
                         if (this.udArrowCnt == 0)
                         {
                             TouchOption ytouch_option5 = TouchOption.Create(2);
                             TouchOption ytouch_option6 = TouchOption.Create(2);
-                            GameView.AddTouch(g, 2, num40 - TYPE_GUEST_INFO_FROM_G - 5, num41, TYPE_NEW_DISH_INFO, 30, 1376456, ytouch_option5);
-                            GameView.AddTouch(g, 2, num40 - TYPE_GUEST_INFO_FROM_G - 5, num41 + num51 - 30, TYPE_NEW_DISH_INFO, 60, 1376456, ytouch_option6);
+                            GameView.AddTouch(g, 2, num40 - 25 - 5, num41, 70, 30, 1376456, ytouch_option5);
+                            GameView.AddTouch(g, 2, num40 - 25 - 5, num41 + num51 - 30, 70, 60, 1376456, ytouch_option6);
                         }
                         else
                         {
                             TouchOption ytouch_option7 = TouchOption.Create(2);
                             TouchOption ytouch_option8 = TouchOption.Create(2);
-                            GameView.AddTouch(g, TYPE_CLERK_ALL, num40, num41 + TYPE_MENU_DEVELOP_FINISH, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 17, ytouch_option7.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, TYPE_LEADER_STUDY, 0));
-                            GameView.AddTouch(g, TYPE_CLERK_ALL, num40, num41 + num51 - 23, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 1, 19, ytouch_option8.Margin(TYPE_MDEV_CLERK_SELECT, TYPE_MDEV_CLERK_SELECT, 15, 60));
+                            GameView.AddTouch(g, 33, num40, num41 + 37, this.apdat_.resCom_.seb[28], 0, 17, ytouch_option7.Margin(40, 40, 45, 0));
+                            GameView.AddTouch(g, 33, num40, num41 + num51 - 23, this.apdat_.resCom_.seb[28], 1, 19, ytouch_option8.Margin(40, 40, 15, 60));
                         }
                     }
                     else
@@ -827,10 +827,10 @@ namespace form
                         {
                             this.apdat_.DrawWindow(g, 228, 200, 0, "店内メニュー");
                             isBigMenu = true;
-                            this.apdat_.DrawBox(g, 9, TYPE_PAYSALARY_LIST, 231, 174);
+                            this.apdat_.DrawBox(g, 9, 55, 231, 174);
                             this.apdat_.DrawBox(g, 9, 176, 231, 217);
                             int num52 = 0;
-                            int num53 = TYPE_TVNEWS;
+                            int num53 = 51;
                             if (Menu.menuSet_index == MENUSET_TOPINDEX)
                             {
                                 g.SetColor(SC_WINDOW_SELECT);
@@ -840,14 +840,14 @@ namespace form
                             {
                                 if (this.page_ == 0)
                                 {
-                                    GameView.AddTouch(g, 10, TYPE_AREA_START, num53, 140, 16, 917603);
+                                    GameView.AddTouch(g, 10, 50, num53, 140, 16, 917603);
                                 }
                             }
                             if (this.p_data.nowStoreNum >= 2 && this.page_ == 0)
                             {
                                 int nowStoreNum = this.p_data.nowStoreNum;
-                                GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, TYPE_MDEV_MENU_SELECT, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 1310720 | (Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-                                GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, 199, TYPE_FOODSEARCH_MAIN, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 1310720 | (Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+                                GameView.AddTouch(g, 32, 38, 57, this.apdat_.resCom_.seb[28], 3, 1310720 | (Menu.menuSet_storeIndex - 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(50, 30, 30, 30));
+                                GameView.AddTouch(g, 32, 199, 57, this.apdat_.resCom_.seb[28], 0, 1310720 | (Menu.menuSet_storeIndex + 1 + nowStoreNum) % nowStoreNum, TouchOption.Create().Margin(30, 50, 30, 30));
                             }
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp())
@@ -862,7 +862,7 @@ namespace form
                                 MyFormBase.BackFontSize(g);
                             }
                             num52 = 20;
-                            num53 = TYPE_NEW_DISH;
+                            num53 = 69;
                             int num55 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set.Length;
                             int[] menu_set = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
                             List<int> list = new List<int>();
@@ -878,8 +878,8 @@ namespace form
                             list.Clear();
                             for (int num57 = 0; num57 < num55; num57++)
                             {
-                                num15 = num52 + TYPE_JOB_MASTER * (num57 % 3);
-                                num16 = num53 + TYPE_CLERK_MANAGER * (num57 / 3);
+                                num15 = num52 + 68 * (num57 % 3);
+                                num16 = num53 + 29 * (num57 / 3);
                                 g.SetColor(Graphics.GetColorOfRGB(236, 211, 206));
                                 g.DrawRect((float)num15, (float)num16, 65f, 27f);
                                 if (this.page_ == 0)
@@ -888,11 +888,11 @@ namespace form
                                     {
                                         int num58 = 10;
                                         int num59 = 10;
-                                        GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, num15 - num58 / 2, num16 - num59 / 2, TYPE_GET_NEWMENU + num58, TYPE_CLERK_INFO_FROM_MAIN + num59, 917504 | num57);
+                                        GameView.AddTouch(g, 27, num15 - num58 / 2, num16 - num59 / 2, 65 + num58, 27 + num59, 917504 | num57);
                                     }
                                     else
                                     {
-                                        GameView.AddTouch(g, 10, num15, num16, TYPE_GET_NEWMENU, TYPE_CLERK_INFO_FROM_MAIN, 917504 | num57, TouchOption.Create(16).Margin(10, 10, 0, 0));
+                                        GameView.AddTouch(g, 10, num15, num16, 65, 27, 917504 | num57, TouchOption.Create(16).Margin(10, 10, 0, 0));
                                     }
                                 }
                                 if (menu_set[num57] == MENUSET_TOPINDEX)
@@ -911,19 +911,19 @@ namespace form
                                         g.FillRect((float)num15, (float)num16, 66f, 28f);
                                     }
                                     g.DrawImage(this.apdat_.resCom_.img[112], (float)(num15 + 7), (float)(num16 + 1), (float)(menu3.icon_ % 15 * 16), (float)(menu3.icon_ / 15 * 16), 16, 16);
-                                    Draw_star(g, num15 + TYPE_CLERK_INFO_FROM_MAIN, num16 + 3, menu3.rank_, 6);
+                                    Draw_star(g, num15 + 27, num16 + 3, menu3.rank_, 6);
                                     if (MyFormBase.Jp())
                                     {
-                                        this.apdat_.DrawNumImageComma(g, 14, menu3.GetMenuPrice(), num15 + TYPE_PAYSALARY, num16 + 17, 0, 0, 4);
-                                        this.apdat_.DrawSeb(g, num15 + TYPE_PAYSALARY, num16 + 17, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
+                                        this.apdat_.DrawNumImageComma(g, 14, menu3.GetMenuPrice(), num15 + 54, num16 + 17, 0, 0, 4);
+                                        this.apdat_.DrawSeb(g, num15 + 54, num16 + 17, this.apdat_.resCom_.seb[14], this.apdat_.resCom_.img[20], 12);
                                     }
                                     else
                                     {
-                                        this.apdat_.DrawMoney_en(g, 14, (long)menu3.GetMenuPrice(), num15 + TYPE_PAYSALARY + 8, num16 + 17, 0, 0, 4);
+                                        this.apdat_.DrawMoney_en(g, 14, (long)menu3.GetMenuPrice(), num15 + 54 + 8, num16 + 17, 0, 0, 4);
                                     }
                                     if (menu3.new_)
                                     {
-                                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num15 + 3), (float)(num16 + 13));
+                                        g.DrawImage(this.apdat_.resCom_.img[91], (float)(num15 + 3), (float)(num16 + 13));
                                     }
                                 }
                             }
@@ -931,15 +931,15 @@ namespace form
                             {
                                 if (Menu.menuSet_index == MENUSET_TOPINDEX)
                                 {
-                                    num15 = num52 + TYPE_NEW_DISH_INFO;
+                                    num15 = num52 + 70;
                                     num16 = num53 - 21;
-                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + TYPE_JOB_CHANGE + TYPE_CLERK_INFO_FROM_ALL), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66 + 28), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
                                 }
                                 else
                                 {
-                                    num15 = num52 + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
-                                    num16 = num53 + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
-                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + TYPE_JOB_CHANGE), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                    num15 = num52 + 68 * (Menu.menuSet_index % 3);
+                                    num16 = num53 + 29 * (Menu.menuSet_index / 3);
+                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
                                 }
                             }
                             if (Menu.menuSet_index == MENUSET_TOPINDEX)
@@ -951,7 +951,7 @@ namespace form
                                 if (menu_set2[Menu.menuSet_index] != MENUSET_TOPINDEX)
                                 {
                                     Menu menu4 = this.apdat_.menu_[menu_set2[Menu.menuSet_index]];
-                                    num15 = TYPE_CLERK_INFO;
+                                    num15 = 26;
                                     num16 = 193;
                                     g.DrawImage(this.apdat_.resCom_.img[112], (float)num15, (float)num16, (float)(menu4.icon_ % 15 * 16), (float)(menu4.icon_ / 15 * 16), 16, 16);
                                     g.SetColor(SC_WINDOW_BLACK);
@@ -971,17 +971,17 @@ namespace form
                                         MyFormBase.BackFontSize(g);
                                     }
                                     int priceGrade4 = Menu.GetMenuPGrade(menu4.menu_taste_);
-                                    this.apdat_.DrawSeb(g, 110, 223, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade4);
+                                    this.apdat_.DrawSeb(g, 110, 223, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade4);
                                     priceGrade4 = Menu.GetMenuPGrade(menu4.menu_charm_);
-                                    this.apdat_.DrawSeb(g, 197, 223, this.apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT], this.apdat_.resCom_.img[TYPE_PAYSALARY_LIST], priceGrade4);
+                                    this.apdat_.DrawSeb(g, 197, 223, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade4);
                                 }
                             }
                             if (this.page_ == 1)
                             {
-                                num15 = 17 + TYPE_JOB_MASTER * (Menu.menuSet_index % 3);
-                                num16 = TYPE_CHANGANXING_INFO + TYPE_CLERK_MANAGER * (Menu.menuSet_index / 3);
-                                int w = TYPE_STORE_EXTEND;
-                                int h = TYPE_CLERK_INFO;
+                                num15 = 17 + 68 * (Menu.menuSet_index % 3);
+                                num16 = 98 + 29 * (Menu.menuSet_index / 3);
+                                int w = 75;
+                                int h = 26;
                                 int num61 = g.GetOriginY() + num16 + h * 3 - (GameForm.VIEW_Y + GameForm.VIEW_H);
                                 if (num61 > 0)
                                 {
@@ -995,25 +995,25 @@ namespace form
                                     "入れ替え",
                                     "能力を見る"
                                 };
-                                g.SetColor(Graphics.GetColorOfRGB(122, 104, TYPE_MENU_EXPLAIN));
+                                g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
                                 g.DrawRect((float)num62, (float)num13, (float)w, (float)(h * 3 + 1));
                                 for (int num63 = 0; num63 < array2.Length; num63++)
                                 {
                                     num13 = num16 + h * num63;
-                                    g.SetColor(Graphics.GetColorOfRGB(TYPE_VIDEO_END, TYPE_MENUSTREN_UP, 12));
+                                    g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
                                     g.DrawRect((float)(num62 + 1), (float)(num13 + 1), (float)(w - 2), (float)(h - 1));
                                     if (num63 == this.select_)
                                     {
-                                        g.SetColor(Graphics.GetColorOfRGB(255, TYPE_JOB_CHANGE_SETSKILL, 120));
+                                        g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
                                     }
                                     else
                                     {
-                                        g.SetColor(Graphics.GetColorOfRGB(127, TYPE_FOODSEARCH_PLACE, TYPE_LEADER_STUDY2));
+                                        g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
                                     }
                                     g.FillRect((float)(num62 + 2), (float)(num13 + 2), (float)(w - 3), (float)(h - 2));
-                                    int num64 = TYPE_PUMPKIN;
-                                    int num65 = TYPE_MDEV_CLERK_SELECT;
-                                    GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, num62 + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | num63);
+                                    int num64 = 80;
+                                    int num65 = 40;
+                                    GameView.AddTouch(g, 27, num62 + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | num63);
                                     g.SetColor(SC_WINDOW_WHITE);
                                     g.DrawString(array2[num63], (float)(num62 + (w / 2 + 1)), (float)(num13 + (h - 12) / 2 + 1), 2);
                                     if (num63 == this.select_)
@@ -1029,11 +1029,11 @@ namespace form
                             if (this.type_ == TYPE_LEADER_STUDY)
                             {
                                 this.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-                                this.apdat_.DrawBox(g, 9, TYPE_FOODSEARCH_PLACE, 227, 217);
+                                this.apdat_.DrawBox(g, 9, 56, 227, 217);
                                 g.SetColor(SC_WINDOW_BLACK);
                                 g.DrawString("経営計画を指示", 120f, 53f, 2);
                                 num15 = 20;
-                                num16 = TYPE_REFORM;
+                                num16 = 72;
                                 for (int n2 = 0; n2 < this.p_data.now_store.Length; n2++)
                                 {
                                     Store store = this.p_data.now_store[n2];
@@ -1045,26 +1045,26 @@ namespace form
                                             managePlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
                                         }
                                         int num66 = num15;
-                                        num13 = num16 + TYPE_TVNEWS * n2;
+                                        num13 = num16 + 51 * n2;
                                         if (managePlan != null)
                                         {
-                                            g.DrawImage(this.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)(num66 + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
+                                            g.DrawImage(this.apdat_.resCom_.img[79], (float)(num66 + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
                                         }
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-                                        g.DrawLine(12f, (float)(num13 + TYPE_STORE_START), 225f, (float)(num13 + TYPE_STORE_START), 1f);
+                                        g.DrawLine(12f, (float)(num13 + 49), 225f, (float)(num13 + 49), 1f);
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                                         if (managePlan != null)
                                         {
-                                            g.DrawString(managePlan.name_, (float)(num66 + 24), (float)(num13 + TYPE_MENU_INFO), 2);
+                                            g.DrawString(managePlan.name_, (float)(num66 + 24), (float)(num13 + 34), 2);
                                         }
                                         else
                                         {
-                                            g.DrawString("設定なし", (float)(num66 + 24), (float)(num13 + TYPE_MENU_INFO), 2);
+                                            g.DrawString("設定なし", (float)(num66 + 24), (float)(num13 + 34), 2);
                                         }
                                         if (n2 == this.select_)
                                         {
                                             g.SetColor(SC_WINDOW_SELECT);
-                                            g.FillRect((float)(num66 + TYPE_FOODSEARCH_LIST), (float)num13, 143f, 17f);
+                                            g.FillRect((float)(num66 + 58), (float)num13, 143f, 17f);
                                         }
                                         if (managePlan != null)
                                         {
@@ -1079,13 +1079,13 @@ namespace form
                                         g.SetColor(SC_WINDOW_BLACK);
                                         if (managePlan != null)
                                         {
-                                            g.DrawString("実施中のこり", (float)(num66 + TYPE_MEDAL_GET), (float)(num13 + 19));
+                                            g.DrawString("実施中のこり", (float)(num66 + 77), (float)(num13 + 19));
                                             int num67 = managePlan.acting_cnt / 10800 + 1;
                                             g.DrawString(MyFormBase.LT("", (long)num67), (float)(num66 + 191), (float)(num13 + 19), 4);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
-                                        g.DrawString("担当", (float)(num66 + TYPE_MEDAL_GET), (float)(num13 + TYPE_MENU_GRAPH));
-                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(num66 + 119), (float)(num13 + TYPE_MENU_GRAPH));
+                                        g.DrawString("担当", (float)(num66 + 77), (float)(num13 + 35));
+                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(num66 + 119), (float)(num13 + 35));
                                     }
                                 }
                             }
@@ -1095,53 +1095,53 @@ namespace form
                                 {
                                     this.apdat_.DrawWindowChangAnXing(g, 217, 175, 0, string.Empty);
                                     int num68 = 240;
-                                    int xr = TYPE_PAYSALARY;
+                                    int xr = 54;
                                     int num69 = GameForm.VIEW_Y / 2;
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(num69 + num68 / 2 - TYPE_STORE_POPULAR), 215f, 174f, 0, 0, 240, 143);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(num69 + num68 / 2 - 87), 215f, 174f, 0, 0, 240, 143);
                                     for (int num70 = 0; num70 < 4; num70++)
                                     {
-                                        GameView.AddTouch(g, 4, 13 + num70 * xr, num69 + num68 / 2 - TYPE_STORE_POPULAR, xr, 174, 1441792 | this.page_ * 4 + num70);
+                                        GameView.AddTouch(g, 4, 13 + num70 * xr, num69 + num68 / 2 - 87, xr, 174, 1441792 | this.page_ * 4 + num70);
                                     }
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MENU_SELECT], (float)(15 - this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 12, 0, 4, 8);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(15 - this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 12, 0, 4, 8);
                                     GameView.AddTouch(g, 4, 15 - this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507329);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MENU_SELECT], (float)(218 + this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 8, 0, 4, 8);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(218 + this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 8, 0, 4, 8);
                                     GameView.AddTouch(g, 4, 218 + this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507330);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(num69 + num68 / 2 - TYPE_STORE_POPULAR - TYPE_GUEST_INFO_FROM_G), 63f, 22f, 0, 0, TYPE_GET_TABLE, 22);
-                                    GameView.AddTouch(g, 4, 166, num69 + num68 / 2 - TYPE_STORE_POPULAR - TYPE_GUEST_INFO_FROM_G, TYPE_GET_TABLE, 22, 1703936);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(num69 + num68 / 2 - 87 - 25), 63f, 22f, 0, 0, 63, 22);
+                                    GameView.AddTouch(g, 4, 166, num69 + num68 / 2 - 87 - 25, 63, 22, 1703936);
                                 }
                                 else
                                 {
                                     if (this.type_ == TYPE_CHANGANXING_FU)
                                     {
                                         this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("菜品故事 "));
-                                        this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
-                                        int num71 = TYPE_JOB_CHANGE_SETSKILL;
+                                        this.apdat_.DrawBox(g, 20, 69, 221, 205);
+                                        int num71 = 67;
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 10);
                                         g.DrawString("菜品故事详细介绍", 77f, (float)num71);
                                         int num72 = 240;
                                         int num73 = GameForm.VIEW_Y / 2;
                                         Menu menu5 = this.apdat_.menu_[AppData.effortMenuList[AppData.effortMenuListNum]];
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 199f, 132f, 0, 0, 240, 143);
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_AREA_INFO_FROM_M), 50f, 50f, 0, 0, TYPE_REFORM, 60);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(num73 + num72 / 2 - 87 + 38), 199f, 132f, 0, 0, 240, 143);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(num73 + num72 / 2 - 87 + 53), 50f, 50f, 0, 0, 72, 60);
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 12);
-                                        g.DrawString(menu5.name_, 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 133), 2);
-                                        if (this.apdat_.save_.ints[TYPE_MDEV_MENU_SELECT + AppData.effortMenuListNum] < 1)
+                                        g.DrawString(menu5.name_, 67f, (float)(num73 + num72 / 2 - 87 + 133), 2);
+                                        if (this.apdat_.save_.ints[38 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 48f, 132f, 0, 0, TYPE_GUEST_INFOALL, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(num73 + num72 / 2 - 87 + 38), 48f, 132f, 0, 0, 61, 143);
                                         }
                                         if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + TYPE_MDEV_MENU_SELECT), 48f, 132f, 0, 0, TYPE_FOODSEARCH_LIST, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(num73 + num72 / 2 - 87 + 38), 48f, 132f, 0, 0, 58, 143);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 6);
-                                        if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] >= 1 && this.apdat_.save_.ints[TYPE_MDEV_MENU_SELECT + AppData.effortMenuListNum] >= 1)
+                                        if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] >= 1 && this.apdat_.save_.ints[38 + AppData.effortMenuListNum] >= 1)
                                         {
-                                            g.DrawString("魅力提升了10%", 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 112), 2);
-                                            g.DrawString("味道提升了10%", 67f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 119), 2);
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[TYPE_MDEV_FOOD_SELECT], 90f, (float)(num73 + num72 / 2 - TYPE_STORE_POPULAR + 113), 7f, 12f, 0, 0, 8, 10);
+                                            g.DrawString("魅力提升了10%", 67f, (float)(num73 + num72 / 2 - 87 + 112), 2);
+                                            g.DrawString("味道提升了10%", 67f, (float)(num73 + num72 / 2 - 87 + 119), 2);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[39], 90f, (float)(num73 + num72 / 2 - 87 + 113), 7f, 12f, 0, 0, 8, 10);
                                         }
                                         // mended: the three sizes pushed above were never taken back
                                         MyFormBase.BackFontSize(g);
@@ -1153,8 +1153,8 @@ namespace form
                                         if (this.type_ == TYPE_VIDEO_END)
                                         {
                                             this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("视频奖励"));
-                                            this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
-                                            int num74 = TYPE_JOB_CHANGE_SETSKILL;
+                                            this.apdat_.DrawBox(g, 20, 69, 221, 205);
+                                            int num74 = 67;
                                             g.SetColor(SC_WINDOW_BLACK);
                                             MyFormBase.PushFontSize(g, 10);
                                             g.DrawString("获得视频奖励", 120f, (float)num74, 2);
@@ -1170,16 +1170,16 @@ namespace form
                                             if (this.type_ == TYPE_CHANGANXING_INFO)
                                             {
                                                 this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("长安行"));
-                                                this.apdat_.DrawBox(g, 20, TYPE_NEW_DISH, 221, 205);
-                                                int num77 = TYPE_JOB_CHANGE_SETSKILL;
+                                                this.apdat_.DrawBox(g, 20, 69, 221, 205);
+                                                int num77 = 67;
                                                 g.SetColor(SC_WINDOW_BLACK);
                                                 MyFormBase.PushFontSize(g, 9);
                                                 g.DrawString("简介", 120f, (float)num77, 2);
-                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(num77 + TYPE_GUEST_INFO_FROM_G), 1);
-                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 15), 1);
-                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 30), 1);
-                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + TYPE_LEADER_STUDY), 1);
-                                                g.DrawString("的奖励，加油吧！", 27f, (float)(num77 + TYPE_GUEST_INFO_FROM_G + 60), 1);
+                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(num77 + 25), 1);
+                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(num77 + 25 + 15), 1);
+                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(num77 + 25 + 30), 1);
+                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(num77 + 25 + 45), 1);
+                                                g.DrawString("的奖励，加油吧！", 27f, (float)(num77 + 25 + 60), 1);
                                                 MyFormBase.BackFontSize(g);	// mended: the size pushed above was never taken back
                                             }
                                             else
@@ -1187,17 +1187,17 @@ namespace form
                                                 if (this.type_ == TYPE_LEADER_STUDY2)
                                                 {
                                                     this.apdat_.DrawWindow(g, 228, 200, 0, "経営計画");
-                                                    this.apdat_.DrawBox(g, 9, TYPE_PAYSALARY, 227, 176);
+                                                    this.apdat_.DrawBox(g, 9, 54, 227, 176);
                                                     this.apdat_.DrawBox(g, 9, 178, 227, 216);
                                                     if (this.ary1.Size() == 0)
                                                     {
                                                         return;
                                                     }
-                                                    num16 = TYPE_AREA_INFO;
+                                                    num16 = 52;
                                                     g.SetColor(SC_WINDOW_BLACK);
                                                     g.DrawString("内容", 48f, (float)num16);
                                                     num15 = 13;
-                                                    num16 = TYPE_STORE_NEWOPEN;
+                                                    num16 = 73;
                                                     for (int n3 = this.scrollValue_; n3 < this.ary1.Size(); n3++)
                                                     {
                                                         int num78 = n3 - this.scrollValue_;
@@ -1208,7 +1208,7 @@ namespace form
                                                         ManagePlan managePlan2 = (ManagePlan)this.ary1.ElementAt(n3);
                                                         int num66 = num15;
                                                         num13 = num16 + 22 * num78;
-                                                        g.DrawImage(this.apdat_.resCom_.img[TYPE_GUESTOLDER_MENUSELECT], (float)num15, (float)num13, (float)(managePlan2.icon_ % 6 * 20), (float)(managePlan2.icon_ / 6 * 20), 20, 20);
+                                                        g.DrawImage(this.apdat_.resCom_.img[79], (float)num15, (float)num13, (float)(managePlan2.icon_ % 6 * 20), (float)(managePlan2.icon_ / 6 * 20), 20, 20);
                                                         if (this.select_ == n3)
                                                         {
                                                             g.SetColor(SC_WINDOW_SELECT);
@@ -1285,11 +1285,11 @@ namespace form
                                                         MyFormBase.BackFontSize(g);
                                                         if (managePlan2.new_)
                                                         {
-                                                            g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], (float)(num66 - 2), (float)(num13 + 9));
+                                                            g.DrawImage(this.apdat_.resCom_.img[91], (float)(num66 - 2), (float)(num13 + 9));
                                                         }
                                                     }
-                                                    this.apdat_.DrawVerticalScroll2(g, 228, TYPE_JOB_CHANGE_SETSKILL, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
-                                                    num15 = TYPE_AREA_START;
+                                                    this.apdat_.DrawVerticalScroll2(g, 228, 67, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
+                                                    num15 = 50;
                                                     num16 = 195;
                                                     g.SetColor(SC_WINDOW_BLACK);
                                                     if (MyFormBase.Jp())
@@ -1298,7 +1298,7 @@ namespace form
                                                     }
                                                     else
                                                     {
-                                                        this.textLay_.SetAnchor(TYPE_MENU_INFO);
+                                                        this.textLay_.SetAnchor(34);
                                                         this.textLay_.Draw(g, 9f, 190f);
                                                     }
                                                 }
@@ -1307,24 +1307,24 @@ namespace form
                                                     if (this.type_ == TYPE_TABLE_INFO)
                                                     {
                                                         this.apdat_.DrawWindow(g, 216, 160, 0, "テーブル情報");
-                                                        num15 = TYPE_LEADER_STUDY2;
-                                                        num16 = TYPE_STORE_MOVE;
-                                                        this.apdat_.DrawBox(g, 19, TYPE_STORE_MOVE, 116, 157);
+                                                        num15 = 46;
+                                                        num16 = 74;
+                                                        this.apdat_.DrawBox(g, 19, 74, 116, 157);
                                                         this.apdat_.DrawBox(g, 19, 158, 221, 181);
-                                                        this.apdat_.DrawBox(g, 119, TYPE_STORE_MOVE, 221, 157);
+                                                        this.apdat_.DrawBox(g, 119, 74, 221, 157);
                                                         SetMath setMath = this.apdat_.GetMaps()[this.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
                                                         FurnitureSet furniture_set = setMath.furniture_set;
                                                         if (furniture_set == null)
                                                         {
                                                             return;
                                                         }
-                                                        num16 = TYPE_STORE_NEWOPEN;
+                                                        num16 = 73;
                                                         g.SetColor(SC_WINDOW_BLACK);
                                                         g.DrawString(furniture_set.name_, 120f, (float)num16, 2);
                                                         num16 = 196;
                                                         g.SetColor(SC_WINDOW_BLUE);
                                                         g.DrawString("タッチで入れ替えができます", 120f, (float)num16, 2);
-                                                        num15 = TYPE_MEDAL_GET;
+                                                        num15 = 77;
                                                         num16 = 101;
                                                         g.ClipRect(22f, 89f, 91f, 62f, true);
                                                         if (furniture_set.setSize_ == 1)
@@ -1349,7 +1349,7 @@ namespace form
                                                         }
                                                         this.Draw_furnitureSet(g, num15, num16, furniture_set, setMath);
                                                         g.PopClip();
-                                                        num15 = TYPE_GUEST_INFO_FROM_G;
+                                                        num15 = 25;
                                                         num16 = 153;
                                                         g.SetColor(SC_WINDOW_BLACK);
                                                         if (MyFormBase.Jp())
@@ -1365,7 +1365,7 @@ namespace form
                                                             MyFormBase.BackFontSize(g);
                                                         }
                                                         num15 = 159;
-                                                        num16 = TYPE_FOOD_EXPLAIN;
+                                                        num16 = 93;
                                                         g.SetColor(SC_WINDOW_BLUE);
                                                         if (MyFormBase.Jp())
                                                         {
@@ -1385,7 +1385,7 @@ namespace form
                                                                 g.DrawLine(121f, (float)num13, 218f, (float)num13, 1f);
                                                                 g.DrawLine(121f, (float)(num13 + 17), 218f, (float)(num13 + 17), 1f);
                                                                 g.DrawLine(180f, (float)num13, 180f, (float)(num13 + 17 - 1), 1f);
-                                                                this.apdat_.DrawSeb(g, 124, num13 + 1, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generationAry[num79]);
+                                                                this.apdat_.DrawSeb(g, 124, num13 + 1, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generationAry[num79]);
                                                                 g.SetColor(SC_WINDOW_BLACK);
                                                                 if (MyFormBase.Jp())
                                                                 {

@@ -31,11 +31,11 @@ namespace form
 			{
 				/* テーブル入れ替え */
 				this.apdat_.DrawWindow(g, 216, 200, 0, "ﾃｰﾌﾞﾙ入れ替え");
-				a = TYPE_LEADER_STUDY2;
-				b = TYPE_STORE_MOVE;
-				this.apdat_.DrawBox(g, 18, TYPE_MENU_SET, 115, 124);
+				a = 46;
+				b = 74;
+				this.apdat_.DrawBox(g, 18, 41, 115, 124);
 				this.apdat_.DrawBox(g, 18, 125, 115, 201);
-				this.apdat_.DrawBox(g, 118, TYPE_MENU_SET, 218, 201);
+				this.apdat_.DrawBox(g, 118, 41, 218, 201);
 				var setmath = this.apdat_.GetMaps()[this.apdat_.GetNowStoreIndex()].setmath_node[this.setMath_index];
 				int idx = ((JInteger)this.ary1.ElementAt(this.select_)).IntValue();
 				FurnitureSet fs = null;
@@ -67,38 +67,38 @@ namespace form
 				}
 				if (fs != null)
 				{
-					a = TYPE_PUMPKIN;
-					b = TYPE_JOB_MASTER;
+					a = 80;
+					b = 68;
 					g.ClipRect(25, 57, 81, 53, true);
 					this.Draw_furnitureSet(g, a, b, fs, setmath);
 					g.PopClip();
 					int dx1 = 30;
 					int dx2 = 20;
-					surface.GameView.AddTouch(g, 4, (TYPE_GUEST_INFO_FROM_G - dx1 / 2), (TYPE_FOODSEARCH_MAIN - dx2 / 2), (TYPE_RECIPE_GET + dx1), (TYPE_AREA_INFO_FROM_M + dx2 + 20), 20);
+					surface.GameView.AddTouch(g, 4, (25 - dx1 / 2), (57 - dx2 / 2), (81 + dx1), (53 + dx2 + 20), 20);
 
 					//＋所持数
 					d = fs.haveNum_;
 					string str = JString.ValueOf(d);
-					c = a + TYPE_CLERK_INFO_FROM_MAIN;
-					f = b + TYPE_MENU_DEVELOP;
+					c = a + 27;
+					f = b + 36;
 					if (Jp() == true)
 					{
 						//Japan
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_EXPLAIN], c - TYPE_MENUSTREN_UP, f + 3);
+						g.DrawImage(this.apdat_.resCom_.img[92], c - 44, f + 3);
 						this.apdat_.DrawNumImage(g, 13, d, c - 4, f + 5, 0, 4);
-						g.DrawImage(this.apdat_.resCom_.img[118], c - 2, f + 6, TYPE_CLERK_MANAGER, 0, 6, 8);
+						g.DrawImage(this.apdat_.resCom_.img[118], c - 2, f + 6, 29, 0, 6, 8);
 					}
 					else
 					{
 						//Other
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_EXPLAIN], c - TYPE_MENUSTREN_UP - 13, f + 3);
+						g.DrawImage(this.apdat_.resCom_.img[92], c - 44 - 13, f + 3);
 						this.apdat_.DrawNumImage(g, 13, d, c - 4 + 2, f + 5, 0, 4);
 					}
 
 					//購入
 					if (d == 0)
 					{
-						g.SetColor(Graphics.GetColorOfRGB(TYPE_MENU_GRAPH, 7, 247, 128));
+						g.SetColor(Graphics.GetColorOfRGB(35, 7, 247, 128));
 						g.FillRect(a - 60, b + 5 - 16, 93, 17);
 						g.SetColor(Graphics.GetColorOfRGB(254, 229, 219));
 						if (Jp() == true)
@@ -109,7 +109,7 @@ namespace form
 						else
 						{
 							//Other
-							g.DrawString("タッチで購入", a - 60 + 9 + TYPE_MENU_DEVELOP, b + 7 - 16, 2);
+							g.DrawString("タッチで購入", a - 60 + 9 + 36, b + 7 - 16, 2);
 						}
 					}
 
@@ -136,7 +136,7 @@ namespace form
 				//人気
 				if (fs != null)
 				{
-					a = TYPE_FOODSEARCH_PLACE;
+					a = 56;
 					b = 141;
 					g.SetColor(SC_WINDOW_BLUE);
 					if (Jp() == true)
@@ -156,15 +156,15 @@ namespace form
 						{
 							continue;
 						}
-						c = a - TYPE_MDEV_MENU_SELECT;
+						c = a - 38;
 						d = b + 15 + 17 * i;
 
 						//4:世代
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine(c + 1, d, c + TYPE_JIUSI_MANAGE, d, 1);
-						g.DrawLine(c + 1, d + 17, c + TYPE_JIUSI_MANAGE, d + 17, 1);
+						g.DrawLine(c + 1, d, c + 94, d, 1);
+						g.DrawLine(c + 1, d + 17, c + 94, d + 17, 1);
 						g.DrawLine(a + 21, d, a + 21, d + 17 - 1, 1);
-						this.apdat_.DrawSeb(g, c + 3, d + 1, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generations[i]);
+						this.apdat_.DrawSeb(g, c + 3, d + 1, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generations[i]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp() == true)
 						{
@@ -178,16 +178,16 @@ namespace form
 							g.DrawString(data.Generation.NAME[generations[i]], (c + 3 + 17), (d + 3 + 1));
 							BackFontSize(g);
 						}
-						Draw_heart(g, (c + 3 + TYPE_MASKCLERK), (d + 5), fs.popular_[generations[i]]);
+						Draw_heart(g, (c + 3 + 59), (d + 5), fs.popular_[generations[i]]);
 					}
 
 				}
 
 				//スクロール
-				this.apdat_.DrawVerticalScroll2(g, 220, TYPE_PAYSALARY, 4, 159, this.scrollValue_, this.ary1.Size() - 1, 9);
+				this.apdat_.DrawVerticalScroll2(g, 220, 54, 4, 159, this.scrollValue_, this.ary1.Size() - 1, 9);
 
 				a = 131;
-				b = TYPE_GET_NEWMENU;
+				b = 65;
 				for (var i = this.scrollValue_; i < this.ary1.Size(); i++)
 				{
 					var add = i - this.scrollValue_;
@@ -201,7 +201,7 @@ namespace form
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect(a - 7, f - 3, 89, 17);
 					}
-					surface.GameView.AddTouch(g, 11, a - 7, f - 3, TYPE_MENUPROVIDE, 17, 0x00020000 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
+					surface.GameView.AddTouch(g, 11, a - 7, f - 3, 89, 17, 0x00020000 | i, TouchOption.Create(16).Margin(10, 10, 0, 0));
 					g.SetColor(SC_WINDOW_BLACK);
 					int fsIdx = ((JInteger)this.ary1.ElementAt(i)).IntValue();
 					if (fsIdx == -1)
@@ -239,13 +239,13 @@ namespace form
 						//new
 						if (fs2.new_ == true)
 						{
-							g.DrawImage(this.apdat_.resCom_.img[TYPE_GET_MONEY], a + TYPE_GUEST_INFOALL, f);
+							g.DrawImage(this.apdat_.resCom_.img[91], a + 61, f);
 						}
 					}
 					//項目
 					if (i == this.select_)
 					{
-						this.apdat_.resCom_.seb[30].Draw(g, a + TYPE_STORE_POPULAR, f + 5, this.apdat_.resCom_.img, -1);
+						this.apdat_.resCom_.seb[30].Draw(g, a + 87, f + 5, this.apdat_.resCom_.img, -1);
 					}
 				}
 			}
@@ -264,23 +264,23 @@ namespace form
 			{
 				/* 給料 */
 				this.apdat_.DrawWindow(g, 222, 159, 0, "給料");
-				a = TYPE_LEADER_STUDY2;
-				this.apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
+				a = 46;
+				this.apdat_.DrawBox(g, 20, 82, 220, 150);
 
-				g.DrawImage(this.apdat_.resCom_.img[TYPE_MENU_SET], 191, 160);
+				g.DrawImage(this.apdat_.resCom_.img[41], 191, 160);
 
 				a = 206;
 				b = 190;
-				this.apdat_.DrawSeb(g, a, b, this.apdat_.resCom_.seb[TYPE_CLERK_ALL], this.apdat_.resCom_.img[200], 0);
-				b = TYPE_STORE_EXTEND;
+				this.apdat_.DrawSeb(g, a, b, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 0);
+				b = 75;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString(LT("<0>年目 給料支払い", (long)this.apdat_.save_.ints[1] + 1), 120, b , 2);
-				a = TYPE_CLERK_INFO;
+				a = 26;
 				b = 100;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("今期は総額", a, b, 1);
 				g.DrawString(YEN("円", (long)this.value1_), 120, b + 22, 2);
-				g.DrawString("を支払いました。", 214, b + TYPE_MENUSTREN_FOODSELECT, 4);
+				g.DrawString("を支払いました。", 214, b + 43, 4);
 
 				b = 172;
 				var str1 = "了解";
@@ -305,27 +305,27 @@ namespace form
 				g.DrawString(str2, 120, b + 23, 2);
 
 				var dx = 60;
-				var dy = TYPE_MDEV_CLERK_SELECT;
+				var dy = 40;
 				for (var i = 0; i < 2; i++)
 				{
 
-					surface.GameView.AddTouch(g, 10, 102 - dx / 2, b - 2 + 23 * i - dy / 2, TYPE_MENU_DEVELOP + dx, (16 + dy), 0x00020000 | i);
+					surface.GameView.AddTouch(g, 10, 102 - dx / 2, b - 2 + 23 * i - dy / 2, 36 + dx, (16 + dy), 0x00020000 | i);
 				}
 			}
 			else if (this.type_ == TYPE_PAYSALARY_LIST)
 			{
 				/* 給料一覧 */
 				this.apdat_.DrawWindow(g, 222, 159, 0, "給料");
-				a = TYPE_LEADER_STUDY2;
-				this.apdat_.DrawBox(g, 20, TYPE_RECIPE_DICTIONARY, 220, 150);
+				a = 46;
+				this.apdat_.DrawBox(g, 20, 82, 220, 150);
 			}
 			else if (this.type_ == TYPE_FOODSEARCH_PLACE)
 			{
 				/* 食材を探す */
 				this.apdat_.DrawWindow(g, 222, 187, 0, "食材を探す");
-				this.apdat_.DrawBox(g, 15, TYPE_GET_GUEST, 224, 195);
+				this.apdat_.DrawBox(g, 15, 64, 224, 195);
 
-				b = TYPE_GUEST_INFOALL;
+				b = 61;
 				if (this.page_ == 1)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
@@ -367,18 +367,18 @@ namespace form
 					break;
 				}
 				g.DrawString(LT("", (long)i1), 96, b);
-				this.apdat_.DrawSeb(g, TYPE_STORE_MOVE, b - 3, this.apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], this.apdat_.resCom_.img[TYPE_NEW_DISH_INFO], j1);
+				this.apdat_.DrawSeb(g, 74, b - 3, this.apdat_.resCom_.seb[55], this.apdat_.resCom_.img[70], j1);
 
 				var clerk1 = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId)).IntValue()];
 				var clerk2 = this.apdat_.clerkData_[((JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
 				g.ClipRect(0, b - 5, 240, 20, true);
-				HumanManager.Draw_clerk(g, tempDisp_human, TYPE_MENU_SELECT, (b + 24), clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
+				HumanManager.Draw_clerk(g, tempDisp_human, 42, (b + 24), clerk1.id_, 13, 1, clerk1.jobInfo_, false, clerk1.job_);
 				HumanManager.Draw_clerk(g, tempDisp_human, 198, (b + 24), clerk2.id_, 13, 2, clerk2.jobInfo_, false, clerk2.job_);
 				g.PopClip();
 
 				/* 探す画面 */
-				a = TYPE_MENUSTREN_FOODSELECT;
-				b = TYPE_GUESTOLDER_MENUSELECT;
+				a = 43;
+				b = 79;
 				g.SetColor(SC_WINDOW_BLUE);
 				if (Jp() == true)
 				{
@@ -388,11 +388,11 @@ namespace form
 				{
 					g.DrawString("場所", a + 12, b, 2);
 				}
-				g.DrawString("費用", a + TYPE_RECIPE_DICTIONARY, b, 2);
+				g.DrawString("費用", a + 82, b, 2);
 				g.DrawString("お宝", a + 147, b, 2);
 
 				a = 20;
-				b = TYPE_CHANGANXING_FU;
+				b = 96;
 				int dy, i2;
 				for (var i = 0; i < this.ary1.Size(); i++)
 				{
@@ -441,21 +441,21 @@ namespace form
 
 					this.Draw_treasure(g, a + 142, f - 2, fs);
 
-					g.DrawImage(this.apdat_.resCom_.img[TYPE_AREA_INFO], a + 140, f + 9, 0, 0, TYPE_AREA_INFO, 3);
+					g.DrawImage(this.apdat_.resCom_.img[52], a + 140, f + 9, 0, 0, 52, 3);
 					var i3 = fs.GetMeterLength();
 					if (i3 == -1)
 					{
 						i3 = fs.conquestMeterMax_;
 					}
-					var i4 = GameUtil.RateConvert(i3, 0, fs.conquestMeterMax_, 0, TYPE_AREA_START, true);
-					g.DrawImage(this.apdat_.resCom_.img[TYPE_AREA_INFO], (a + 140 + 1), (f + 9 + 1), 1, 3, i4, 1);
+					var i4 = GameUtil.RateConvert(i3, 0, fs.conquestMeterMax_, 0, 50, true);
+					g.DrawImage(this.apdat_.resCom_.img[52], (a + 140 + 1), (f + 9 + 1), 1, 3, i4, 1);
 				}
 				g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 				g.DrawLine(17, 92, 221, 92, 1);
 				g.DrawLine(94, 78, 94, 204, 1);
 				g.DrawLine(157, 78, 157, 204, 1);
 				//スクロール
-				this.apdat_.DrawVerticalScroll2(g, 225, TYPE_MEDAL_INFO, 4, 132, this.scrollValue_, this.ary1.Size() - 1, 7);
+				this.apdat_.DrawVerticalScroll2(g, 225, 76, 4, 132, this.scrollValue_, this.ary1.Size() - 1, 7);
 				i2 = this.select_ - this.scrollValue_;
 				if ((i2 >= 0) && (i2 < 7) && (this.page_ == 0))
 				{
@@ -479,7 +479,7 @@ namespace form
 				/* 散策中 */
 				this.apdat_.DrawWindow(g, 222, 170, 0, "食材を探す");
 				var fs = this.apdat_.fs_[this.p_data.selectFs_index];
-				b = TYPE_JOB_CHANGE_SETSKILL;
+				b = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp() == true)
 				{
@@ -495,10 +495,10 @@ namespace form
 				}
 
 				g.SetColor(SC_WINDOW_BLACK);
-				this.apdat_.DrawBox(g, 15, TYPE_NEW_DISH, 130, 150);
+				this.apdat_.DrawBox(g, 15, 69, 130, 150);
 				g.SetColor(Graphics.GetColorOfRGB(165, 133, 136));
 				g.DrawString("合計", 58, 87);
-				a = TYPE_CLERK_INFO_FROM_MAIN;
+				a = 27;
 				b = 105;
 				//食材
 				if (this.p_data.getFsItem_now[0] > 0)
@@ -506,7 +506,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(this.apdat_.resCom_.img[111], a, b, 0, 0, 16, 16);
 					g.DrawString("食材", a + 16 + 2, (b + 2));
-					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[0]), a + TYPE_RECIPE_DICTIONARY, (b + 2), 4);
+					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[0]), a + 82, (b + 2), 4);
 				}
 				b += 16;
 				if (this.p_data.getFsItem_now[1] > 0)
@@ -514,20 +514,20 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(this.apdat_.resCom_.img[112], a, b, 0, 0, 16, 16);
 					g.DrawString("ﾒﾆｭｰ", a + 16 + 2, (b + 2));
-					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[1]), a + TYPE_RECIPE_DICTIONARY, (b + 2), 4);
+					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[1]), a + 82, (b + 2), 4);
 				}
 				b += 19;
 				if (this.p_data.getFsItem_now[2] > 0)
 				{
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("お金", a - 7, b);
-					g.DrawString(YEN("円", this.p_data.getFsItem_now[2]), a + TYPE_CHANGANXING_INFO, b, 4);
+					g.DrawString(YEN("円", this.p_data.getFsItem_now[2]), a + 98, b, 4);
 				}
 				a = 137;
-				b = TYPE_STORE_REPORT;
+				b = 83;
 				if (fs.backImgId_ < 3)
 				{
-					g.DrawImage(this.apdat_.resCom_.img[TYPE_GUEST_STOREEVA + fs.backImgId_], (a + 1), (b + 1));
+					g.DrawImage(this.apdat_.resCom_.img[85 + fs.backImgId_], (a + 1), (b + 1));
 				}
 				else
 				{
@@ -563,9 +563,9 @@ namespace form
 				{
 					g.DrawString("散策が終了しました。", 120, b, 2);
 				}
-				if ((this.p_data.fs_end == 2) && ((this.frame_ % TYPE_AREA_START) < 30))
+				if ((this.p_data.fs_end == 2) && ((this.frame_ % 50) < 30))
 				{
-					this.apdat_.DrawSeb(g, 213, 205, this.apdat_.resCom_.seb[TYPE_CLERK_MANAGER], this.apdat_.resCom_.img[TYPE_MENUSTREN_FOODSELECT], 0);
+					this.apdat_.DrawSeb(g, 213, 205, this.apdat_.resCom_.seb[29], this.apdat_.resCom_.img[43], 0);
 				}
 				this.apdat_.DrawEffectSubWin(g);
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -583,12 +583,12 @@ namespace form
 			{
 				/* 客層一覧(ﾒﾆｭｰ) */
 				this.apdat_.DrawWindow(g, 216, 168, 0, LT("客層一覧 <0>/<1>", (this.page_ + 1) + "\t" + 6));
-				this.apdat_.DrawBox(g, 19, TYPE_CLERK_LIST, 221, 202);
+				this.apdat_.DrawBox(g, 19, 71, 221, 202);
 
 				var generation = this.apdat_.generation_[this.page_];
 				var str1 = "世代";
 				var w = 18 + f2.StringWidth(generation.name_) + 4 + f2.StringWidth(str1);
-				b = TYPE_NEW_DISH;
+				b = 69;
 				if (this.select_ == MENUSET_TOPINDEX)
 				{
 					g.SetColor(SC_WINDOW_SELECT);
@@ -603,24 +603,24 @@ namespace form
 						g.FillRect(120 - (w + 10) / 2, b - 3, w + 10, 16);
 					}
 				}
-				surface.GameView.AddTouch(g, 11, TYPE_GET_GUEST, b - 3, (127), 16, 0x00020000 | 99);
+				surface.GameView.AddTouch(g, 11, 64, b - 3, (127), 16, 0x00020000 | 99);
 				if (Jp() == true)
 				{
 					//Japan
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, (TYPE_STORE_START - ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 0x000D0000 | (this.page_ - 1 + 6) % 6, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, (188 + ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 0x000D0000 | (this.page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 32, (49 - ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[28], 3, 0x000D0000 | (this.page_ - 1 + 6) % 6, TouchOption.Create().Margin(50, 30, 30, 30));
+					surface.GameView.AddTouch(g, 32, (188 + ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[28], 0, 0x000D0000 | (this.page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 				else
 				{
 					//Other
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, (TYPE_MDEV_FOOD_SELECT - ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 0x000D0000 | (this.page_ - 1 + 6) % 6, TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
-					surface.GameView.AddTouch(g, TYPE_CLERK_SKILL_SELECT, (198 + ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 0x000D0000 | (this.page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 32, (39 - ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[28], 3, 0x000D0000 | (this.page_ - 1 + 6) % 6, TouchOption.Create().Margin(50, 30, 30, 30));
+					surface.GameView.AddTouch(g, 32, (198 + ((this.frame_ % 20) / 5)), b + 4, this.apdat_.resCom_.seb[28], 0, 0x000D0000 | (this.page_ + 1 + 6) % 6, TouchOption.Create().Margin(30, 50, 30, 30));
 				}
 
 				if (Jp() == true)
 				{
 					//Japan
-					this.apdat_.DrawSeb(g, TYPE_CLERK_JOBOFFER, b - 3, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generation.id_);
+					this.apdat_.DrawSeb(g, 78, b - 3, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generation.id_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(generation.name_, 96, b);
 					g.DrawString("世代", 138, b);
@@ -628,19 +628,19 @@ namespace form
 				else
 				{
 					//Other
-					this.apdat_.DrawSeb(g, 120 - w / 2, b - 3, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generation.id_);
+					this.apdat_.DrawSeb(g, 120 - w / 2, b - 3, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generation.id_);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(generation.name_, 120 - w / 2 + 18, b);
 					g.DrawString(str1, 120 + w / 2, b, 4);
 				}
 				a = 23;
-				b = TYPE_STORE_POPULAR;
+				b = 87;
 				for (var i = 0; i < 8; i++)
 				{
-					c = a + TYPE_VIDEO_END * (i / 4);
-					d = b + TYPE_CLERK_JOBSELECT * (i % 4);
+					c = a + 97 * (i / 4);
+					d = b + 31 * (i % 4);
 					var id = this.apdat_.guest_[8 * generation.id_ + i];
-					g.SetColor(Graphics.GetColorOfRGB(255, 191, TYPE_PUMPKIN));
+					g.SetColor(Graphics.GetColorOfRGB(255, 191, 80));
 					g.FillRect(c, d, 23, 30);
 					g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 					g.DrawRect(c - 1, d - 1, 96, 31);
@@ -651,15 +651,15 @@ namespace form
 					}
 					else
 					{
-						surface.GameView.AddTouch(g, 11, (c + TYPE_PUMPKIN), d, 117, 30, 0x00020000 | i);
+						surface.GameView.AddTouch(g, 11, (c + 80), d, 117, 30, 0x00020000 | i);
 					}
 					if (id.state_ == 0)
 					{
-						g.DrawImage(this.apdat_.resCom_.img[TYPE_REFORM], c + 5, d + 10);
+						g.DrawImage(this.apdat_.resCom_.img[72], c + 5, d + 10);
 					}
 					else
 					{
-						HumanManager.Draw_human(g, tempDisp_human, c + 12, d + TYPE_CLERK_MANAGER, id.id_, 0, 1, false, null, 0);
+						HumanManager.Draw_human(g, tempDisp_human, c + 12, d + 29, id.id_, 0, 1, false, null, 0);
 						if (Jp() == true)
 						{
 							//Japan
@@ -672,8 +672,8 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.DrawNumImage(g, 11, id.storeEva_highScore, c + TYPE_REFORM, d + 19, 0, 4);
-								this.apdat_.DrawSeb(g, c + TYPE_REFORM, d + 19, this.apdat_.resCom_.seb[11], this.apdat_.resCom_.img[18], 13);
+								this.apdat_.DrawNumImage(g, 11, id.storeEva_highScore, c + 72, d + 19, 0, 4);
+								this.apdat_.DrawSeb(g, c + 72, d + 19, this.apdat_.resCom_.seb[11], this.apdat_.resCom_.img[18], 13);
 							}
 						}
 						else
@@ -693,8 +693,8 @@ namespace form
 							}
 							else
 							{
-								this.apdat_.DrawNumImage(g, 11, id.storeEva_highScore, c + TYPE_REFORM - 1, d + 19 - 1, 0, 4);
-								this.apdat_.DrawSeb(g, c + TYPE_REFORM, (d + 19), this.apdat_.resCom_.seb[11], this.apdat_.resCom_.img[18], 13);
+								this.apdat_.DrawNumImage(g, 11, id.storeEva_highScore, c + 72 - 1, d + 19 - 1, 0, 4);
+								this.apdat_.DrawSeb(g, c + 72, (d + 19), this.apdat_.resCom_.seb[11], this.apdat_.resCom_.img[18], 13);
 							}
 						}
 
@@ -717,8 +717,8 @@ namespace form
 				}
 				else
 				{
-					c = a + TYPE_VIDEO_END * (this.select_ / 4) + TYPE_JIUSI_MANAGE;
-					d = b + TYPE_CLERK_JOBSELECT * (this.select_ % 4) + 14;
+					c = a + 97 * (this.select_ / 4) + 94;
+					d = b + 31 * (this.select_ % 4) + 14;
 					this.apdat_.resCom_.seb[30].Draw(g, c, d, this.apdat_.resCom_.img, -1);
 				}
 			}
@@ -735,9 +735,9 @@ namespace form
 				for (var i = 0; i < 3; i++)
 				{
 					c = 20;
-					d = TYPE_MENU_GRAPH + TYPE_FOODSEARCH_PLACE * i;
-					this.apdat_.DrawBox(g, c, (d), c + TYPE_CHANGE_NOWSTOREINDEX, (d + TYPE_PAYSALARY_LIST));
-					this.apdat_.DrawBox(g, c + TYPE_NEWGAME, (d), c + TYPE_NEWGAME + 112, (d + TYPE_PAYSALARY_LIST));
+					d = 35 + 56 * i;
+					this.apdat_.DrawBox(g, c, (d), c + 86, (d + 55));
+					this.apdat_.DrawBox(g, c + 88, (d), c + 88 + 112, (d + 55));
 
 					g.SetColor(Graphics.GetColorOfRGB(255, 190, 127));
 					g.FillRect(c + 3, d + 15, 80, 49);
@@ -748,8 +748,8 @@ namespace form
 					g.ClipRect((c + 3) + 1, d + 15 + 1, 78, 47, true);
 					if (i == 0)
 					{
-						a = TYPE_CLERK_SKILL_SELECT;
-						b = TYPE_SETLAYOUT;
+						a = 32;
+						b = 62;
 						int j = 3 + 100 * lay.category_;
 						this.apdat_.DrawSeb(g, a, b, this.apdat_.resChangeMapChip_.seb[0], this.apdat_.resChangeMapChip_.img[j], 0);
 					}
@@ -757,8 +757,8 @@ namespace form
 					{
 						a = 22;
 						b = 129;
-						i1 = TYPE_MENU_DEVELOP_FINISH + 100 * lay.category_;
-						i2 = TYPE_MDEV_MENU_SELECT + 100 * lay.category_;
+						i1 = 37 + 100 * lay.category_;
+						i2 = 38 + 100 * lay.category_;
 						this.apdat_.DrawSeb(g, a, b, this.apdat_.resChangeMapChip_.seb[13], this.apdat_.resChangeMapChip_.img[i2], 0);
 						this.apdat_.DrawSeb(g, a + 30, b + 15, this.apdat_.resChangeMapChip_.seb[12], this.apdat_.resChangeMapChip_.img[i1], 0);
 					}
@@ -766,8 +766,8 @@ namespace form
 					{
 						a = 7;
 						b = 190;
-						i1 = TYPE_MENU_GRAPH + 100 * lay.category_;
-						i2 = TYPE_MENU_DEVELOP + 100 * lay.category_;
+						i1 = 35 + 100 * lay.category_;
+						i2 = 36 + 100 * lay.category_;
 						this.apdat_.DrawSeb(g, a, b, this.apdat_.resChangeMapChip_.seb[10], this.apdat_.resChangeMapChip_.img[i1], 0);
 						this.apdat_.DrawSeb(g, a + 30, b + 15, this.apdat_.resChangeMapChip_.seb[11], this.apdat_.resChangeMapChip_.img[i2], 0);
 					}
@@ -776,10 +776,10 @@ namespace form
 					if (this.page_ == i)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(((idx + 1) + "/" + vec.Size()), (c + TYPE_STORE_REPORT), (d + 16), 4);
+						g.DrawString(((idx + 1) + "/" + vec.Size()), (c + 83), (d + 16), 4);
 					}
 
-					var x = c + TYPE_MENU_EXPLAIN;
+					var x = c + 92;
 					var y = d + 16;
 					g.SetColor(SC_WINDOW_BLUE);
 					c = x;
@@ -792,20 +792,20 @@ namespace form
 					if (i == this.page_)
 					{
 						g.SetColor(SC_WINDOW_SELECT);
-						g.FillRect(c + TYPE_CLERK_INFO + 2, (d - 2), 57, 14);
+						g.FillRect(c + 26 + 2, (d - 2), 57, 14);
 					}
-					surface.GameView.AddTouch(g, TYPE_CLERK_INFO_FROM_MAIN, c + TYPE_CLERK_INFO + 2 - 5, d - 2 - 5, TYPE_JOB_CHANGE_SETSKILL, 24, 0x000D0000 | i, TouchOption.Create(2));
+					surface.GameView.AddTouch(g, 27, c + 26 + 2 - 5, d - 2 - 5, 67, 24, 0x000D0000 | i, TouchOption.Create(2));
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp() == true)
 					{
 						//Japan
-						g.DrawString(lay.name_, c + TYPE_FOODSEARCH_MAIN, d, 2);
+						g.DrawString(lay.name_, c + 57, d, 2);
 					}
 					else
 					{
 						//Other
 						PushFontSize(g, 11);
-						g.DrawString(lay.name_, c + TYPE_FOODSEARCH_MAIN, d, 2);
+						g.DrawString(lay.name_, c + 57, d, 2);
 						BackFontSize(g);
 					}
 					//世代
@@ -819,8 +819,8 @@ namespace form
 						}
 						d = (y + 13 + 17 * i3);
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-						g.DrawLine(c, d, c + TYPE_JIUSI_MANAGE, d, 1);
-						this.apdat_.DrawSeb(g, c + 1, d + 1, this.apdat_.resCom_.seb[TYPE_GET_TABLE], this.apdat_.resCom_.img[TYPE_MEDAL_GET], generations[i3]);
+						g.DrawLine(c, d, c + 94, d, 1);
+						this.apdat_.DrawSeb(g, c + 1, d + 1, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generations[i3]);
 						g.SetColor(SC_WINDOW_BLACK);
 						if (Jp() == true)
 						{
@@ -835,18 +835,18 @@ namespace form
 							BackFontSize(g);
 						}
 
-						Draw_heart(g, c + TYPE_MASKCLERK, d + 5, lay.popular_[generations[i3]]);
+						Draw_heart(g, c + 59, d + 5, lay.popular_[generations[i3]]);
 						g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 						g.DrawRect(c, d, 94, 17);
-						g.DrawLine(c + TYPE_FOODSEARCH_MAIN, d, c + TYPE_FOODSEARCH_MAIN, d + 17 - 1, 1);
+						g.DrawLine(c + 57, d, c + 57, d + 17 - 1, 1);
 
 					}
 
 					c = x;
 					d = y;
 
-					surface.GameView.AddTouch(g, 30, 132, (d + 4) + 1, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 0x00120000 | (100 + i * 10), TouchOption.Create().Margin(TYPE_AREA_START, 5, 30, 30));
-					surface.GameView.AddTouch(g, 30, 200, (d + 4) + 1, this.apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 0x00120000 | (100 + i * 10 + 1), TouchOption.Create().Margin(5, TYPE_AREA_START, 30, 30));
+					surface.GameView.AddTouch(g, 30, 132, (d + 4) + 1, this.apdat_.resCom_.seb[28], 3, 0x00120000 | (100 + i * 10), TouchOption.Create().Margin(50, 5, 30, 30));
+					surface.GameView.AddTouch(g, 30, 200, (d + 4) + 1, this.apdat_.resCom_.seb[28], 0, 0x00120000 | (100 + i * 10 + 1), TouchOption.Create().Margin(5, 50, 30, 30));
 					//項目
 					if (i == this.page_)
 					{
@@ -888,7 +888,7 @@ namespace form
 					g.SetColor(SC_WINDOW_SELECT);
 				}
 				g.FillRect(a + 1, (b + 1), 63, 15);
-				var n = TYPE_JOB_CHANGE;
+				var n = 66;
 				var opt = TouchOption.Create(18);
 				opt.Margin(10, 10, 10, 10);
 				surface.GameView.AddTouch(g, 10, a, b, n, 18, 0x000D0000 | 3, opt);
@@ -901,11 +901,11 @@ namespace form
 				else
 				{
 					//Other
-					g.DrawString("決定", (a + TYPE_MENU_INFO - 2), (b + 3), 2);
+					g.DrawString("決定", (a + 34 - 2), (b + 3), 2);
 				}
 				if (this.page_ == 3)
 				{
-					this.apdat_.resCom_.seb[30].Draw(g, (a + 22 + TYPE_MDEV_CLERK_SELECT + 2), (b + 3 - 3 + 9), this.apdat_.resCom_.img, -1);
+					this.apdat_.resCom_.seb[30].Draw(g, (a + 22 + 40 + 2), (b + 3 - 3 + 9), this.apdat_.resCom_.img, -1);
 				}
 			}
 			else

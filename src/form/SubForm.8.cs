@@ -28,9 +28,9 @@ namespace form
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				FurnitureSet furSet = apdat_.furnitureSet_[furnitureSet_index];
 				
-				a = TYPE_MEDAL_GET; b = TYPE_REFORM;
+				a = 77; b = 72;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b-4);
-				g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN], a, b-2);
+				g.DrawImage(apdat_.resCom_.img[73], a, b-2);
 				// Until the last anime_getTable step, the two side sprites hold frames 0 and 1.
 				// After it, both blink between frames 3 and 4.
 				if (frame_ > anime_getTable[anime_getTable.Length - 1]) {
@@ -38,19 +38,19 @@ namespace form
 					// Precedence makes this (frame_ % 6) * 2 < 6, so i is 1 on frames 0 to 2 of
 					// every six and 0 on frames 3 to 5.
 					if (frame_ % 6 * 2 < 6) i = 1;
-					apdat_.DrawSeb(g, a+110, b+TYPE_NEW_DISH, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], i+3);
-					apdat_.DrawSeb(g, a-22, b+TYPE_NEW_DISH, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], i+3);
+					apdat_.DrawSeb(g, a+110, b+69, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], i+3);
+					apdat_.DrawSeb(g, a-22, b+69, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], i+3);
 				}
 				else {
-					apdat_.DrawSeb(g, a+110, b+TYPE_NEW_DISH, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], 0);
-					apdat_.DrawSeb(g, a-22, b+TYPE_NEW_DISH, apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199], 1);
+					apdat_.DrawSeb(g, a+110, b+69, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], 0);
+					apdat_.DrawSeb(g, a-22, b+69, apdat_.resCom_.seb[62], apdat_.resCom_.img[199], 1);
 
 				}
 
 				// ClipRect pushes a clip that the matching PopClip below must remove. Leaving it
 				// pushed would clip everything drawn later this frame.
 				g.ClipRect(82, 73, 82, 67, true);
-				Draw_furnitureSet(g, a+TYPE_FOODSEARCH_LIST, b+20, furSet, null);
+				Draw_furnitureSet(g, a+58, b+20, furSet, null);
 				g.PopClip();
 
 				b = 176;
@@ -79,14 +79,14 @@ namespace form
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				Guest guest = apdat_.guest_[guest_index];
 				
-				a = TYPE_MEDAL_GET; b = TYPE_REFORM;
+				a = 77; b = 72;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b - 4);
-				g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN], a,  b - 2);
+				g.DrawImage(apdat_.resCom_.img[73], a,  b - 2);
 				
 				bool mh_flag = true;
 
 				d = 143;
-				int[] mfA = {TYPE_PAYSALARY, 188};
+				int[] mfA = {54, 188};
 				// Two mini characters at fixed x positions. Before anime_getTable[1] they get -1
 				// as their time, and after it their time counts from anime_getTable[1]. delay is
 				// 0, so both run in step, and charaNo % 2 gives them opposite values of that
@@ -100,13 +100,13 @@ namespace form
 					}
 				}
 				game.HumanManager.Draw_human(
-					g, tempDisp_human, 120, b + TYPE_TVNEWS, guest.id_, 0, 2, true, null, 0);
+					g, tempDisp_human, 120, b + 51, guest.id_, 0, 2, true, null, 0);
 				
 				b = 168;
-				// Same reveal as above, but the clip grows to TYPE_CLERK_MANAGER so both text
+				// Same reveal as above, but the clip grows to 29 so both text
 				// lines, 16 px apart, can show.
 				i = game.GameUtil.RateConvert(frame_,
-				                              anime_getTable[0], anime_getTable[1], 0, TYPE_CLERK_MANAGER, true);
+				                              anime_getTable[0], anime_getTable[1], 0, 29, true);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.ClipRect(0, b, 240, i, true);
 				g.DrawString(MyFormBase.LT("<0>さんが", guest.name_), 120, b, 2);
@@ -123,14 +123,14 @@ namespace form
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				Menu menu = apdat_.menu_[menu_index];
 				
-				a = TYPE_MEDAL_GET; b = TYPE_REFORM;
+				a = 77; b = 72;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b - 4);
-				g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN], a,  b - 2);
+				g.DrawImage(apdat_.resCom_.img[73], a,  b - 2);
 				
 				bool mh_flag = true;
 
 				d = 143;
-				int[] mfA = {TYPE_PAYSALARY, 188};
+				int[] mfA = {54, 188};
 				for (int charaNo = 0; charaNo < 2; charaNo++) {
 					int delay = 0;
 					if (frame_ < anime_getTable[1]) {
@@ -141,11 +141,11 @@ namespace form
 				}
 				// The icon sheet holds 15 icons of 16x16 per row. For example, icon 17 is column
 				// 2, row 1, so the source is x=32, y=16.
-				g.DrawImage(apdat_.resCom_.img[112], 112, b + TYPE_TVNEWS - 16, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
+				g.DrawImage(apdat_.resCom_.img[112], 112, b + 51 - 16, menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 				
 				b = 168;
 				i = game.GameUtil.RateConvert(frame_,
-				                              anime_getTable[0], anime_getTable[1], 0, TYPE_CLERK_MANAGER, true);
+				                              anime_getTable[0], anime_getTable[1], 0, 29, true);
 				g.SetColor(SC_WINDOW_BLACK);
 				g.ClipRect(0, b, 240, i, true);
 				g.DrawString(MyFormBase.LT("<0>を", menu.name_), 120, b, 2);
@@ -164,12 +164,12 @@ namespace form
 				apdat_.DrawWindow(g, 222, 169, 0, "イベント");
 				apdat_.DrawBox(g, 15, 141, 224, 187);
 				
-				a = 30; b = TYPE_CLERK_LIST;
+				a = 30; b = 71;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b);
-				game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + TYPE_CLERK_LIST, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + 71, clerkData.id_, 13, 2, clerkData.jobInfo_, false, clerkData.job_);
 				
-				c = 120; d = b + TYPE_CLERK_LIST;
-				int maxHeight = TYPE_GUEST_INFO_FROM_G, space = TYPE_CLERK_MANAGER;
+				c = 120; d = b + 71;
+				int maxHeight = 25, space = 29;
 				// Bar effect stages come from anime_jobChange. Before [0] nothing is drawn. From
 				// [0] to [1] the bar grows from 0 to 22 px. From [1] to [2] it stays at full
 				// height and shakes. From [2] to [3] it shrinks from 22 back to 0.
@@ -182,9 +182,9 @@ namespace form
 					// y=maxHeight, a 3-row cap from y=0, and a 22-row body from y=3. The cap's
 					// bottom stays at d-4 while it grows, so at tempHeight 22 it spans 25 rows
 					// starting at d-29.
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-4,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-4,
 						0, maxHeight, maxHeight, 4);
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-4-3-tempHeight,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-4-3-tempHeight,
 						0, 0, maxHeight, 3+tempHeight);
 				}
 				else if (frame_ < anime_jobChange[2]) {
@@ -199,19 +199,19 @@ namespace form
 						seed=1;
 					}
 					
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-4,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-4,
 						0, maxHeight, maxHeight, 4);
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-space,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-space,
 						0, 0, maxHeight, 3);
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2 + seed, d-TYPE_CLERK_INFO,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2 + seed, d-26,
 					                   0, 3, maxHeight, 22);
 				}
 				else if (frame_ < anime_jobChange[3]) {
 					int tempHeight = game.GameUtil.RateConvert(
 						frame_, anime_jobChange[2], anime_jobChange[3], 22, 0, true);
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-4,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-4,
 						0, maxHeight, maxHeight, 4);
-					g.DrawImage(apdat_.resCom_.img[TYPE_MEDAL_INFO], c - maxHeight/2, d-4-3-tempHeight,
+					g.DrawImage(apdat_.resCom_.img[76], c - maxHeight/2, d-4-3-tempHeight,
 						0, 0, maxHeight, 3+tempHeight);
 				}
 				
@@ -220,17 +220,17 @@ namespace form
 				if (frame_ >= (anime_jobChange[3]+anime_jobChange[4])/2) {
 					if (MyFormBase.Jp()) {
 						i = 60;
-						b = TYPE_STORE_POPULAR;
+						b = 87;
 						// The Japanese bubble is assembled by hand: two end caps plus a 60 px
 						// middle strip centred on x=120. Other languages let Draw_fukidashi size
 						// the bubble to the text.
-						apdat_.DrawSeb(g, 120 - (i)/2 - 6, b, apdat_.resCom_.seb[23], apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 0);
-						apdat_.DrawSeb(g, 120 + (i)/2, b, apdat_.resCom_.seb[23], apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 1);
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH], 120 - ((i)/2), b, TYPE_MENU_DEVELOP - (i)/2, 0, i, 21);
+						apdat_.DrawSeb(g, 120 - (i)/2 - 6, b, apdat_.resCom_.seb[23], apdat_.resCom_.img[37], 0);
+						apdat_.DrawSeb(g, 120 + (i)/2, b, apdat_.resCom_.seb[23], apdat_.resCom_.img[37], 1);
+						g.DrawImage(apdat_.resCom_.img[37], 120 - ((i)/2), b, 36 - (i)/2, 0, i, 21);
 						g.SetColor(SC_WINDOW_BLACK);
 						g.DrawString("がんばるぞ", 120, b + 3, 2);
 					} else {
-						b = TYPE_STORE_POPULAR;
+						b = 87;
 						apdat_.Draw_fukidashi(g, "がんばるぞ", 120, b);
 					}
 				}
@@ -248,14 +248,14 @@ namespace form
 				for (i = 0; i < 4; i++) {
 					// The four stats form a 2x2 grid. i % 2 picks the column and i / 2 picks the
 					// row, 21 px apart, so i=3 sits in the second column at y=178.
-					c = 21 + i%2*MENUSET_TOPINDEX;
+					c = 21 + i%2*99;
 					d = 157 + i/2*21;					
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect(c, d, 91, 16);
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect(c + 1, d + 1, 40, 15);
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine(c + 1 + TYPE_MDEV_CLERK_SELECT, d, c + 1 + TYPE_MDEV_CLERK_SELECT, d + 15, 1);
+					g.DrawLine(c + 1 + 40, d, c + 1 + 40, d + 15, 1);
 					g.SetColor(SC_WINDOW_BLUE);
 
 					if (MyFormBase.Jp()) {
@@ -274,22 +274,22 @@ namespace form
 					}
 
 					int temp_bar = 0;
-					// The fourth stat's bar is scaled from the range 3..MENUSET_TOPINDEX, and the
-					// other three from 0..999. Both map onto a width from 0 to TYPE_STORE_START.
+					// The fourth stat's bar is scaled from the range 3..99, and the
+					// other three from 0..999. Both map onto a width from 0 to 49.
 					if (i == 3) {
 						temp_bar = game.GameUtil.RateConvert(
-							temp[i], 3, MENUSET_TOPINDEX, 0, TYPE_STORE_START, true);
+							temp[i], ClerkData.PARAM_STUDY_MIN, ClerkData.PARAM_STUDY_MAX, 0, 49, true);
 					} else {
 						temp_bar = game.GameUtil.RateConvert(
-							temp[i], 0, 999, 0, TYPE_STORE_START, true);
+							temp[i], 0, 999, 0, 49, true);
 					}
-					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect(c + TYPE_MENU_SELECT, d + 1, temp_bar, 15);
-					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
+					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(c + 42, d + 1, temp_bar, 15);
+					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(92, 51, 51));
 
 					if (frame_ >= anime_jobChange[anime_jobChange.Length - 1]) {
 						apdat_.DrawNumImage(
-							g, 14, temp[i], c + TYPE_JOB_MASTER, d + 4, 0, 2);
+							g, 14, temp[i], c + 68, d + 4, 0, 2);
 					}
 				}
 				
@@ -309,15 +309,15 @@ namespace form
 				ClerkData clerkData = apdat_.clerkData_[clerkData_index];
 				
 				apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
-				apdat_.DrawBox(g, 16, TYPE_GUESTOLDER_MENUSELECT, 224, 177);
+				apdat_.DrawBox(g, 16, 79, 224, 177);
 				
-				b = TYPE_STORE_EXTEND;
+				b = 75;
 				// A nowStoreIndex of -1 means the clerk has no store, so the 控室 label is shown
 				// instead of a store badge and a 担当 line. Otherwise the badge frame is the store
 				// index.
 				if (clerkData.nowStoreIndex != -1) {
-					apdat_.DrawSeb(g, 23, b-3, apdat_.resCom_.seb[TYPE_PAYSALARY_LIST], 
-					               apdat_.resCom_.img[TYPE_NEW_DISH_INFO], clerkData.nowStoreIndex);
+					apdat_.DrawSeb(g, 23, b-3, apdat_.resCom_.seb[55], 
+					               apdat_.resCom_.img[70], clerkData.nowStoreIndex);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(clerkData.name_, 48, b);
 					if (MyFormBase.Jp()) {
@@ -352,20 +352,20 @@ namespace form
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("装備スキル", 120, 95, 2);
 				
-				c = TYPE_STORE_START;
+				c = 49;
 				// Non-Japanese layouts shift the whole slot column 7 px to the right, and the
 				// divider line and cursor below follow it through c.
 				if (En()) {
 					c += 7;
 				}
 				for (i = 0; i < 3; i++) {
-					d = 108 + TYPE_GUEST_INFO_FROM_G*i;
+					d = 108 + 25*i;
 					g.DrawImage(apdat_.resCom_.img[110], c, d,
-						TYPE_FOODSEARCH_PLACE, 0, 145, TYPE_CLERK_INFO);
+						56, 0, 145, 26);
 
-					int gapx = TYPE_MDEV_CLERK_SELECT;
+					int gapx = 40;
 					GameView.AddTouch(
-						g, TYPE_CLERK_INFO_FROM_MAIN, c-gapx/2-10, d, 145+gapx, TYPE_CLERK_INFO, 131072 | i);
+						g, 27, c-gapx/2-10, d, 145+gapx, 26, 131072 | i);
 					
 					int skillIndex = clerkData.skill_equipId[i];
 					Skill skill = null;
@@ -377,15 +377,15 @@ namespace form
 					// The first slot gets a marker whenever the clerk's job lists a learnable
 					// skill at index 0.
 					if (i == 0 && clerkData.job_.learn_skillId[0] != -1) {
-						g.DrawImage(apdat_.resCom_.img[TYPE_MENUPROVIDE_MAIN],18,d+2);
+						g.DrawImage(apdat_.resCom_.img[90],18,d+2);
 					}
 					if (skill == null) {
 						g.SetColor(SC_WINDOW_GRAY);
-						g.DrawString("設定なし", c + TYPE_AREA_INFO, d + 7, 2);
+						g.DrawString("設定なし", c + 52, d + 7, 2);
 					}
 					else {
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(skill.dispName_, c + TYPE_AREA_INFO, d + 7, 2);
+						g.DrawString(skill.dispName_, c + 52, d + 7, 2);
 					}
 					if (skill != null) {
 						int fontSize = 0;
@@ -415,9 +415,9 @@ namespace form
 				g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 204, 198));
 				g.DrawLine(c - 1, 108, c - 1, 183, 1);
 				
-				// The cursor sits beside the selected slot. Rows are TYPE_GUEST_INFO_FROM_G apart,
+				// The cursor sits beside the selected slot. Rows are 25 apart,
 				// matching the slot spacing above.
-				apdat_.resCom_.seb[30].Draw(g, c + 150, 113+TYPE_GUEST_INFO_FROM_G*select_ + 8, 
+				apdat_.resCom_.seb[30].Draw(g, c + 150, 113+25*select_ + 8, 
 				                            apdat_.resCom_.img, -1);
 
 				return;
@@ -429,15 +429,15 @@ namespace form
 				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				
-				a = 30; b = TYPE_JOB_CHANGE_SETSKILL;
+				a = 30; b = 67;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b);
 				
 				// Toggles i between 0 and 1 every six frames.
 				i = frame_ % 12 / 6;
-				apdat_.DrawSeb(g, 120, b + TYPE_MENU_INFO, apdat_.resCom_.seb[TYPE_FOODSEARCH_LIST],
-				               apdat_.resCom_.img[TYPE_CLERK_LIST], i);
+				apdat_.DrawSeb(g, 120, b + 34, apdat_.resCom_.seb[58],
+				               apdat_.resCom_.img[71], i);
 				
-				game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + TYPE_CLERK_LIST, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+				game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + 71, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
 				
 				b = 176;
 				g.SetColor(SC_WINDOW_BLACK);
@@ -462,9 +462,9 @@ namespace form
 				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 				
-				a = 30; b = TYPE_SETLAYOUT;
+				a = 30; b = 62;
 				g.DrawImage(apdat_.resCom_.img[130], 30, b+5);
-				g.DrawImage(apdat_.resCom_.img[TYPE_STORE_NEWOPEN], 74, b+5+2);
+				g.DrawImage(apdat_.resCom_.img[73], 74, b+5+2);
 				
 				int tempX = 0;
 				if (page_ == 1) {
@@ -485,9 +485,9 @@ namespace form
 					// when drawn.
 					xBunsi = vStop*tempX + (aStop*tempX*(tempX+1))/2;
 					
-					game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + TYPE_CLERK_LIST + xBunsi/1000, PlayerData.menuDev_selectClerk.id_, 18, 2, PlayerData.menuDev_selectClerk.jobInfo_, false, PlayerData.menuDev_selectClerk.job_);
+					game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + 71 + xBunsi/1000, PlayerData.menuDev_selectClerk.id_, 18, 2, PlayerData.menuDev_selectClerk.jobInfo_, false, PlayerData.menuDev_selectClerk.job_);
 				} else {
-					game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + TYPE_CLERK_LIST, PlayerData.menuDev_selectClerk.id_, 13, 2, PlayerData.menuDev_selectClerk.jobInfo_, false, PlayerData.menuDev_selectClerk.job_);
+					game.HumanManager.Draw_clerk(g, tempDisp_human, 120, b + 71, PlayerData.menuDev_selectClerk.id_, 13, 2, PlayerData.menuDev_selectClerk.jobInfo_, false, PlayerData.menuDev_selectClerk.job_);
 				}
 				
 				tempX = 0;
@@ -513,23 +513,23 @@ namespace form
 						PlayerData.menuDev_selectFood[1]);
 					Menu menu = apdat_.menu_[recipe.new_menu_];
 					
-					g.DrawImage(apdat_.resCom_.img[112], 112, b + TYPE_CLERK_INFO + xBunsi/1000,
+					g.DrawImage(apdat_.resCom_.img[112], 112, b + 26 + xBunsi/1000,
 					            menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 				}
 
 				if (page_ == 2) {
-					// Precedence makes this (frame_ % TYPE_CLERK_INFO_FROM_ALL) / 7, which steps
+					// Precedence makes this (frame_ % 28) / 7, which steps
 					// the sprite frame once every seven frames.
-					tempX = frame_ % TYPE_CLERK_INFO_FROM_ALL/7;
-					apdat_.DrawSeb(g, 120, b + TYPE_MENU_DEVELOP, apdat_.resCom_.seb[TYPE_TVNEWS],
-					               apdat_.resCom_.img[TYPE_GET_GUEST], tempX);
+					tempX = frame_ % 28/7;
+					apdat_.DrawSeb(g, 120, b + 36, apdat_.resCom_.seb[51],
+					               apdat_.resCom_.img[64], tempX);
 				}
 				
-				a = 129; d = b + TYPE_MENUSTREN_FOODSELECT + 23;
-				g.DrawImage(apdat_.resCom_.img[122], a - TYPE_MDEV_FOOD_SELECT, d - 10);
-				apdat_.DrawSeb(g, a, d, apdat_.resCom_.seb[TYPE_MDEV_FOOD_SELECT], apdat_.resCom_.img[121], 0);
-				apdat_.DrawSeb(g, a+14, d, apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT], apdat_.resCom_.img[120], 0);
-				apdat_.DrawSeb(g, a+14, d - 10, apdat_.resCom_.seb[TYPE_MDEV_MENU_SELECT], apdat_.resCom_.img[120], 1);
+				a = 129; d = b + 43 + 23;
+				g.DrawImage(apdat_.resCom_.img[122], a - 39, d - 10);
+				apdat_.DrawSeb(g, a, d, apdat_.resCom_.seb[39], apdat_.resCom_.img[121], 0);
+				apdat_.DrawSeb(g, a+14, d, apdat_.resCom_.seb[38], apdat_.resCom_.img[120], 0);
+				apdat_.DrawSeb(g, a+14, d - 10, apdat_.resCom_.seb[38], apdat_.resCom_.img[120], 1);
 
 				b = 176;
 				g.SetColor(SC_WINDOW_BLACK);
@@ -546,11 +546,11 @@ namespace form
 				
 				apdat_.DrawWindow(g, 222, 170, 0, "完成");
 				if (page_ == 0) {
-					apdat_.DrawBox(g, 15, TYPE_NEW_DISH_INFO, 224, 119);
+					apdat_.DrawBox(g, 15, 70, 224, 119);
 					apdat_.DrawBox(g, 15, 120, 224, 187);
 				}
 				
-				b = TYPE_JOB_CHANGE_SETSKILL;
+				b = 67;
 				g.SetColor(SC_WINDOW_BLACK);
 				g.DrawString("新メニューの完成!!", 120, b, 2);
 
@@ -564,63 +564,63 @@ namespace form
 				// This 15 px clip lets only a strip of each clerk show at the top of the window.
 				g.ClipRect(0, b, 240, 15, true);
 				game.HumanManager.Draw_clerk(
-							g, tempDisp_human, TYPE_MENU_SELECT, b + TYPE_CLERK_INFO, sigoto.id_, 13,
+							g, tempDisp_human, 42, b + 26, sigoto.id_, 13,
 							1, sigoto.jobInfo_, false, sigoto.job_);
 				game.HumanManager.Draw_clerk(
-							g, tempDisp_human, 198, b + TYPE_CLERK_INFO, tennnai.id_, 13,
+							g, tempDisp_human, 198, b + 26, tennnai.id_, 13,
 							2, tennnai.jobInfo_, false, tennnai.job_);
 				g.PopClip();
 
 				if (page_ == 0) {
-					a = 30;	b = TYPE_CHANGE_NOWSTOREINDEX;
+					a = 30;	b = 86;
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(220, 225, 228));
-					g.FillRect(a + TYPE_PAYSALARY, b + 9, 24, 24);
-					g.DrawImage(apdat_.resCom_.img[112], a + TYPE_FOODSEARCH_LIST, b + 13, 
+					g.FillRect(a + 54, b + 9, 24, 24);
+					g.DrawImage(apdat_.resCom_.img[112], a + 58, b + 13, 
 					            menu.icon_ % 15 * 16, menu.icon_ / 15 * 16, 16, 16);
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString(menu.name_, a + 89, b + 10);
-					Draw_star(g, a + TYPE_STORE_POPULAR, b + TYPE_CLERK_INFO, menu.rank_, 6);
+					Draw_star(g, a + 87, b + 26, menu.rank_, 6);
 					
 					i = 0;
 					if (frame_ % 6 * 2 < 6) i = 1;
-					apdat_.DrawSeb(g, a + 166, b + TYPE_MENU_SET, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], i+3);
+					apdat_.DrawSeb(g, a + 166, b + 41, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], i+3);
 					// Flip mode mirrors the left-hand sprite and has to be reset to 0, or every
 					// later draw would also be mirrored.
 					g.SetFlipMode(1);
-					apdat_.DrawSeb(g, a + 14, b + TYPE_MENU_SET, apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200], i+5);
+					apdat_.DrawSeb(g, a + 14, b + 41, apdat_.resCom_.seb[33], apdat_.resCom_.img[200], i+5);
 					g.SetFlipMode(0);
 					
 					GameView.AddTouch(
-						g, TYPE_CLERK_SKILL_SELECT, 223, 131, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 
-						851969, bririlin.unity.surface.TouchOption.Create().Margin(30, TYPE_AREA_START, 30, 30));
+						g, 32, 223, 131, apdat_.resCom_.seb[28], 0, 
+						851969, bririlin.unity.surface.TouchOption.Create().Margin(30, 50, 30, 30));
 
 					a = 60;	b = 141;
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString("販売価格", a, b, 2);
 					g.DrawString("味", a, b+19, 2);
-					g.DrawString("魅力", a, b+TYPE_MDEV_MENU_SELECT, 2);
+					g.DrawString("魅力", a, b+38, 2);
 					
 					g.SetColor(SC_WINDOW_BLACK);
 					c = a + 140; d = b;
 					int tempGrade = 0;
 					tempGrade = Menu.GetPriceGrade(menu.GetMenuPrice());
-					apdat_.DrawSeb(g, c, d + 12, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],
-					               apdat_.resCom_.img[TYPE_PAYSALARY_LIST], tempGrade);
+					apdat_.DrawSeb(g, c, d + 12, apdat_.resCom_.seb[43],
+					               apdat_.resCom_.img[55], tempGrade);
 					tempGrade = Menu.GetMenuPGrade(p_data.study_pt_taste);
-					apdat_.DrawSeb(g, c, d + 12 + 19, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],
-					               apdat_.resCom_.img[TYPE_PAYSALARY_LIST], tempGrade);
+					apdat_.DrawSeb(g, c, d + 12 + 19, apdat_.resCom_.seb[43],
+					               apdat_.resCom_.img[55], tempGrade);
 					tempGrade = Menu.GetMenuPGrade(p_data.study_pt_charm);
-					apdat_.DrawSeb(g, c, d + 12 + TYPE_MDEV_MENU_SELECT, apdat_.resCom_.seb[TYPE_MENUSTREN_FOODSELECT],
-					               apdat_.resCom_.img[TYPE_PAYSALARY_LIST], tempGrade);
+					apdat_.DrawSeb(g, c, d + 12 + 38, apdat_.resCom_.seb[43],
+					               apdat_.resCom_.img[55], tempGrade);
 					
 					
-					c = a + TYPE_CHANGANXING_MAIN; d = b + 19;
+					c = a + 95; d = b + 19;
 					// Study points are stored in thousandths, so 12345 is displayed as 12.
 					apdat_.DrawNumImage(
 						g, 6, (p_data.study_pt_taste/1000), c,d, 0, 4);
 					apdat_.DrawNumImage(
 						g, 6, (p_data.study_pt_charm/1000), c,d+19, 0, 4);
-					c = a + TYPE_CHANGANXING_FU; d = b;
+					c = a + 96; d = b;
 					// The Japanese layout draws the price with commas and then a yen sprite over
 					// it. Other languages use DrawMoney_en shifted 8 px to the right.
 					if (MyFormBase.Jp()) {
@@ -633,24 +633,24 @@ namespace form
 					}
 				}
 				else if (page_ == 1) {		// メニュー情報
-					apdat_.DrawBox(g, 14, TYPE_CLERK_LIST, 134, 186);
+					apdat_.DrawBox(g, 14, 71, 134, 186);
 					
 					a = -2;
 					b = 11;
 					DrawGraph_menuElement(g, a, b, PlayerData.mdev_graphParam1, 
 					                      PlayerData.mdev_graphParam2, frame2_);
 					GameView.AddTouch(
-						g, TYPE_CLERK_SKILL_SELECT, 19, 129, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 
-						851968, bririlin.unity.surface.TouchOption.Create().Margin(TYPE_AREA_START, 30, 30, 30));
+						g, 32, 19, 129, apdat_.resCom_.seb[28], 3, 
+						851968, bririlin.unity.surface.TouchOption.Create().Margin(50, 30, 30, 30));
 					
-					apdat_.DrawBox(g, 136, TYPE_CLERK_LIST, 227, 186);
+					apdat_.DrawBox(g, 136, 71, 227, 186);
 					
-					a = 144; b = TYPE_CHANGE_NOWSTOREINDEX;
+					a = 144; b = 86;
 					int[] v = menu.v_param_;
 					for (i = 0; i < 8; i++) {
 						d = b + 14*i;
-						apdat_.DrawSeb(g, a - 2, d, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN],
-						               apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i);
+						apdat_.DrawSeb(g, a - 2, d, apdat_.resCom_.seb[57],
+						               apdat_.resCom_.img[82], i);
 						g.SetColor(SC_WINDOW_BLACK);
 						int numImgI = 0;
 						// The digit image set for each parameter is chosen by comparing
@@ -663,7 +663,7 @@ namespace form
 						} else {
 							numImgI = 12;
 						}
-						apdat_.DrawNumImage(g, numImgI, v[i], a + TYPE_MEDAL_GET, d + 1, 0, 4);
+						apdat_.DrawNumImage(g, numImgI, v[i], a + 77, d + 1, 0, 4);
 						g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(225, 222, 255));
 						g.DrawRect(a - 6, d - 1, 85, 13);
 					}
@@ -677,9 +677,9 @@ namespace form
 			
 			if (type_ == TYPE_CLERK_LIST) {
 				apdat_.DrawWindow(g, 230, 192, 0, "給料");
-				apdat_.DrawBox(g, 13, TYPE_GET_NEWMENU, 228, 199);
+				apdat_.DrawBox(g, 13, 65, 228, 199);
 				
-				a = TYPE_AREA_START;	b = TYPE_AREA_START;
+				a = 50;	b = 50;
 				int n=0;
 				// Rows are drawn from scrollValue_ to the end of ary1, and n counts the rows
 				// placed below the top.
@@ -800,13 +800,13 @@ namespace form
 				
 				apdat_.DrawWindow(
 					g, 222, 170, 0, MyFormBase.LT("求人募集 <0>/<1>", (page_ + 1) + "\t" + ary1.Size()));
-				apdat_.DrawBox(g, TYPE_MENU_INFO, 104, 212, 126);
+				apdat_.DrawBox(g, 34, 104, 212, 126);
 				apdat_.DrawBox(g, 15, 128, 224, 187);
 				
 				// The left and right arrows bob outward by 0 to 3 px as frame_ % 20 / 5 cycles,
 				// and they report touch ids 16 and 18.
-				GameView.AddTouch(g, 1, TYPE_STORE_START - (frame_ % 20)/5, TYPE_PAYSALARY, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 3, 16);
-				GameView.AddTouch(g, 1, 188 + (frame_ % 20)/5, TYPE_PAYSALARY, apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL], 0, 18);
+				GameView.AddTouch(g, 1, 49 - (frame_ % 20)/5, 54, apdat_.resCom_.seb[28], 3, 16);
+				GameView.AddTouch(g, 1, 188 + (frame_ % 20)/5, 54, apdat_.resCom_.seb[28], 0, 18);
 
 				b = 121;
 				g.SetColor(SC_WINDOW_BLACK);
@@ -823,24 +823,24 @@ namespace form
 				b = 184;
 				int[] temp = clerkData.GetDispValue(job);
 				for (i = 0; i < 4; i++) {
-					c = 21 + i%2*MENUSET_TOPINDEX;
+					c = 21 + i%2*99;
 					d = 144 + i/2*21;					
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
 					g.DrawRect(c, d, 91, 16);
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(191, 239, 243));
 					g.FillRect(c + 1, d + 1, 40, 15);
 					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawLine(c + 1 + TYPE_MDEV_CLERK_SELECT, d, c + 1 + TYPE_MDEV_CLERK_SELECT, d + 15, 1);
+					g.DrawLine(c + 1 + 40, d, c + 1 + 40, d + 15, 1);
 					
 					g.SetColor(SC_WINDOW_BLUE);
 					g.DrawString(ClerkData.PARAM_STR[i], c + 1 + 20, d + 3, 2);
 					
 					int temp_bar = game.GameUtil.RateConvert(
-						temp[i], 0, 999, 0, TYPE_STORE_START, true);
-					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(133, 214, TYPE_RECIPE_GET));
-					g.FillRect(c + TYPE_MENU_SELECT, d + 1, temp_bar, 15);
-					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(TYPE_MENU_EXPLAIN, TYPE_TVNEWS, TYPE_TVNEWS));
-					g.DrawString("" + temp[i], c + TYPE_JOB_MASTER, d + 3, 2);
+						temp[i], 0, 999, 0, 49, true);
+					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(133, 214, 81));
+					g.FillRect(c + 42, d + 1, temp_bar, 15);
+					g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(92, 51, 51));
+					g.DrawString("" + temp[i], c + 68, d + 3, 2);
 				}
 				
 				return;
@@ -849,16 +849,16 @@ namespace form
 			if (type_ == TYPE_PUMPKIN) {
 				a = 20;
 				apdat_.DrawWindow(g, 222, 165, 0, "パンプキン商会");
-				apdat_.DrawBox(g, 16, TYPE_STORE_EXTEND, 224, 177);
+				apdat_.DrawBox(g, 16, 75, 224, 177);
 				apdat_.DrawBox(g, 16, 178, 224, 200);
 				
 				g.ClipRect(23, 97-29, 16,18, true);
 				apdat_.DrawSeb(
-					g, TYPE_CLERK_JOBSELECT, TYPE_CHANGANXING_MAIN, 
-					apdat_.resCom_.seb[TYPE_GET_NEWMENU], apdat_.resCom_.img[198], 1);
+					g, 31, 95, 
+					apdat_.resCom_.seb[65], apdat_.resCom_.img[198], 1);
 				g.PopClip();
 				
-				b = TYPE_CLERK_LIST;
+				b = 71;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (MyFormBase.Jp()) {
 					g.DrawString("名称", a + 31, b);
@@ -870,7 +870,7 @@ namespace form
 					g.DrawString("価格", a + 167, b);
 				}
 				
-				b = TYPE_MENUPROVIDE_MAIN;
+				b = 90;
 				// At most six rows are visible from scrollValue_ onward. Earlier items are skipped
 				// and the loop stops after the sixth.
 				for (i = 0; i < p_data.pumpkin_sellItem.Size(); i++) {
@@ -933,14 +933,14 @@ namespace form
 					// The mark is drawn only for foods with state_ 0 that the player holds none
 					// of.
 					if (food.state_ == 0 && food.haveNum_ == 0) {
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], a-3, d+6);
+						g.DrawImage(apdat_.resCom_.img[91], a-3, d+6);
 					}
 				}
 				
 				
 				// The scroll maximum passed is the item count minus one, with 6 visible rows.
 				apdat_.DrawVerticalScroll2(
-					g, 225, TYPE_STORE_POPULAR, 4, 103, scrollValue_, p_data.pumpkin_sellItem.Size()-1, 6);
+					g, 225, 87, 4, 103, scrollValue_, p_data.pumpkin_sellItem.Size()-1, 6);
 
 				// select_ has to be a valid index into pumpkin_sellItem, because the footer always
 				// reads the selected entry.
@@ -957,7 +957,7 @@ namespace form
 			
 			if (type_ == TYPE_RECIPE_GET) {
 				apdat_.DrawWindow(g, 222, 140, 0, "新規レシピ");
-				apdat_.DrawBox(g, 12, TYPE_STORE_POPULAR, 228, 172);
+				apdat_.DrawBox(g, 12, 87, 228, 172);
 				
 				Recipe recipe = apdat_.recipe_[recipe_index];
 				Menu newMenu = apdat_.menu_[recipe.new_menu_];
@@ -969,7 +969,7 @@ namespace form
 				// sa nudges the title text 1 px down against the icon.
 				int sa = 1;
 				PushFontSize(g, 10);
-				b = TYPE_RECIPE_GET;
+				b = 81;
 				string seq = MyFormBase.LT("<0>の作り方", newMenu.name_);
 				// yoyu is the icon (16) plus a 2 px gap plus the text width, so the pair is
 				// centred on x=120. For example, 100 px of text gives yoyu 118 and puts the icon
@@ -982,17 +982,17 @@ namespace form
 				BackFontSize(g);
 				if (recipe.new_) {
 					if (MyFormBase.Jp()) {
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], 28, b+3);
+						g.DrawImage(apdat_.resCom_.img[91], 28, b+3);
 					} else {
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_MONEY], (120-yoyu/2 - TYPE_CLERK_INFO), b+3);
+						g.DrawImage(apdat_.resCom_.img[91], (120-yoyu/2 - 26), b+3);
 					}
 				}
 				
-				a = TYPE_CLERK_JOBSELECT; b = 109;
+				a = 31; b = 109;
 				// Row 0 is the base menu, row 1 is foodA and row 2 is foodB. A food index of -1
 				// skips its row but keeps that row's position empty.
 				for (i = 0; i < 3; i++) {
-					d = b + TYPE_GUEST_INFO_FROM_G*i;
+					d = b + 25*i;
 					
 					if (i == 1) {
 						if (foodFoodA == null) continue;
@@ -1001,7 +1001,7 @@ namespace form
 					}
 					if (i != 0) {
 						// Every row after the first gets a sprite drawn in the gap above it.
-						apdat_.DrawSeb(g, a + 4 , d+15-TYPE_GUEST_INFO_FROM_G, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
+						apdat_.DrawSeb(g, a + 4 , d+15-25, apdat_.resCom_.seb[6], apdat_.resCom_.img[13], 14);
 					}
 					bool okay_flag = false;
 					if (i == 0) {

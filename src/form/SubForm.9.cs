@@ -19,10 +19,10 @@ namespace form
 			if( type_ == TYPE_RECIPE_DICTIONARY )
 			{	// レシピ解説
 				apdat_.DrawWindow( g , 222 , 140 , 0 , LT( "レシピ辞典 <0>/<1>" , (p_data.subWindow_recipeSelect_+1) + "\t" + ary1.Size() ) );
-				apdat_.DrawBox( g , 12 , TYPE_STORE_POPULAR , 228 , 172 );
+				apdat_.DrawBox( g , 12 , 87 , 228 , 172 );
 			
-				GameView.AddTouch( g , 1 , TYPE_STORE_START-frame_%20/5 , TYPE_NEW_DISH_INFO , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 3 , 16 );
-				GameView.AddTouch( g , 1 , 188+frame_%20/5 , TYPE_NEW_DISH_INFO , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 0 , 18 );
+				GameView.AddTouch( g , 1 , 49-frame_%20/5 , 70 , apdat_.resCom_.seb[28] , 3 , 16 );
+				GameView.AddTouch( g , 1 , 188+frame_%20/5 , 70 , apdat_.resCom_.seb[28] , 0 , 18 );
 			
 				GameView.AddTouch( 2 , TouchOption.Create(2) );
 			
@@ -41,7 +41,7 @@ namespace form
 
 				int y;
 				int x;
-				y = TYPE_RECIPE_GET;
+				y = 81;
 
 				string str1 = LT( "<0>の作り方" , menu.name_ );
 				int str1_width = 18 + font.StringWidth( str1 );
@@ -54,19 +54,19 @@ namespace form
 				if( recipe.new_ )
 				{
 					if( Jp() ){
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_MONEY] , 28 , y+3 );
+						g.DrawImage( apdat_.resCom_.img[91] , 28 , y+3 );
 					}
 					else
 					{
-						g.DrawImage( apdat_.resCom_.img[TYPE_GET_MONEY] , 120-str1_width/2-TYPE_CLERK_INFO , y+3 );					
+						g.DrawImage( apdat_.resCom_.img[91] , 120-str1_width/2-26 , y+3 );					
 					}
 				}
 				
-				x = TYPE_CLERK_JOBSELECT;
+				x = 31;
 				y = 45+64;
 				for( int i = 0 ; i < 3 ; i++ )
 				{
-					int ny = y+TYPE_GUEST_INFO_FROM_G*i;
+					int ny = y+25*i;
 					if( i == 1 ){
 						if( food1 == null ){
 							continue;
@@ -80,7 +80,7 @@ namespace form
 					// + の表示
 					if( i != 0 )
 					{
-						apdat_.DrawSeb( g , x+4 , ny+15-TYPE_GUEST_INFO_FROM_G , apdat_.resCom_.seb[6], apdat_.resCom_.img[13] , 14 );
+						apdat_.DrawSeb( g , x+4 , ny+15-25 , apdat_.resCom_.seb[6], apdat_.resCom_.img[13] , 14 );
 					}	
 								
 					// 売っているか？
@@ -198,15 +198,15 @@ namespace form
 				if( page_ != 0 ){	max = 2;	}
 				int tempMaxStore = p_data.nowStoreNum+1;
 				apdat_.DrawWindow( g , 221 , 176 , 0 , LT( "店舗情報 <0>/<1>" , page_+1 + "\t" + tempMaxStore ) );
-				apdat_.DrawBox( g , 16 , TYPE_JOB_CHANGE_SETSKILL , 223 , 188 );
+				apdat_.DrawBox( g , 16 , 67 , 223 , 188 );
 				
-				GameView.AddTouch( g , 1 , TYPE_STORE_START-frame_%20/5 , TYPE_TVNEWS , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 3 , 16 );
-				GameView.AddTouch( g , 1 , 188+frame_%20/5 , TYPE_TVNEWS , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 0 , 18 );				
+				GameView.AddTouch( g , 1 , 49-frame_%20/5 , 51 , apdat_.resCom_.seb[28] , 3 , 16 );
+				GameView.AddTouch( g , 1 , 188+frame_%20/5 , 51 , apdat_.resCom_.seb[28] , 0 , 18 );				
 		
 				if( select_ == 0 && page_ != 0 )
 				{	// 店舗評価
 					Draw_storePopularBar( g , page_-1 );
-					apdat_.DrawVerticalScroll2( g , 224 , TYPE_GUESTOLDER_MENUSELECT , 4 , 122 , select_ , max-1 , 1 );
+					apdat_.DrawVerticalScroll2( g , 224 , 79 , 4 , 122 , select_ , max-1 , 1 );
 				}
 				else if( select_ == 1 )
 				{	// 収支グラフ
@@ -219,18 +219,18 @@ namespace form
 						Draw_storeIncomeGraph( g , page_-1 );
 						
 					}
-					apdat_.DrawVerticalScroll2( g , 224 , TYPE_GUESTOLDER_MENUSELECT , 4 , 122 , select_ , max-1 , 1 );
+					apdat_.DrawVerticalScroll2( g , 224 , 79 , 4 , 122 , select_ , max-1 , 1 );
 				}
 				else if( select_ == 2 || select_ == 3 )
 				{	// レポート　現在営業中
 					Draw_storeReport( g );
-					apdat_.DrawVerticalScroll2( g , 224 , TYPE_GUESTOLDER_MENUSELECT , 4 , 122 , select_ , max-1 , 1 );
+					apdat_.DrawVerticalScroll2( g , 224 , 79 , 4 , 122 , select_ , max-1 , 1 );
 				}
 				else
 				{	// 店名
 					int x;
 					int y;
-					y = TYPE_GET_GUEST;
+					y = 64;
 					g.SetColor( SC_WINDOW_BLACK );
 					if( Jp() ){
 						g.DrawString( LT("<0> 全店舗",apdat_.save_.strs[0]) , 120 , y , 2 );
@@ -245,17 +245,17 @@ namespace form
 					
 					g.ClipRect( 0 , y-5 , 240 , 20 , true );
 					if( Jp() ){
-						HumanManager.Draw_clerk( g , tempDisp_human , TYPE_MENU_SELECT , y+TYPE_CLERK_INFO , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
-						HumanManager.Draw_clerk( g , tempDisp_human , 198 , y+TYPE_CLERK_INFO , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );
+						HumanManager.Draw_clerk( g , tempDisp_human , 42 , y+26 , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
+						HumanManager.Draw_clerk( g , tempDisp_human , 198 , y+26 , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );
 					}
 					else
 					{
-						HumanManager.Draw_clerk( g , tempDisp_human , TYPE_MENU_DEVELOP , y+TYPE_CLERK_INFO , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
-						HumanManager.Draw_clerk( g , tempDisp_human , 204 , y+TYPE_CLERK_INFO , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );	
+						HumanManager.Draw_clerk( g , tempDisp_human , 36 , y+26 , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
+						HumanManager.Draw_clerk( g , tempDisp_human , 204 , y+26 , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );	
 					}
 					g.PopClip();
 					x = 23;
-					y = TYPE_STORE_POPULAR;
+					y = 87;
 					g.SetColor( SC_WINDOW_BLACK );
 					g.DrawString( LT( "創業 <0>年" , apdat_.save_.ints[1]+1 ) , 120 , y , 2 );
 				
@@ -330,7 +330,7 @@ namespace form
 						BackFontSize( g );
 					}
 					
-					apdat_.DrawVerticalScroll2( g , 224 , TYPE_GUESTOLDER_MENUSELECT , 4 , 122 , select_ , max-1 , 1 );
+					apdat_.DrawVerticalScroll2( g , 224 , 79 , 4 , 122 , select_ , max-1 , 1 );
 				}
 			}
 			else if( type_ == TYPE_GUEST_STOREEVA )
@@ -339,17 +339,17 @@ namespace form
 			else if( type_ == TYPE_CLERK_ALL )
 			{	// 店員一覧
 				apdat_.DrawWindow( g , 217 , 175 , 0 , LT("店員一覧 <0>/4" , page_+1) );
-				apdat_.DrawBox( g , 20 , TYPE_NEW_DISH , 221 , 205 );
+				apdat_.DrawBox( g , 20 , 69 , 221 , 205 );
 				
-				GameView.AddTouch( g , 1 , TYPE_STORE_START-frame_%20/5 , TYPE_AREA_INFO , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 3 , 16 );
-				GameView.AddTouch( g , 1 , 188+frame_%20/5 , TYPE_AREA_INFO , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 0 , 18 );				
+				GameView.AddTouch( g , 1 , 49-frame_%20/5 , 52 , apdat_.resCom_.seb[28] , 3 , 16 );
+				GameView.AddTouch( g , 1 , 188+frame_%20/5 , 52 , apdat_.resCom_.seb[28] , 0 , 18 );				
 				int x;
 				int y;
 					
 				x = 0;
 				
 				
-				y = TYPE_JOB_CHANGE_SETSKILL;
+				y = 67;
 				g.SetColor( SC_WINDOW_BLACK );
 				if( page_ == 0 )
 				{
@@ -450,7 +450,7 @@ namespace form
 				}		
 							
 				x = 24;
-				y = TYPE_GUEST_STOREEVA;
+				y = 85;
 				for( int i = scrollValue_ ; i < p_data.clerks.Size() ; i++ )
 				{
 					int cI = i-scrollValue_;
@@ -468,7 +468,7 @@ namespace form
 					ClerkData clerk = apdat_.clerkData_[((JInteger)p_data.clerks.ElementAt( i ) ).IntValue()];
 					
 					g.ClipRect( x+3 , ny , 16 , 16 , true );
-					HumanManager.Draw_clerk( g , tempDisp_human , x+11, ny+TYPE_CLERK_INFO_FROM_MAIN+2 , clerk.id_ , 13 , 1 , clerk.jobInfo_ , false , clerk.job_ );
+					HumanManager.Draw_clerk( g , tempDisp_human , x+11, ny+27+2 , clerk.id_ , 13 , 1 , clerk.jobInfo_ , false , clerk.job_ );
 					g.PopClip();
 					
 					int[] clerkData = clerk.disp_v;
@@ -477,7 +477,7 @@ namespace form
 					{	// 肩書き	
 						g.SetColor( SC_WINDOW_BLACK );
 						if( Jp() ){
-							g.DrawString( clerk.name_ , x+TYPE_GUEST_INFO_FROM_G , ny+2 );
+							g.DrawString( clerk.name_ , x+25 , ny+2 );
 							apdat_.DrawNumImage( g , 6 , clerkData[2] , x+121 , ny+4 , 0 , 4 );
 							apdat_.DrawNumImage( g , 6 , clerkData[3] , x+173 , ny+4 , 0 , 4 );
 						}
@@ -485,7 +485,7 @@ namespace form
 						{
 							int bias = 1;
 							PushFontSize( g , 10 );
-							g.DrawString( clerk.name_ , x+TYPE_GUEST_INFO_FROM_G , ny+2+bias );
+							g.DrawString( clerk.name_ , x+25 , ny+2+bias );
 							BackFontSize( g );
 							
 							apdat_.DrawNumImage( g , 6 , clerkData[2] , x+121+10 , ny+4 , 0 , 4 );
@@ -495,15 +495,15 @@ namespace form
 					else if( page_ == 1 )
 					{	// 能力値
 						if( Jp() ){
-							apdat_.DrawNumImage( g , 6 , clerkData[0] , x+TYPE_STORE_START , ny+4 , 0 , 4 );
-							apdat_.DrawNumImage( g , 6 , clerkData[1] , x+TYPE_MENU_EXPLAIN , ny+4 , 0 , 4 );
+							apdat_.DrawNumImage( g , 6 , clerkData[0] , x+49 , ny+4 , 0 , 4 );
+							apdat_.DrawNumImage( g , 6 , clerkData[1] , x+92 , ny+4 , 0 , 4 );
 							apdat_.DrawNumImageComma( g , 6 , clerk.salary_ , 195 , ny+4 , 0 , 0 , 4 );
 							apdat_.DrawSeb( g , 195 , ny+4 , apdat_.resCom_.seb[6], apdat_.resCom_.img[13] , 12 );
 						}
 						else
 						{
-							apdat_.DrawNumImage( g , 6 , clerkData[0] , x+TYPE_STORE_START+12 , ny+4 , 0 , 4 );
-							apdat_.DrawNumImage( g , 6 , clerkData[1] , x+TYPE_MENU_EXPLAIN+16 , ny+4 , 0 , 4 );
+							apdat_.DrawNumImage( g , 6 , clerkData[0] , x+49+12 , ny+4 , 0 , 4 );
+							apdat_.DrawNumImage( g , 6 , clerkData[1] , x+92+16 , ny+4 , 0 , 4 );
 							if( Jp() ){
 								apdat_.DrawNumImageComma( g , 6 , clerk.salary_ , 197 , ny+4 , 0 , 0 , 4 );
 								apdat_.DrawSeb( g , 197 , ny+4 , apdat_.resCom_.seb[6], apdat_.resCom_.img[13] , 12 );
@@ -523,14 +523,14 @@ namespace form
 							{	num++;	}
 						}
 						
-						apdat_.DrawNumImage( g , 6 , num , x+TYPE_AREA_INFO, ny+4 , 0 , 4 ); 
+						apdat_.DrawNumImage( g , 6 , num , x+52, ny+4 , 0 , 4 ); 
 						g.SetColor( SC_WINDOW_BLACK );
 						if( Jp() ){
-							g.DrawString( "ヵ月" , x+TYPE_AREA_INFO , ny+3 );
+							g.DrawString( "ヵ月" , x+52 , ny+3 );
 						}
 						else
 						{
-							g.DrawString( "ヵ月" , x+TYPE_AREA_INFO+6 , ny+3 );
+							g.DrawString( "ヵ月" , x+52+6 , ny+3 );
 						}
 						
 						if( Jp() ){
@@ -544,8 +544,8 @@ namespace form
 					}
 					else if( page_ == 3 )
 					{
-						apdat_.DrawNumImage( g , 6 , clerk.job_lv_[ clerk.job_id_ ] , x+TYPE_TABLE_CHANGE , ny+4 , 0 , 4 );
-						apdat_.DrawNumImage( g , 6 , clerk.lvUp_num_ , x+TYPE_MENUPROVIDE_MAIN , ny+4 , 0 , 4 );
+						apdat_.DrawNumImage( g , 6 , clerk.job_lv_[ clerk.job_id_ ] , x+48 , ny+4 , 0 , 4 );
+						apdat_.DrawNumImage( g , 6 , clerk.lvUp_num_ , x+90 , ny+4 , 0 , 4 );
 						g.SetColor( SC_WINDOW_BLACK );
 						if( clerk.nowStoreIndex != -1 ){
 							g.DrawString( LT( "<0>号店" , clerk.nowStoreIndex+1 ) , x+148 , ny+3 , 2 );
@@ -555,12 +555,12 @@ namespace form
 					}
 
 				}
-				apdat_.DrawVerticalScroll2( g , 222 , TYPE_RECIPE_GET , 4 , 136 , scrollValue_ , p_data.clerks.Size()-1 , 8 );
+				apdat_.DrawVerticalScroll2( g , 222 , 81 , 4 , 136 , scrollValue_ , p_data.clerks.Size()-1 , 8 );
 			}
 			else if( type_ == TYPE_STORE_POPULAR )
 			{	// 店の知名度
 				apdat_.DrawWindow( g , 221 , 176 , 0 , "店舗情報" );
-				apdat_.DrawBox( g , 16 , TYPE_JOB_CHANGE_SETSKILL , 223 , 188 );
+				apdat_.DrawBox( g , 16 , 67 , 223 , 188 );
 			
 				Draw_storePopularBar( g , nowStore_index );
 				GameView.AddTouch( 2 , TouchOption.Create(2) );
@@ -568,29 +568,29 @@ namespace form
 			else if( type_ == TYPE_NEWGAME )
 			{	// 新規店開店
 				apdat_.DrawWindow( g , 221 , 159 , 0 , "新規開店" );
-				apdat_.DrawBox( g , 18 , TYPE_MEDAL_INFO , 226 , 103 );
+				apdat_.DrawBox( g , 18 , 76 , 226 , 103 );
 				apdat_.DrawBox( g , 18 , 105 , 226 , 179 );
 				
 				int y;
 				int w;
 				int h;
-				y = TYPE_STORE_MOVE;
+				y = 74;
 				g.SetColor( SC_WINDOW_BLACK );
 				g.DrawString( "開店の準備" , 120 , y , 2 );
 				g.ClipRect( 0 , 70 , 240 , 18 , true );
 				if( Jp() ){
-					apdat_.DrawSeb( g , 170+15 , y+23 , apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200] , 0 );
-					apdat_.DrawSeb( g , TYPE_FOODSEARCH_PLACE , y+23 , apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199] , 1 );
+					apdat_.DrawSeb( g , 170+15 , y+23 , apdat_.resCom_.seb[33], apdat_.resCom_.img[200] , 0 );
+					apdat_.DrawSeb( g , 56 , y+23 , apdat_.resCom_.seb[62], apdat_.resCom_.img[199] , 1 );
 				}
 				else
 				{
 					int bias = 18;
-					apdat_.DrawSeb( g , 170+15+bias , y+23 , apdat_.resCom_.seb[TYPE_CLERK_ALL], apdat_.resCom_.img[200] , 0 );
-					apdat_.DrawSeb( g , TYPE_FOODSEARCH_PLACE-bias , y+23 , apdat_.resCom_.seb[TYPE_SETLAYOUT], apdat_.resCom_.img[199] , 1 );				
+					apdat_.DrawSeb( g , 170+15+bias , y+23 , apdat_.resCom_.seb[33], apdat_.resCom_.img[200] , 0 );
+					apdat_.DrawSeb( g , 56-bias , y+23 , apdat_.resCom_.seb[62], apdat_.resCom_.img[199] , 1 );				
 				}
 				g.PopClip();
 				
-				y = TYPE_CHANGANXING_FU;
+				y = 96;
 				if( select_ == 0 )
 				{
 					g.SetColor( SC_WINDOW_SELECT );
@@ -620,15 +620,15 @@ namespace form
 					g.DrawString( "最初のﾒﾆｭｰ" , 28 , y );
 					BackFontSize( g );				
 				}
-				GameView.AddTouch( g , 		18 , 111 , y+4 , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 3 , 16 , TouchOption.Create().Margin(30,5,20,20) );
-				GameView.AddTouch( g , 		18 , 212 , y+4 , apdat_.resCom_.seb[TYPE_CLERK_INFO_FROM_ALL] , 0 , 18 , TouchOption.Create().Margin(5,20,20,20) );
+				GameView.AddTouch( g , 		18 , 111 , y+4 , apdat_.resCom_.seb[28] , 3 , 16 , TouchOption.Create().Margin(30,5,20,20) );
+				GameView.AddTouch( g , 		18 , 212 , y+4 , apdat_.resCom_.seb[28] , 0 , 18 , TouchOption.Create().Margin(5,20,20,20) );
 			
 				if( select_ == 1 )
 				{
 					g.SetColor( SC_WINDOW_SELECT );
 					g.FillRect( 129 , y-2 , 66 , 17 );
 				}			
-				GameView.AddTouch( g , 		TYPE_CLERK_INFO_FROM_MAIN , 119 , y-2-5 , TYPE_CHANGE_NOWSTOREINDEX , TYPE_CLERK_INFO_FROM_MAIN , 0x20001 );
+				GameView.AddTouch( g , 		27 , 119 , y-2-5 , 86 , 27 , 0x20001 );
 				g.SetColor( SC_WINDOW_BLACK );
 				g.DrawString( NEWGAME_BFORM_STR[p_data.initMenuSelect_] , 162 , y , 2 );
 				y = 141;
@@ -647,7 +647,7 @@ namespace form
 						}
 						else
 						{
-							int nx = TYPE_MEDAL_GET;
+							int nx = 77;
 							g.DrawImage( apdat_.resCom_.img[112] , nx , ny , menu.icon_%15*16 , menu.icon_/15*16 , 16 , 16 );
 							g.SetColor( SC_WINDOW_BLUE );
 							g.DrawString( menu.name_ , nx+18 , ny );
@@ -673,7 +673,7 @@ namespace form
 					g.SetColor( SC_WINDOW_SELECT );
 					g.FillRect( (120-(w+16)/2) , h , (w+16) , 16 );
 				}
-				int tcadd = TYPE_MDEV_CLERK_SELECT;
+				int tcadd = 40;
 				int tcadd2 = 30;
 				GameView.AddTouch( g , 		11 , (120-(w+16)/2)+6-tcadd/2 , h-3-tcadd2/2 , (w+16)+tcadd , 16+tcadd2 , 0x20002 );
 				g.SetColor( SC_WINDOW_BLACK );
@@ -681,7 +681,7 @@ namespace form
 				
 				if( select_ == 0 )
 				{
-					y = TYPE_CHANGANXING_FU;
+					y = 96;
 					apdat_.resCom_.seb[ 30 ].Draw( g , 211 , y+6 , apdat_.resCom_.img , -1 );
 				}
 				else if( select_ == 1 )
@@ -712,28 +712,28 @@ namespace form
 				int h;
 				
 				// 店員画像
-				y = TYPE_CLERK_LIST;
+				y = 71;
 				x = 30;
 				g.DrawImage( apdat_.resCom_.img[130] , x , y );
-				HumanManager.Draw_clerk( g , tempDisp_human , 120 , y+TYPE_CLERK_LIST , clerk.id_ , 13 , 2 , clerk.jobInfo_ , false , clerk.job_ );
+				HumanManager.Draw_clerk( g , tempDisp_human , 120 , y+71 , clerk.id_ , 13 , 2 , clerk.jobInfo_ , false , clerk.job_ );
 								
 				if( frame_ >= anime_menuProvide_fuki[0] )
 				{
 					w = 60;
-					y = TYPE_STORE_POPULAR;
+					y = 87;
 					if( frame_ < anime_menuProvide_fuki[1] )	
 					{	// セリフ表示	
-						apdat_.DrawSeb( g , 120-w/2-6 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 0 );
-						apdat_.DrawSeb( g , 120+w/2 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 1 );
-						g.DrawImage( apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 120-w/2 , y , TYPE_MENU_DEVELOP-w/2 , 0 , w , 21 );
+						apdat_.DrawSeb( g , 120-w/2-6 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[37] , 0 );
+						apdat_.DrawSeb( g , 120+w/2 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[37] , 1 );
+						g.DrawImage( apdat_.resCom_.img[37] , 120-w/2 , y , 36-w/2 , 0 , w , 21 );
 						g.SetColor( SC_WINDOW_BLACK );
 						g.DrawString( LT(Menu.MENUPROVIDE_MEM[0]) , 120 , y+3 , 2 );
 					}
 					else if( frame_ >= anime_menuProvide_fuki[2] )
 					{
-						apdat_.DrawSeb( g , 120-w/2-6 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 0 );
-						apdat_.DrawSeb( g , 120+w/2 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 1 );
-						g.DrawImage( apdat_.resCom_.img[TYPE_MENU_DEVELOP_FINISH] , 120-w/2 , y , TYPE_MENU_DEVELOP-w/2 , 0 , w , 21 );
+						apdat_.DrawSeb( g , 120-w/2-6 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[37] , 0 );
+						apdat_.DrawSeb( g , 120+w/2 , y , apdat_.resCom_.seb[23] , apdat_.resCom_.img[37] , 1 );
+						g.DrawImage( apdat_.resCom_.img[37] , 120-w/2 , y , 36-w/2 , 0 , w , 21 );
 						g.SetColor( SC_WINDOW_BLACK );
 						int msgNum = 1;
 						if( Menu.MENUPROVIDE_UPPARAM[2] > 0 && Menu.MENUPROVIDE_UPPARAM[2] < 5 ){
@@ -747,17 +747,17 @@ namespace form
 				
 				if( frame_ >= 10 )
 				{	// 料理表示
-					if( frame_ < TYPE_AREA_START ){
+					if( frame_ < 50 ){
 						int fadd = frame_-10;
-						h = game.GameUtil.RateConvert( fadd , 0 , 30 , TYPE_FOOD_EXPLAIN , 135 , true );
+						h = game.GameUtil.RateConvert( fadd , 0 , 30 , 93 , 135 , true );
 			
 						g.DrawImage( apdat_.resCom_.img[112] , 112 , h-16 , menu.icon_%15*16 , menu.icon_/15*16 , 16 , 16 );
 					}
-					else if( frame_ < TYPE_SETLAYOUT )
+					else if( frame_ < 62 )
 					{	// キメ
-			 			int fadd = frame_ - TYPE_AREA_START;
+			 			int fadd = frame_ - 50;
 			 			int add = (fadd%12)/4;
-						apdat_.DrawSeb( g , 120 , 107+20 , apdat_.resCom_.seb[TYPE_JOB_CHANGE], apdat_.resCom_.img[TYPE_STORE_INFO_TOP] , add );
+						apdat_.DrawSeb( g , 120 , 107+20 , apdat_.resCom_.seb[66], apdat_.resCom_.img[84] , add );
 					}
 				}
 			
@@ -809,7 +809,7 @@ namespace form
 			else if( type_ == TYPE_MENU_EXPLAIN || type_ == TYPE_FOOD_EXPLAIN )
 			{	// メニューや逸品の説明
 				apdat_.DrawWindow( g , 222 , 140 , 0 , "説明" );
-				apdat_.DrawBox( g , 12 , TYPE_STORE_POPULAR , 228 , 172 );
+				apdat_.DrawBox( g , 12 , 87 , 228 , 172 );
 				
 				int w;
 				int x;
@@ -817,7 +817,7 @@ namespace form
 				
 				int bx = 0;
 				
-				y = TYPE_RECIPE_GET;
+				y = 81;
 	
 				if( type_ == TYPE_MENU_EXPLAIN )
 				{	// 自分のメニューの説明
@@ -847,8 +847,8 @@ namespace form
 				ClerkData c2 = apdat_.clerkData_[((JInteger)p_data.clerks.ElementAt( p_data.subWin_topClerkId+1 ) ).IntValue() ];
 				
 				g.ClipRect( 0 , y-5 , 240 , 23 , true );
-				HumanManager.Draw_clerk( g , tempDisp_human , TYPE_MENU_DEVELOP , y+TYPE_CLERK_INFO , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
-				HumanManager.Draw_clerk( g , tempDisp_human , 204 , y+TYPE_CLERK_INFO , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );	
+				HumanManager.Draw_clerk( g , tempDisp_human , 36 , y+26 , c1.id_ , 13 , 1 , c1.jobInfo_ , false , c1.job_ );
+				HumanManager.Draw_clerk( g , tempDisp_human , 204 , y+26 , c2.id_ , 13 , 2 , c2.jobInfo_ , false , c2.job_ );	
 				g.PopClip();
 
 				x = ENEXPLAIN_POS[0];

@@ -775,14 +775,13 @@ namespace form
 	        else
 	        {
 	            // Outside Japanese, these four event ids take a fixed currency amount instead of
-	            // arg. The ids are compared against the TYPE_NEW_DISH..TYPE_REFORM constants,
-	            // which are the consecutive values 69 to 72.
-	            if (eventMsgId == TYPE_NEW_DISH || eventMsgId == TYPE_NEW_DISH_INFO || eventMsgId == TYPE_CLERK_LIST || eventMsgId == TYPE_REFORM)
+	            // arg. The ids are the consecutive values 69 to 72.
+	            if (eventMsgId == 69 || eventMsgId == 70 || eventMsgId == 71 || eventMsgId == 72)
 	            {
-	                // Subtracting TYPE_NEW_DISH maps ids 69 to 72 onto SP_MONEY indexes 0 to 3.
-	                // For example, TYPE_REFORM (72) gives index 3, which is 35. SP_MONEY must keep
+	                // Subtracting 69 maps ids 69 to 72 onto SP_MONEY indexes 0 to 3.
+	                // For example, 72 gives index 3, which is 35. SP_MONEY must keep
 	                // exactly four entries in this order.
-	                var_event = StringUtil.Replace(var_event, YEN("万円", SP_MONEY[eventMsgId - TYPE_NEW_DISH]));
+	                var_event = StringUtil.Replace(var_event, YEN("万円", SP_MONEY[eventMsgId - 69]));
 	            }
 	            else
 	            {

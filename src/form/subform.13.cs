@@ -42,7 +42,7 @@ namespace form
 				x1 = ox + MENUGRAPH_RECTPOS[i][0];
 				y1 = oy + MENUGRAPH_RECTPOS[i][1];
 				// The label frames for the eight corners start at 8 in the sprite set.
-				apdat_.DrawSeb(g, x1, y1, apdat_.resCom_.seb[TYPE_FOODSEARCH_MAIN], apdat_.resCom_.img[TYPE_RECIPE_DICTIONARY], i+8);
+				apdat_.DrawSeb(g, x1, y1, apdat_.resCom_.seb[57], apdat_.resCom_.img[82], i+8);
 			}
 			for (int k=0; k < 8; k++){
 				int vx, vy;
@@ -88,7 +88,7 @@ namespace form
 					formMan_.Pop();
 					// With no stocked clerk the window closes and the event runs instead. The
 					// early return keeps ElementAt off an empty list.
-					apdat_.ExecEvent(TYPE_LEADER_STUDY, null, null); return;
+					apdat_.ExecEvent(45, null, null); return;
 				}
 				int index = ((JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
 				cd = apdat_.clerkData_[index];
@@ -161,12 +161,12 @@ namespace form
 			g.DrawRect(42, 135, 158, 12);
 			g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
 			g.DrawLine(18, 154, 222, 154, 1);
-			g.DrawImage(apdat_.resCom_.img[TYPE_LEADER_STUDY2], 43, 136, 5, 39, 157, 10);
+			g.DrawImage(apdat_.resCom_.img[46], 43, 136, 5, 39, 157, 10);
 			int x, y;
 			// -1 means all stores, with stacked bars per month and a legend per store. Any other
 			// value must index a non-null entry of now_store.
 			if (nowStore_index == -1){
-				y = TYPE_GET_GUEST;
+				y = 64;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp()){
 					g.DrawString(LT("<0> 全店舗", apdat_.save_.strs[0]), 120, y, 2);
@@ -195,7 +195,7 @@ namespace form
 				// This refreshes storeIncome and its min and max, so it must run before the bars
 				// read them.
 				p_data.SetStoreIncomeGraph(nowStore_index);
-				x = TYPE_FOODSEARCH_MAIN; y = 136;
+				x = 57; y = 136;
 				int fix = 0;
 				if (p_data.storeIncome_min != 0) fix = 2;
 				for(int i=0; i < 12; i++){
@@ -208,23 +208,23 @@ namespace form
 						// en-US than elsewhere, and this must match the legend below.
 						if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
 							if (j == 1){ paletti = 18; }
-							else if (j == 2){ paletti = TYPE_CLERK_INFO_FROM_MAIN; }
+							else if (j == 2){ paletti = 27; }
 						} else {
-							if (j == 1){ paletti = TYPE_MENU_DEVELOP_FINISH; }
-							else if (j == 2){ paletti = TYPE_LEADER_STUDY2; }
+							if (j == 1){ paletti = 37; }
+							else if (j == 2){ paletti = 46; }
 						}
 						// Because of the absolute value, a negative month adds height in the
 						// store's colour just like a positive one. Only the single-store graph
 						// marks the sign.
-						int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[j][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, TYPE_TABLE_CHANGE, false);
+						int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[j][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48, false);
 						if (v <= 0) continue;
 						// Each DrawImage takes at most 26 rows from the strip, so taller bars are
 						// drawn as a 26-pixel base with the remainder stacked above it.
 						if (v > 26){
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26, paletti, 0, 9, 26);
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26-(v-26), paletti, 0, 9, v-26);
+						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26, paletti, 0, 9, 26);
+						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26-(v-26), paletti, 0, 9, v-26);
 						} else {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-v, paletti, 0, 9, v);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-v, paletti, 0, 9, v);
 						}
 						// Raising the baseline stacks the next store's segment on top of this one.
 						y0 -= v;
@@ -261,15 +261,15 @@ namespace form
 					int paletti = 0;
 					if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
 						if (j == 1){ paletti = 18; }
-						else if (j == 2){ paletti = TYPE_CLERK_INFO_FROM_MAIN; }
+						else if (j == 2){ paletti = 27; }
 					} else {
-						if (j == 1){ paletti = TYPE_MENU_DEVELOP_FINISH; }
-						else if (j == 2){ paletti = TYPE_LEADER_STUDY2; }
+						if (j == 1){ paletti = 37; }
+						else if (j == 2){ paletti = 46; }
 					}
 					if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x+6-1, y+3, paletti, 0, 9, 9);
+						g.DrawImage(apdat_.resCom_.img[65], x+6-1, y+3, paletti, 0, 9, 9);
 					} else {
-						g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x+6, y+3, paletti, 0, 9, 9);
+						g.DrawImage(apdat_.resCom_.img[65], x+6, y+3, paletti, 0, 9, 9);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp()){
@@ -282,7 +282,7 @@ namespace form
 				}
 			} else {
 				data.Store wnow_store = p_data.now_store[nowStore_index];
-				y = TYPE_GET_GUEST;
+				y = 64;
 				g.SetColor(SC_WINDOW_BLACK);
 				if (Jp()){
 					g.DrawString(LT("<0>号店 <1>", (nowStore_index+1) + "\t" + wnow_store.name_), 120, y, 2);
@@ -306,28 +306,28 @@ namespace form
 				}
 
 				p_data.SetStoreIncomeGraph(nowStore_index);
-				x = TYPE_FOODSEARCH_MAIN; y = 136;
+				x = 57; y = 136;
 				int fix = 0;
 				if (p_data.storeIncome_min != 0) fix = 2;
 				for(int i=0; i < 12; i++){
 					int x0 = x + i*12;
 					int y0 = y;
-					int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[nowStore_index][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, TYPE_TABLE_CHANGE);
+					int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[nowStore_index][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48);
 					// Negative months use the strip at source x 9 instead of 0, so a loss shows in
 					// a different colour at the same height.
 					if (p_data.storeIncome[nowStore_index][i] >= 0){
 						if (v > 26){
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26, 0, 0, 9, 26);
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26-(v-26), 0, 0, 9, v-26);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-26, 0, 0, 9, 26);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-26-(v-26), 0, 0, 9, v-26);
 						} else {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-v, 0, 0, 9, v);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-v, 0, 0, 9, v);
 						}
 					} else {
 						if (v > 26){
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26, 9, 0, 9, 26);
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-26-(v-26), 9, 0, 9, v-26);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-26, 9, 0, 9, 26);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-26-(v-26), 9, 0, 9, v-26);
 						} else {
-							g.DrawImage(apdat_.resCom_.img[TYPE_GET_NEWMENU], x0, y0-v, 9, 0, 9, v);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-v, 9, 0, 9, v);
 						}
 					}
 				}
@@ -349,7 +349,7 @@ namespace form
 
 		public void Draw_storeReport(Graphics g)
 		{
-			int y = TYPE_GET_GUEST;
+			int y = 64;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (Jp()){
 				g.DrawString(LT("<0> 全店舗", apdat_.save_.strs[0]), 120, y, 2);
@@ -374,7 +374,7 @@ namespace form
 				}
 			}
 
-			y = TYPE_GUEST_STOREEVA;
+			y = 85;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (Jp()){
 				if (select_ == 2){
