@@ -9,7 +9,7 @@ namespace data
 	/// <summary>
 	/// The player's state: stores, clerks, records and the state the windows share. Its tables'
 	/// own state (menus, foods ...) is in AppData's data classes; this class saves both. Other
-	/// parts of PlayerData are in PlayerData.2.cs ...
+	/// parts of PlayerData are in PlayerData.*.cs, one for each part of the game.
 	/// </summary>
 	public partial class PlayerData
 	{

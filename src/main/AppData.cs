@@ -9,7 +9,7 @@ namespace main
 {
 	/// <summary>
 	/// The game's tables, texts and resources, read from StreamingAssets/, and the saves. Other
-	/// parts of AppData are in AppData.2.cs ...
+	/// parts of AppData are in AppData.*.cs, one for each part of the game.
 	/// </summary>
 	public partial class AppData
 	{

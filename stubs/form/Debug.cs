@@ -1,4 +1,4 @@
-// Stand-in for Unity's Debug as the SubForm files name it: SubForm.14.cs has no using lines, so the
+// Stand-in for Unity's Debug as the SubForm files name it: SubForm.ConfigAndTouch.cs has no using lines, so the
 // name is reached in namespace form; it prints as UnityEngine.Debug does.
 namespace form
 {
