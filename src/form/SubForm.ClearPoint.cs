@@ -212,20 +212,20 @@ namespace form
             Font font = g.GetFont(null);
 			this.apdat_.DrawWindow(g, 222, 155, 0, "ｸﾘｱﾎﾟｲﾝﾄ発表");
 			this.apdat_.DrawBox(g, 17, 81, 224, 177);
-			int num = 105;
-			g.DrawImage(this.apdat_.resCom_.img[130], (float)30, (float)num);
+			int lineY = 105;
+			g.DrawImage(this.apdat_.resCom_.img[130], (float)30, (float)lineY);
 			this.apdat_.DrawBox(g, 21, 97, 218, 149, -12);
 			if (this.clearPoint_mode == 4)
 			{
-				int num2 = 0;
+				int frameAdd = 0;
 				// (frame_ % 6) * 2 < 6 is true when frame_ % 6 is 0, 1 or 2, so the variant frame
 				// alternates every 3 frames.
 				if (this.frame_ % 6 * 2 < 6)
 				{
-					num2 = 1;
+					frameAdd = 1;
 				}
-				this.apdat_.DrawSeb(g, 190, 181, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 3 + num2);
-				this.apdat_.DrawSeb(g, 51, 181, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 3 + num2);
+				this.apdat_.DrawSeb(g, 190, 181, this.apdat_.resCom_.seb[33], this.apdat_.resCom_.img[200], 3 + frameAdd);
+				this.apdat_.DrawSeb(g, 51, 181, this.apdat_.resCom_.seb[62], this.apdat_.resCom_.img[199], 3 + frameAdd);
 			}
 			else
 			{
@@ -236,15 +236,15 @@ namespace form
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					num = 105;
+					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(MyFormBase.LT("それではさっそく"), 120f, (float)num, 2);
+					g.DrawString(MyFormBase.LT("それではさっそく"), 120f, (float)lineY, 2);
 					// The second line appears halfway between frame 15 and the end of the
 					// animation. Example: a duration of 45 shows it from frame 30.
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
-						num += 22;
-						g.DrawString(MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。"), 120f, (float)num, 2);
+						lineY += 22;
+						g.DrawString(MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。"), 120f, (float)lineY, 2);
 					}
 				}
 				// The key prompt blinks only while waiting at the end of the animation. frame_ %
@@ -258,23 +258,23 @@ namespace form
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					num = 105;
+					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(PlayerData.CPOINT_STR[this.clearPoint_index][0], 120f, (float)num, 2);
+					g.DrawString(PlayerData.CPOINT_STR[this.clearPoint_index][0], 120f, (float)lineY, 2);
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
-						num += 22;
+						lineY += 22;
 						if (this.clearPoint_index == 0)
 						{
 							// Category 0 shows its raw value as a currency amount. The other
 							// categories use a comma-separated number followed by the unit from
 							// CPOINT_STR[index][1]. clear_point[i][0] is the shown value and
 							// clear_point[i][1] is the points added.
-							g.DrawString(MyFormBase.LT("<0>", MyFormBase.YEN("円", this.p_data.clear_point[this.clearPoint_index][0])), 120f, (float)num, 2);
+							g.DrawString(MyFormBase.LT("<0>", MyFormBase.YEN("円", this.p_data.clear_point[this.clearPoint_index][0])), 120f, (float)lineY, 2);
 						}
 						else
 						{
-							g.DrawString(MyFormBase.LT("<0><1>", AppData.CommaSeparate(this.p_data.clear_point[this.clearPoint_index][0]) + "\t" + MyFormBase.LT(PlayerData.CPOINT_STR[this.clearPoint_index][1])), 120f, (float)num, 2);
+							g.DrawString(MyFormBase.LT("<0><1>", AppData.CommaSeparate(this.p_data.clear_point[this.clearPoint_index][0]) + "\t" + MyFormBase.LT(PlayerData.CPOINT_STR[this.clearPoint_index][1])), 120f, (float)lineY, 2);
 						}
 					}
 				}
@@ -283,51 +283,51 @@ namespace form
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					num = 117;
+					lineY = 117;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄに…", 120f, (float)num, 2);
+					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄに…", 120f, (float)lineY, 2);
 				}
 			}
 			else if (this.clearPoint_mode == 3)
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					string text = string.Empty;
+					string pointText = string.Empty;
 					if (this.clearPoint_index == 0)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[0][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[0][1]);
 					}
 					else if (this.clearPoint_index == 1)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[1][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[1][1]);
 					}
 					else if (this.clearPoint_index == 2)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[2][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[2][1]);
 					}
 					else if (this.clearPoint_index == 3)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[3][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[3][1]);
 					}
 					else if (this.clearPoint_index == 4)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[4][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[4][1]);
 					}
 					else if (this.clearPoint_index == 5)
 					{
-						text = AppData.CommaSeparate(this.p_data.clear_point[5][1]);
+						pointText = AppData.CommaSeparate(this.p_data.clear_point[5][1]);
 					}
-					string text2 = MyFormBase.LT("点追加!!");
+					string addText = MyFormBase.LT("点追加!!");
 					// The number, a 6 px gap and the suffix are centred as one unit on x 120.
 					// Example: widths 30 and 48 give a start of 120 - 84/2 = 78, and the suffix
 					// starts at 78 + 36 = 114.
-					int num3 = 120 - (font.StringWidth(text) + 6 + font.StringWidth(text2)) / 2;
-					num = 117;
+					int textX = 120 - (font.StringWidth(pointText) + 6 + font.StringWidth(addText)) / 2;
+					lineY = 117;
                     g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString(text, (float)num3, (float)num);
-					num3 += font.StringWidth(text) + 6;
+					g.DrawString(pointText, (float)textX, (float)lineY);
+					textX += font.StringWidth(pointText) + 6;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(text2, (float)num3, (float)num);
+					g.DrawString(addText, (float)textX, (float)lineY);
 				}
 				if (this.clearPoint_cnt == SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] && this.frame_ % 40 > 20)
 				{
@@ -338,22 +338,22 @@ namespace form
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					num = 117;
+					lineY = 117;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("つづきまして…", 120f, (float)num, 2);
+					g.DrawString("つづきまして…", 120f, (float)lineY, 2);
 				}
 			}
 			else if (this.clearPoint_mode == 6)
 			{
 				if (this.clearPoint_cnt >= 15)
 				{
-					num = 105;
+					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄの計算は", 120f, (float)num, 2);
+					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄの計算は", 120f, (float)lineY, 2);
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
-						num += 22;
-						g.DrawString("以上となります。", 120f, (float)num, 2);
+						lineY += 22;
+						g.DrawString("以上となります。", 120f, (float)lineY, 2);
 					}
 				}
 				if (this.clearPoint_cnt == SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] && this.frame_ % 40 > 20)
@@ -362,41 +362,41 @@ namespace form
 					this.apdat_.DrawSeb(g, 213, 167, this.apdat_.resCom_.seb[29], this.apdat_.resCom_.img[43], 0);
 				}
 			}
-			num = 78;
+			lineY = 78;
 			g.SetColor(SC_WINDOW_BLACK);
 			if (!MyFormBase.En())
 			{
-				g.DrawString("現在ﾎﾟｲﾝﾄ:", 93f, (float)num, 4);
+				g.DrawString("現在ﾎﾟｲﾝﾄ:", 93f, (float)lineY, 4);
 			}
 			else
 			{
-				g.DrawString("現在ﾎﾟｲﾝﾄ:", 33f, (float)num, 1);
+				g.DrawString("現在ﾎﾟｲﾝﾄ:", 33f, (float)lineY, 1);
 			}
-			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_score)), 213f, (float)num, 4);
-			num = 192;
+			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_score)), 213f, (float)lineY, 4);
+			lineY = 192;
             g.SetColor(SC_WINDOW_BLUE);
-			g.DrawString("ﾊｲｽｺｱ  :", 93f, (float)num, 4);
-			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_highScore)), 213f, (float)num, 4);
+			g.DrawString("ﾊｲｽｺｱ  :", 93f, (float)lineY, 4);
+			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_highScore)), 213f, (float)lineY, 4);
 		}
 
         public void Draw_storePopularBar(bririlin.unity.ui.Graphics g, int nowStore_index)
         {
             int ui;
             data.Store store;
-            int num;
-            int num2;
-            int num3;
+            int x;
+            int y;
+            int baseY;
             store = this.p_data.now_store[nowStore_index];
-            num3 = 64;
+            baseY = 64;
             g.SetColor(SC_WINDOW_BLACK);
             if (MyFormBase.Jp())
             {
-                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)num3, 2);
+                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)baseY, 2);
             }
             else//i18n
             {
                 MyFormBase.PushFontSize(g, 10);
-                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)(num3+1), 2);
+                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)(baseY+1), 2);
                 MyFormBase.BackFontSize(g);
             }
             // Requires at least two clerks from subWin_topClerkId onward. Both ElementAt calls
@@ -405,98 +405,98 @@ namespace form
             data.ClerkData clerkData2 = this.apdat_.clerkData_[((java.lang.JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
             // Clips the two clerk sprites to a 20 px strip, so they do not spill into the bars
             // below.
-            g.ClipRect(0f, (float)(num3 - 5), 240f, 20f, true);
+            g.ClipRect(0f, (float)(baseY - 5), 240f, 20f, true);
             if (MyFormBase.Jp())
             {
-                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 42, num3 + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 198, num3 + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 42, baseY + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 198, baseY + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
             }
             else//i18n
             {
-                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 36, num3 + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
-                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 204, num3 + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
+                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 36, baseY + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
+                game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 204, baseY + 26, clerkData2.id_, 13, 2, clerkData2.jobInfo_, false, clerkData2.job_);
             }
             g.PopClip();
-            num3 = 82;
+            baseY = 82;
             g.SetColor(SC_WINDOW_BLUE);
-            g.DrawString("お客さんの人気", 120f, num3, 2);
-            num3 = 95;
+            g.DrawString("お客さんの人気", 120f, baseY, 2);
+            baseY = 95;
             for (int i = 0; i < 6; i++)
             {
                 // Rows are 17 px apart. Six rows fill the 102 px frame drawn after the loop, and
                 // its divider at +57 separates the age labels from the bars.
-                num2 = num3 + 1 + i * 17;
-                num = 22;
-                this.apdat_.DrawSeb(g, num, num2, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], i);
+                y = baseY + 1 + i * 17;
+                x = 22;
+                this.apdat_.DrawSeb(g, x, y, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], i);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(221, 190, 195));
-                g.DrawLine((float)num, (float)(num2 + 16), (float)(num + 194), (float)(num2 + 16), 1);
-                num += 17;
+                g.DrawLine((float)x, (float)(y + 16), (float)(x + 194), (float)(y + 16), 1);
+                x += 17;
                 g.SetColor(SC_WINDOW_BLACK);
                 if (MyFormBase.Jp())
                 {
-                    g.DrawString(data.Generation.NAME[i], (float)num, (float)(num2 + 2));
+                    g.DrawString(data.Generation.NAME[i], (float)x, (float)(y + 2));
                 }
                 else//i18n
                 {
                     MyFormBase.PushFontSize(g, 10);
-                    g.DrawString(data.Generation.NAME[i], (float)num, (float)(num2 + 2));
+                    g.DrawString(data.Generation.NAME[i], (float)x, (float)(y + 2));
                     MyFormBase.BackFontSize(g);
                 }
-                num += 41;
+                x += 41;
                 // The two hearts match the legend at the bottom. The filled heart is paired with
                 // 地域人口 and the other with 店舗人気.
-                Draw_heart(g, num, num2 + 1, 2, true);
-                Draw_heart(g, num + 4, num2 + 1 + 7, 2, false);
-                num += 14;
+                Draw_heart(g, x, y + 1, 2, true);
+                Draw_heart(g, x + 4, y + 1 + 7, 2, false);
+                x += 14;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(104, 23, 40));
-                g.DrawRect((float)num, (float)(num2 + 5), 91, 5);
+                g.DrawRect((float)x, (float)(y + 5), 91, 5);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(46, 65, 46));
-                g.FillRect((float)(num + 1), (float)(num2 + 5 + 1), 90, 4);
+                g.FillRect((float)(x + 1), (float)(y + 5 + 1), 90, 4);
                 // Both ratings are mapped from 0..100 onto the 90 px inner bar. The first segment
                 // is drawn in green and the second is stacked after it in pink.
-                int num4 = GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90, true);
-                int num5 = GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, 90, true);
+                int firstBarW = GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90, true);
+                int secondBarW = GameUtil.RateConvert(data.Store.generation_eva[i][1], 0, 100, 0, 90, true);
                 // The stacked bar may not exceed the 90 px inner width. The second segment is
                 // trimmed to fit. Example: 60 and 50 map to 54 and 45, and 45 is cut to 36. The
                 // number to the right still shows the untrimmed sum of 110.
-                if (num4 + num5 > 90)
+                if (firstBarW + secondBarW > 90)
                 {
-                    num5 = 90 - num4;
+                    secondBarW = 90 - firstBarW;
                 }
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(170, 239, 170));
-                g.FillRect((float)(num + 1), (float)(num2 + 5 + 1), (float)num4, 4);
+                g.FillRect((float)(x + 1), (float)(y + 5 + 1), (float)firstBarW, 4);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 154, 255));
-                g.FillRect((float)(num + 1 + num4), (float)(num2 + 5 + 1), (float)num5, 4);
-                num += 119;
-                this.apdat_.DrawNumImage(g, 6, (long)(data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1]), num, num2 + 4, 0, 4);
+                g.FillRect((float)(x + 1 + firstBarW), (float)(y + 5 + 1), (float)secondBarW, 4);
+                x += 119;
+                this.apdat_.DrawNumImage(g, 6, (long)(data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1]), x, y + 4, 0, 4);
             }
-            num = 21;
-            num2 = num3;
+            x = 21;
+            y = baseY;
             g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(221, 190, 195));
-            g.DrawRect((float)num, (float)num2, 195, 102);
-            g.DrawLine((float)(num + 57), (float)num2, (float)(num + 57), (float)(num2 + 101), 1);
+            g.DrawRect((float)x, (float)y, 195, 102);
+            g.DrawLine((float)(x + 57), (float)y, (float)(x + 57), (float)(y + 101), 1);
             if (MyFormBase.Jp())
             {
-                num = 33;
-                num2 = 202;
+                x = 33;
+                y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)num, (float)num2, 74, 15);
-                g.FillRect((float)(num + 1), (float)(num2 + 1), 18, 14);
+                g.DrawRect((float)x, (float)y, 74, 15);
+                g.FillRect((float)(x + 1), (float)(y + 1), 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(num + 20 - 1), (float)(num2 + 1), 55, 14);
-                Draw_heart(g, num + 5, num2 + 4, 2, true);
+                g.FillRect((float)(x + 20 - 1), (float)(y + 1), 55, 14);
+                Draw_heart(g, x + 5, y + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("地域人口", (float)(num + 22), (float)(num2 + 2));
-                num = 134;
-                num2 = 202;
+                g.DrawString("地域人口", (float)(x + 22), (float)(y + 2));
+                x = 134;
+                y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)num, (float)num2, 74, 15);
-                g.FillRect((float)(num + 1), (float)(num2 + 1), 18, 14);
+                g.DrawRect((float)x, (float)y, 74, 15);
+                g.FillRect((float)(x + 1), (float)(y + 1), 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(num + 20 - 1), (float)(num2 + 1), 55, 14);
-                Draw_heart(g, num + 5, num2 + 4, 2, false);
+                g.FillRect((float)(x + 20 - 1), (float)(y + 1), 55, 14);
+                Draw_heart(g, x + 5, y + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("店舗人気", (float)(num + 22), (float)(num2 + 2));
+                g.DrawString("店舗人気", (float)(x + 22), (float)(y + 2));
             }
             else//i18n
             {
@@ -512,26 +512,26 @@ namespace form
                 // The two legend boxes are sized to their text plus 24 px and centred as a pair on
                 // x 120 with a 12 px gap. Example: total widths 60 and 70 give a left start of 120
                 // - 71 = 49 and a right start of 120 + 71 - 70 = 121.
-                num = 120 - (lt1w + lt2w + 12) / 2;
-                num2 = 202;
+                x = 120 - (lt1w + lt2w + 12) / 2;
+                y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)num, (float)num2, w1, height);
-                g.FillRect((float)(num + 1), (float)(num2 + 1), 18, height-1);
+                g.DrawRect((float)x, (float)y, w1, height);
+                g.FillRect((float)(x + 1), (float)(y + 1), 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(num + 20), (float)(num2 + 1), w1-19, height-1);
-                Draw_heart(g, num + 5, num2 + 4, 2, true);
+                g.FillRect((float)(x + 20), (float)(y + 1), w1-19, height-1);
+                Draw_heart(g, x + 5, y + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(lt1, (float)(num + 22), (float)(num2 + 2+yofs_small));
-                num = 120 + (lt1w + lt2w + 12) / 2 - lt2w;
-                num2 = 202;
+                g.DrawString(lt1, (float)(x + 22), (float)(y + 2+yofs_small));
+                x = 120 + (lt1w + lt2w + 12) / 2 - lt2w;
+                y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)num, (float)num2, w2, height);
-                g.FillRect((float)(num + 1), (float)(num2 + 1), 18, height-1);
+                g.DrawRect((float)x, (float)y, w2, height);
+                g.FillRect((float)(x + 1), (float)(y + 1), 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(num + 20), (float)(num2 + 1), w2-19, height-1);
-                Draw_heart(g, num + 5, num2 + 4, 2, false);
+                g.FillRect((float)(x + 20), (float)(y + 1), w2-19, height-1);
+                Draw_heart(g, x + 5, y + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(lt2, (float)(num + 22), (float)(num2 + 2+yofs_small));
+                g.DrawString(lt2, (float)(x + 22), (float)(y + 2+yofs_small));
                 MyFormBase.BackFontSize(g);
             }
         }
@@ -540,50 +540,50 @@ namespace form
         {
             // Age bucket: generation_ 0 to 1 gives 0, 2 to 3 gives 1, and 4 or more gives 2. Each
             // GUESTINFO_EVA_MEM row needs three entries.
-            int num = guest.generation_ / 2;
-            if (num > 2)
+            int ageGroup = guest.generation_ / 2;
+            if (ageGroup > 2)
             {
-                num = 2;
+                ageGroup = 2;
             }
-            int num2 = 0;
-            int num3 = 0;
+            int bestIndex = 0;
+            int bestValue = 0;
             // Picks the index of the largest w_element_ value. On a tie the first index wins. If
             // no value is above 0, index 0 is used. GUESTINFO_EVA_MEM needs a row for every index
             // of w_element_.
             for (int i = 0; i < guest.w_element_.Length; i++)
             {
-                if (num3 < guest.w_element_[i])
+                if (bestValue < guest.w_element_[i])
                 {
-                    num3 = guest.w_element_[i];
-                    num2 = i;
+                    bestValue = guest.w_element_[i];
+                    bestIndex = i;
                 }
             }
-            return SubForm.GUESTINFO_EVA_MEM[num2][num];
+            return SubForm.GUESTINFO_EVA_MEM[bestIndex][ageGroup];
         }
 
         private string GetGuestEatMem(data.Guest guest)
         {
             // Maps appetite 0..100 onto the whole message table. 0 gives the first entry and 100
             // gives the last, so the table can grow without changing this code.
-            int num = GameUtil.RateConvert(guest.appetite_, 0, 100, 0, SubForm.GUESTINFO_EAT_MEM.Length - 1, true);
-            return SubForm.GUESTINFO_EAT_MEM[num];
+            int memIndex = GameUtil.RateConvert(guest.appetite_, 0, 100, 0, SubForm.GUESTINFO_EAT_MEM.Length - 1, true);
+            return SubForm.GUESTINFO_EAT_MEM[memIndex];
         }
 
         private string GetGuestFriendMem(data.Guest guest)
         {
-            int num = GameUtil.RateConvert(guest.friend_, 0, 100, 0, SubForm.GUESTINFO_FRIEND_MEM.Length - 1, true);
-            return SubForm.GUESTINFO_FRIEND_MEM[num];
+            int memIndex = GameUtil.RateConvert(guest.friend_, 0, 100, 0, SubForm.GUESTINFO_FRIEND_MEM.Length - 1, true);
+            return SubForm.GUESTINFO_FRIEND_MEM[memIndex];
         }
 
         public void UpdateFSetNewMark()
         {
             for (int i = 0; i < this.ary1.Size(); i++)
             {
-                int num = ((java.lang.JInteger)this.ary1.ElementAt(i)).IntValue();
+                int furnitureIndex = ((java.lang.JInteger)this.ary1.ElementAt(i)).IntValue();
                 // -1 marks an empty slot. Every other value must be a valid furnitureSet_ index.
-                if (num != -1)
+                if (furnitureIndex != -1)
                 {
-                    this.apdat_.furnitureSet_[num].new_ = false;
+                    this.apdat_.furnitureSet_[furnitureIndex].new_ = false;
                 }
             }
         }
@@ -602,9 +602,9 @@ namespace form
                     // The milestone is the combined rating of the two values reaching 50.
                     if (data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1] >= 50)
                     {
-                        int num = this.p_data.flg_storePopularOver50;
+                        int popularFlags = this.p_data.flg_storePopularOver50;
                         int value = 1 << i;
-                        this.p_data.flg_storePopularOver50 = bririlin.unity.util.BitUtil.On(num, value);
+                        this.p_data.flg_storePopularOver50 = bririlin.unity.util.BitUtil.On(popularFlags, value);
                         // older only swaps the order: event 188, then the pushed popularity form,
                         // then 189, or the reverse. Event 188 gets the untranslated group name and
                         // 189 gets the translated one.
@@ -634,26 +634,26 @@ namespace form
 
         private void DrawConfig_jp(bririlin.unity.ui.Graphics g)
         {
-            int[] array = this.DrawWindow(g, 210, 210, "設定", 4, 4, 39, 80, MyFormBase.WNDFLAG_BOX);
-            int num = array[MyFormBase.WNDRET_BOX_LEFT] + 10;
-            int num2 = array[MyFormBase.WNDRET_BOX_TOP] + 10;
+            int[] box = this.DrawWindow(g, 210, 210, "設定", 4, 4, 39, 80, MyFormBase.WNDFLAG_BOX);
+            int labelX = box[MyFormBase.WNDRET_BOX_LEFT] + 10;
+            int y = box[MyFormBase.WNDRET_BOX_TOP] + 10;
             int ui;
-            int num3 = num + 65;
-            int num4 = array[MyFormBase.WNDRET_BOX_RIGHT] - 15;
+            int valueLeft = labelX + 65;
+            int valueRight = box[MyFormBase.WNDRET_BOX_RIGHT] - 15;
             for (int i = 0; i < SubForm.CONFIG_NAMES.Length; i++)
             {
-                int num5 = 36;
+                int highlightW = 36;
                 if (i == SubForm.CONFIG_BGM || i == SubForm.CONFIG_SE)
                 {
-                    num5 = 54;
+                    highlightW = 54;
                 }
                 else if (i == SubForm.CONFIG_ORIENTATION)
                 {
-                    num5 = 48;
+                    highlightW = 48;
                 }
                 else if (i == SubForm.CONFIG_REPORT)
                 {
-                    num5 = 48;
+                    highlightW = 48;
                 }
                 // The selection highlight is sized to the label: 54 px for the volume rows, 48 px
                 // for orientation and report, 36 px otherwise.
@@ -662,19 +662,19 @@ namespace form
                     g.SetColor(159, 189, 255);
                     if (MyFormBase.Jp())
                     {
-                        g.FillRect(num - 1, num2 - 1, num5 + 2, 14);
+                        g.FillRect(labelX - 1, y - 1, highlightW + 2, 14);
                     }
                     else
                     {
-                        g.FillRect(num - 1, num2 - 1, 56, 14);
+                        g.FillRect(labelX - 1, y - 1, 56, 14);
                     }
                 }
-                int num6 = num + 30;
+                int labelRight = labelX + 30;
                 // 131072 | i ties every touch area in this row to row i, so tapping anywhere on
                 // the row selects it.
-                surface.GameView.AddTouch(g, 6, -120, num2 - 6, 120 + num6, 24, 131072 | i);
+                surface.GameView.AddTouch(g, 6, -120, y - 6, 120 + labelRight, 24, 131072 | i);
                 g.SetColor(30, 30, 30);
-                g.DrawString(SubForm.CONFIG_NAMES[i], (float)num, (float)num2);
+                g.DrawString(SubForm.CONFIG_NAMES[i], (float)labelX, (float)y);
                 int touchValue = this.GetTouchValue(SubForm.CONFIG_VALUES[i], 0);
                 // For reversed items the stored 0/1 is flipped for display, so option 0 is shown
                 // when 1 is stored and the other way round.
@@ -685,40 +685,40 @@ namespace form
                 if (i == SubForm.CONFIG_BGM || i == SubForm.CONFIG_SE)
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString((long)touchValue, (float)(num3 - 12), (float)num2, 4);
+                    g.DrawString((long)touchValue, (float)(valueLeft - 12), (float)y, 4);
                     // The volume rows get tap areas on each side of the number and a drag area
-                    // between them, from num3 + 25 to num4 - 25.
-                    surface.GameView.AddTouch(g, 21, num6, num2 - 6, num3 + 20 - num6, 24, 131072 | i, TouchOption.Create().ExtendValues(65552));
-                    surface.GameView.AddTouch(g, 20, num4 - 20, num2 - 6, 240, 24, 131072 | i, TouchOption.Create().ExtendValues(65554));
-                    surface.GameView.AddTouch(g, 19, num3 + 25, num2 - 6, num4 - num3 - 50, 24, SubForm.CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + num3 + 25, g.GetOriginY(), num4 - num3 - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
+                    // between them, from valueLeft + 25 to valueRight - 25.
+                    surface.GameView.AddTouch(g, 21, labelRight, y - 6, valueLeft + 20 - labelRight, 24, 131072 | i, TouchOption.Create().ExtendValues(65552));
+                    surface.GameView.AddTouch(g, 20, valueRight - 20, y - 6, 240, 24, 131072 | i, TouchOption.Create().ExtendValues(65554));
+                    surface.GameView.AddTouch(g, 19, valueLeft + 25, y - 6, valueRight - valueLeft - 50, 24, SubForm.CONFIG_VALUES[i], TouchOption.Drag(g.GetOriginX() + valueLeft + 25, g.GetOriginY(), valueRight - valueLeft - 50, 0, 6, 0).Flag(4).ExtendValues(131072 | i));
                 }
                 else
                 {
                     for (int j = 0; j < SubForm.CONFIG_VALUE_NAMES[i].Length; j++)
                     {
-                        int[] evenlyDivisionArea = this.apdat_.GetEvenlyDivisionArea(num3, num4, 2, j, 2);
-                        bool flag = false;
+                        int[] evenlyDivisionArea = this.apdat_.GetEvenlyDivisionArea(valueLeft, valueRight, 2, j, 2);
+                        bool isSelected = false;
                         // Orientation: -1 selects option 0. Any other stored value counts as
                         // option 1.
                         if (i == SubForm.CONFIG_ORIENTATION)
                         {
                             if (j == 0 && touchValue == -1)
                             {
-                                flag = true;
+                                isSelected = true;
                             }
                             if (j == 1 && touchValue != -1)
                             {
-                                flag = true;
+                                isSelected = true;
                             }
                         }
                         else if (touchValue == j)
                         {
-                            flag = true;
+                            isSelected = true;
                         }
-                        if (flag)
+                        if (isSelected)
                         {
                             g.SetColor(159, 189, 255);
-                            g.FillRect(evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2 - 26 - 1, num2 - 1, 54, 14);
+                            g.FillRect(evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2 - 26 - 1, y - 1, 54, 14);
                         }
                         g.SetColor(30, 30, 30);
                         if (i == SubForm.CONFIG_SPEED && j == 0 && this.apdat_.sysSave_.ints[9] == 0)
@@ -729,32 +729,32 @@ namespace form
                         {
                             g.SetColor(128, 128, 128);
                         }
-                        g.DrawString(SubForm.CONFIG_VALUE_NAMES[i][j], (float)(evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2), (float)num2, 2);
+                        g.DrawString(SubForm.CONFIG_VALUE_NAMES[i][j], (float)(evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2), (float)y, 2);
                         // Speed option 0 gets no touch area while sysSave_.ints[9] is 0, and it is
                         // drawn grey. This matches the footer text saying it becomes available
                         // after clearing the game.
                         if (i != SubForm.CONFIG_SPEED || j != 0 || this.apdat_.sysSave_.ints[9] != 0)
                         {
-                            int num7;
+                            int optionValue;
                             if (i == SubForm.CONFIG_ORIENTATION)
                             {
                                 if (j == 0)
                                 {
-                                    num7 = -1;
+                                    optionValue = -1;
                                 }
                                 else
                                 {
                                     // Choosing option 1 stores the current orientation value, not
                                     // a fixed 1.
-                                    num7 = app_.GetOrientation();
+                                    optionValue = app_.GetOrientation();
                                 }
                             }
                             else
                             {
-                                num7 = j;
+                                optionValue = j;
                                 if (SubForm.CONFIG_VALUE_REVERSE[i])
                                 {
-                                    num7 = (num7 + 1) % 2;
+                                    optionValue = (optionValue + 1) % 2;
                                 }
                             }
                             if (j == 0)
@@ -762,58 +762,58 @@ namespace form
                                 // Option 0's area runs from the label column to just past its own
                                 // cell. The last option's area extends 240 px to the right, so
                                 // taps at the far right still hit it.
-                                surface.GameView.AddTouch(g, 6, num6, num2 - 6, evenlyDivisionArea[1] + 2 - num6, 24, SubForm.Tv(SubForm.CONFIG_VALUES[i], num7), TouchOption.Create().ExtendValues(131072 | i));
+                                surface.GameView.AddTouch(g, 6, labelRight, y - 6, evenlyDivisionArea[1] + 2 - labelRight, 24, SubForm.Tv(SubForm.CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(131072 | i));
                             }
                             else
                             {
-                                surface.GameView.AddTouch(g, 6, evenlyDivisionArea[0] - 2, num2 - 6, 240, 24, SubForm.Tv(SubForm.CONFIG_VALUES[i], num7), TouchOption.Create().ExtendValues(131072 | i));
+                                surface.GameView.AddTouch(g, 6, evenlyDivisionArea[0] - 2, y - 6, 240, 24, SubForm.Tv(SubForm.CONFIG_VALUES[i], optionValue), TouchOption.Create().ExtendValues(131072 | i));
                             }
                         }
                     }
                 }
-                num2 += 24;
+                y += 24;
             }
             // The help text below the box follows the selected row. Rows without a case show no
             // help.
-            num2 = GetBoxFooterY(array[MyFormBase.WNDRET_BOX_BOTTOM]);
+            y = GetBoxFooterY(box[MyFormBase.WNDRET_BOX_BOTTOM]);
             if (this.select_ == SubForm.CONFIG_REPORT)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString(MyFormBase.LT("ONにすると夜中に収支報告の"), (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-                g.DrawString(MyFormBase.LT("表示がされます"), (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+                g.DrawString(MyFormBase.LT("ONにすると夜中に収支報告の"), (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                g.DrawString(MyFormBase.LT("表示がされます"), (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
             }
             else if (this.select_ == SubForm.CONFIG_QUALITY)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("速度優先にすると一部の演出や", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-                g.DrawString("表示が削除されます", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+                g.DrawString("速度優先にすると一部の演出や", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                g.DrawString("表示が削除されます", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
             }
             else if (this.select_ == SubForm.CONFIG_SPEED)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("ゲームの動作速度を変更します", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
+                g.DrawString("ゲームの動作速度を変更します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 0, 0));
-                g.DrawString("ｹﾞｰﾑをｸﾘｱすると変更できます", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18));
+                g.DrawString("ｹﾞｰﾑをｸﾘｱすると変更できます", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18));
             }
             else if (this.select_ == SubForm.CONFIG_BGM || this.select_ == SubForm.CONFIG_SE)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("ゲーム中のボリュームを", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-                g.DrawString("設定します", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+                g.DrawString("ゲーム中のボリュームを", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                g.DrawString("設定します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
             }
             else if (this.select_ == SubForm.CONFIG_ORIENTATION)
             {
                 if (GameDefines.ADMOB_ENABLE)
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 0, 0));
-                    g.DrawString("横画面モードは", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-                    g.DrawString("正式版でご利用頂けます!!", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+                    g.DrawString("横画面モードは", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                    g.DrawString("正式版でご利用頂けます!!", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
                 }
                 else
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString("本体の向きに合わせて", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)num2, 17);
-                    g.DrawString("画面を回転するか設定します", (float)(array[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(num2 + 18), 17);
+                    g.DrawString("本体の向きに合わせて", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                    g.DrawString("画面を回転するか設定します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
                 }
             }
         }

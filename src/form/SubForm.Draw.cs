@@ -294,34 +294,34 @@ namespace form
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 
 				//喜怒画像を表示
-				int ibx = 67;
+				int areaY = 67;
 				if (event_id == 0)
 				{
-					g.DrawImage(apdat_.resCom_.img[130], 30, ibx);
+					g.DrawImage(apdat_.resCom_.img[130], 30, areaY);
 				}
 				else
 				{
-					g.DrawImage(apdat_.resCom_.img[131], 30, ibx);
+					g.DrawImage(apdat_.resCom_.img[131], 30, areaY);
 				}
 
 				//文章を描画
 				//$pNo APPENDIX F-2
-				ibx = 159;
-				int ib = game.GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
-				g.ClipRect(0, ibx, 240, ib, true);
+				areaY = 159;
+				int revealH = game.GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
+				g.ClipRect(0, areaY, 240, revealH, true);
 				if (MyFormBase.Jp()) {
-					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 49,
+					TextLayout.Draw(g, eventTexts_[page_], 28, areaY, 182, 49,
 					            SC_WINDOW_BLACK, 6, 2);
 				} else {
-					TextLayout.Draw(g, eventTexts_[page_], 28, ibx, 182, 46,
+					TextLayout.Draw(g, eventTexts_[page_], 28, areaY, 182, 46,
 					            SC_WINDOW_BLACK, 6, 34);
 				}
 
 				g.PopClip();
 
 				//アニメ描画
-				ibx = 67;
-				g.ClipRect(0, ibx, 240, 79, true);
+				areaY = 67;
+				g.ClipRect(0, areaY, 240, 79, true);
 				int anmFrame = frame_/2;
 
 				if (event_id == 0)
@@ -384,33 +384,33 @@ namespace form
 			}
 			else if (type_ == 13)
 			{
-				int ofs = 0;
+				int extraW = 0;
 				if (!MyFormBase.Jp())
 				{
-					ofs = 40;
+					extraW = 40;
 				}
 				string ttl = "遊び方";
 				if ( MyFormBase.Jp() )
 				{
-					apdat_.DrawWindow(g, 180 + ofs, 166, 0, ttl + " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
+					apdat_.DrawWindow(g, 180 + extraW, 166, 0, ttl + " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
 				}
 				else if (En())
 				{
-					apdat_.DrawWindow(g, 180 + ofs, 166, 0, LT(ttl)+ " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
+					apdat_.DrawWindow(g, 180 + extraW, 166, 0, LT(ttl)+ " " + (page_ + 1) + "/" + apdat_.manualTexts_.Length);
 				}
 				//ページ移動タッチ
 				surface.GameView.AddTouch(g, 1,
-				                  44 - ((frame_ % 20) / 5) - ofs/2,
+				                  44 - ((frame_ % 20) / 5) - extraW/2,
 				                  56, apdat_.resCom_.seb[28], 3,
 				                  16);
 				surface.GameView.AddTouch(g, 1,
-				                  193 + ((frame_ % 20) / 5) + ofs/2,
+				                  193 + ((frame_ % 20) / 5) + extraW/2,
 				                  56, apdat_.resCom_.seb[28], 0,
 				                  18);
 
 				//ウィンドウを表示
 				//$pNo APPENDIX F-2
-				apdat_.DrawBox(g, 37 - ofs / 2, 60, 203 + ofs/2, 182 + 15);
+				apdat_.DrawBox(g, 37 - extraW / 2, 60, 203 + extraW/2, 182 + 15);
 
 				//説明を描画
 				//最終ページは固定レイアウト
@@ -442,7 +442,7 @@ namespace form
 				}
 				else
 				{
-					textLay_.Draw(g, 48 - ofs / 2, 80);
+					textLay_.Draw(g, 48 - extraW / 2, 80);
 				}
 
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
@@ -504,22 +504,22 @@ namespace form
 			else if (type_ == 21)
 			{
 				//ウィンドウを表示する
-				int uopx = 4;
-				int uopy = 108;
-				int uopx2 = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
-				int uopy2 = 53;
-				uopx = 120 - uopx2 / 2;
+				int boxX = 4;
+				int boxY = 108;
+				int boxW = game.GameUtil.RateConvert(frame_, 1, 3, 6, 232, true);
+				int boxH = 53;
+				boxX = 120 - boxW / 2;
 				g.SetColor(Graphics.GetColorOfRGB(43, 37, 32));
-				g.DrawRect(uopx, uopy, uopx2 - 1, uopy2 - 1 - 1);
+				g.DrawRect(boxX, boxY, boxW - 1, boxH - 1 - 1);
 				//影
-				g.DrawLine(uopx, uopy + uopy2 - 2, uopx + uopx2 - 1, uopy + uopy2 - 2, 1);
+				g.DrawLine(boxX, boxY + boxH - 2, boxX + boxW - 1, boxY + boxH - 2, 1);
 				//枠
 				g.SetColor(Graphics.GetColorOfRGB(199, 184, 175));
-				g.DrawRect(uopx + 1, uopy + 1, uopx2 - 3, uopy2 - 4);
+				g.DrawRect(boxX + 1, boxY + 1, boxW - 3, boxH - 4);
 				g.SetColor(Graphics.GetColorOfRGB(163, 150, 141));
-				g.DrawRect(uopx + 2, uopy + 2, uopx2 - 5, uopy2 - 6);
+				g.DrawRect(boxX + 2, boxY + 2, boxW - 5, boxH - 6);
 				g.SetColor(Graphics.GetColorOfRGB(72, 61, 55));
-				g.FillRect(uopx + 3, uopy + 3, uopx2 - 6, uopy2 - 7);
+				g.FillRect(boxX + 3, boxY + 3, boxW - 6, boxH - 7);
 
 				if (frame_ >= 3)
 				{
@@ -550,91 +550,91 @@ namespace form
 			}
 			else if (type_ == 23)
 			{
-				int iruo = 0 - g.GetOriginX();
-				int iroy = 0 - g.GetOriginY();
-				int iroVIEW_W = GameForm.VIEW_W;
-				int iroVIEW_H = GameForm.VIEW_H;
-				int iroh = 80;
+				int screenLeft = 0 - g.GetOriginX();
+				int screenTop = 0 - g.GetOriginY();
+				int viewW = GameForm.VIEW_W;
+				int viewH = GameForm.VIEW_H;
+				int bandH = 80;
 				g.SetRenderMode(0, 255, 255);
 				g.SetColor(Graphics.GetColorOfRGB(60, 60, 60, 100));
-				g.FillRect(iruo, (iroy + iroVIEW_H) / 2 - iroh / 2, iroVIEW_W, iroh);
+				g.FillRect(screenLeft, (screenTop + viewH) / 2 - bandH / 2, viewW, bandH);
 				g.SetRenderMode(0, 255, 0);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.DrawLine(iruo, (iroy + iroVIEW_H) / 2 - iroh / 2, iroVIEW_W, (iroy + iroVIEW_H) / 2 - iroh / 2);
-				g.DrawLine(iruo, (iroy + iroVIEW_H) / 2 + iroh / 2, iroVIEW_W, (iroy + iroVIEW_H) / 2 + iroh / 2);
-				int iroho = 0;
-				for (int iro = 0; iro < p_data.now_store.Length; iro++)
+				g.DrawLine(screenLeft, (screenTop + viewH) / 2 - bandH / 2, viewW, (screenTop + viewH) / 2 - bandH / 2);
+				g.DrawLine(screenLeft, (screenTop + viewH) / 2 + bandH / 2, viewW, (screenTop + viewH) / 2 + bandH / 2);
+				int slot = 0;
+				for (int storeIndex = 0; storeIndex < p_data.now_store.Length; storeIndex++)
 				{
-					if (p_data.now_store[iro] == null)
+					if (p_data.now_store[storeIndex] == null)
 					{
 						continue;
 					}
-					int iroz = game.GameUtil.RateConvert(iroho, -1, p_data.nowStoreNum - 1 + 1, 0, 240, true);
-					int iroa = (iroy + iroVIEW_H) / 2 - 19;
-					if (iro != page_)
+					int iconX = game.GameUtil.RateConvert(slot, -1, p_data.nowStoreNum - 1 + 1, 0, 240, true);
+					int iconY = (screenTop + viewH) / 2 - 19;
+					if (storeIndex != page_)
 					{
-						iroa = (iroy + iroVIEW_H) / 2 - 10;
+						iconY = (screenTop + viewH) / 2 - 10;
 					}
-					if (iro == page_)
+					if (storeIndex == page_)
 					{
 						g.SetColor(Graphics.GetColorOfRGB(252, 239, 193));
-						g.FillRect(iroz - 19, iroa, 38, 38);
+						g.FillRect(iconX - 19, iconY, 38, 38);
 						g.SetColor(Graphics.GetColorOfRGB(255, 178, 255));
-						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
+						g.DrawRect(iconX - 19 - 2, iconY - 2, 41, 41);
 						g.SetColor(Graphics.GetColorOfRGB(236, 115, 64));
-						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
+						g.DrawRect(iconX - 19 - 1, iconY - 1, 39, 39);
 						g.SetColor(Graphics.GetColorOfRGB(247, 195, 170));
-						g.DrawRect(iroz - 19, iroa, 37, 37);
-						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
+						g.DrawRect(iconX - 19, iconY, 37, 37);
+						surface.GameView.AddTouch(g, 3, iconX - 19 - 30, iconY - 30,
 						                  98, 98,
-						                  851968 | iro);
+						                  851968 | storeIndex);
 					}
 					else
 					{
 						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
-						g.FillRect(iroz - 19, iroa, 38, 38);
+						g.FillRect(iconX - 19, iconY, 38, 38);
 						g.SetColor(Graphics.GetColorOfRGB(202, 81, 45));
-						g.DrawRect(iroz - 19 - 2, iroa - 2, 41, 41);
+						g.DrawRect(iconX - 19 - 2, iconY - 2, 41, 41);
 						g.SetColor(Graphics.GetColorOfRGB(226, 147, 123));
-						g.DrawRect(iroz - 19 - 1, iroa - 1, 39, 39);
+						g.DrawRect(iconX - 19 - 1, iconY - 1, 39, 39);
 						g.SetColor(Graphics.GetColorOfRGB(240, 207, 145));
-						g.DrawRect(iroz - 19, iroa, 37, 37);
-						surface.GameView.AddTouch(g, 3, iroz - 19 - 30, iroa - 30,
+						g.DrawRect(iconX - 19, iconY, 37, 37);
+						surface.GameView.AddTouch(g, 3, iconX - 19 - 30, iconY - 30,
 						                  98, 98,
-						                  851968 | iro);
+						                  851968 | storeIndex);
 					}
-					apdat_.DrawSeb(g, iroz - 19 + 12, iroa + 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], iro);
+					apdat_.DrawSeb(g, iconX - 19 + 12, iconY + 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], storeIndex);
 					if (MyFormBase.Jp())
 					{
-						apdat_.DrawSeb(g, iroz + 4, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
-						apdat_.DrawSeb(g, iroz - 19 + 9, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], iro);
+						apdat_.DrawSeb(g, iconX + 4, iconY + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, iconX - 19 + 9, iconY + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], storeIndex);
 					}
 					else
 					{
-						apdat_.DrawSeb(g, iroz + 4 - 10 + 2, iroa + 32 + 1, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
-						apdat_.DrawSeb(g, iroz - 19 + 9 + 20 + 2, iroa + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], iro);
+						apdat_.DrawSeb(g, iconX + 4 - 10 + 2, iconY + 32 + 1, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], 3);
+						apdat_.DrawSeb(g, iconX - 19 + 9 + 20 + 2, iconY + 32, apdat_.resCom_.seb[52], apdat_.resCom_.img[65], storeIndex);
 					}
-					if (iro == page_)
+					if (storeIndex == page_)
 					{
-						apdat_.resCom_.seb[30].Draw(g, iroz + 26, iroa + 19, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, iconX + 26, iconY + 19, apdat_.resCom_.img, -1);
 					}
-					iroho++;
+					slot++;
 				}
 			}
 			else if (type_ == 24 || type_ == TYPE_GUEST_INFO_FROM_G)
 			{
-				int uobx = 0;
+				int shiftY = 0;
 				if (type_ == 24)
 				{
 					apdat_.DrawWindow(g, 222, 153, 0, "お客さん情報", -12);
-					uobx = -16;
+					shiftY = -16;
 				}
 				else
 				{
 					apdat_.DrawWindow(g, 222, 135, 0, "お客さん情報", -12);
 				}
 
-				apdat_.DrawBox(g, 15, 75 + uobx / 2, 224, 75 + uobx / 2 + 98);
+				apdat_.DrawBox(g, 15, 75 + shiftY / 2, 224, 75 + shiftY / 2 + 98);
 
 				data.Guest guest = null;
 				//始めに下準備
@@ -663,85 +663,85 @@ namespace form
 					guest = apdat_.guest_[guest_index];
 				}
 
-				int uoox = 0;
-				int uooy = 0;
+				int drawX = 0;
+				int drawY = 0;
 
 				//年齢
-				uoox = 18;
-				uooy = 71 + uobx / 2;
+				drawX = 18;
+				drawY = 71 + shiftY / 2;
 				if (guest.generation_ < 6)
 				{
-					apdat_.DrawSeb(g, uoox, uooy, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], guest.generation_);
+					apdat_.DrawSeb(g, drawX, drawY, apdat_.resCom_.seb[63], apdat_.resCom_.img[77], guest.generation_);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(data.Generation.NAME[guest.generation_], uoox + 18, uooy + 2);
+					g.DrawString(data.Generation.NAME[guest.generation_], drawX + 18, drawY + 2);
 				}
 
 				//評価の枠
-				uooy = 91 + uobx / 2;
+				drawY = 91 + shiftY / 2;
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
-				g.DrawRect(19, uooy, 200, 37);
+				g.DrawRect(19, drawY, 200, 37);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(20, uooy - 1, 218, uooy - 1, 1);
-				g.DrawLine(20, uooy + 38, 218, uooy + 38, 1);
-				g.DrawLine(18, uooy + 1, 18, uooy + 36, 1);
-				g.DrawLine(220, uooy + 1, 220, uooy + 36, 1);
-				g.DrawLine(19, uooy + 1 + 1, 21, uooy - 1 + 1, 1);
-				g.DrawLine(218, uooy - 1 + 1, 220, uooy + 1 + 1, 1);
-				g.DrawLine(220, uooy + 36, 218, uooy + 38, 1);
-				g.DrawLine(21, uooy + 38, 19, uooy + 36, 1);
+				g.DrawLine(20, drawY - 1, 218, drawY - 1, 1);
+				g.DrawLine(20, drawY + 38, 218, drawY + 38, 1);
+				g.DrawLine(18, drawY + 1, 18, drawY + 36, 1);
+				g.DrawLine(220, drawY + 1, 220, drawY + 36, 1);
+				g.DrawLine(19, drawY + 1 + 1, 21, drawY - 1 + 1, 1);
+				g.DrawLine(218, drawY - 1 + 1, 220, drawY + 1 + 1, 1);
+				g.DrawLine(220, drawY + 36, 218, drawY + 38, 1);
+				g.DrawLine(21, drawY + 38, 19, drawY + 36, 1);
 				g.SetColor(Graphics.GetColorOfRGB(255, 255, 255));
-				g.FillRect(76, uooy + 37, 3, 6);
+				g.FillRect(76, drawY + 37, 3, 6);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(76, uooy + 38, 76, uooy + 42, 1);
+				g.DrawLine(76, drawY + 38, 76, drawY + 42, 1);
 				g.SetColor(Graphics.GetColorOfRGB(222, 219, 219));
-				g.DrawLine(77, uooy + 42, 80, uooy + 39, 1);
+				g.DrawLine(77, drawY + 42, 80, drawY + 39, 1);
 				g.SetColor(Graphics.GetColorOfRGB(223, 235, 239));
-				g.DrawLine(77, uooy + 42 - 1, 80, uooy + 39 - 1, 1);
+				g.DrawLine(77, drawY + 42 - 1, 80, drawY + 39 - 1, 1);
 				g.SetColor(Graphics.GetColorOfRGB(239, 237, 237));
-				g.DrawLine(77, uooy + 42 - 2, 80, uooy + 39 - 2, 1);
+				g.DrawLine(77, drawY + 42 - 2, 80, drawY + 39 - 2, 1);
 
 				//評価
-				uoox = 28;
-				uooy = 95 + uobx / 2;
+				drawX = 28;
+				drawY = 95 + shiftY / 2;
 				g.SetColor(SC_WINDOW_BLUE);
-				g.DrawString(LT("お店に点をつけるなら <0>点…。", guest.storeEva_highScore), uoox, uooy);
-				g.DrawString(GetGuestMessage(guest), uoox, uooy + 16);
+				g.DrawString(LT("お店に点をつけるなら <0>点…。", guest.storeEva_highScore), drawX, drawY);
+				g.DrawString(GetGuestMessage(guest), drawX, drawY + 16);
 
 				//画像
-				game.HumanManager.Draw_human(g, tempDisp_human, 65, uooy + 57, guest.id_, 0, 1, false, null, 0);
+				game.HumanManager.Draw_human(g, tempDisp_human, 65, drawY + 57, guest.id_, 0, 1, false, null, 0);
 
 				g.SetColor(SC_WINDOW_BLACK);
-				g.DrawString(guest.name_, 97, uooy + 39);
+				g.DrawString(guest.name_, 97, drawY + 39);
 
-				uooy = 164 + uobx / 2;
+				drawY = 164 + shiftY / 2;
 				if (MyFormBase.Jp())
 				{
 					g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString("食い気", 35 - 9, uooy);
-					g.DrawString("お友達", 139 - 9, uooy);
+					g.DrawString("食い気", 35 - 9, drawY);
+					g.DrawString("お友達", 139 - 9, drawY);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(GetGuestEatMem(guest), 75 - 9, uooy);
-					g.DrawString(GetGuestFriendMem(guest), 184 - 9, uooy);
+					g.DrawString(GetGuestEatMem(guest), 75 - 9, drawY);
+					g.DrawString(GetGuestFriendMem(guest), 184 - 9, drawY);
 				}
 				else
 				{
 					int moji_up = 1;
 					PushFontSize(g, 9);
 					g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString("食い気", 35 - 9, uooy + moji_up);
-					g.DrawString("お友達", 139 - 9, uooy + moji_up);
+					g.DrawString("食い気", 35 - 9, drawY + moji_up);
+					g.DrawString("お友達", 139 - 9, drawY + moji_up);
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(GetGuestEatMem(guest), 75 - 9, uooy + moji_up);
-					g.DrawString(GetGuestFriendMem(guest), 176 - 9, uooy + moji_up);
+					g.DrawString(GetGuestEatMem(guest), 75 - 9, drawY + moji_up);
+					g.DrawString(GetGuestFriendMem(guest), 176 - 9, drawY + moji_up);
 					BackFontSize(g);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
 				if (type_ == 24)
 				{
 					//追跡
-					uooy = 164 + 16;
+					drawY = 164 + 16;
 					g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString("タッチすると追跡します", 120, uooy, 2);
+					g.DrawString("タッチすると追跡します", 120, drawY, 2);
 				}
 
 				//ボタンタッチを追加
@@ -839,50 +839,50 @@ namespace form
 				apdat_.DrawBox(g, 16, 79, 224, 177);
 
 				//現在地、今月出勤
-				int mainview_metod = 75;
+				int headerY = 75;
 				if (page_ == 0 || page_ == 1)
 				{
 					if (type_ == TYPE_CLERK_JOBOFFER)
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(cdata.name_, 48, mainview_metod);
+						g.DrawString(cdata.name_, 48, headerY);
 					}
 					else if (cdata.nowStoreIndex != -1)
 					{
-						apdat_.DrawSeb(g, 23, mainview_metod - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], cdata.nowStoreIndex);
+						apdat_.DrawSeb(g, 23, headerY - 3, apdat_.resCom_.seb[55], apdat_.resCom_.img[70], cdata.nowStoreIndex);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(cdata.name_, 48, mainview_metod);
+						g.DrawString(cdata.name_, 48, headerY);
 						if (MyFormBase.Jp())
 						{
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString("担当", 147, mainview_metod);
+							g.DrawString("担当", 147, headerY);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 147 + 36, mainview_metod);
+							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 147 + 36, headerY);
 						}
 						else
 						{
 							int moji_up = 1;
 							PushFontSize(g, 10);
 							g.SetColor(SC_WINDOW_BLUE);
-							g.DrawString("担当", 147, mainview_metod + moji_up);
+							g.DrawString("担当", 147, headerY + moji_up);
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 120 + 52 + 1, mainview_metod + moji_up);
+							g.DrawString(data.ClerkData.JOBINFO_STR[cdata.jobInfo_], 120 + 52 + 1, headerY + moji_up);
 							BackFontSize(g);
 						}
 					}
 					else
 					{
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(cdata.name_, 48, mainview_metod);
+						g.DrawString(cdata.name_, 48, headerY);
 						if (MyFormBase.Jp())
 						{
-							g.DrawString("控室", 165, mainview_metod);
+							g.DrawString("控室", 165, headerY);
 						}
 						else
 						{
 							int moji_up = 1;
 							PushFontSize(g, 10);
-							g.DrawString("控室", 155, mainview_metod + moji_up);
+							g.DrawString("控室", 155, headerY + moji_up);
 							BackFontSize(g);
 						}
 					}
@@ -890,7 +890,7 @@ namespace form
 				else
 				{
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("経験職業の一覧", 120, mainview_metod, 2);
+					g.DrawString("経験職業の一覧", 120, headerY, 2);
 				}//if
 
 				if (type_ == TYPE_CLERK_JOBOFFER)
@@ -962,85 +962,85 @@ namespace form
 					}
 					////パラメータ描画//////////////////////
 					//$pNo APPENDIX F-2
-					int uospX = 122;
-					int uocal;
+					int paramX = 122;
+					int paramY;
 					int[] ucPara = cdata.disp_v;
 					for (int i = 0; i < 4; i++)
 					{
-						uocal = 97 + i * 17;
+						paramY = 97 + i * 17;
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawRect(uospX, uocal, 91, 16);
+						g.DrawRect(paramX, paramY, 91, 16);
 						g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-						g.FillRect(uospX + 1, uocal + 1, 40, 15);
+						g.FillRect(paramX + 1, paramY + 1, 40, 15);
 						g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-						g.DrawLine(uospX + 1 + 40, uocal,  uospX + 1 + 40, uocal + 15);
+						g.DrawLine(paramX + 1 + 40, paramY,  paramX + 1 + 40, paramY + 15);
 						g.SetColor(SC_WINDOW_BLUE);
 						if (MyFormBase.Jp())
 						{
-							g.DrawString(data.ClerkData.PARAM_STR[i], uospX + 1 + 20, uocal + 3, 2);
+							g.DrawString(data.ClerkData.PARAM_STR[i], paramX + 1 + 20, paramY + 3, 2);
 						}
 						else
 						{
 							int moji_up = 1;
 							PushFontSize(g, 9);
-							g.DrawString(data.ClerkData.PARAM_STR[i], uospX + 1 + 20, uocal + 3 + moji_up, 2);
+							g.DrawString(data.ClerkData.PARAM_STR[i], paramX + 1 + 20, paramY + 3 + moji_up, 2);
 							BackFontSize(g);
 						}
-						int uoparabar = 0;
+						int paramBarW = 0;
 						if (i == 3)
 						{
-							uoparabar = game.GameUtil.RateConvert(ucPara[i], data.ClerkData.PARAM_STUDY_MIN, data.ClerkData.PARAM_STUDY_MAX, 0, 49, true);
+							paramBarW = game.GameUtil.RateConvert(ucPara[i], data.ClerkData.PARAM_STUDY_MIN, data.ClerkData.PARAM_STUDY_MAX, 0, 49, true);
 						}
 						else
 						{
-							uoparabar = game.GameUtil.RateConvert(ucPara[i], 0, 999, 0, 49, true);
+							paramBarW = game.GameUtil.RateConvert(ucPara[i], 0, 999, 0, 49, true);
 						}
 						g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
-						g.FillRect(uospX + 42, uocal + 1, uoparabar, 15);
+						g.FillRect(paramX + 42, paramY + 1, paramBarW, 15);
 						g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 						if (i == 3)
 						{
-						       apdat_.DrawNumImage(g, 3, ucPara[i], uospX + 68, uocal + 4, 0, 2);
+						       apdat_.DrawNumImage(g, 3, ucPara[i], paramX + 68, paramY + 4, 0, 2);
 						}
 						else
 						{
-							apdat_.DrawNumImage(g, 14, ucPara[i], uospX + 68, uocal + 4, 0, 2);
+							apdat_.DrawNumImage(g, 14, ucPara[i], paramX + 68, paramY + 4, 0, 2);
 						}
 					}
 
 					g.DrawImage(apdat_.resCom_.img[109], 41, 137);
-					int uothX = 67;
-					int uotvY = 141;
-					int uotBarW = cdata.p_energy_ * 3 + 1;
-					g.DrawImage(apdat_.resCom_.img[50], uothX, uotvY, 0, 0, uotBarW, 5);
-					int uotBarH = game.GameUtil.RateConvert(cdata.now_energy_, 0, 100000, 0, 10, true) * 3;
-					g.DrawImage(apdat_.resCom_.img[50], uothX + 1, uotvY + 1, 1, 5, uotBarH, 3);
+					int infoX = 67;
+					int energyY = 141;
+					int energyW = cdata.p_energy_ * 3 + 1;
+					g.DrawImage(apdat_.resCom_.img[50], infoX, energyY, 0, 0, energyW, 5);
+					int fillW = game.GameUtil.RateConvert(cdata.now_energy_, 0, 100000, 0, 10, true) * 3;
+					g.DrawImage(apdat_.resCom_.img[50], infoX + 1, energyY + 1, 1, 5, fillW, 3);
 					g.SetColor(Graphics.GetColorOfRGB(47, 103, 19));
-					g.DrawLine(uothX + uotBarW - 1, uotvY, uothX + uotBarW - 1, uotvY + 5 - 1);
+					g.DrawLine(infoX + energyW - 1, energyY, infoX + energyW - 1, energyY + 5 - 1);
 
 
 					//年収
 					//職業	Lv
-					uothX = 21;
-					int uokJobLv = 153;
+					infoX = 21;
+					int rowY = 153;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("月給", uothX, uokJobLv);
-					g.DrawString(MyFormBase.YEN("円", cdata.salary_), uothX + 94, uokJobLv, 4);
-					uokJobLv += 18;
-					g.DrawString("" + cdata.job_.name_, uothX, uokJobLv);
+					g.DrawString("月給", infoX, rowY);
+					g.DrawString(MyFormBase.YEN("円", cdata.salary_), infoX + 94, rowY, 4);
+					rowY += 18;
+					g.DrawString("" + cdata.job_.name_, infoX, rowY);
 					int lvofs = 0;
 					if ( Language.GetLanguageCode() == "zh-CN")
 					{
 						lvofs = UPARROW_ADDH;
 					}
-					g.DrawString("Lv", uothX + 95 + lvofs, uokJobLv);
-					apdat_.DrawNumImage(g, 3, cdata.job_lv_[cdata.job_.id_], uothX + 110, uokJobLv);
+					g.DrawString("Lv", infoX + 95 + lvofs, rowY);
+					apdat_.DrawNumImage(g, 3, cdata.job_lv_[cdata.job_.id_], infoX + 110, rowY);
 					//バー
 					g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-					g.DrawRect(uothX - 2, uokJobLv - 3, 201, 17);
-					g.DrawLine(uothX + 124, uokJobLv - 3,  uothX + 124, uokJobLv + 16);
+					g.DrawRect(infoX - 2, rowY - 3, 201, 17);
+					g.DrawLine(infoX + 124, rowY - 3,  infoX + 124, rowY + 16);
 					g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-					g.FillRect(uothX + 124 + 1, uokJobLv - 3 + 1, 74, 16);
+					g.FillRect(infoX + 124 + 1, rowY - 3 + 1, 74, 16);
 					if ( Language.GetLanguageCode() == "zh-CN")
 					{
 						Font fm1rok = new Font();
@@ -1049,13 +1049,13 @@ namespace form
 
 						g.SetFont(fm1rok);
 						g.SetColor(0, 247, 154);
-						g.DrawStringBold("经验值", uothX + 130, uokJobLv, -16777216);
+						g.DrawStringBold("经验值", infoX + 130, rowY, -16777216);
 						fm1rok.SetSize(fmrok, true);
 						g.SetFont(fm1rok);
 					}
 					else
 					{
-						g.DrawImage(apdat_.resCom_.img[54], uothX + 130, uokJobLv);
+						g.DrawImage(apdat_.resCom_.img[54], infoX + 130, rowY);
 					}
 					g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
 					int yenNum = cdata.job_exp_[cdata.job_.id_];
@@ -1064,60 +1064,60 @@ namespace form
 						//もう取得できない
 						yenNum = 0;
 					}
-					g.DrawString("" + (yenNum), uothX + 197, uokJobLv - 2, 4);
-					uotBarH = game.GameUtil.RateConvert(yenNum, 0, cdata.job_.exp_lv_[cdata.job_lv_[cdata.job_.id_]], 0, 68, true);
+					g.DrawString("" + (yenNum), infoX + 197, rowY - 2, 4);
+					fillW = game.GameUtil.RateConvert(yenNum, 0, cdata.job_.exp_lv_[cdata.job_lv_[cdata.job_.id_]], 0, 68, true);
 					g.SetColor(Graphics.GetColorOfRGB(242, 17, 13));
-					g.FillRect(21 + 130, 181, uotBarH, 3);
+					g.FillRect(21 + 130, 181, fillW, 3);
 					g.SetColor(Graphics.GetColorOfRGB(6, 85, 5));
-					g.FillRect(21 + 130 + uotBarH, 181, 68 - uotBarH, 3); 
+					g.FillRect(21 + 130 + fillW, 181, 68 - fillW, 3); 
 				}
 				else if (page_ == 1)
 				{
 					//スキル
-					int uozfasOX;
-					int uozfin;
-					int uozfsokPY;
+					int skillX;
+					int touchMargin;
+					int skillY;
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawString("装備スキル", 120, 95, 2);
 
-					uozfasOX = 49;
+					skillX = 49;
 					if ( En())
 					{
-						uozfasOX += 6;
+						skillX += 6;
 					}
 					for (int i = 0; i < 3; i++)
 					{
-						uozfsokPY = 108 + 25 * i;
-						g.DrawImage(apdat_.resCom_.img[110], uozfasOX, uozfsokPY, 56, 0, 145, 26);
-						uozfin = 40;
-						surface.GameView.AddTouch(g, 27, uozfasOX - uozfin / 2 - 10, uozfsokPY, 145 + uozfin, 26, 131072 | i);
+						skillY = 108 + 25 * i;
+						g.DrawImage(apdat_.resCom_.img[110], skillX, skillY, 56, 0, 145, 26);
+						touchMargin = 40;
+						surface.GameView.AddTouch(g, 27, skillX - touchMargin / 2 - 10, skillY, 145 + touchMargin, 26, 131072 | i);
 						if (i == 0 && cdata.job_.learn_skillId[0] != -1)
 						{
-							g.DrawImage(apdat_.resCom_.img[90], 18, uozfsokPY + 2);
+							g.DrawImage(apdat_.resCom_.img[90], 18, skillY + 2);
 						}
-						int uozfas = cdata.skill_equipId[i];
+						int skillId = cdata.skill_equipId[i];
 						data.Skill skdata = null;
-						if (uozfas != -1)
+						if (skillId != -1)
 						{
-							skdata = apdat_.skill_[uozfas];
+							skdata = apdat_.skill_[skillId];
 						}
 						if (skdata == null)
 						{
 							g.SetColor(SC_WINDOW_GRAY);
 							//何もなし
-							g.DrawString("設定なし", uozfasOX + 52, uozfsokPY + 7, 2);
+							g.DrawString("設定なし", skillX + 52, skillY + 7, 2);
 						}
 						else
 						{
 							//skill名です
 							g.SetColor(SC_WINDOW_BLACK);
-							g.DrawString(skdata.dispName_, uozfasOX + 52, uozfsokPY + 7, 2);
+							g.DrawString(skdata.dispName_, skillX + 52, skillY + 7, 2);
 						}
 						if (skdata != null)
 						{
 							g.SetColor(Graphics.GetColorOfRGB(227, 234, 237));
 							int backfontsize = 0;
-							int uozfasYint = 0;
+							int fontOfsY = 0;
 							int fontNegx = 0;
 							if ( Language.GetLanguageCode() == "zh-CN")
 							{
@@ -1126,10 +1126,10 @@ namespace form
 								fm1sok.SetSize(8, true);
 
 								g.SetFont(fm1sok);
-								uozfasYint = 3;
+								fontOfsY = 3;
 								fontNegx = -3;
 							}
-							g.DrawString("Lv", uozfasOX + 30 + 83 + fontNegx, uozfsokPY + 7 + uozfasYint);
+							g.DrawString("Lv", skillX + 30 + 83 + fontNegx, skillY + 7 + fontOfsY);
 							if ( Language.GetLanguageCode() == "zh-CN")
 							{
 								Font fm1sok = new Font();
@@ -1137,14 +1137,14 @@ namespace form
 
 								g.SetFont(fm1sok);
 							}
-							apdat_.DrawNumImage(g, 3, skdata.lv_, uozfasOX + 30 + 83 + 14, uozfsokPY + 6);
+							apdat_.DrawNumImage(g, 3, skdata.lv_, skillX + 30 + 83 + 14, skillY + 6);
 						}
 					}
 					g.SetColor(Graphics.GetColorOfRGB(242, 204, 198));
-					g.DrawLine(uozfasOX - 1, 108, uozfasOX - 1, 183);
+					g.DrawLine(skillX - 1, 108, skillX - 1, 183);
 					if(type_ != TYPE_CLERK_JOBOFFER)
 					{
-						apdat_.resCom_.seb[30].Draw(g, uozfasOX + 150, 113 + 25 * select_ + 8, apdat_.resCom_.img, -1);
+						apdat_.resCom_.seb[30].Draw(g, skillX + 150, 113 + 25 * select_ + 8, apdat_.resCom_.img, -1);
 					}
 				}
 				else
@@ -1155,35 +1155,35 @@ namespace form
 						return;
 					}
 
-					int uozx;
-					int uozy;
-					int uop5 = page_ - 2;
+					int cellX;
+					int cellY;
+					int listPage = page_ - 2;
 					for (int i = 0; i < 6; i++)
 					{
-						uozx = 19 + (i % 2) * 102;
-						uozy = 93 + (i / 2) * 31;
-						int uop7 = uop5 * 6 + i;
-						if (uop7 >= ary1.Size())
+						cellX = 19 + (i % 2) * 102;
+						cellY = 93 + (i / 2) * 31;
+						int itemIndex = listPage * 6 + i;
+						if (itemIndex >= ary1.Size())
 						{
 							break;
 						}
-						int[] chk_unit = (int[])ary1.ElementAt(uop7);
+						int[] chk_unit = (int[])ary1.ElementAt(itemIndex);
 						data.Job oJobData = apdat_.job_[chk_unit[0]];
 
 						g.SetColor(Graphics.GetColorOfRGB(215, 215, 215));
-						g.DrawRect(uozx, uozy, 99, 31);
+						g.DrawRect(cellX, cellY, 99, 31);
 						g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
-						g.DrawRect(uozx + 1, uozy + 1, 97, 28);
+						g.DrawRect(cellX + 1, cellY + 1, 97, 28);
 						g.SetColor(Graphics.GetColorOfRGB(247, 210, 147));
-						g.DrawLine(uozx + 1, uozy + 1 + 28 + 1,  uozx + 1 + 99 - 2, uozy + 30);
+						g.DrawLine(cellX + 1, cellY + 1 + 28 + 1,  cellX + 1 + 99 - 2, cellY + 30);
 						g.SetColor(Graphics.GetColorOfRGB(255, 252, 245));
-						g.FillRect(uozx + 2, uozy + 2, 96, 14);
+						g.FillRect(cellX + 2, cellY + 2, 96, 14);
 						g.SetColor(Graphics.GetColorOfRGB(254, 243, 233));
-						g.FillRect(uozx + 2, uozy + 17, 96, 12);
+						g.FillRect(cellX + 2, cellY + 17, 96, 12);
 						g.SetColor(Graphics.GetColorOfRGB(254, 241, 216));
-						g.DrawLine(uozx + 2, uozy + 16, uozx + 2 + 95, uozy + 16);
+						g.DrawLine(cellX + 2, cellY + 16, cellX + 2 + 95, cellY + 16);
 						g.SetColor(SC_WINDOW_BLACK);
-						g.DrawString(oJobData.name_, uozx + 6, uozy + 3);
+						g.DrawString(oJobData.name_, cellX + 6, cellY + 3);
 						int fontsize = 0;
 						int fonty = 0;
 						int fontneg = 0;
@@ -1196,14 +1196,14 @@ namespace form
 							fonty = 3;
 							fontneg = -3;
 						}
-						g.DrawString("Lv", uozx + 70 + fontneg, uozy + 18 + fonty);
+						g.DrawString("Lv", cellX + 70 + fontneg, cellY + 18 + fonty);
 						if (Language.GetLanguageCode() == "zh-CN")
 						{
 							Font fm1 = new Font();
 							fm1.SetSize(fontsize, true);
 							g.SetFont(fm1);
 						}
-						apdat_.DrawNumImage(g, 3, chk_unit[1], uozx + 70 + 16, uozy + 17);
+						apdat_.DrawNumImage(g, 3, chk_unit[1], cellX + 70 + 16, cellY + 17);
 					} //end-for
 				}//if
 			}

@@ -11,14 +11,10 @@ namespace form
 	{
 		private void _draw1_1(Graphics g)
 		{
-			int nowy;
-			int cellX;
-			int x;
-			int y;
-			nowy = 0;
-			cellX = nowy;
-			y = nowy;
-			x = y;
+			int nowy = 0;
+			int cellX = 0;
+			int x = 0;
+			int y = 0;
 			Font defFont = g.GetFont(null);
 			if(type_ == TYPE_CLERK_MANAGER) {
 				apdat_.DrawWindow(g, 222, 205, 0, "店員ﾏﾈｰｼﾞｬｰ");
@@ -403,13 +399,13 @@ namespace form
 					apdat_.DrawSeb(g, x + 4, y + 3, apdat_.resCom_.seb[34], apdat_.resCom_.img[102], 0);
 
 					for(int i=0; i < p_data.clerks_stock.Size(); i++) {
-						int headmsftIndex = i - scrollValue_ * 5;
-						if(headmsftIndex < 0) continue;
-						if(headmsftIndex >= 20) break;
+						int visibleIndex = i - scrollValue_ * 5;
+						if(visibleIndex < 0) continue;
+						if(visibleIndex >= 20) break;
 
 						int cindex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(i)).IntValue();
-						cellX = x + 28 + (headmsftIndex % 5) * 21;
-						nowy = y + 21 + (headmsftIndex / 5) * 27;
+						cellX = x + 28 + (visibleIndex % 5) * 21;
+						nowy = y + 21 + (visibleIndex / 5) * 27;
 						g.DrawImage(apdat_.resCom_.img[104], cellX, nowy);
 						if((page2_ == 5 && i == select_) || (page2_ == 3 && p_data.s1_page2 == 5 && i == p_data.s1_aryIndex)) {
 							g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
@@ -487,10 +483,10 @@ namespace form
 					}
 					if(page2_ == 5) {
 						if(select_ < p_data.clerks_stock.Size()) {
-							int headmsftIndex = select_ - scrollValue_ * 5;
-							if(headmsftIndex >= 0 && headmsftIndex < 20) {
-								cellX = x + 28 + (headmsftIndex % 5) * 21;
-								nowy = y + 21 + (headmsftIndex / 5) * 27;
+							int visibleIndex = select_ - scrollValue_ * 5;
+							if(visibleIndex >= 0 && visibleIndex < 20) {
+								cellX = x + 28 + (visibleIndex % 5) * 21;
+								nowy = y + 21 + (visibleIndex / 5) * 27;
 
 								int cindex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(select_)).IntValue();
 								ClerkData chonsa = apdat_.clerkData_[cindex];
@@ -1064,14 +1060,14 @@ namespace form
 				x = 38;
 				y = 78;
 				for(int i=0; i < ary1.Size(); i++) {
-					int headmsftIndex = i - scrollValue_;
-					if(headmsftIndex < 0) continue;
-					if(headmsftIndex >= 6) break;
+					int visibleIndex = i - scrollValue_;
+					if(visibleIndex < 0) continue;
+					if(visibleIndex >= 6) break;
 
 					// 一番上の行から
 					int skillId = ((java.lang.JInteger)ary1.ElementAt(i)).IntValue();
 					Skill skillData = apdat_.skill_[skillId];
-					nowy = y + 16 * headmsftIndex;
+					nowy = y + 16 * visibleIndex;
 					if(i == select_) {
 						g.SetColor(SC_WINDOW_SELECT);
 						g.FillRect(x, nowy, 163, 16);

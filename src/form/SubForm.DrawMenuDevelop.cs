@@ -18,12 +18,7 @@ namespace form {
         /// again on every frame, together with the drawing.
         /// </summary>
         private void _draw1_2(Graphics g) {
-            int pt = 0;
-            int x, y, x2;
-            int y2 = pt;
-            x2 = pt;
-            y = pt;
-            x = pt;
+            int x = 0, y = 0, x2 = 0, y2 = 0;
             Font font = g.GetFont();
             if (type_ == TYPE_MENU_DEVELOP) {
                 apdat_.DrawWindow(g, 228, 200, 0, "新しい料理を開発");

@@ -16,11 +16,8 @@ namespace form
 		{
 			// a, b, c and d are shared scratch coordinates that each branch reassigns. They start
 			// at zero so every branch begins from a known value.
-			int aod = 0, a, b, c, d, i;
+			int a = 0, b = 0, c = 0, d = 0, i;
 			
-			a = d = aod;
-			c = aod;
-			b = aod;
 			bririlin.unity.ui.Font _font = g.GetFont(null);
 			
 			if (type_ == TYPE_GET_TABLE) {

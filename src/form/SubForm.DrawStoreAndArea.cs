@@ -20,13 +20,8 @@ namespace form
 		/// </summary>
 		private void _draw2_1(Graphics g)
 		{
-			int ox = 0;
-			int a, b, c;
-			int d = ox, f;
+			int a = 0, b = 0, c = 0, d = 0, f;
 			var f2 = g.GetFont(null);
-			c = ox;
-			b = ox;
-			a = ox;
 			if (this.type_ == TYPE_TABLE_CHANGE)
 			{
 				/* テーブル入れ替え */

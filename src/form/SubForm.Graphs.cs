@@ -203,15 +203,15 @@ namespace form
 					int y0 = y;
 					for (int j=0; j < p_data.now_store.Length; j++){
 						if (p_data.now_store[j] == null) continue;
-						int paletti = 0;
+						int srcX = 0;
 						// Store 0 keeps source x 0. Stores 1 and 2 use a different source x on
 						// en-US than elsewhere, and this must match the legend below.
 						if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
-							if (j == 1){ paletti = 18; }
-							else if (j == 2){ paletti = 27; }
+							if (j == 1){ srcX = 18; }
+							else if (j == 2){ srcX = 27; }
 						} else {
-							if (j == 1){ paletti = 37; }
-							else if (j == 2){ paletti = 46; }
+							if (j == 1){ srcX = 37; }
+							else if (j == 2){ srcX = 46; }
 						}
 						// Because of the absolute value, a negative month adds height in the
 						// store's colour just like a positive one. Only the single-store graph
@@ -221,10 +221,10 @@ namespace form
 						// Each DrawImage takes at most 26 rows from the strip, so taller bars are
 						// drawn as a 26-pixel base with the remainder stacked above it.
 						if (v > 26){
-						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26, paletti, 0, 9, 26);
-						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26-(v-26), paletti, 0, 9, v-26);
+						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26, srcX, 0, 9, 26);
+						g.DrawImage(apdat_.resCom_.img[65], x0, y0-26-(v-26), srcX, 0, 9, v-26);
 						} else {
-							g.DrawImage(apdat_.resCom_.img[65], x0, y0-v, paletti, 0, 9, v);
+							g.DrawImage(apdat_.resCom_.img[65], x0, y0-v, srcX, 0, 9, v);
 						}
 						// Raising the baseline stacks the next store's segment on top of this one.
 						y0 -= v;
@@ -258,18 +258,18 @@ namespace form
 					g.DrawRect(x, y, 58, 15);
 					// This must match the choice made for the bars, so the legend colours agree
 					// with them.
-					int paletti = 0;
+					int srcX = 0;
 					if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
-						if (j == 1){ paletti = 18; }
-						else if (j == 2){ paletti = 27; }
+						if (j == 1){ srcX = 18; }
+						else if (j == 2){ srcX = 27; }
 					} else {
-						if (j == 1){ paletti = 37; }
-						else if (j == 2){ paletti = 46; }
+						if (j == 1){ srcX = 37; }
+						else if (j == 2){ srcX = 46; }
 					}
 					if (bririlin.unity.util.Language.GetLanguageCode() == "en-US"){
-						g.DrawImage(apdat_.resCom_.img[65], x+6-1, y+3, paletti, 0, 9, 9);
+						g.DrawImage(apdat_.resCom_.img[65], x+6-1, y+3, srcX, 0, 9, 9);
 					} else {
-						g.DrawImage(apdat_.resCom_.img[65], x+6, y+3, paletti, 0, 9, 9);
+						g.DrawImage(apdat_.resCom_.img[65], x+6, y+3, srcX, 0, 9, 9);
 					}
 					g.SetColor(SC_WINDOW_BLACK);
 					if (Jp()){
