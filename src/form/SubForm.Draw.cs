@@ -70,7 +70,6 @@ namespace form
 				type_ == 14 ||
 				type_ == 19) {
 				err_line = 205;
-				//$pNo APPENDIX F-2
 				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
 				apdat_.DrawBox(g, 26, 90, 213, 148, -12);
 
@@ -228,9 +227,7 @@ namespace form
 			{
 
 				//ウィンドウを表示
-				//$pNo APPENDIX F-2
 				apdat_.DrawWindow(g, 202, 122, 0, "会話ウィンドウ", -12);
-				//$pNo APPENDIX F-2
 				apdat_.DrawBox(g, 27, 82, 214, 159, -12);
 				//お話ターゲットの画像を表示
 				g.DrawImage(apdat_.resCom_.img[41], 174, 157);
@@ -288,9 +285,7 @@ namespace form
 				int event_id = eventIds_[page_];
 
 				//ウィンドウを表示
-				//$pNo APPENDIX F-2
 				apdat_.DrawWindow(g, 222, 170, 0, "イベント");
-				//$pNo APPENDIX F-2
 				apdat_.DrawBox(g, 15, 139, 224, 202);
 
 				//喜怒画像を表示
@@ -305,7 +300,6 @@ namespace form
 				}
 
 				//文章を描画
-				//$pNo APPENDIX F-2
 				areaY = 159;
 				int revealH = game.GameUtil.RateConvert(frame_, 5, 60, 0, 48, true);
 				g.ClipRect(0, areaY, 240, revealH, true);
@@ -409,7 +403,6 @@ namespace form
 				                  18);
 
 				//ウィンドウを表示
-				//$pNo APPENDIX F-2
 				apdat_.DrawBox(g, 37 - extraW / 2, 60, 203 + extraW/2, 182 + 15);
 
 				//説明を描画
@@ -474,7 +467,6 @@ namespace form
 				}//if
 
 				//ウィンドウを表示
-				//$pNo APPENDIX F-2
 				apdat_.DrawBox(g, 31, 82, 210, 209);
 
 				//説明を描画
@@ -769,7 +761,6 @@ namespace form
 					cdata = (data.ClerkData)ary2.ElementAt(page2_);
 					if (ary2.Size() > 1)
 					{
-						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0,
 						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
 						surface.GameView.AddTouch(g, 1,
@@ -793,12 +784,10 @@ namespace form
 					cdata = apdat_.clerkData_[clerkIndex];
 					if (p_data.clerks_stock.Size() == 1)
 					{
-						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
 					}
 					else
 					{
-						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0,
 						                  LT("店員情報 <0>/<1>", "" + (page2_ + 1 + "\t" + p_data.clerks_stock.Size())));
 						surface.GameView.AddTouch(g, 1,
@@ -817,12 +806,10 @@ namespace form
 					cdata = (data.ClerkData)ary2.ElementAt(page2_);
 					if (ary2.Size() == 1)
 					{
-						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0, "求人募集");
 					}
 					else
 					{
-						//$pNo APPENDIX F-2 項2-i
 						apdat_.DrawWindow(g, 222, 159, 0, LT("求人募集 <0>/<1>", "" + (page2_ + 1 + "\t" + ary2.Size())));
 						surface.GameView.AddTouch(g, 1,
 						                  49 - ((frame_ % 20) / 5),
@@ -961,7 +948,6 @@ namespace form
 						apdat_.DrawSeb(g, 79, 125, apdat_.resCom_.seb[37], apdat_.resCom_.img[45], 1);
 					}
 					////パラメータ描画//////////////////////
-					//$pNo APPENDIX F-2
 					int paramX = 122;
 					int paramY;
 					int[] ucPara = cdata.disp_v;

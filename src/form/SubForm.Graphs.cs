@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using main;
 using bririlin.unity;
@@ -8,7 +9,6 @@ using java.lang;
 using java.util;
 using data;
 
-using math = System.Math;
 using Graphics = bririlin.unity.ui.Graphics;
 
 namespace form
@@ -216,7 +216,7 @@ namespace form
 						// Because of the absolute value, a negative month adds height in the
 						// store's colour just like a positive one. Only the single-store graph
 						// marks the sign.
-						int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[j][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48, false);
+						int v = GameUtil.RateConvert(Math.Abs(p_data.storeIncome[j][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48, false);
 						if (v <= 0) continue;
 						// Each DrawImage takes at most 26 rows from the strip, so taller bars are
 						// drawn as a 26-pixel base with the remainder stacked above it.
@@ -312,7 +312,7 @@ namespace form
 				for(int i=0; i < 12; i++){
 					int x0 = x + i*12;
 					int y0 = y;
-					int v = GameUtil.RateConvert(math.Abs(p_data.storeIncome[nowStore_index][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48);
+					int v = GameUtil.RateConvert(Math.Abs(p_data.storeIncome[nowStore_index][i]), p_data.storeIncome_min, p_data.storeIncome_max, fix, 48);
 					// Negative months use the strip at source x 9 instead of 0, so a loss shows in
 					// a different colour at the same height.
 					if (p_data.storeIncome[nowStore_index][i] >= 0){
