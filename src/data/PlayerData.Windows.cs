@@ -57,7 +57,7 @@ namespace data
 			manual_cnt_ = 0;
 		}
 
-		public void Updat_manual()
+		public void Update_manual()
 		{
 			manual_cnt_++;
 		}

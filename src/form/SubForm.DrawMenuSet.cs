@@ -38,9 +38,9 @@ namespace form
                 {
                     menu = this.apdat_.menu_[num];
                 }
-                int num2 = PlayerData.menu_stren.GetMenuPrice() - menu.GetMenuPrice();
-                int num3 = PlayerData.menu_stren.menu_taste_ / 1000 - menu.menu_taste_ / 1000;
-                int num4 = PlayerData.menu_stren.menu_charm_ / 1000 - menu.menu_charm_ / 1000;
+                int priceDiff = PlayerData.menu_stren.GetMenuPrice() - menu.GetMenuPrice();
+                int tasteDiff = PlayerData.menu_stren.menu_taste_ / 1000 - menu.menu_taste_ / 1000;
+                int charmDiff = PlayerData.menu_stren.menu_charm_ / 1000 - menu.menu_charm_ / 1000;
                 int num5 = Menu.COMPATIBILITY_MENUFOOD[menu.id_][food.id_];
                 if (this.page_ == 0)
                 {
@@ -98,7 +98,7 @@ namespace form
                     }
                     else
                     {
-                        if (num2 == 0 && num3 == 0 && num4 == 0)
+                        if (priceDiff == 0 && tasteDiff == 0 && charmDiff == 0)
                         {
                             isPlus = false;
                         }
@@ -118,7 +118,7 @@ namespace form
                         }
                         else
                         {
-                            if (!isPlus || (num2 == 0 && num3 == 0 && num4 == 0))
+                            if (!isPlus || (priceDiff == 0 && tasteDiff == 0 && charmDiff == 0))
                             {
                                 this.p_data.Draw_miniChara(g, array[j], num9, this.frame_ - this.anime_strenFinish[6], j % 2, isPlus);
                             }
@@ -231,7 +231,7 @@ namespace form
                         {
                             int num17 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[5], this.anime_strenFinish[6] - 15, 24, 12, true);
                             g.ClipRect((float)(num12 - 10), (float)num13, 20f, 12f, true);
-                            int priceGrade2 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
+                            int priceGrade2 = Menu.GetPriceGrade(menu.GetMenuPrice() + priceDiff);
                             if (priceGrade2 != Menu.GetPriceGrade(menu.GetMenuPrice()))
                             {
                                 this.apdat_.DrawSeb(g, num12, num13 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
@@ -242,7 +242,7 @@ namespace form
                             }
                             g.PopClip();
                             g.ClipRect((float)(num12 - 10), (float)(num13 + 19), 20f, 12f, true);
-                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
+                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_taste_ + tasteDiff * 1000);
                             if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_taste_))
                             {
                                 this.apdat_.DrawSeb(g, num12, num13 + 19 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
@@ -253,7 +253,7 @@ namespace form
                             }
                             g.PopClip();
                             g.ClipRect((float)(num12 - 10), (float)(num13 + 38), 20f, 12f, true);
-                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
+                            priceGrade2 = Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
                             if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_charm_))
                             {
                                 this.apdat_.DrawSeb(g, num12, num13 + 38 + num17, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
@@ -266,11 +266,11 @@ namespace form
                         }
                         else
                         {
-                            int priceGrade3 = Menu.GetPriceGrade(menu.GetMenuPrice() + num2);
+                            int priceGrade3 = Menu.GetPriceGrade(menu.GetMenuPrice() + priceDiff);
                             this.apdat_.DrawSeb(g, num12, num13 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
-                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_taste_ + num3 * 1000);
+                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_taste_ + tasteDiff * 1000);
                             this.apdat_.DrawSeb(g, num12, num13 + 12 + 19, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
-                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_charm_ + num4 * 1000);
+                            priceGrade3 = Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
                             this.apdat_.DrawSeb(g, num12, num13 + 12 + 38, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade3);
                         }
                     }
@@ -285,15 +285,15 @@ namespace form
                     {
                         if (this.frame_ < this.anime_strenFinish[3])
                         {
-                            int rateOut2 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_taste_ / 1000), (int)(menu.menu_taste_ / 1000 + num3), true);
-                            int rateOut3 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_charm_ / 1000), (int)(menu.menu_charm_ / 1000 + num4), true);
+                            int rateOut2 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_taste_ / 1000), (int)(menu.menu_taste_ / 1000 + tasteDiff), true);
+                            int rateOut3 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_charm_ / 1000), (int)(menu.menu_charm_ / 1000 + charmDiff), true);
                             this.apdat_.DrawNumImage(g, 6, (long)rateOut2, num12, num13, 0, 4);
                             this.apdat_.DrawNumImage(g, 6, (long)rateOut3, num12, num13 + 19, 0, 4);
                         }
                         else
                         {
-                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_taste_ / 1000 + num3), num12, num13, 0, 4);
-                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + num4), num12, num13 + 19, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_taste_ / 1000 + tasteDiff), num12, num13, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + charmDiff), num12, num13 + 19, 0, 4);
                         }
                     }
                     num12 = num15 + 96;
@@ -339,105 +339,105 @@ namespace form
                     }
                     if (this.frame_ >= this.anime_strenFinish[0])
                     {
-                        int num18 = 0;
-                        int num19 = 12;
-                        int value = (int)GameUtil.SetVStop(-5000f, num19 / 2);
-                        int value2 = (int)GameUtil.SetAStop(-5000f, num19 / 2);
+                        int labelW = 0;
+                        int jumpLen = 12;
+                        int value = (int)GameUtil.SetVStop(-5000f, jumpLen / 2);
+                        int value2 = (int)GameUtil.SetAStop(-5000f, jumpLen / 2);
                         num15 = 163;
-                        int num20 = this.frame_ - this.anime_strenFinish[0];
-                        if (num20 >= num19)
+                        int jumpFrame = this.frame_ - this.anime_strenFinish[0];
+                        if (jumpFrame >= jumpLen)
                         {
-                            num20 = 0;
+                            jumpFrame = 0;
                         }
-                        if (num20 >= 0)
+                        if (jumpFrame >= 0)
                         {
-                            int num21 = value * num20 + value2 * num20 * (num20 + 1) / 2;
-                            num18 = font.StringWidth(JString.ValueOf(num2)) + 9;
-                            if (num2 < 0)
+                            int jumpY = value * jumpFrame + value2 * jumpFrame * (jumpFrame + 1) / 2;
+                            labelW = font.StringWidth(JString.ValueOf(priceDiff)) + 9;
+                            if (priceDiff < 0)
                             {
-                                num18 -= 8;
+                                labelW -= 8;
                             }
                             if (MyFormBase.Jp())
                             {
-                                if (num2 >= 0)
+                                if (priceDiff >= 0)
                                 {
-                                    this.apdat_.DrawNumImage(g, 6, (long)num2, num15 - num18 / 2 + 10, 145 + num21 / 1000, 0, 1);
-                                    this.apdat_.DrawSeb(g, num15 - num18 / 2, 145 + num21 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                    this.apdat_.DrawNumImage(g, 6, (long)priceDiff, num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
+                                    this.apdat_.DrawSeb(g, num15 - labelW / 2, 145 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                                 }
                                 else
                                 {
-                                    this.apdat_.DrawNumImage(g, 12, (long)(-num2), num15 - num18 / 2 + 10, 145 + num21 / 1000, 0, 1);
-                                    this.apdat_.DrawSeb(g, num15 - num18 / 2, 145 + num21 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                                    this.apdat_.DrawNumImage(g, 12, (long)(-priceDiff), num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
+                                    this.apdat_.DrawSeb(g, num15 - labelW / 2, 145 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                                 }
                             }
                             else
                             {
-                                int num22 = num2;
+                                int shownDiff = priceDiff;
                                 bool flag = AppData.GetInstance().sysSave_.ints[14] == 1;
                                 if (flag)
                                 {
-                                    num22 /= 100;
+                                    shownDiff /= 100;
                                 }
-                                num18 = 10 + StringEx.Length(JString.ValueOf(num22)) * 8;
+                                labelW = 10 + StringEx.Length(JString.ValueOf(shownDiff)) * 8;
                                 int num23 = 2;
-                                if (num2 >= 0)
+                                if (priceDiff >= 0)
                                 {
-                                    this.apdat_.DrawMoney_en(g, 6, (long)num2, num15 - num18 / 2 + 10 + num23, 145 + num21 / 1000, 0, 0, 1, false);
-                                    this.apdat_.DrawSeb(g, num15 - num18 / 2 + num23, 145 + num21 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                    this.apdat_.DrawMoney_en(g, 6, (long)priceDiff, num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawSeb(g, num15 - labelW / 2 + num23, 145 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                                 }
                                 else
                                 {
-                                    this.apdat_.DrawMoney_en(g, 15, (long)(-num2), num15 - num18 / 2 + 10 + num23, 145 + num21 / 1000, 0, 0, 1, false);
-                                    this.apdat_.DrawSeb(g, num15 - num18 / 2 + num23, 145 + num21 / 1000, this.apdat_.resCom_.seb[15], this.apdat_.resCom_.img[21], 15);
+                                    this.apdat_.DrawMoney_en(g, 15, (long)(-priceDiff), num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawSeb(g, num15 - labelW / 2 + num23, 145 + jumpY / 1000, this.apdat_.resCom_.seb[15], this.apdat_.resCom_.img[21], 15);
                                 }
                             }
                         }
-                        num20 = this.frame_ - this.anime_strenFinish[0] - 10;
-                        if (num20 >= num19)
+                        jumpFrame = this.frame_ - this.anime_strenFinish[0] - 10;
+                        if (jumpFrame >= jumpLen)
                         {
-                            num20 = 0;
+                            jumpFrame = 0;
                         }
-                        if (num20 >= 0)
+                        if (jumpFrame >= 0)
                         {
-                            int num24 = value * num20 + value2 * num20 * (num20 + 1) / 2;
-                            num18 = font.StringWidth(JString.ValueOf(num3)) + 9;
-                            if (num3 < 0)
+                            int jumpY = value * jumpFrame + value2 * jumpFrame * (jumpFrame + 1) / 2;
+                            labelW = font.StringWidth(JString.ValueOf(tasteDiff)) + 9;
+                            if (tasteDiff < 0)
                             {
-                                num18 -= 8;
+                                labelW -= 8;
                             }
-                            if (num3 >= 0)
+                            if (tasteDiff >= 0)
                             {
-                                this.apdat_.DrawNumImage(g, 6, (long)num3, num15 - num18 / 2 + 10, 164 + num24 / 1000, 0, 1);
-                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 164 + num24 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                this.apdat_.DrawNumImage(g, 6, (long)tasteDiff, num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - labelW / 2, 164 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                             }
                             else
                             {
-                                this.apdat_.DrawNumImage(g, 12, (long)(-num3), num15 - num18 / 2 + 10, 164 + num24 / 1000, 0, 1);
-                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 164 + num24 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                                this.apdat_.DrawNumImage(g, 12, (long)(-tasteDiff), num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - labelW / 2, 164 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                             }
                         }
-                        num20 = this.frame_ - this.anime_strenFinish[0] - 20;
-                        if (num20 >= num19)
+                        jumpFrame = this.frame_ - this.anime_strenFinish[0] - 20;
+                        if (jumpFrame >= jumpLen)
                         {
-                            num20 = 0;
+                            jumpFrame = 0;
                         }
-                        if (num20 >= 0)
+                        if (jumpFrame >= 0)
                         {
-                            int num25 = value * num20 + value2 * num20 * (num20 + 1) / 2;
-                            num18 = font.StringWidth(JString.ValueOf(num4)) + 9;
-                            if (num4 < 0)
+                            int jumpY = value * jumpFrame + value2 * jumpFrame * (jumpFrame + 1) / 2;
+                            labelW = font.StringWidth(JString.ValueOf(charmDiff)) + 9;
+                            if (charmDiff < 0)
                             {
-                                num18 -= 8;
+                                labelW -= 8;
                             }
-                            if (num4 >= 0)
+                            if (charmDiff >= 0)
                             {
-                                this.apdat_.DrawNumImage(g, 6, (long)num4, num15 - num18 / 2 + 10, 183 + num25 / 1000, 0, 1);
-                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 183 + num25 / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
+                                this.apdat_.DrawNumImage(g, 6, (long)charmDiff, num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - labelW / 2, 183 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                             }
                             else
                             {
-                                this.apdat_.DrawNumImage(g, 12, (long)(-num4), num15 - num18 / 2 + 10, 183 + num25 / 1000, 0, 1);
-                                this.apdat_.DrawSeb(g, num15 - num18 / 2, 183 + num25 / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
+                                this.apdat_.DrawNumImage(g, 12, (long)(-charmDiff), num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawSeb(g, num15 - labelW / 2, 183 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                             }
                         }
                     }
@@ -460,23 +460,23 @@ namespace form
                             num13 = num16 + 14 * l;
                             this.apdat_.DrawSeb(g, num15 - 2, num13, this.apdat_.resCom_.seb[57], this.apdat_.resCom_.img[82], l);
                             g.SetColor(SC_WINDOW_BLACK);
-                            int num26 = 0;
+                            int numColor = 0;
                             if (PlayerData.mdev_graphParam2[l] > PlayerData.mdev_graphParam1[l])
                             {
-                                num26 = 6;
+                                numColor = 6;
                             }
                             else
                             {
                                 if (PlayerData.mdev_graphParam2[l] == PlayerData.mdev_graphParam1[l])
                                 {
-                                    num26 = 14;
+                                    numColor = 14;
                                 }
                                 else
                                 {
-                                    num26 = 12;
+                                    numColor = 12;
                                 }
                             }
-                            this.apdat_.DrawNumImage(g, num26, (long)v_param_[l], num15 + 77, num13 + 1, 0, 4);
+                            this.apdat_.DrawNumImage(g, numColor, (long)v_param_[l], num15 + 77, num13 + 1, 0, 4);
                             g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
                             g.DrawRect((float)(num15 - 6), (float)(num13 - 1), 85f, 13f);
                         }
@@ -495,22 +495,22 @@ namespace form
             {
                 if (this.type_ == TYPE_MDEV_FOOD_SELECT || this.type_ == TYPE_MENUSTREN_FOODSELECT)
                 {
-                    int num28 = 1;
-                    this.apdat_.DrawWindow(g, 217, 160 + num28, 0, MyFormBase.LT("食材 <0>/<1>", string.Concat(new object[]
+                    int extraH = 1;
+                    this.apdat_.DrawWindow(g, 217, 160 + extraH, 0, MyFormBase.LT("食材 <0>/<1>", string.Concat(new object[]
                     {
                         this.page_ + 1,
                         '\t',
                         Menu.subwin_disp.Length
                     })));
-                    GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16);
-                    GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + num28)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18);
-                    this.apdat_.DrawBox(g, 20, 75 - num28 / 2, 221, 75 - num28 / 2 + 106);
-                    num16 = 74 - num28 / 2;
+                    GameView.AddTouch(g, 1, 49 - this.frame_ % 20 / 5, 8 + (240 - (160 + extraH)) / 2 + 12, this.apdat_.resCom_.seb[28], 3, 16);
+                    GameView.AddTouch(g, 1, 188 + this.frame_ % 20 / 5, 8 + (240 - (160 + extraH)) / 2 + 12, this.apdat_.resCom_.seb[28], 0, 18);
+                    this.apdat_.DrawBox(g, 20, 75 - extraH / 2, 221, 75 - extraH / 2 + 106);
+                    num16 = 74 - extraH / 2;
                     g.SetColor(SC_WINDOW_BLACK);
                     g.DrawString(Menu.CATEGORY_F_NAME[Menu.subwin_categoryId[this.page_]], 30f, (float)num16, 1);
                     g.SetColor(Graphics.GetColorOfRGB(203, 172, 127));
                     g.DrawString(MyFormBase.LT("全 <0>種", (long)Menu.subwin_disp[this.page_].Size()), 173f, (float)num16);
-                    num16 = 196 - num28 / 2;
+                    num16 = 196 - extraH / 2;
                     Menu menu2 = null;
                     if (this.type_ == TYPE_MDEV_FOOD_SELECT)
                     {
@@ -591,7 +591,7 @@ namespace form
                         }
                     }
                     num15 = 30;
-                    num16 = 91 - num28 / 2;
+                    num16 = 91 - extraH / 2;
                     for (int m = 0; m < Menu.subwin_disp[this.page_].Size(); m++)
                     {
                         int num36 = m - this.scrollValue_;
@@ -657,10 +657,10 @@ namespace form
                         }
                     }
                     num15 = 30;
-                    num16 = 91 - num28 / 2;
+                    num16 = 91 - extraH / 2;
                     this.apdat_.DrawVerticalScroll2(g, num15 + 192, num16 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[this.page_].Size() - 1, 6);
                     num15 = 120;
-                    num16 = 51 - num28 / 2;
+                    num16 = 51 - extraH / 2;
                     int num38 = 169;
                     if (this.udArrowCnt == 0)
                     {
@@ -690,58 +690,58 @@ namespace form
                         this.apdat_.DrawWindow(g, 217, 185, 0, "シェフ選択");
                         this.apdat_.DrawBox(g, 20, 62, 221, 168);
                         this.apdat_.DrawBox(g, 20, 170, 221, 211);
-                        int num40 = 24;
-                        int num41 = 60;
+                        int baseX = 24;
+                        int baseY = 60;
                         g.SetColor(SC_WINDOW_BLACK);
                         if (MyFormBase.Jp())
                         {
-                            g.DrawString("料理人", (float)(num40 + 30), (float)num41);
-                            g.DrawString("回数", (float)(num40 + 108), (float)num41);
-                            g.DrawString("研究", (float)(num40 + 157), (float)num41);
+                            g.DrawString("料理人", (float)(baseX + 30), (float)baseY);
+                            g.DrawString("回数", (float)(baseX + 108), (float)baseY);
+                            g.DrawString("研究", (float)(baseX + 157), (float)baseY);
                         }
                         else
                         {
                             int num42 = 0;
                             MyFormBase.PushFontSize(g, 11);
-                            g.DrawString("料理人", (float)(num40 + 30), (float)(num41 + num42));
-                            g.DrawString("回数", (float)(num40 + 105), (float)(num41 + num42));
-                            g.DrawString("研究", (float)(num40 + 148), (float)(num41 + num42));
+                            g.DrawString("料理人", (float)(baseX + 30), (float)(baseY + num42));
+                            g.DrawString("回数", (float)(baseX + 105), (float)(baseY + num42));
+                            g.DrawString("研究", (float)(baseX + 148), (float)(baseY + num42));
                             MyFormBase.BackFontSize(g);
                         }
                         int num43 = ((JInteger)Menu.subwin_disp[0].ElementAt(this.select_)).IntValue();
                         ClerkData clerkData = this.apdat_.clerkData_[num43];
-                        num41 = 187;
+                        baseY = 187;
                         g.SetColor(SC_WINDOW_BLACK);
-                        g.DrawString(clerkData.job_.name_, (float)(num40 + 40), (float)num41);
+                        g.DrawString(clerkData.job_.name_, (float)(baseX + 40), (float)baseY);
                         int num44 = 0;
                         if (Language.GetLanguageCode() == "zh-CN")
                         {
                             num44 = UPARROW_ADDH;
                         }
-                        g.DrawString("Lv", (float)(num40 + 135 + num44), (float)num41);
-                        this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[clerkData.job_.id_], num40 + 150, num41, 0, 1);
+                        g.DrawString("Lv", (float)(baseX + 135 + num44), (float)baseY);
+                        this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[clerkData.job_.id_], baseX + 150, baseY, 0, 1);
                         int[] disp_v = clerkData.disp_v;
-                        int num45;
-                        int num46;
+                        int paramX;
+                        int rowY;
                         for (int n = 0; n < 2; n++)
                         {
-                            num45 = 26 + n % 2 * 98;
-                            num46 = 202 + n / 2 * 21;
+                            paramX = 26 + n % 2 * 98;
+                            rowY = 202 + n / 2 * 21;
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                            g.DrawRect((float)num45, (float)num46, 91f, 16f);
+                            g.DrawRect((float)paramX, (float)rowY, 91f, 16f);
                             g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-                            g.FillRect((float)(num45 + 1), (float)(num46 + 1), 40f, 15f);
+                            g.FillRect((float)(paramX + 1), (float)(rowY + 1), 40f, 15f);
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                            g.DrawLine((float)(num45 + 1 + 40), (float)num46, (float)(num45 + 1 + 40), (float)(num46 + 15), 1f);
+                            g.DrawLine((float)(paramX + 1 + 40), (float)rowY, (float)(paramX + 1 + 40), (float)(rowY + 15), 1f);
                             g.SetColor(SC_WINDOW_BLUE);
                             if (MyFormBase.Jp())
                             {
-                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(num45 + 1 + 20), (float)(num46 + 3), 2);
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(paramX + 1 + 20), (float)(rowY + 3), 2);
                             }
                             else
                             {
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(num45 + 1 + 20), (float)(num46 + 3 + 1), 2);
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(paramX + 1 + 20), (float)(rowY + 3 + 1), 2);
                                 MyFormBase.BackFontSize(g);
                             }
                             int rateOut6 = 0;
@@ -754,12 +754,12 @@ namespace form
                                 rateOut6 = GameUtil.RateConvert(disp_v[2], 0, 999, 0, 49, true);
                             }
                             g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
-                            g.FillRect((float)(num45 + 42), (float)(num46 + 1), (float)rateOut6, 15f);
+                            g.FillRect((float)(paramX + 42), (float)(rowY + 1), (float)rateOut6, 15f);
                             g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
-                            g.DrawString(string.Empty + disp_v[n + 2], (float)(num45 + 68), (float)(num46 + 3), 2);
+                            g.DrawString(string.Empty + disp_v[n + 2], (float)(paramX + 68), (float)(rowY + 3), 2);
                         }
-                        num40 = 24;
-                        num41 = 78;
+                        baseX = 24;
+                        baseY = 78;
                         for (int num47 = 0; num47 < Menu.subwin_disp[0].Size(); num47++)
                         {
                             int num48 = num47 - this.scrollValue_;
@@ -769,56 +769,56 @@ namespace form
                                 {
                                     break;
                                 }
-                                num46 = num41 + 17 * num48;
+                                rowY = baseY + 17 * num48;
                                 if (num47 == this.select_)
                                 {
                                     g.SetColor(SC_WINDOW_SELECT);
-                                    g.FillRect((float)num40, (float)num46, 190f, 16f);
+                                    g.FillRect((float)baseX, (float)rowY, 190f, 16f);
                                 }
-                                GameView.AddTouch(g, 11, num40, num46, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(29, 29, 0, 0));
+                                GameView.AddTouch(g, 11, baseX, rowY, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(29, 29, 0, 0));
                                 int num49 = ((JInteger)Menu.subwin_disp[0].ElementAt(num47)).IntValue();
                                 ClerkData clerkData2 = this.apdat_.clerkData_[num49];
-                                g.ClipRect((float)(num40 + 3), (float)num46, 16f, 16f, true);
-                                HumanManager.Draw_clerk(g, tempDisp_human, num40 + 11, num46 + 27, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
+                                g.ClipRect((float)(baseX + 3), (float)rowY, 16f, 16f, true);
+                                HumanManager.Draw_clerk(g, tempDisp_human, baseX + 11, rowY + 27, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
                                 g.PopClip();
                                 g.SetColor(SC_WINDOW_BLACK);
                                 if (MyFormBase.Jp())
                                 {
-                                    g.DrawString(clerkData2.name_, (float)(num40 + 25), (float)(num46 + 2));
+                                    g.DrawString(clerkData2.name_, (float)(baseX + 25), (float)(rowY + 2));
                                 }
                                 else
                                 {
                                     MyFormBase.PushFontSize(g, 10);
-                                    g.DrawString(clerkData2.name_, (float)(num40 + 25 - 2), (float)(num46 + 2 + 1));
+                                    g.DrawString(clerkData2.name_, (float)(baseX + 25 - 2), (float)(rowY + 2 + 1));
                                     MyFormBase.BackFontSize(g);
                                 }
-                                this.apdat_.DrawNumImage(g, 6, (long)clerkData2.study_num_, num40 + 125, num46 + 5, 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, (long)clerkData2.study_num_, baseX + 125, rowY + 5, 0, 4);
                                 int num50 = clerkData2.disp_v[3];
-                                this.apdat_.DrawNumImage(g, 3, (long)num50, num40 + 178, num46 + 2, 0, 4);
+                                this.apdat_.DrawNumImage(g, 3, (long)num50, baseX + 178, rowY + 2, 0, 4);
                             }
                         }
                         g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
                         g.DrawLine(123f, 75f, 123f, 177f, 1f);
                         g.DrawLine(165f, 75f, 165f, 177f, 1f);
-                        num40 = 24;
-                        num41 = 78;
-                        this.apdat_.DrawVerticalScroll2(g, num40 + 198, num41 - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[0].Size() - 1, 6);
-                        num40 = 120;
-                        num41 = 37;
-                        int num51 = 192;
+                        baseX = 24;
+                        baseY = 78;
+                        this.apdat_.DrawVerticalScroll2(g, baseX + 198, baseY - 3, 4, 105, this.scrollValue_, Menu.subwin_disp[0].Size() - 1, 6);
+                        baseX = 120;
+                        baseY = 37;
+                        int arrowGap = 192;
                         if (this.udArrowCnt == 0)
                         {
                             TouchOption ytouch_option5 = TouchOption.Create(2);
                             TouchOption ytouch_option6 = TouchOption.Create(2);
-                            GameView.AddTouch(g, 2, num40 - 25 - 5, num41, 70, 30, 1376456, ytouch_option5);
-                            GameView.AddTouch(g, 2, num40 - 25 - 5, num41 + num51 - 30, 70, 60, 1376456, ytouch_option6);
+                            GameView.AddTouch(g, 2, baseX - 25 - 5, baseY, 70, 30, 1376456, ytouch_option5);
+                            GameView.AddTouch(g, 2, baseX - 25 - 5, baseY + arrowGap - 30, 70, 60, 1376456, ytouch_option6);
                         }
                         else
                         {
                             TouchOption ytouch_option7 = TouchOption.Create(2);
                             TouchOption ytouch_option8 = TouchOption.Create(2);
-                            GameView.AddTouch(g, 33, num40, num41 + 37, this.apdat_.resCom_.seb[28], 0, 17, ytouch_option7.Margin(40, 40, 45, 0));
-                            GameView.AddTouch(g, 33, num40, num41 + num51 - 23, this.apdat_.resCom_.seb[28], 1, 19, ytouch_option8.Margin(40, 40, 15, 60));
+                            GameView.AddTouch(g, 33, baseX, baseY + 37, this.apdat_.resCom_.seb[28], 0, 17, ytouch_option7.Margin(40, 40, 45, 0));
+                            GameView.AddTouch(g, 33, baseX, baseY + arrowGap - 23, this.apdat_.resCom_.seb[28], 1, 19, ytouch_option8.Margin(40, 40, 15, 60));
                         }
                     }
                     else
@@ -830,17 +830,17 @@ namespace form
                             this.apdat_.DrawBox(g, 9, 55, 231, 174);
                             this.apdat_.DrawBox(g, 9, 176, 231, 217);
                             int num52 = 0;
-                            int num53 = 51;
+                            int baseY = 51;
                             if (Menu.menuSet_index == MENUSET_TOPINDEX)
                             {
                                 g.SetColor(SC_WINDOW_SELECT);
-                                g.FillRect(60f, (float)num53, 120f, 16f);
+                                g.FillRect(60f, (float)baseY, 120f, 16f);
                             }
                             else
                             {
                                 if (this.page_ == 0)
                                 {
-                                    GameView.AddTouch(g, 10, 50, num53, 140, 16, 917603);
+                                    GameView.AddTouch(g, 10, 50, baseY, 140, 16, 917603);
                                 }
                             }
                             if (this.p_data.nowStoreNum >= 2 && this.page_ == 0)
@@ -852,17 +852,17 @@ namespace form
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp())
                             {
-                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(num53 + 2), 2);
+                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(baseY + 2), 2);
                             }
                             else
                             {
                                 int num54 = 1;
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + " " + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(num53 + 2 + num54), 2);
+                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + " " + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(baseY + 2 + num54), 2);
                                 MyFormBase.BackFontSize(g);
                             }
                             num52 = 20;
-                            num53 = 69;
+                            baseY = 69;
                             int num55 = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set.Length;
                             int[] menu_set = this.p_data.now_store[Menu.menuSet_storeIndex].menu_set;
                             List<int> list = new List<int>();
@@ -876,26 +876,26 @@ namespace form
                             }
                             AllList = allList;
                             list.Clear();
-                            for (int num57 = 0; num57 < num55; num57++)
+                            for (int slotIndex = 0; slotIndex < num55; slotIndex++)
                             {
-                                num15 = num52 + 68 * (num57 % 3);
-                                num16 = num53 + 29 * (num57 / 3);
+                                num15 = num52 + 68 * (slotIndex % 3);
+                                num16 = baseY + 29 * (slotIndex / 3);
                                 g.SetColor(Graphics.GetColorOfRGB(236, 211, 206));
                                 g.DrawRect((float)num15, (float)num16, 65f, 27f);
                                 if (this.page_ == 0)
                                 {
-                                    if (menu_set[num57] == MENUSET_TOPINDEX)
+                                    if (menu_set[slotIndex] == MENUSET_TOPINDEX)
                                     {
                                         int num58 = 10;
                                         int num59 = 10;
-                                        GameView.AddTouch(g, 27, num15 - num58 / 2, num16 - num59 / 2, 65 + num58, 27 + num59, 917504 | num57);
+                                        GameView.AddTouch(g, 27, num15 - num58 / 2, num16 - num59 / 2, 65 + num58, 27 + num59, 917504 | slotIndex);
                                     }
                                     else
                                     {
-                                        GameView.AddTouch(g, 10, num15, num16, 65, 27, 917504 | num57, TouchOption.Create(16).Margin(10, 10, 0, 0));
+                                        GameView.AddTouch(g, 10, num15, num16, 65, 27, 917504 | slotIndex, TouchOption.Create(16).Margin(10, 10, 0, 0));
                                     }
                                 }
-                                if (menu_set[num57] == MENUSET_TOPINDEX)
+                                if (menu_set[slotIndex] == MENUSET_TOPINDEX)
                                 {
                                     g.SetColor(Graphics.GetColorOfRGB(220, 225, 228));
                                     g.FillRect((float)(num15 + 1), (float)(num16 + 1), 64f, 26f);
@@ -904,8 +904,8 @@ namespace form
                                 }
                                 else
                                 {
-                                    Menu menu3 = this.apdat_.menu_[menu_set[num57]];
-                                    if (num57 == Menu.menuSet_index)
+                                    Menu menu3 = this.apdat_.menu_[menu_set[slotIndex]];
+                                    if (slotIndex == Menu.menuSet_index)
                                     {
                                         g.SetColor(SC_WINDOW_SELECT);
                                         g.FillRect((float)num15, (float)num16, 66f, 28f);
@@ -932,13 +932,13 @@ namespace form
                                 if (Menu.menuSet_index == MENUSET_TOPINDEX)
                                 {
                                     num15 = num52 + 70;
-                                    num16 = num53 - 21;
+                                    num16 = baseY - 21;
                                     this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66 + 28), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
                                 }
                                 else
                                 {
                                     num15 = num52 + 68 * (Menu.menuSet_index % 3);
-                                    num16 = num53 + 29 * (Menu.menuSet_index / 3);
+                                    num16 = baseY + 29 * (Menu.menuSet_index / 3);
                                     this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
                                 }
                             }
@@ -987,7 +987,7 @@ namespace form
                                 {
                                     num16 -= num61;
                                 }
-                                int num62 = num15;
+                                int popupX = num15;
                                 num13 = num16;
                                 string[] array2 = new string[]
                                 {
@@ -996,13 +996,13 @@ namespace form
                                     "能力を見る"
                                 };
                                 g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
-                                g.DrawRect((float)num62, (float)num13, (float)w, (float)(h * 3 + 1));
-                                for (int num63 = 0; num63 < array2.Length; num63++)
+                                g.DrawRect((float)popupX, (float)num13, (float)w, (float)(h * 3 + 1));
+                                for (int itemIndex = 0; itemIndex < array2.Length; itemIndex++)
                                 {
-                                    num13 = num16 + h * num63;
+                                    num13 = num16 + h * itemIndex;
                                     g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
-                                    g.DrawRect((float)(num62 + 1), (float)(num13 + 1), (float)(w - 2), (float)(h - 1));
-                                    if (num63 == this.select_)
+                                    g.DrawRect((float)(popupX + 1), (float)(num13 + 1), (float)(w - 2), (float)(h - 1));
+                                    if (itemIndex == this.select_)
                                     {
                                         g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
                                     }
@@ -1010,15 +1010,15 @@ namespace form
                                     {
                                         g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
                                     }
-                                    g.FillRect((float)(num62 + 2), (float)(num13 + 2), (float)(w - 3), (float)(h - 2));
+                                    g.FillRect((float)(popupX + 2), (float)(num13 + 2), (float)(w - 3), (float)(h - 2));
                                     int num64 = 80;
                                     int num65 = 40;
-                                    GameView.AddTouch(g, 27, num62 + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | num63);
+                                    GameView.AddTouch(g, 27, popupX + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | itemIndex);
                                     g.SetColor(SC_WINDOW_WHITE);
-                                    g.DrawString(array2[num63], (float)(num62 + (w / 2 + 1)), (float)(num13 + (h - 12) / 2 + 1), 2);
-                                    if (num63 == this.select_)
+                                    g.DrawString(array2[itemIndex], (float)(popupX + (w / 2 + 1)), (float)(num13 + (h - 12) / 2 + 1), 2);
+                                    if (itemIndex == this.select_)
                                     {
-                                        this.apdat_.resCom_.seb[30].Draw(g, (float)(num62 + w + 3), (float)(num13 + h / 2 - 1), this.apdat_.resCom_.img, -1);
+                                        this.apdat_.resCom_.seb[30].Draw(g, (float)(popupX + w + 3), (float)(num13 + h / 2 - 1), this.apdat_.resCom_.img, -1);
                                     }
                                 }
                                 GameView.AddTouch(4, 22, TouchOption.Create(2));
@@ -1044,48 +1044,48 @@ namespace form
                                         {
                                             managePlan = this.apdat_.mplan_[store.acting_leaderInstructId_];
                                         }
-                                        int num66 = num15;
+                                        int planX = num15;
                                         num13 = num16 + 51 * n2;
                                         if (managePlan != null)
                                         {
-                                            g.DrawImage(this.apdat_.resCom_.img[79], (float)(num66 + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
+                                            g.DrawImage(this.apdat_.resCom_.img[79], (float)(planX + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
                                         }
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                                         g.DrawLine(12f, (float)(num13 + 49), 225f, (float)(num13 + 49), 1f);
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                                         if (managePlan != null)
                                         {
-                                            g.DrawString(managePlan.name_, (float)(num66 + 24), (float)(num13 + 34), 2);
+                                            g.DrawString(managePlan.name_, (float)(planX + 24), (float)(num13 + 34), 2);
                                         }
                                         else
                                         {
-                                            g.DrawString("設定なし", (float)(num66 + 24), (float)(num13 + 34), 2);
+                                            g.DrawString("設定なし", (float)(planX + 24), (float)(num13 + 34), 2);
                                         }
                                         if (n2 == this.select_)
                                         {
                                             g.SetColor(SC_WINDOW_SELECT);
-                                            g.FillRect((float)(num66 + 58), (float)num13, 143f, 17f);
+                                            g.FillRect((float)(planX + 58), (float)num13, 143f, 17f);
                                         }
                                         if (managePlan != null)
                                         {
                                             g.SetColor(SC_WINDOW_BLUE);
-                                            g.DrawString(managePlan.name_, (float)(num66 + 132), (float)(num13 + 3), 2);
+                                            g.DrawString(managePlan.name_, (float)(planX + 132), (float)(num13 + 3), 2);
                                         }
                                         else
                                         {
                                             g.SetColor(SC_WINDOW_GRAY);
-                                            g.DrawString("設定なし", (float)(num66 + 132), (float)(num13 + 3), 2);
+                                            g.DrawString("設定なし", (float)(planX + 132), (float)(num13 + 3), 2);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
                                         if (managePlan != null)
                                         {
-                                            g.DrawString("実施中のこり", (float)(num66 + 77), (float)(num13 + 19));
+                                            g.DrawString("実施中のこり", (float)(planX + 77), (float)(num13 + 19));
                                             int num67 = managePlan.acting_cnt / 10800 + 1;
-                                            g.DrawString(MyFormBase.LT("", (long)num67), (float)(num66 + 191), (float)(num13 + 19), 4);
+                                            g.DrawString(MyFormBase.LT("", (long)num67), (float)(planX + 191), (float)(num13 + 19), 4);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
-                                        g.DrawString("担当", (float)(num66 + 77), (float)(num13 + 35));
-                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(num66 + 119), (float)(num13 + 35));
+                                        g.DrawString("担当", (float)(planX + 77), (float)(num13 + 35));
+                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(planX + 119), (float)(num13 + 35));
                                     }
                                 }
                             }
@@ -1094,20 +1094,20 @@ namespace form
                                 if (this.type_ == TYPE_CHANGANXING_MAIN)
                                 {
                                     this.apdat_.DrawWindowChangAnXing(g, 217, 175, 0, string.Empty);
-                                    int num68 = 240;
+                                    int screenH = 240;
                                     int xr = 54;
-                                    int num69 = GameForm.VIEW_Y / 2;
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(num69 + num68 / 2 - 87), 215f, 174f, 0, 0, 240, 143);
+                                    int halfViewY = GameForm.VIEW_Y / 2;
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(halfViewY + screenH / 2 - 87), 215f, 174f, 0, 0, 240, 143);
                                     for (int num70 = 0; num70 < 4; num70++)
                                     {
-                                        GameView.AddTouch(g, 4, 13 + num70 * xr, num69 + num68 / 2 - 87, xr, 174, 1441792 | this.page_ * 4 + num70);
+                                        GameView.AddTouch(g, 4, 13 + num70 * xr, halfViewY + screenH / 2 - 87, xr, 174, 1441792 | this.page_ * 4 + num70);
                                     }
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(15 - this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 12, 0, 4, 8);
-                                    GameView.AddTouch(g, 4, 15 - this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507329);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(218 + this.frame_ % 20 / 5), (float)(num69 + num68 / 2 - 8), 8f, 16f, 8, 0, 4, 8);
-                                    GameView.AddTouch(g, 4, 218 + this.frame_ % 20 / 5, num69 + num68 / 2 - 8, 8, 16, 1507330);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(num69 + num68 / 2 - 87 - 25), 63f, 22f, 0, 0, 63, 22);
-                                    GameView.AddTouch(g, 4, 166, num69 + num68 / 2 - 87 - 25, 63, 22, 1703936);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(15 - this.frame_ % 20 / 5), (float)(halfViewY + screenH / 2 - 8), 8f, 16f, 12, 0, 4, 8);
+                                    GameView.AddTouch(g, 4, 15 - this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8, 16, 1507329);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(218 + this.frame_ % 20 / 5), (float)(halfViewY + screenH / 2 - 8), 8f, 16f, 8, 0, 4, 8);
+                                    GameView.AddTouch(g, 4, 218 + this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8, 16, 1507330);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(halfViewY + screenH / 2 - 87 - 25), 63f, 22f, 0, 0, 63, 22);
+                                    GameView.AddTouch(g, 4, 166, halfViewY + screenH / 2 - 87 - 25, 63, 22, 1703936);
                                 }
                                 else
                                 {
@@ -1119,29 +1119,29 @@ namespace form
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 10);
                                         g.DrawString("菜品故事详细介绍", 77f, (float)num71);
-                                        int num72 = 240;
-                                        int num73 = GameForm.VIEW_Y / 2;
+                                        int screenH = 240;
+                                        int halfViewY = GameForm.VIEW_Y / 2;
                                         Menu menu5 = this.apdat_.menu_[AppData.effortMenuList[AppData.effortMenuListNum]];
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(num73 + num72 / 2 - 87 + 38), 199f, 132f, 0, 0, 240, 143);
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(num73 + num72 / 2 - 87 + 53), 50f, 50f, 0, 0, 72, 60);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(halfViewY + screenH / 2 - 87 + 38), 199f, 132f, 0, 0, 240, 143);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(halfViewY + screenH / 2 - 87 + 53), 50f, 50f, 0, 0, 72, 60);
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 12);
-                                        g.DrawString(menu5.name_, 67f, (float)(num73 + num72 / 2 - 87 + 133), 2);
+                                        g.DrawString(menu5.name_, 67f, (float)(halfViewY + screenH / 2 - 87 + 133), 2);
                                         if (this.apdat_.save_.ints[38 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(num73 + num72 / 2 - 87 + 38), 48f, 132f, 0, 0, 61, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(halfViewY + screenH / 2 - 87 + 38), 48f, 132f, 0, 0, 61, 143);
                                         }
                                         if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(num73 + num72 / 2 - 87 + 38), 48f, 132f, 0, 0, 58, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(halfViewY + screenH / 2 - 87 + 38), 48f, 132f, 0, 0, 58, 143);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 6);
                                         if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] >= 1 && this.apdat_.save_.ints[38 + AppData.effortMenuListNum] >= 1)
                                         {
-                                            g.DrawString("魅力提升了10%", 67f, (float)(num73 + num72 / 2 - 87 + 112), 2);
-                                            g.DrawString("味道提升了10%", 67f, (float)(num73 + num72 / 2 - 87 + 119), 2);
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[39], 90f, (float)(num73 + num72 / 2 - 87 + 113), 7f, 12f, 0, 0, 8, 10);
+                                            g.DrawString("魅力提升了10%", 67f, (float)(halfViewY + screenH / 2 - 87 + 112), 2);
+                                            g.DrawString("味道提升了10%", 67f, (float)(halfViewY + screenH / 2 - 87 + 119), 2);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[39], 90f, (float)(halfViewY + screenH / 2 - 87 + 113), 7f, 12f, 0, 0, 8, 10);
                                         }
                                         // mended: the three sizes pushed above were never taken back
                                         MyFormBase.BackFontSize(g);
@@ -1171,15 +1171,15 @@ namespace form
                                             {
                                                 this.apdat_.DrawWindow(g, 217, 175, 0, MyFormBase.LT("长安行"));
                                                 this.apdat_.DrawBox(g, 20, 69, 221, 205);
-                                                int num77 = 67;
+                                                int textY = 67;
                                                 g.SetColor(SC_WINDOW_BLACK);
                                                 MyFormBase.PushFontSize(g, 9);
-                                                g.DrawString("简介", 120f, (float)num77, 2);
-                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(num77 + 25), 1);
-                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(num77 + 25 + 15), 1);
-                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(num77 + 25 + 30), 1);
-                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(num77 + 25 + 45), 1);
-                                                g.DrawString("的奖励，加油吧！", 27f, (float)(num77 + 25 + 60), 1);
+                                                g.DrawString("简介", 120f, (float)textY, 2);
+                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(textY + 25), 1);
+                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(textY + 25 + 15), 1);
+                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(textY + 25 + 30), 1);
+                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(textY + 25 + 45), 1);
+                                                g.DrawString("的奖励，加油吧！", 27f, (float)(textY + 25 + 60), 1);
                                                 MyFormBase.BackFontSize(g);	// mended: the size pushed above was never taken back
                                             }
                                             else
@@ -1206,7 +1206,7 @@ namespace form
                                                             break;
                                                         }
                                                         ManagePlan managePlan2 = (ManagePlan)this.ary1.ElementAt(n3);
-                                                        int num66 = num15;
+                                                        int planX = num15;
                                                         num13 = num16 + 22 * num78;
                                                         g.DrawImage(this.apdat_.resCom_.img[79], (float)num15, (float)num13, (float)(managePlan2.icon_ % 6 * 20), (float)(managePlan2.icon_ / 6 * 20), 20, 20);
                                                         if (this.select_ == n3)
@@ -1285,7 +1285,7 @@ namespace form
                                                         MyFormBase.BackFontSize(g);
                                                         if (managePlan2.new_)
                                                         {
-                                                            g.DrawImage(this.apdat_.resCom_.img[91], (float)(num66 - 2), (float)(num13 + 9));
+                                                            g.DrawImage(this.apdat_.resCom_.img[91], (float)(planX - 2), (float)(num13 + 9));
                                                         }
                                                     }
                                                     this.apdat_.DrawVerticalScroll2(g, 228, 67, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
@@ -1376,28 +1376,28 @@ namespace form
                                                             g.DrawString("人気", (float)(num15 + 12), (float)num16, 2);
                                                         }
                                                         int[] generationAry = FurnitureSet.GetGenerationAry(furniture_set);
-                                                        for (int num79 = 0; num79 < 3; num79++)
+                                                        for (int genIndex = 0; genIndex < 3; genIndex++)
                                                         {
-                                                            if (generationAry[num79] != -1)
+                                                            if (generationAry[genIndex] != -1)
                                                             {
-                                                                num13 = 107 + 17 * num79;
+                                                                num13 = 107 + 17 * genIndex;
                                                                 g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                                                                 g.DrawLine(121f, (float)num13, 218f, (float)num13, 1f);
                                                                 g.DrawLine(121f, (float)(num13 + 17), 218f, (float)(num13 + 17), 1f);
                                                                 g.DrawLine(180f, (float)num13, 180f, (float)(num13 + 17 - 1), 1f);
-                                                                this.apdat_.DrawSeb(g, 124, num13 + 1, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generationAry[num79]);
+                                                                this.apdat_.DrawSeb(g, 124, num13 + 1, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], generationAry[genIndex]);
                                                                 g.SetColor(SC_WINDOW_BLACK);
                                                                 if (MyFormBase.Jp())
                                                                 {
-                                                                    g.DrawString(Generation.NAME[generationAry[num79]], 141f, (float)(num13 + 3));
+                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, (float)(num13 + 3));
                                                                 }
                                                                 else
                                                                 {
                                                                     MyFormBase.PushFontSize(g, 10);
-                                                                    g.DrawString(Generation.NAME[generationAry[num79]], 141f, (float)(num13 + 3 + 1));
+                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, (float)(num13 + 3 + 1));
                                                                     MyFormBase.BackFontSize(g);
                                                                 }
-                                                                Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[num79]]);
+                                                                Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[genIndex]]);
                                                             }
                                                         }
                                                         g.SetColor(SC_WINDOW_BLACK);

@@ -711,7 +711,7 @@ namespace form {
                 }
                 if (page_ == apdat_.manualTexts_.Length - 1)
                 {
-                    p_data.Updat_manual();
+                    p_data.Update_manual();
                 }
 
                 if (apdat_.IsPushSoftLabel(2, Canvas.KEY_SELECT))
