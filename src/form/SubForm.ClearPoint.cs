@@ -213,7 +213,7 @@ namespace form
 			this.apdat_.DrawWindow(g, 222, 155, 0, "ｸﾘｱﾎﾟｲﾝﾄ発表");
 			this.apdat_.DrawBox(g, 17, 81, 224, 177);
 			int lineY = 105;
-			g.DrawImage(this.apdat_.resCom_.img[130], (float)30, (float)lineY);
+			g.DrawImage(this.apdat_.resCom_.img[130], 30, lineY);
 			this.apdat_.DrawBox(g, 21, 97, 218, 149, -12);
 			if (this.clearPoint_mode == 4)
 			{
@@ -238,13 +238,13 @@ namespace form
 				{
 					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(MyFormBase.LT("それではさっそく"), 120f, (float)lineY, 2);
+					g.DrawString(MyFormBase.LT("それではさっそく"), 120f, lineY, 2);
 					// The second line appears halfway between frame 15 and the end of the
 					// animation. Example: a duration of 45 shows it from frame 30.
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
 						lineY += 22;
-						g.DrawString(MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。"), 120f, (float)lineY, 2);
+						g.DrawString(MyFormBase.LT("ｸﾘｱﾎﾟｲﾝﾄの計算に入ります。"), 120f, lineY, 2);
 					}
 				}
 				// The key prompt blinks only while waiting at the end of the animation. frame_ %
@@ -260,7 +260,7 @@ namespace form
 				{
 					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(PlayerData.CPOINT_STR[this.clearPoint_index][0], 120f, (float)lineY, 2);
+					g.DrawString(PlayerData.CPOINT_STR[this.clearPoint_index][0], 120f, lineY, 2);
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
 						lineY += 22;
@@ -270,11 +270,11 @@ namespace form
 							// categories use a comma-separated number followed by the unit from
 							// CPOINT_STR[index][1]. clear_point[i][0] is the shown value and
 							// clear_point[i][1] is the points added.
-							g.DrawString(MyFormBase.LT("<0>", MyFormBase.YEN("円", this.p_data.clear_point[this.clearPoint_index][0])), 120f, (float)lineY, 2);
+							g.DrawString(MyFormBase.LT("<0>", MyFormBase.YEN("円", this.p_data.clear_point[this.clearPoint_index][0])), 120f, lineY, 2);
 						}
 						else
 						{
-							g.DrawString(MyFormBase.LT("<0><1>", AppData.CommaSeparate(this.p_data.clear_point[this.clearPoint_index][0]) + "\t" + MyFormBase.LT(PlayerData.CPOINT_STR[this.clearPoint_index][1])), 120f, (float)lineY, 2);
+							g.DrawString(MyFormBase.LT("<0><1>", AppData.CommaSeparate(this.p_data.clear_point[this.clearPoint_index][0]) + "\t" + MyFormBase.LT(PlayerData.CPOINT_STR[this.clearPoint_index][1])), 120f, lineY, 2);
 						}
 					}
 				}
@@ -285,7 +285,7 @@ namespace form
 				{
 					lineY = 117;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄに…", 120f, (float)lineY, 2);
+					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄに…", 120f, lineY, 2);
 				}
 			}
 			else if (this.clearPoint_mode == 3)
@@ -324,10 +324,10 @@ namespace form
 					int textX = 120 - (font.StringWidth(pointText) + 6 + font.StringWidth(addText)) / 2;
 					lineY = 117;
                     g.SetColor(SC_WINDOW_BLUE);
-					g.DrawString(pointText, (float)textX, (float)lineY);
+					g.DrawString(pointText, textX, lineY);
 					textX += font.StringWidth(pointText) + 6;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString(addText, (float)textX, (float)lineY);
+					g.DrawString(addText, textX, lineY);
 				}
 				if (this.clearPoint_cnt == SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] && this.frame_ % 40 > 20)
 				{
@@ -340,7 +340,7 @@ namespace form
 				{
 					lineY = 117;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("つづきまして…", 120f, (float)lineY, 2);
+					g.DrawString("つづきまして…", 120f, lineY, 2);
 				}
 			}
 			else if (this.clearPoint_mode == 6)
@@ -349,11 +349,11 @@ namespace form
 				{
 					lineY = 105;
 					g.SetColor(SC_WINDOW_BLACK);
-					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄの計算は", 120f, (float)lineY, 2);
+					g.DrawString("ｸﾘｱﾎﾟｲﾝﾄの計算は", 120f, lineY, 2);
 					if (this.clearPoint_cnt >= (SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] + 15) / 2)
 					{
 						lineY += 22;
-						g.DrawString("以上となります。", 120f, (float)lineY, 2);
+						g.DrawString("以上となります。", 120f, lineY, 2);
 					}
 				}
 				if (this.clearPoint_cnt == SubForm.CLEARPOINT_ANIMETIME[this.clearPoint_mode] && this.frame_ % 40 > 20)
@@ -366,17 +366,17 @@ namespace form
 			g.SetColor(SC_WINDOW_BLACK);
 			if (!MyFormBase.En())
 			{
-				g.DrawString("現在ﾎﾟｲﾝﾄ:", 93f, (float)lineY, 4);
+				g.DrawString("現在ﾎﾟｲﾝﾄ:", 93f, lineY, 4);
 			}
 			else
 			{
-				g.DrawString("現在ﾎﾟｲﾝﾄ:", 33f, (float)lineY, 1);
+				g.DrawString("現在ﾎﾟｲﾝﾄ:", 33f, lineY, 1);
 			}
-			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_score)), 213f, (float)lineY, 4);
+			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_score)), 213f, lineY, 4);
 			lineY = 192;
             g.SetColor(SC_WINDOW_BLUE);
-			g.DrawString("ﾊｲｽｺｱ  :", 93f, (float)lineY, 4);
-			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_highScore)), 213f, (float)lineY, 4);
+			g.DrawString("ﾊｲｽｺｱ  :", 93f, lineY, 4);
+			g.DrawString(MyFormBase.LT("<0>点", AppData.CommaSeparate(this.clearPoint_highScore)), 213f, lineY, 4);
 		}
 
         public void Draw_storePopularBar(bririlin.unity.ui.Graphics g, int nowStore_index)
@@ -391,12 +391,12 @@ namespace form
             g.SetColor(SC_WINDOW_BLACK);
             if (MyFormBase.Jp())
             {
-                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)baseY, 2);
+                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, baseY, 2);
             }
             else//i18n
             {
                 MyFormBase.PushFontSize(g, 10);
-                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, (float)(baseY+1), 2);
+                g.DrawString(MyFormBase.LT("<0>号店 <1>", (nowStore_index + 1) + "\t" + store.name_), 120f, baseY+1, 2);
                 MyFormBase.BackFontSize(g);
             }
             // Requires at least two clerks from subWin_topClerkId onward. Both ElementAt calls
@@ -405,7 +405,7 @@ namespace form
             data.ClerkData clerkData2 = this.apdat_.clerkData_[((java.lang.JInteger)this.p_data.clerks.ElementAt(this.p_data.subWin_topClerkId + 1)).IntValue()];
             // Clips the two clerk sprites to a 20 px strip, so they do not spill into the bars
             // below.
-            g.ClipRect(0f, (float)(baseY - 5), 240f, 20f, true);
+            g.ClipRect(0f, baseY - 5, 240f, 20f, true);
             if (MyFormBase.Jp())
             {
                 game.HumanManager.Draw_clerk(g, SubForm.tempDisp_human, 42, baseY + 26, clerkData.id_, 13, 1, clerkData.jobInfo_, false, clerkData.job_);
@@ -429,17 +429,17 @@ namespace form
                 x = 22;
                 this.apdat_.DrawSeb(g, x, y, this.apdat_.resCom_.seb[63], this.apdat_.resCom_.img[77], i);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(221, 190, 195));
-                g.DrawLine((float)x, (float)(y + 16), (float)(x + 194), (float)(y + 16), 1);
+                g.DrawLine(x, y + 16, x + 194, y + 16, 1);
                 x += 17;
                 g.SetColor(SC_WINDOW_BLACK);
                 if (MyFormBase.Jp())
                 {
-                    g.DrawString(data.Generation.NAME[i], (float)x, (float)(y + 2));
+                    g.DrawString(data.Generation.NAME[i], x, y + 2);
                 }
                 else//i18n
                 {
                     MyFormBase.PushFontSize(g, 10);
-                    g.DrawString(data.Generation.NAME[i], (float)x, (float)(y + 2));
+                    g.DrawString(data.Generation.NAME[i], x, y + 2);
                     MyFormBase.BackFontSize(g);
                 }
                 x += 41;
@@ -449,9 +449,9 @@ namespace form
                 Draw_heart(g, x + 4, y + 1 + 7, 2, false);
                 x += 14;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(104, 23, 40));
-                g.DrawRect((float)x, (float)(y + 5), 91, 5);
+                g.DrawRect(x, y + 5, 91, 5);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(46, 65, 46));
-                g.FillRect((float)(x + 1), (float)(y + 5 + 1), 90, 4);
+                g.FillRect(x + 1, y + 5 + 1, 90, 4);
                 // Both ratings are mapped from 0..100 onto the 90 px inner bar. The first segment
                 // is drawn in green and the second is stacked after it in pink.
                 int firstBarW = GameUtil.RateConvert(data.Store.generation_eva[i][0], 0, 100, 0, 90, true);
@@ -464,39 +464,39 @@ namespace form
                     secondBarW = 90 - firstBarW;
                 }
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(170, 239, 170));
-                g.FillRect((float)(x + 1), (float)(y + 5 + 1), (float)firstBarW, 4);
+                g.FillRect(x + 1, y + 5 + 1, firstBarW, 4);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 154, 255));
-                g.FillRect((float)(x + 1 + firstBarW), (float)(y + 5 + 1), (float)secondBarW, 4);
+                g.FillRect(x + 1 + firstBarW, y + 5 + 1, secondBarW, 4);
                 x += 119;
-                this.apdat_.DrawNumImage(g, 6, (long)(data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1]), x, y + 4, 0, 4);
+                this.apdat_.DrawNumImage(g, 6, data.Store.generation_eva[i][0] + data.Store.generation_eva[i][1], x, y + 4, 0, 4);
             }
             x = 21;
             y = baseY;
             g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(221, 190, 195));
-            g.DrawRect((float)x, (float)y, 195, 102);
-            g.DrawLine((float)(x + 57), (float)y, (float)(x + 57), (float)(y + 101), 1);
+            g.DrawRect(x, y, 195, 102);
+            g.DrawLine(x + 57, y, x + 57, y + 101, 1);
             if (MyFormBase.Jp())
             {
                 x = 33;
                 y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)x, (float)y, 74, 15);
-                g.FillRect((float)(x + 1), (float)(y + 1), 18, 14);
+                g.DrawRect(x, y, 74, 15);
+                g.FillRect(x + 1, y + 1, 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(x + 20 - 1), (float)(y + 1), 55, 14);
+                g.FillRect(x + 20 - 1, y + 1, 55, 14);
                 Draw_heart(g, x + 5, y + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("地域人口", (float)(x + 22), (float)(y + 2));
+                g.DrawString("地域人口", x + 22, y + 2);
                 x = 134;
                 y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)x, (float)y, 74, 15);
-                g.FillRect((float)(x + 1), (float)(y + 1), 18, 14);
+                g.DrawRect(x, y, 74, 15);
+                g.FillRect(x + 1, y + 1, 18, 14);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(x + 20 - 1), (float)(y + 1), 55, 14);
+                g.FillRect(x + 20 - 1, y + 1, 55, 14);
                 Draw_heart(g, x + 5, y + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString("店舗人気", (float)(x + 22), (float)(y + 2));
+                g.DrawString("店舗人気", x + 22, y + 2);
             }
             else//i18n
             {
@@ -515,23 +515,23 @@ namespace form
                 x = 120 - (lt1w + lt2w + 12) / 2;
                 y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)x, (float)y, w1, height);
-                g.FillRect((float)(x + 1), (float)(y + 1), 18, height-1);
+                g.DrawRect(x, y, w1, height);
+                g.FillRect(x + 1, y + 1, 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(x + 20), (float)(y + 1), w1-19, height-1);
+                g.FillRect(x + 20, y + 1, w1-19, height-1);
                 Draw_heart(g, x + 5, y + 4, 2, true);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(lt1, (float)(x + 22), (float)(y + 2+yofs_small));
+                g.DrawString(lt1, x + 22, y + 2+yofs_small);
                 x = 120 + (lt1w + lt2w + 12) / 2 - lt2w;
                 y = 202;
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(242, 221, 225));
-                g.DrawRect((float)x, (float)y, w2, height);
-                g.FillRect((float)(x + 1), (float)(y + 1), 18, height-1);
+                g.DrawRect(x, y, w2, height);
+                g.FillRect(x + 1, y + 1, 18, height-1);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(255, 255, 255));
-                g.FillRect((float)(x + 20), (float)(y + 1), w2-19, height-1);
+                g.FillRect(x + 20, y + 1, w2-19, height-1);
                 Draw_heart(g, x + 5, y + 4, 2, false);
                 g.SetColor(SC_WINDOW_BLACK);
-                g.DrawString(lt2, (float)(x + 22), (float)(y + 2+yofs_small));
+                g.DrawString(lt2, x + 22, y + 2+yofs_small);
                 MyFormBase.BackFontSize(g);
             }
         }
@@ -674,7 +674,7 @@ namespace form
                 // the row selects it.
                 surface.GameView.AddTouch(g, 6, -120, y - 6, 120 + labelRight, 24, 131072 | i);
                 g.SetColor(30, 30, 30);
-                g.DrawString(SubForm.CONFIG_NAMES[i], (float)labelX, (float)y);
+                g.DrawString(SubForm.CONFIG_NAMES[i], labelX, y);
                 int touchValue = this.GetTouchValue(SubForm.CONFIG_VALUES[i], 0);
                 // For reversed items the stored 0/1 is flipped for display, so option 0 is shown
                 // when 1 is stored and the other way round.
@@ -685,7 +685,7 @@ namespace form
                 if (i == SubForm.CONFIG_BGM || i == SubForm.CONFIG_SE)
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString((long)touchValue, (float)(valueLeft - 12), (float)y, 4);
+                    g.DrawString(touchValue, valueLeft - 12, y, 4);
                     // The volume rows get tap areas on each side of the number and a drag area
                     // between them, from valueLeft + 25 to valueRight - 25.
                     surface.GameView.AddTouch(g, 21, labelRight, y - 6, valueLeft + 20 - labelRight, 24, 131072 | i, TouchOption.Create().ExtendValues(65552));
@@ -729,7 +729,7 @@ namespace form
                         {
                             g.SetColor(128, 128, 128);
                         }
-                        g.DrawString(SubForm.CONFIG_VALUE_NAMES[i][j], (float)(evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2), (float)y, 2);
+                        g.DrawString(SubForm.CONFIG_VALUE_NAMES[i][j], evenlyDivisionArea[0] + (evenlyDivisionArea[1] - evenlyDivisionArea[0]) / 2, y, 2);
                         // Speed option 0 gets no touch area while sysSave_.ints[9] is 0, and it is
                         // drawn grey. This matches the footer text saying it becomes available
                         // after clearing the game.
@@ -779,41 +779,41 @@ namespace form
             if (this.select_ == SubForm.CONFIG_REPORT)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString(MyFormBase.LT("ONにすると夜中に収支報告の"), (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
-                g.DrawString(MyFormBase.LT("表示がされます"), (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
+                g.DrawString(MyFormBase.LT("ONにすると夜中に収支報告の"), box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
+                g.DrawString(MyFormBase.LT("表示がされます"), box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18, 17);
             }
             else if (this.select_ == SubForm.CONFIG_QUALITY)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("速度優先にすると一部の演出や", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
-                g.DrawString("表示が削除されます", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
+                g.DrawString("速度優先にすると一部の演出や", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
+                g.DrawString("表示が削除されます", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18, 17);
             }
             else if (this.select_ == SubForm.CONFIG_SPEED)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("ゲームの動作速度を変更します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
+                g.DrawString("ゲームの動作速度を変更します", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 0, 0));
-                g.DrawString("ｹﾞｰﾑをｸﾘｱすると変更できます", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18));
+                g.DrawString("ｹﾞｰﾑをｸﾘｱすると変更できます", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18);
             }
             else if (this.select_ == SubForm.CONFIG_BGM || this.select_ == SubForm.CONFIG_SE)
             {
                 g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                g.DrawString("ゲーム中のボリュームを", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
-                g.DrawString("設定します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
+                g.DrawString("ゲーム中のボリュームを", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
+                g.DrawString("設定します", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18, 17);
             }
             else if (this.select_ == SubForm.CONFIG_ORIENTATION)
             {
                 if (GameDefines.ADMOB_ENABLE)
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(200, 0, 0));
-                    g.DrawString("横画面モードは", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
-                    g.DrawString("正式版でご利用頂けます!!", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
+                    g.DrawString("横画面モードは", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
+                    g.DrawString("正式版でご利用頂けます!!", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18, 17);
                 }
                 else
                 {
                     g.SetColor(bririlin.unity.ui.Graphics.GetColorOfRGB(30, 30, 30));
-                    g.DrawString("本体の向きに合わせて", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)y, 17);
-                    g.DrawString("画面を回転するか設定します", (float)(box[MyFormBase.WNDRET_BOX_LEFT] + 15), (float)(y + 18), 17);
+                    g.DrawString("本体の向きに合わせて", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y, 17);
+                    g.DrawString("画面を回転するか設定します", box[MyFormBase.WNDRET_BOX_LEFT] + 15, y + 18, 17);
                 }
             }
         }

@@ -619,7 +619,7 @@ namespace form
 									nowy,
 									1
 								);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, disp_v[i], x + 52, nowy + 2, 0, 4);
 							} else {
 								x = ox + 36 + (i % 2) * 67;
 								nowy = oy + 10 + (i / 2) * 15;
@@ -633,7 +633,7 @@ namespace form
 									nowy + msftYadj,
 									1
 									);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52 + 10, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, disp_v[i], x + 52 + 10, nowy + 2, 0, 4);
 								
 								BackFontSize(g);
 							}
@@ -716,7 +716,7 @@ namespace form
 									nowy,
 									1
 								);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, disp_v[i], x + 52, nowy + 2, 0, 4);
 							} else {
 								int msftYadj = 1;
 								PushFontSize(g, 10);
@@ -729,7 +729,7 @@ namespace form
 									nowy + msftYadj,
 									1
 									);
-								apdat_.DrawNumImage(g, 14, (long)disp_v[i], x + 52 + 18, nowy + 2, 0, 4);
+								apdat_.DrawNumImage(g, 14, disp_v[i], x + 52 + 18, nowy + 2, 0, 4);
 								
 								BackFontSize(g);
 							}
@@ -1228,14 +1228,14 @@ namespace form
 									apdat_.DrawNumImageComma(g, 14, tprice, cellX + 76 - tWidth / 2, nowy + 3 + 1, 0, 0, 1);
 									apdat_.DrawSeb(g, cellX + 76 - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, apdat_.resCom_.seb[14], apdat_.resCom_.img[20], 12);
 								} else {
-									apdat_.DrawMoney_en(g, 14, (long)tprice, cellX + 76 - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, 0, 0, 4);
+									apdat_.DrawMoney_en(g, 14, tprice, cellX + 76 - tWidth / 2 + ((StringEx.Length(java.lang.JString.ValueOf(tprice)) * 8)), nowy + 3 + 1, 0, 0, 4);
 								}
 								_value = data.Menu.GetPriceGrade(menuData.GetMenuPrice());
 							} else if(i == 1) {
-								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_taste_ / 1000), cellX + 76, nowy + 3 + 1, 0, 2);
+								apdat_.DrawNumImage(g, 14, menuData.menu_taste_ / 1000, cellX + 76, nowy + 3 + 1, 0, 2);
 								_value = data.Menu.GetMenuPGrade(menuData.menu_taste_);
 							} else if(i == 2) {
-								apdat_.DrawNumImage(g, 14, (long)(menuData.menu_charm_ / 1000), cellX + 76, nowy + 3 + 1, 0, 2);
+								apdat_.DrawNumImage(g, 14, menuData.menu_charm_ / 1000, cellX + 76, nowy + 3 + 1, 0, 2);
 								_value = data.Menu.GetMenuPGrade(menuData.menu_charm_);
 							}
 							apdat_.DrawSeb(g, cellX + 120, nowy + 14 + 1, apdat_.resCom_.seb[43], apdat_.resCom_.img[55], _value);
@@ -1299,7 +1299,7 @@ namespace form
 							} else {
 								numType = 12;
 							}
-							apdat_.DrawNumImage(g, numType, (long)iupDisp[i], x + 77, nowy + 1, 0, 4);
+							apdat_.DrawNumImage(g, numType, iupDisp[i], x + 77, nowy + 1, 0, 4);
 
 							g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
 							g.DrawRect(x - 6, nowy - 1, 85, 13);

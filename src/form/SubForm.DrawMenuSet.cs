@@ -158,7 +158,7 @@ namespace form
                         g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
                         g.FillRect((float)(num12 + 1), (float)(num13 + 1), 56f, 15f);
                         g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                        g.DrawLine((float)(num12 + 1 + 56), (float)num13, (float)(num12 + 1 + 56), (float)(num13 + 15), 1f);
+                        g.DrawLine(num12 + 1 + 56, num13, num12 + 1 + 56, num13 + 15, 1f);
                         g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
                         g.DrawLine((float)(num12 + 1 + 128), (float)num13, (float)(num12 + 1 + 128), (float)(num13 + 15), 1f);
                         g.SetColor(Graphics.GetColorOfRGB(238, 172, 67));
@@ -252,7 +252,7 @@ namespace form
                                 this.apdat_.DrawSeb(g, num12, num13 + 19 + 12, this.apdat_.resCom_.seb[43], this.apdat_.resCom_.img[55], priceGrade2);
                             }
                             g.PopClip();
-                            g.ClipRect((float)(num12 - 10), (float)(num13 + 38), 20f, 12f, true);
+                            g.ClipRect(num12 - 10, num13 + 38, 20f, 12f, true);
                             priceGrade2 = Menu.GetMenuPGrade(menu.menu_charm_ + charmDiff * 1000);
                             if (priceGrade2 != Menu.GetMenuPGrade(menu.menu_charm_))
                             {
@@ -285,15 +285,15 @@ namespace form
                     {
                         if (this.frame_ < this.anime_strenFinish[3])
                         {
-                            int rateOut2 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_taste_ / 1000), (int)(menu.menu_taste_ / 1000 + tasteDiff), true);
-                            int rateOut3 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, (int)(menu.menu_charm_ / 1000), (int)(menu.menu_charm_ / 1000 + charmDiff), true);
+                            int rateOut2 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, menu.menu_taste_ / 1000, menu.menu_taste_ / 1000 + tasteDiff, true);
+                            int rateOut3 = GameUtil.RateConvert(this.frame_, this.anime_strenFinish[2], this.anime_strenFinish[3] - 10, menu.menu_charm_ / 1000, menu.menu_charm_ / 1000 + charmDiff, true);
                             this.apdat_.DrawNumImage(g, 6, (long)rateOut2, num12, num13, 0, 4);
                             this.apdat_.DrawNumImage(g, 6, (long)rateOut3, num12, num13 + 19, 0, 4);
                         }
                         else
                         {
-                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_taste_ / 1000 + tasteDiff), num12, num13, 0, 4);
-                            this.apdat_.DrawNumImage(g, 6, (long)(menu.menu_charm_ / 1000 + charmDiff), num12, num13 + 19, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, menu.menu_taste_ / 1000 + tasteDiff, num12, num13, 0, 4);
+                            this.apdat_.DrawNumImage(g, 6, menu.menu_charm_ / 1000 + charmDiff, num12, num13 + 19, 0, 4);
                         }
                     }
                     num12 = num15 + 96;
@@ -361,12 +361,12 @@ namespace form
                             {
                                 if (priceDiff >= 0)
                                 {
-                                    this.apdat_.DrawNumImage(g, 6, (long)priceDiff, num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
+                                    this.apdat_.DrawNumImage(g, 6, priceDiff, num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
                                     this.apdat_.DrawSeb(g, num15 - labelW / 2, 145 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                                 }
                                 else
                                 {
-                                    this.apdat_.DrawNumImage(g, 12, (long)(-priceDiff), num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
+                                    this.apdat_.DrawNumImage(g, 12, -priceDiff, num15 - labelW / 2 + 10, 145 + jumpY / 1000, 0, 1);
                                     this.apdat_.DrawSeb(g, num15 - labelW / 2, 145 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                                 }
                             }
@@ -382,12 +382,12 @@ namespace form
                                 int num23 = 2;
                                 if (priceDiff >= 0)
                                 {
-                                    this.apdat_.DrawMoney_en(g, 6, (long)priceDiff, num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawMoney_en(g, 6, priceDiff, num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
                                     this.apdat_.DrawSeb(g, num15 - labelW / 2 + num23, 145 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                                 }
                                 else
                                 {
-                                    this.apdat_.DrawMoney_en(g, 15, (long)(-priceDiff), num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
+                                    this.apdat_.DrawMoney_en(g, 15, -priceDiff, num15 - labelW / 2 + 10 + num23, 145 + jumpY / 1000, 0, 0, 1, false);
                                     this.apdat_.DrawSeb(g, num15 - labelW / 2 + num23, 145 + jumpY / 1000, this.apdat_.resCom_.seb[15], this.apdat_.resCom_.img[21], 15);
                                 }
                             }
@@ -407,12 +407,12 @@ namespace form
                             }
                             if (tasteDiff >= 0)
                             {
-                                this.apdat_.DrawNumImage(g, 6, (long)tasteDiff, num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawNumImage(g, 6, tasteDiff, num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
                                 this.apdat_.DrawSeb(g, num15 - labelW / 2, 164 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                             }
                             else
                             {
-                                this.apdat_.DrawNumImage(g, 12, (long)(-tasteDiff), num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawNumImage(g, 12, -tasteDiff, num15 - labelW / 2 + 10, 164 + jumpY / 1000, 0, 1);
                                 this.apdat_.DrawSeb(g, num15 - labelW / 2, 164 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                             }
                         }
@@ -431,12 +431,12 @@ namespace form
                             }
                             if (charmDiff >= 0)
                             {
-                                this.apdat_.DrawNumImage(g, 6, (long)charmDiff, num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawNumImage(g, 6, charmDiff, num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
                                 this.apdat_.DrawSeb(g, num15 - labelW / 2, 183 + jumpY / 1000, this.apdat_.resCom_.seb[6], this.apdat_.resCom_.img[13], 14);
                             }
                             else
                             {
-                                this.apdat_.DrawNumImage(g, 12, (long)(-charmDiff), num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
+                                this.apdat_.DrawNumImage(g, 12, -charmDiff, num15 - labelW / 2 + 10, 183 + jumpY / 1000, 0, 1);
                                 this.apdat_.DrawSeb(g, num15 - labelW / 2, 183 + jumpY / 1000, this.apdat_.resCom_.seb[12], this.apdat_.resCom_.img[18], 11);
                             }
                         }
@@ -476,7 +476,7 @@ namespace form
                                     numColor = 12;
                                 }
                             }
-                            this.apdat_.DrawNumImage(g, numColor, (long)v_param_[l], num15 + 77, num13 + 1, 0, 4);
+                            this.apdat_.DrawNumImage(g, numColor, v_param_[l], num15 + 77, num13 + 1, 0, 4);
                             g.SetColor(Graphics.GetColorOfRGB(225, 222, 255));
                             g.DrawRect((float)(num15 - 6), (float)(num13 - 1), 85f, 13f);
                         }
@@ -650,7 +650,7 @@ namespace form
                                 g.DrawString(MyFormBase.LT("<0>個", (long)food4.haveNum_), (float)(num15 + 178), (float)(num13 + 3), 4);
                                 if (food4.new_)
                                 {
-                                    g.DrawImage(this.apdat_.resCom_.img[91], (float)(num15 - 4), (float)(num13 + 8));
+                                    g.DrawImage(this.apdat_.resCom_.img[91], num15 - 4, num13 + 8);
                                 }
                             }
                             GameView.AddTouch(g, 11, num15 + 19, num13 + 1, 163, 16, 131072 | m, TouchOption.Create(16).Margin(29, 29, 0, 0));
@@ -695,31 +695,31 @@ namespace form
                         g.SetColor(SC_WINDOW_BLACK);
                         if (MyFormBase.Jp())
                         {
-                            g.DrawString("料理人", (float)(baseX + 30), (float)baseY);
-                            g.DrawString("回数", (float)(baseX + 108), (float)baseY);
-                            g.DrawString("研究", (float)(baseX + 157), (float)baseY);
+                            g.DrawString("料理人", baseX + 30, baseY);
+                            g.DrawString("回数", baseX + 108, baseY);
+                            g.DrawString("研究", baseX + 157, baseY);
                         }
                         else
                         {
                             int num42 = 0;
                             MyFormBase.PushFontSize(g, 11);
-                            g.DrawString("料理人", (float)(baseX + 30), (float)(baseY + num42));
-                            g.DrawString("回数", (float)(baseX + 105), (float)(baseY + num42));
-                            g.DrawString("研究", (float)(baseX + 148), (float)(baseY + num42));
+                            g.DrawString("料理人", baseX + 30, baseY + num42);
+                            g.DrawString("回数", baseX + 105, baseY + num42);
+                            g.DrawString("研究", baseX + 148, baseY + num42);
                             MyFormBase.BackFontSize(g);
                         }
                         int num43 = ((JInteger)Menu.subwin_disp[0].ElementAt(this.select_)).IntValue();
                         ClerkData clerkData = this.apdat_.clerkData_[num43];
                         baseY = 187;
                         g.SetColor(SC_WINDOW_BLACK);
-                        g.DrawString(clerkData.job_.name_, (float)(baseX + 40), (float)baseY);
+                        g.DrawString(clerkData.job_.name_, baseX + 40, baseY);
                         int num44 = 0;
                         if (Language.GetLanguageCode() == "zh-CN")
                         {
                             num44 = UPARROW_ADDH;
                         }
-                        g.DrawString("Lv", (float)(baseX + 135 + num44), (float)baseY);
-                        this.apdat_.DrawNumImage(g, 3, (long)clerkData.job_lv_[clerkData.job_.id_], baseX + 150, baseY, 0, 1);
+                        g.DrawString("Lv", baseX + 135 + num44, baseY);
+                        this.apdat_.DrawNumImage(g, 3, clerkData.job_lv_[clerkData.job_.id_], baseX + 150, baseY, 0, 1);
                         int[] disp_v = clerkData.disp_v;
                         int paramX;
                         int rowY;
@@ -728,20 +728,20 @@ namespace form
                             paramX = 26 + n % 2 * 98;
                             rowY = 202 + n / 2 * 21;
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                            g.DrawRect((float)paramX, (float)rowY, 91f, 16f);
+                            g.DrawRect(paramX, rowY, 91f, 16f);
                             g.SetColor(Graphics.GetColorOfRGB(191, 239, 243));
-                            g.FillRect((float)(paramX + 1), (float)(rowY + 1), 40f, 15f);
+                            g.FillRect(paramX + 1, rowY + 1, 40f, 15f);
                             g.SetColor(Graphics.GetColorOfRGB(233, 233, 232));
-                            g.DrawLine((float)(paramX + 1 + 40), (float)rowY, (float)(paramX + 1 + 40), (float)(rowY + 15), 1f);
+                            g.DrawLine(paramX + 1 + 40, rowY, paramX + 1 + 40, rowY + 15, 1f);
                             g.SetColor(SC_WINDOW_BLUE);
                             if (MyFormBase.Jp())
                             {
-                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(paramX + 1 + 20), (float)(rowY + 3), 2);
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], paramX + 1 + 20, rowY + 3, 2);
                             }
                             else
                             {
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(ClerkData.PARAM_STR[n + 2], (float)(paramX + 1 + 20), (float)(rowY + 3 + 1), 2);
+                                g.DrawString(ClerkData.PARAM_STR[n + 2], paramX + 1 + 20, rowY + 3 + 1, 2);
                                 MyFormBase.BackFontSize(g);
                             }
                             int rateOut6 = 0;
@@ -754,9 +754,9 @@ namespace form
                                 rateOut6 = GameUtil.RateConvert(disp_v[2], 0, 999, 0, 49, true);
                             }
                             g.SetColor(Graphics.GetColorOfRGB(133, 214, 81));
-                            g.FillRect((float)(paramX + 42), (float)(rowY + 1), (float)rateOut6, 15f);
+                            g.FillRect(paramX + 42, rowY + 1, rateOut6, 15f);
                             g.SetColor(Graphics.GetColorOfRGB(92, 51, 51));
-                            g.DrawString(string.Empty + disp_v[n + 2], (float)(paramX + 68), (float)(rowY + 3), 2);
+                            g.DrawString(string.Empty + disp_v[n + 2], paramX + 68, rowY + 3, 2);
                         }
                         baseX = 24;
                         baseY = 78;
@@ -773,28 +773,28 @@ namespace form
                                 if (num47 == this.select_)
                                 {
                                     g.SetColor(SC_WINDOW_SELECT);
-                                    g.FillRect((float)baseX, (float)rowY, 190f, 16f);
+                                    g.FillRect(baseX, rowY, 190f, 16f);
                                 }
                                 GameView.AddTouch(g, 11, baseX, rowY, 190, 16, 131072 | num47, TouchOption.Create(16).Margin(29, 29, 0, 0));
                                 int num49 = ((JInteger)Menu.subwin_disp[0].ElementAt(num47)).IntValue();
                                 ClerkData clerkData2 = this.apdat_.clerkData_[num49];
-                                g.ClipRect((float)(baseX + 3), (float)rowY, 16f, 16f, true);
+                                g.ClipRect(baseX + 3, rowY, 16f, 16f, true);
                                 HumanManager.Draw_clerk(g, tempDisp_human, baseX + 11, rowY + 27, clerkData2.id_, 13, 1, clerkData2.jobInfo_, false, clerkData2.job_);
                                 g.PopClip();
                                 g.SetColor(SC_WINDOW_BLACK);
                                 if (MyFormBase.Jp())
                                 {
-                                    g.DrawString(clerkData2.name_, (float)(baseX + 25), (float)(rowY + 2));
+                                    g.DrawString(clerkData2.name_, baseX + 25, rowY + 2);
                                 }
                                 else
                                 {
                                     MyFormBase.PushFontSize(g, 10);
-                                    g.DrawString(clerkData2.name_, (float)(baseX + 25 - 2), (float)(rowY + 2 + 1));
+                                    g.DrawString(clerkData2.name_, baseX + 25 - 2, rowY + 2 + 1);
                                     MyFormBase.BackFontSize(g);
                                 }
-                                this.apdat_.DrawNumImage(g, 6, (long)clerkData2.study_num_, baseX + 125, rowY + 5, 0, 4);
+                                this.apdat_.DrawNumImage(g, 6, clerkData2.study_num_, baseX + 125, rowY + 5, 0, 4);
                                 int num50 = clerkData2.disp_v[3];
-                                this.apdat_.DrawNumImage(g, 3, (long)num50, baseX + 178, rowY + 2, 0, 4);
+                                this.apdat_.DrawNumImage(g, 3, num50, baseX + 178, rowY + 2, 0, 4);
                             }
                         }
                         g.SetColor(Graphics.GetColorOfRGB(234, 207, 188));
@@ -834,7 +834,7 @@ namespace form
                             if (Menu.menuSet_index == MENUSET_TOPINDEX)
                             {
                                 g.SetColor(SC_WINDOW_SELECT);
-                                g.FillRect(60f, (float)baseY, 120f, 16f);
+                                g.FillRect(60f, baseY, 120f, 16f);
                             }
                             else
                             {
@@ -852,13 +852,13 @@ namespace form
                             g.SetColor(SC_WINDOW_BLACK);
                             if (MyFormBase.Jp())
                             {
-                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(baseY + 2), 2);
+                                g.DrawString(MyFormBase.LT("<0>号店", Menu.menuSet_storeIndex + 1) + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, baseY + 2, 2);
                             }
                             else
                             {
                                 int num54 = 1;
                                 MyFormBase.PushFontSize(g, 10);
-                                g.DrawString(MyFormBase.LT("<0>号店", (long)(Menu.menuSet_storeIndex + 1)) + " " + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, (float)(baseY + 2 + num54), 2);
+                                g.DrawString(MyFormBase.LT("<0>号店", Menu.menuSet_storeIndex + 1) + " " + this.p_data.now_store[Menu.menuSet_storeIndex].name_, 120f, baseY + 2 + num54, 2);
                                 MyFormBase.BackFontSize(g);
                             }
                             num52 = 20;
@@ -923,7 +923,7 @@ namespace form
                                     }
                                     if (menu3.new_)
                                     {
-                                        g.DrawImage(this.apdat_.resCom_.img[91], (float)(num15 + 3), (float)(num16 + 13));
+                                        g.DrawImage(this.apdat_.resCom_.img[91], num15 + 3, num16 + 13);
                                     }
                                 }
                             }
@@ -933,13 +933,13 @@ namespace form
                                 {
                                     num15 = num52 + 70;
                                     num16 = baseY - 21;
-                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66 + 28), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                    this.apdat_.resCom_.seb[30].Draw(g, num15 + 66 + 28, num16 + 11, this.apdat_.resCom_.img, -1);
                                 }
                                 else
                                 {
                                     num15 = num52 + 68 * (Menu.menuSet_index % 3);
                                     num16 = baseY + 29 * (Menu.menuSet_index / 3);
-                                    this.apdat_.resCom_.seb[30].Draw(g, (float)(num15 + 66), (float)(num16 + 11), this.apdat_.resCom_.img, -1);
+                                    this.apdat_.resCom_.seb[30].Draw(g, num15 + 66, num16 + 11, this.apdat_.resCom_.img, -1);
                                 }
                             }
                             if (Menu.menuSet_index == MENUSET_TOPINDEX)
@@ -996,12 +996,12 @@ namespace form
                                     "能力を見る"
                                 };
                                 g.SetColor(Graphics.GetColorOfRGB(122, 104, 92));
-                                g.DrawRect((float)popupX, (float)num13, (float)w, (float)(h * 3 + 1));
+                                g.DrawRect(popupX, num13, w, h * 3 + 1);
                                 for (int itemIndex = 0; itemIndex < array2.Length; itemIndex++)
                                 {
                                     num13 = num16 + h * itemIndex;
                                     g.SetColor(Graphics.GetColorOfRGB(97, 44, 12));
-                                    g.DrawRect((float)(popupX + 1), (float)(num13 + 1), (float)(w - 2), (float)(h - 1));
+                                    g.DrawRect(popupX + 1, num13 + 1, w - 2, h - 1);
                                     if (itemIndex == this.select_)
                                     {
                                         g.SetColor(Graphics.GetColorOfRGB(255, 67, 120));
@@ -1010,15 +1010,15 @@ namespace form
                                     {
                                         g.SetColor(Graphics.GetColorOfRGB(127, 56, 46));
                                     }
-                                    g.FillRect((float)(popupX + 2), (float)(num13 + 2), (float)(w - 3), (float)(h - 2));
+                                    g.FillRect(popupX + 2, num13 + 2, w - 3, h - 2);
                                     int num64 = 80;
                                     int num65 = 40;
                                     GameView.AddTouch(g, 27, popupX + 2 - num64 / 2, num13 + 2 - num65 / 2, w - 3 + num64, h - 2 + num65, 131072 | itemIndex);
                                     g.SetColor(SC_WINDOW_WHITE);
-                                    g.DrawString(array2[itemIndex], (float)(popupX + (w / 2 + 1)), (float)(num13 + (h - 12) / 2 + 1), 2);
+                                    g.DrawString(array2[itemIndex], popupX + (w / 2 + 1), num13 + (h - 12) / 2 + 1, 2);
                                     if (itemIndex == this.select_)
                                     {
-                                        this.apdat_.resCom_.seb[30].Draw(g, (float)(popupX + w + 3), (float)(num13 + h / 2 - 1), this.apdat_.resCom_.img, -1);
+                                        this.apdat_.resCom_.seb[30].Draw(g, popupX + w + 3, num13 + h / 2 - 1, this.apdat_.resCom_.img, -1);
                                     }
                                 }
                                 GameView.AddTouch(4, 22, TouchOption.Create(2));
@@ -1048,44 +1048,44 @@ namespace form
                                         num13 = num16 + 51 * n2;
                                         if (managePlan != null)
                                         {
-                                            g.DrawImage(this.apdat_.resCom_.img[79], (float)(planX + 14), (float)(num13 + 14), (float)(managePlan.icon_ % 6 * 20), (float)(managePlan.icon_ / 6 * 20), 20, 20);
+                                            g.DrawImage(this.apdat_.resCom_.img[79], planX + 14, num13 + 14, managePlan.icon_ % 6 * 20, managePlan.icon_ / 6 * 20, 20, 20);
                                         }
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
-                                        g.DrawLine(12f, (float)(num13 + 49), 225f, (float)(num13 + 49), 1f);
+                                        g.DrawLine(12f, num13 + 49, 225f, num13 + 49, 1f);
                                         g.SetColor(Graphics.GetColorOfRGB(242, 221, 225));
                                         if (managePlan != null)
                                         {
-                                            g.DrawString(managePlan.name_, (float)(planX + 24), (float)(num13 + 34), 2);
+                                            g.DrawString(managePlan.name_, planX + 24, num13 + 34, 2);
                                         }
                                         else
                                         {
-                                            g.DrawString("設定なし", (float)(planX + 24), (float)(num13 + 34), 2);
+                                            g.DrawString("設定なし", planX + 24, num13 + 34, 2);
                                         }
                                         if (n2 == this.select_)
                                         {
                                             g.SetColor(SC_WINDOW_SELECT);
-                                            g.FillRect((float)(planX + 58), (float)num13, 143f, 17f);
+                                            g.FillRect(planX + 58, num13, 143f, 17f);
                                         }
                                         if (managePlan != null)
                                         {
                                             g.SetColor(SC_WINDOW_BLUE);
-                                            g.DrawString(managePlan.name_, (float)(planX + 132), (float)(num13 + 3), 2);
+                                            g.DrawString(managePlan.name_, planX + 132, num13 + 3, 2);
                                         }
                                         else
                                         {
                                             g.SetColor(SC_WINDOW_GRAY);
-                                            g.DrawString("設定なし", (float)(planX + 132), (float)(num13 + 3), 2);
+                                            g.DrawString("設定なし", planX + 132, num13 + 3, 2);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
                                         if (managePlan != null)
                                         {
-                                            g.DrawString("実施中のこり", (float)(planX + 77), (float)(num13 + 19));
+                                            g.DrawString("実施中のこり", planX + 77, num13 + 19);
                                             int num67 = managePlan.acting_cnt / 10800 + 1;
-                                            g.DrawString(MyFormBase.LT("", (long)num67), (float)(planX + 191), (float)(num13 + 19), 4);
+                                            g.DrawString(MyFormBase.LT("", num67), planX + 191, num13 + 19, 4);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
-                                        g.DrawString("担当", (float)(planX + 77), (float)(num13 + 35));
-                                        g.DrawString(MyFormBase.LT("<0>号店", (long)(n2 + 1)), (float)(planX + 119), (float)(num13 + 35));
+                                        g.DrawString("担当", planX + 77, num13 + 35);
+                                        g.DrawString(MyFormBase.LT("<0>号店", n2 + 1), planX + 119, num13 + 35);
                                     }
                                 }
                             }
@@ -1097,16 +1097,16 @@ namespace form
                                     int screenH = 240;
                                     int xr = 54;
                                     int halfViewY = GameForm.VIEW_Y / 2;
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, (float)(halfViewY + screenH / 2 - 87), 215f, 174f, 0, 0, 240, 143);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[243 + this.page_], 13f, halfViewY + screenH / 2 - 87, 215f, 174f, 0, 0, 240, 143);
                                     for (int num70 = 0; num70 < 4; num70++)
                                     {
                                         GameView.AddTouch(g, 4, 13 + num70 * xr, halfViewY + screenH / 2 - 87, xr, 174, 1441792 | this.page_ * 4 + num70);
                                     }
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(15 - this.frame_ % 20 / 5), (float)(halfViewY + screenH / 2 - 8), 8f, 16f, 12, 0, 4, 8);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], 15 - this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8f, 16f, 12, 0, 4, 8);
                                     GameView.AddTouch(g, 4, 15 - this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8, 16, 1507329);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], (float)(218 + this.frame_ % 20 / 5), (float)(halfViewY + screenH / 2 - 8), 8f, 16f, 8, 0, 4, 8);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[42], 218 + this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8f, 16f, 8, 0, 4, 8);
                                     GameView.AddTouch(g, 4, 218 + this.frame_ % 20 / 5, halfViewY + screenH / 2 - 8, 8, 16, 1507330);
-                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, (float)(halfViewY + screenH / 2 - 87 - 25), 63f, 22f, 0, 0, 63, 22);
+                                    g.DrawScaledImage(this.apdat_.resCom_.img[204], 166f, halfViewY + screenH / 2 - 87 - 25, 63f, 22f, 0, 0, 63, 22);
                                     GameView.AddTouch(g, 4, 166, halfViewY + screenH / 2 - 87 - 25, 63, 22, 1703936);
                                 }
                                 else
@@ -1122,26 +1122,26 @@ namespace form
                                         int screenH = 240;
                                         int halfViewY = GameForm.VIEW_Y / 2;
                                         Menu menu5 = this.apdat_.menu_[AppData.effortMenuList[AppData.effortMenuListNum]];
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, (float)(halfViewY + screenH / 2 - 87 + 38), 199f, 132f, 0, 0, 240, 143);
-                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, (float)(halfViewY + screenH / 2 - 87 + 53), 50f, 50f, 0, 0, 72, 60);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[248 + AppData.effortMenuListNum], 21f, halfViewY + screenH / 2 - 87 + 38, 199f, 132f, 0, 0, 240, 143);
+                                        g.DrawScaledImage(this.apdat_.resCom_.img[210 + AppData.effortMenuListNum], 42f, halfViewY + screenH / 2 - 87 + 53, 50f, 50f, 0, 0, 72, 60);
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 12);
-                                        g.DrawString(menu5.name_, 67f, (float)(halfViewY + screenH / 2 - 87 + 133), 2);
+                                        g.DrawString(menu5.name_, 67f, halfViewY + screenH / 2 - 87 + 133, 2);
                                         if (this.apdat_.save_.ints[38 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, (float)(halfViewY + screenH / 2 - 87 + 38), 48f, 132f, 0, 0, 61, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[269], 121f, halfViewY + screenH / 2 - 87 + 38, 48f, 132f, 0, 0, 61, 143);
                                         }
                                         if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] < 1)
                                         {
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, (float)(halfViewY + screenH / 2 - 87 + 38), 48f, 132f, 0, 0, 58, 143);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[268], 169f, halfViewY + screenH / 2 - 87 + 38, 48f, 132f, 0, 0, 58, 143);
                                         }
                                         g.SetColor(SC_WINDOW_BLACK);
                                         MyFormBase.PushFontSize(g, 6);
                                         if (this.apdat_.save_.ints[18 + AppData.effortMenuListNum] >= 1 && this.apdat_.save_.ints[38 + AppData.effortMenuListNum] >= 1)
                                         {
-                                            g.DrawString("魅力提升了10%", 67f, (float)(halfViewY + screenH / 2 - 87 + 112), 2);
-                                            g.DrawString("味道提升了10%", 67f, (float)(halfViewY + screenH / 2 - 87 + 119), 2);
-                                            g.DrawScaledImage(this.apdat_.resCom_.img[39], 90f, (float)(halfViewY + screenH / 2 - 87 + 113), 7f, 12f, 0, 0, 8, 10);
+                                            g.DrawString("魅力提升了10%", 67f, halfViewY + screenH / 2 - 87 + 112, 2);
+                                            g.DrawString("味道提升了10%", 67f, halfViewY + screenH / 2 - 87 + 119, 2);
+                                            g.DrawScaledImage(this.apdat_.resCom_.img[39], 90f, halfViewY + screenH / 2 - 87 + 113, 7f, 12f, 0, 0, 8, 10);
                                         }
                                         // mended: the three sizes pushed above were never taken back
                                         MyFormBase.BackFontSize(g);
@@ -1174,12 +1174,12 @@ namespace form
                                                 int textY = 67;
                                                 g.SetColor(SC_WINDOW_BLACK);
                                                 MyFormBase.PushFontSize(g, 9);
-                                                g.DrawString("简介", 120f, (float)textY, 2);
-                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, (float)(textY + 25), 1);
-                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, (float)(textY + 25 + 15), 1);
-                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, (float)(textY + 25 + 30), 1);
-                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, (float)(textY + 25 + 45), 1);
-                                                g.DrawString("的奖励，加油吧！", 27f, (float)(textY + 25 + 60), 1);
+                                                g.DrawString("简介", 120f, textY, 2);
+                                                g.DrawString("《长安行》记载了游戏内出现的20个菜品，", 42f, textY + 25, 1);
+                                                g.DrawString("及其相关的轶事趣闻。每道美食最多可以解锁两", 27f, textY + 25 + 15, 1);
+                                                g.DrawString("个故事，全部趣闻解锁后会有对应的奖励发放。", 27f, textY + 25 + 30, 1);
+                                                g.DrawString("但是注意，解锁是有条件的。所以为了解锁所有", 27f, textY + 25 + 45, 1);
+                                                g.DrawString("的奖励，加油吧！", 27f, textY + 25 + 60, 1);
                                                 MyFormBase.BackFontSize(g);	// mended: the size pushed above was never taken back
                                             }
                                             else
@@ -1208,7 +1208,7 @@ namespace form
                                                         ManagePlan managePlan2 = (ManagePlan)this.ary1.ElementAt(n3);
                                                         int planX = num15;
                                                         num13 = num16 + 22 * num78;
-                                                        g.DrawImage(this.apdat_.resCom_.img[79], (float)num15, (float)num13, (float)(managePlan2.icon_ % 6 * 20), (float)(managePlan2.icon_ / 6 * 20), 20, 20);
+                                                        g.DrawImage(this.apdat_.resCom_.img[79], num15, num13, managePlan2.icon_ % 6 * 20, managePlan2.icon_ / 6 * 20, 20, 20);
                                                         if (this.select_ == n3)
                                                         {
                                                             g.SetColor(SC_WINDOW_SELECT);
@@ -1285,7 +1285,7 @@ namespace form
                                                         MyFormBase.BackFontSize(g);
                                                         if (managePlan2.new_)
                                                         {
-                                                            g.DrawImage(this.apdat_.resCom_.img[91], (float)(planX - 2), (float)(num13 + 9));
+                                                            g.DrawImage(this.apdat_.resCom_.img[91], planX - 2, num13 + 9);
                                                         }
                                                     }
                                                     this.apdat_.DrawVerticalScroll2(g, 228, 67, 4, 121, this.scrollValue_, this.ary1.Size() - 1, 5);
@@ -1389,12 +1389,12 @@ namespace form
                                                                 g.SetColor(SC_WINDOW_BLACK);
                                                                 if (MyFormBase.Jp())
                                                                 {
-                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, (float)(num13 + 3));
+                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, num13 + 3);
                                                                 }
                                                                 else
                                                                 {
                                                                     MyFormBase.PushFontSize(g, 10);
-                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, (float)(num13 + 3 + 1));
+                                                                    g.DrawString(Generation.NAME[generationAry[genIndex]], 141f, num13 + 3 + 1);
                                                                     MyFormBase.BackFontSize(g);
                                                                 }
                                                                 Draw_heart(g, 183, num13 + 5, furniture_set.popular_[generationAry[genIndex]]);

@@ -501,7 +501,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(this.apdat_.resCom_.img[111], a, b, 0, 0, 16, 16);
 					g.DrawString("食材", a + 16 + 2, (b + 2));
-					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[0]), a + 82, (b + 2), 4);
+					g.DrawString(LT("<0>個", this.p_data.getFsItem_now[0]), a + 82, (b + 2), 4);
 				}
 				b += 16;
 				if (this.p_data.getFsItem_now[1] > 0)
@@ -509,7 +509,7 @@ namespace form
 					g.SetColor(SC_WINDOW_BLACK);
 					g.DrawImage(this.apdat_.resCom_.img[112], a, b, 0, 0, 16, 16);
 					g.DrawString("ﾒﾆｭｰ", a + 16 + 2, (b + 2));
-					g.DrawString(LT("<0>個", (long)this.p_data.getFsItem_now[1]), a + 82, (b + 2), 4);
+					g.DrawString(LT("<0>個", this.p_data.getFsItem_now[1]), a + 82, (b + 2), 4);
 				}
 				b += 19;
 				if (this.p_data.getFsItem_now[2] > 0)
