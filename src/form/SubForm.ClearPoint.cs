@@ -611,7 +611,7 @@ namespace form
                         if (older)
                         {
                             this.apdat_.ExecEvent(188, (nowStoreIndex + 1) + "\t" + data.Generation.NAME[i], null);
-                            SubForm subForm = new SubForm(87);
+                            SubForm subForm = new SubForm(TYPE_STORE_POPULAR);
                             subForm.nowStore_index = this.apdat_.GetNowStoreIndex();
                             this.apdat_.Push(subForm);
                             this.apdat_.ExecEvent(189, (nowStoreIndex + 1) + "\t" + MyFormBase.LT(data.Generation.NAME[i]), null);
@@ -619,7 +619,7 @@ namespace form
                         else
                         {
                             this.apdat_.ExecEvent(189, (nowStoreIndex + 1) + "\t" + MyFormBase.LT(data.Generation.NAME[i]), null);
-                            SubForm subForm2 = new SubForm(87);
+                            SubForm subForm2 = new SubForm(TYPE_STORE_POPULAR);
                             subForm2.nowStore_index = this.apdat_.GetNowStoreIndex();
                             this.apdat_.Push(subForm2);
                             this.apdat_.ExecEvent(188, (nowStoreIndex + 1) + "\t" + data.Generation.NAME[i], null);

@@ -369,7 +369,7 @@ namespace form {
                         bririlin.unity.form.FormBase f = this.formMan_.GetCurrentForm();
                         if (f.GetId() == 4) {
                             form.SubForm sub = (form.SubForm)f;
-                            if (sub.type_ == 23) {
+                            if (sub.type_ == TYPE_MAPCHANGE) {
                                 this.formMan_.DrawAllForms();
                                 apdat_.ChangeMap(value);
                                 apdat_.frmGame_.SetAllDraw();

@@ -36,7 +36,7 @@ namespace form
 			bririlin.unity.form.FormBase top = formMan_.GetTopForm();
 			if (top.GetId() == 4) {
 				SubForm sf = (SubForm)top;
-				if (sf.type_ == 21) {
+				if (sf.type_ == TYPE_DIALOG_SYSTEM) {
 					//スキップ画面
 					if (IsSkipWindow()) {
 						skipWindow = true;
@@ -66,9 +66,9 @@ namespace form
 			//フォントを保存
 			Font fontsv = g.GetFont(null);
 
-			if (type_ == 1 ||
-				type_ == 14 ||
-				type_ == 19) {
+			if (type_ == TYPE_DIALOG ||
+				type_ == TYPE_SAVE ||
+				type_ == TYPE_NO_MYMENU) {
 				err_line = 205;
 				apdat_.DrawWindow(g, 210, 110, 0, "メッセージ", -12);
 				apdat_.DrawBox(g, 26, 90, 213, 148, -12);
@@ -81,7 +81,7 @@ namespace form
 
 				err_line = 206;
 
-				if (type_ != 14 || (saveState_ == 2 &&
+				if (type_ != TYPE_SAVE || (saveState_ == 2 &&
 					selectButtons_ != null && fontsv != null))
 				{
 
@@ -130,12 +130,12 @@ namespace form
 				}//if
 				err_line = 207;
 			}
-			else if (type_ == 2)
+			else if (type_ == TYPE_DIALOG_CHARA)
 			{
 				//何も描画しない
 				return;
 			}
-			else if (type_ == 3)
+			else if (type_ == TYPE_MAIN_MENU)
 			{
 				DrawMenu(g, 0);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
@@ -178,12 +178,12 @@ namespace form
 					surface.GameView.AddTouch(g, 4, view_.GetGameWidth() - 70, 90, 50, 50, 1638400);
 				}
 			}
-			else if (type_ == 6)
+			else if (type_ == TYPE_SETTING_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 4)
+			else if (type_ == TYPE_MENU_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
@@ -193,37 +193,37 @@ namespace form
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 5)
+			else if (type_ == TYPE_CLERK_MENU)
 			{
 				DrawMenu(g, 2);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 7)
+			else if (type_ == TYPE_ACTION_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 8)
+			else if (type_ == TYPE_LIST_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 9)
+			else if (type_ == TYPE_INFO_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 10)
+			else if (type_ == TYPE_SYSTEM_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 20)
+			else if (type_ == TYPE_SAVE_MENU)
 			{
 				DrawMenu(g, 1);
 				surface.GameView.AddTouch(4, 22, TouchOption.Create(2));
 			}
-			else if (type_ == 0)
+			else if (type_ == TYPE_TALK)
 			{
 
 				//ウィンドウを表示
@@ -280,7 +280,7 @@ namespace form
 
 
 			}//if
-			else if (type_ == 11)
+			else if (type_ == TYPE_EVENT)
 			{
 				int event_id = eventIds_[page_];
 
@@ -360,7 +360,7 @@ namespace form
 				g.PopClip();
 
 			}
-			else if (type_ == 12)
+			else if (type_ == TYPE_CONFIG)
 			{
 				if (MyFormBase.Jp())
 				{
@@ -376,7 +376,7 @@ namespace form
 				}//if
 
 			}
-			else if (type_ == 13)
+			else if (type_ == TYPE_MANUAL)
 			{
 				int extraW = 0;
 				if (!MyFormBase.Jp())
@@ -440,7 +440,7 @@ namespace form
 
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 15)
+			else if (type_ == TYPE_NEWS)
 			{
 				if (MyFormBase.Jp())
 				{
@@ -475,12 +475,12 @@ namespace form
 				//ボタンタッチを追加
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 16)
+			else if (type_ == TYPE_WAIT)
 			{
 				//何も描画しない
 				return;
 			}
-			else if (type_ == 17)
+			else if (type_ == TYPE_CLEARPOINT)
 			{
 				//クリアポイントを表示
 				Draw_clearPoint(g);
@@ -488,12 +488,12 @@ namespace form
 				//ボタンタッチを追加
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 18)
+			else if (type_ == TYPE_ENDING)
 			{
 				//何も描画しない
 				return;
 			}
-			else if (type_ == 21)
+			else if (type_ == TYPE_DIALOG_SYSTEM)
 			{
 				//ウィンドウを表示する
 				int boxX = 4;
@@ -535,12 +535,12 @@ namespace form
 				//ボタンタッチを追加
 				surface.GameView.AddTouch(2, TouchOption.Create(2));
 			}
-			else if (type_ == 22)
+			else if (type_ == TYPE_TEST_BUILD)
 			{
 				//何も描画しない
 				return;
 			}
-			else if (type_ == 23)
+			else if (type_ == TYPE_MAPCHANGE)
 			{
 				int screenLeft = 0 - g.GetOriginX();
 				int screenTop = 0 - g.GetOriginY();
@@ -613,10 +613,10 @@ namespace form
 					slot++;
 				}
 			}
-			else if (type_ == 24 || type_ == TYPE_GUEST_INFO_FROM_G)
+			else if (type_ == TYPE_GUEST_INFO || type_ == TYPE_GUEST_INFO_FROM_G)
 			{
 				int shiftY = 0;
-				if (type_ == 24)
+				if (type_ == TYPE_GUEST_INFO)
 				{
 					apdat_.DrawWindow(g, 222, 153, 0, "お客さん情報", -12);
 					shiftY = -16;
@@ -630,7 +630,7 @@ namespace form
 
 				data.Guest guest = null;
 				//始めに下準備
-				if (type_ == 24)
+				if (type_ == TYPE_GUEST_INFO)
 				{
 					//テーブル情報より呼ばれたなら、
 					//座標情報からひっぱってこないと
@@ -728,7 +728,7 @@ namespace form
 					BackFontSize(g);
 				}
 				g.SetColor(SC_WINDOW_BLACK);
-				if (type_ == 24)
+				if (type_ == TYPE_GUEST_INFO)
 				{
 					//追跡
 					drawY = 164 + 16;
@@ -742,7 +742,7 @@ namespace form
 			else if (type_ == TYPE_CLERK_INFO ||
 					type_ == TYPE_CLERK_INFO_FROM_MAIN ||
 					type_ == TYPE_CLERK_INFO_FROM_ALL ||
-			         type_ == 30 ||
+			         type_ == TYPE_CLERK_SELECT ||
 					type_ == TYPE_CLERK_JOBOFFER)
 			{
 				page_ = scrollValue_;
@@ -777,7 +777,7 @@ namespace form
 						apdat_.DrawWindow(g, 222, 159, 0, "店員情報");
 					}//if
 				}
-				else if (type_ == 30)
+				else if (type_ == TYPE_CLERK_SELECT)
 				{
 					//在庫クラークを二次配置するとき
 					int clerkIndex = ((java.lang.JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
@@ -907,7 +907,7 @@ namespace form
 						g.DrawString(LT("", goworkmonth_num), 90 + 13, 195 + moji_up, 4);
 						BackFontSize(g);
 					}
-					if (type_ == 30)
+					if (type_ == TYPE_CLERK_SELECT)
 					{
 						Draw_btmMsg(g, "配属する", 181, 191);
 						surface.GameView.AddTouch(g, 4,

@@ -58,7 +58,7 @@ namespace form {
 			// leaves menuDevelop false.
 			if(currentForm.GetId() == 4) {
 				SubForm subForm = (SubForm)currentForm;
-				if(subForm.type_ == 3) {
+				if(subForm.type_ == TYPE_MAIN_MENU) {
 					menuDevelop = true;
 				}
 			}
@@ -91,13 +91,13 @@ namespace form {
 				}
 
 				// タッチ
-				if(type_ == 3 && menuDevelop) {
+				if(type_ == TYPE_MAIN_MENU && menuDevelop) {
 					// The touch value carries the row index in its low bits, so the handler reads
 					// the row back from it. The index must stay below 131072 or it spills into the
 					// flag bit.
 					GameView.AddTouch(g, 8, offset_x, offset_y+6+27*i , right_width, 27, 131072|i);
 				}
-				else if(type_ != 3) {
+				else if(type_ != TYPE_MAIN_MENU) {
 					GameView.AddTouch(g, 9, offset_x, offset_y+5+27*i , right_width, 27, 131072|i);
 				}
 
@@ -107,7 +107,7 @@ namespace form {
 				if(type == 0) {
 					dx+=18;
 				}
-				else if(MyFormBase.Jp() && type_ == 10) {
+				else if(MyFormBase.Jp() && type_ == TYPE_SYSTEM_MENU) {
 					fontSizeAdjust = -6;
 				}
 
@@ -180,7 +180,7 @@ namespace form {
 				if(frame_ >= 3) {
 					// "New" badges: a row gets the icon when any entry in its list still has new_
 					// set. The loop stops at the first hit.
-					if(type_ == 4) {
+					if(type_ == TYPE_MENU_MENU) {
 						int selectId = menu[0];
 						if(selectId == 7) {
 							bool red = false;
@@ -220,7 +220,7 @@ namespace form {
 							}
 						}
 					}
-					else if(type_ == 9) {
+					else if(type_ == TYPE_INFO_MENU) {
 						int selectId = menu[0];
 						if(selectId == 10) {
 							bool red = false;
@@ -574,14 +574,14 @@ namespace form {
 				return null;
 			}
 			else if(canvas_.CheckKeyPulse(1048576) || 
-				((type_ == 3 || type_ == 4 || 
+				((type_ == TYPE_MAIN_MENU || type_ == TYPE_MENU_MENU || 
 				type_ == TYPE_JIUSI_MANAGE || 
-				type_ == 5 || 
-				type_ == 10 || 
-				type_ == 9 || 
-				type_ == 7 || 
-				type_ == 8 || 
-				type_ == 6) && canvas_.CheckKeyPulse(262144))) {
+				type_ == TYPE_CLERK_MENU || 
+				type_ == TYPE_SYSTEM_MENU || 
+				type_ == TYPE_INFO_MENU || 
+				type_ == TYPE_ACTION_MENU || 
+				type_ == TYPE_LIST_MENU || 
+				type_ == TYPE_SETTING_MENU) && canvas_.CheckKeyPulse(262144))) {
 
 				// Forces the fully open state and redraws before returning, so the chosen state is
 				// drawn completely before the caller acts.
@@ -590,15 +590,15 @@ namespace form {
 				return menus_[select_];
 			}
 			else if(apdat_.IsPushSoftLabel(2) || 
-				((type_ == 3 || 
-				type_ == 4 || 
+				((type_ == TYPE_MAIN_MENU || 
+				type_ == TYPE_MENU_MENU || 
 				type_ == TYPE_JIUSI_MANAGE || 
-				type_ == 5 || 
-				type_ == 10 || 
-				type_ == 9 || 
-				type_ == 7 ||
-				type_ == 8 || 
-				type_ == 6) && canvas_.CheckKeyPulse(65536))) {
+				type_ == TYPE_CLERK_MENU || 
+				type_ == TYPE_SYSTEM_MENU || 
+				type_ == TYPE_INFO_MENU || 
+				type_ == TYPE_ACTION_MENU ||
+				type_ == TYPE_LIST_MENU || 
+				type_ == TYPE_SETTING_MENU) && canvas_.CheckKeyPulse(65536))) {
 				
 				// result_ must be set before Pop so the form below can read it after this one
 				// closes.
@@ -647,16 +647,16 @@ namespace form {
 		}
 
 		public bool IsMenu() {
-			return type_ == 3 ||
-				type_ == 4 || 
+			return type_ == TYPE_MAIN_MENU ||
+				type_ == TYPE_MENU_MENU || 
 				type_ == TYPE_JIUSI_MANAGE ||
-				type_ == 5 || 
-				type_ == 10 || 
-				type_ == 20 ||
-				type_ == 9 || 
-				type_ == 6 || 
-				type_ == 7 || 
-				type_ == 8;
+				type_ == TYPE_CLERK_MENU || 
+				type_ == TYPE_SYSTEM_MENU || 
+				type_ == TYPE_SAVE_MENU ||
+				type_ == TYPE_INFO_MENU || 
+				type_ == TYPE_SETTING_MENU || 
+				type_ == TYPE_ACTION_MENU || 
+				type_ == TYPE_LIST_MENU;
 		}
 
 		public bool IsSkipWindow() {

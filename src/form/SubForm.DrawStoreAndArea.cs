@@ -571,7 +571,7 @@ namespace form
 			else if (this.type_ == TYPE_MASKCLERK)
 			{
 			}
-			else if (this.type_ == 60)
+			else if (this.type_ == TYPE_STORE_INFO)
 			{
 			}
 			else if (this.type_ == TYPE_GUEST_INFOALL)

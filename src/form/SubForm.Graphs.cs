@@ -83,7 +83,7 @@ namespace form
 				} else {
 					cd = apdat_.clerkData_[clerkData_index];
 				}
-			} else if (type_ == 30){
+			} else if (type_ == TYPE_CLERK_SELECT){
 				if (p_data.clerks_stock.Size() == 0){
 					formMan_.Pop();
 					// With no stocked clerk the window closes and the event runs instead. The

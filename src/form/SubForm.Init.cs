@@ -33,7 +33,7 @@ namespace form {
 			SetSoftLabel(AppData.softLabels_[labelId], AppData.softLabels_[labelId2], null, null);
 
 
-            if (type_ == 3) {
+            if (type_ == TYPE_MAIN_MENU) {
 				//第一店
 				menus_ = null;
 				AddMenu(0, 1);
@@ -47,7 +47,7 @@ namespace form {
 				AddMenu(3, 1);
 				AddMenu(4, 1);
 				AddMenu(5, 1);
-			} else if (type_ == 4) {
+			} else if (type_ == TYPE_MENU_MENU) {
 				// Menu item 6 appears only after event 198, or with the debug menu flag.
 				if (apdat_.CheckAlreadyEvent(198) || PlayerData.DEBUG_MENU_OPEN) {
 					AddMenu(6, 1);
@@ -58,21 +58,21 @@ namespace form {
 				AddMenu(23, 1);
 				AddMenu(24, 1);
 				
-			} else if (type_ == 9) {
+			} else if (type_ == TYPE_INFO_MENU) {
 				AddMenu(8, 1);
 				AddMenu(9, 1);
 				AddMenu(10, 1);
 				AddMenu(11, 1);
 				AddMenu(12, 1);
 				
-			} else if (type_ == 10) {
+			} else if (type_ == TYPE_SYSTEM_MENU) {
 				AddMenu(13, 1);
 				AddMenu(14, 1);
 				AddMenu(15, 1);
 				AddMenu(16, 1);
 				AddMenu(17, 1);
 
-			} else if (type_ == 13) {
+			} else if (type_ == TYPE_MANUAL) {
 				textLay_ = new UIText.TextLayout(false, true);
 
                 if (MyFormBase.Jp())
@@ -93,44 +93,44 @@ namespace form {
 				
 				p_data.Init_manual();
 				
-			} else if (type_ == 14) {
+			} else if (type_ == TYPE_SAVE) {
 				//レコード消去
 				InitDialog("ゲームセーブ中", string.Empty);
 				
-			} else if (type_ == 24 || type_ == TYPE_GUEST_INFO_FROM_G) {
+			} else if (type_ == TYPE_GUEST_INFO || type_ == TYPE_GUEST_INFO_FROM_G) {
 			
-			} else if (type_ == 15) {
+			} else if (type_ == TYPE_NEWS) {
 
 			
-			} else if (type_ == 17) {
+			} else if (type_ == TYPE_CLEARPOINT) {
 				apdat_.PlayBgm(0);
 				clearPoint_highScore = apdat_.GetHighScore();
 				p_data.SetClearPoint();
 				
-			} else if (type_ == 11) {
+			} else if (type_ == TYPE_EVENT) {
 				p_data.Init_miniChara();
 				
-			} else if (type_ == 12) {
+			} else if (type_ == TYPE_CONFIG) {
 				value1_ = apdat_.save_.ints[12];
 				
-			} else if (type_ == 20) {
+			} else if (type_ == TYPE_SAVE_MENU) {
 				AddMenu(19, 1);
 				AddMenu(20, 1);
 				AddMenu(21, 1);
 				
-			} else if (type_ == 21) {
+			} else if (type_ == TYPE_DIALOG_SYSTEM) {
 				systemMsg_index = value1_;
 				
-			} else if (type_ == 22) {
+			} else if (type_ == TYPE_TEST_BUILD) {
 				ary1  = new java.util.Vector();
 				for (int i=0; i<apdat_.furnitureSet_.Length; i++) {
 					ary1.AddElement(new java.lang.JInteger(i));
 				}
 				
-			} else if (type_ == 23) {
+			} else if (type_ == TYPE_MAPCHANGE) {
 				page_ = apdat_.GetNowStoreIndex();
 				
-			} else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == 30 || type_ == TYPE_CLERK_JOBOFFER) {
+			} else if (type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == TYPE_CLERK_SELECT || type_ == TYPE_CLERK_JOBOFFER) {
 				if (type_ == TYPE_CLERK_JOBOFFER) {
 					ManagePlan mplan = apdat_.mplan_[mplan_index];
 					//結果を取得する
@@ -230,7 +230,7 @@ namespace form {
 					p_data.clerkM_menu.AddElement(new int[]{0, i});
 				}
 
-			} else if (type_ == 30) {
+			} else if (type_ == TYPE_CLERK_SELECT) {
                 //店の店長
 			
 			} else if (type_ == TYPE_CLERK_JOBSELECT) {

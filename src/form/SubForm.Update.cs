@@ -60,7 +60,7 @@ namespace form {
             UpdateEnExplainEf();
 
             //全員の選択肢
-            if (type_ == 1 || type_ == 19 || type_ == 2)
+            if (type_ == TYPE_DIALOG || type_ == TYPE_NO_MYMENU || type_ == TYPE_DIALOG_CHARA)
             {
                 if (canvas_.CheckKeyRepeat(Canvas.KEY_RIGHT))
                 {
@@ -74,7 +74,7 @@ namespace form {
                 {
                     result_ = select_;
                     frmm.Pop();
-                    if (type_ == 19 && result_ == 0)
+                    if (type_ == TYPE_NO_MYMENU && result_ == 0)
                     {
                         bririlin.unity.ui.Canvas.OpenBrowser(AppData.SITE_URL);
                     }
@@ -84,7 +84,7 @@ namespace form {
                     frmm.Pop();
                 }
             }   //戻る
-            else if (type_ == 3)
+            else if (type_ == TYPE_MAIN_MENU)
             {
                 frame2_ = (frame2_ + 1) % JInteger.MAX_VALUE;
 
@@ -115,7 +115,7 @@ namespace form {
                     if (resltr == 0)
                     {
                         //採用ゲスト
-                        return Push(new SubForm(4, x_ + 104, y_ + h * select_ - 2));
+                        return Push(new SubForm(TYPE_MENU_MENU, x_ + 104, y_ + h * select_ - 2));
                     }
                     else if (resltr == 1)
                     {
@@ -135,12 +135,12 @@ namespace form {
                     else if (resltr == 4)
                     {
                         //お店運用
-                        return Push(new SubForm(9, x_ + 104, y_ + h * select_ - 2));
+                        return Push(new SubForm(TYPE_INFO_MENU, x_ + 104, y_ + h * select_ - 2));
                     }
                     else if (resltr == 5)
                     {
                         //システム
-                        return Push(new SubForm(10, x_ + 104, y_ + h * select_ - 2));
+                        return Push(new SubForm(TYPE_SYSTEM_MENU, x_ + 104, y_ + h * select_ - 2));
                     }
 
                     return apdat_.RemoveAllMenuForms();
@@ -149,7 +149,7 @@ namespace form {
                 {
                     //ヘルプ
                     frmm.Pop();
-                    return Push(new SubForm(14));
+                    return Push(new SubForm(TYPE_SAVE));
                 }
                 else if (apdat_.IsPushSoftLabel(5))
                 {
@@ -157,7 +157,7 @@ namespace form {
                     bririlin.unity.ui.Canvas.OpenBrowser(GameDefines.URL_SITE);
                 }
             }  //全員メニューのメインフォーム
-            else if (type_ == 6)
+            else if (type_ == TYPE_SETTING_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -178,7 +178,7 @@ namespace form {
                     return apdat_.RemoveAllMenuForms();
                 }
             }   //お客さんのサブメニュー
-            else if (type_ == 4)
+            else if (type_ == TYPE_MENU_MENU)
             {
                 int[] reslt;
                 if ((reslt = FrameMenu()) != null)
@@ -236,7 +236,7 @@ namespace form {
                 }
             }
             //猫ランドメニューの処理
-            else if (type_ == 5)
+            else if (type_ == TYPE_CLERK_MENU)
             {
                 int[] reslt;
                 if ((reslt = FrameMenu()) != null)
@@ -264,7 +264,7 @@ namespace form {
                 }
             }
             //お店運用
-            else if (type_ == 9)
+            else if (type_ == TYPE_INFO_MENU)
             {
                 int[] reslt;
                 if ((reslt = FrameMenu()) != null)
@@ -303,7 +303,7 @@ namespace form {
                 }
             }
             //システムメニュー
-            else if (type_ == 10)
+            else if (type_ == TYPE_SYSTEM_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -336,17 +336,17 @@ namespace form {
                     //ヘルプ
                     if (resltr == 13)
                     {
-                        Push(new SubForm(14));
+                        Push(new SubForm(TYPE_SAVE));
                     }
                     //環境設定
                     else if (resltr == 14)
                     {
-                        Push(new SubForm(12));
+                        Push(new SubForm(TYPE_CONFIG));
                     }
                     //言語設定
                     else if (resltr == 15)
                     {
-                        Push(new SubForm(13));
+                        Push(new SubForm(TYPE_MANUAL));
                     }
                     //管理記録
                     else if (resltr == 16)
@@ -386,7 +386,7 @@ namespace form {
                 }
             }
             //商品のメニュー
-            else if (type_ == 20)
+            else if (type_ == TYPE_SAVE_MENU)
             {
                 if (dialog_ != null)
                 {
@@ -427,7 +427,7 @@ namespace form {
                 }
             }
             //ヘルプフォーム
-            else if (type_ == 0)
+            else if (type_ == TYPE_TALK)
             {
                 textLay_.Frame();
 
@@ -467,7 +467,7 @@ namespace form {
                 }
             }
             //ネコトランドに配置店員が来客する時のフォーム
-            else if (type_ == 11)
+            else if (type_ == TYPE_EVENT)
             {
                 int event_index = eventIds_[page_];
 
@@ -502,7 +502,7 @@ namespace form {
                 }
             }
             //環境設定フォーム
-            else if (type_ == 12)
+            else if (type_ == TYPE_CONFIG)
             {
                 frame_ = (frame_ + 1) % 20;
 
@@ -684,7 +684,7 @@ namespace form {
                     }
                 }
             }
-            else if (type_ == 13)
+            else if (type_ == TYPE_MANUAL)
             {
                 frame_ = (frame_ + 1) % JInteger.MAX_VALUE;
                 int oldSelect = page_;
@@ -720,7 +720,7 @@ namespace form {
                 }
             }
             //データをセーブフォーム
-            else if (type_ == 14)
+            else if (type_ == TYPE_SAVE)
             {
                 if (saveState_ == 0)
                 {
@@ -749,7 +749,7 @@ namespace form {
                 }
             }
             //ヘルプフォーム
-            else if (type_ == 15)
+            else if (type_ == TYPE_NEWS)
             {
                 frame_ = (frame_ + 1) % 20;
 
@@ -777,7 +777,7 @@ namespace form {
 
             }
             //資金獲得フォーム
-            else if (type_ == 16)
+            else if (type_ == TYPE_WAIT)
             {
                 value1_--;
                 if (value1_ <= 0)
@@ -786,12 +786,12 @@ namespace form {
                 }
             }
             //クリアポイントフォーム
-            else if (type_ == 17)
+            else if (type_ == TYPE_CLEARPOINT)
             {
                 Update_clearPoint();
             }
             //今日の予定表示フォーム
-            else if (type_ == 21)
+            else if (type_ == TYPE_DIALOG_SYSTEM)
             {
                 frame_++;
                 formMan_.DrawAllForms();
@@ -807,12 +807,12 @@ namespace form {
                 }
             }
             //サブウインドウ　エフェクト のフォーム
-            else if (type_ == 22)
+            else if (type_ == TYPE_TEST_BUILD)
             {
                 
             }
             //サブウインドウ　ジャンプ のフォーム
-            else if (type_ == 23)
+            else if (type_ == TYPE_MAPCHANGE)
             {
                 formMan_.DrawAllForms();
                 frame_++;
@@ -855,13 +855,13 @@ namespace form {
                 
             }
             //ゲスト情報のフォーム
-            else if (type_ == 24 || type_ == TYPE_GUEST_INFO_FROM_G)
+            else if (type_ == TYPE_GUEST_INFO || type_ == TYPE_GUEST_INFO_FROM_G)
             {
                 frame_++;
 
                 if (canvas_.CheckKeyPulse(Canvas.KEY_SELECT) || (Config.DEBUG_CMD && canvas_.CheckKeyState(Canvas.KEY_S)))
                 {
-                    if (type_ == 24)
+                    if (type_ == TYPE_GUEST_INFO)
                     {
                         apdat_.camera.ChangeState(1);
                     }
@@ -879,7 +879,7 @@ namespace form {
                 }
              }
             //店員情報のフォーム
-             else if ((type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == 30 || type_ == TYPE_CLERK_JOBOFFER))
+             else if ((type_ == TYPE_CLERK_INFO || type_ == TYPE_CLERK_INFO_FROM_MAIN || type_ == TYPE_CLERK_INFO_FROM_ALL || type_ == TYPE_CLERK_SELECT || type_ == TYPE_CLERK_JOBOFFER))
              {
                 frame_++;
 
@@ -892,7 +892,7 @@ namespace form {
                 {
                     clerk = (ClerkData)ary2.ElementAt(page2_);
                 }
-                else if (type_ == 30)
+                else if (type_ == TYPE_CLERK_SELECT)
                 {
                     int id = ((JInteger)p_data.clerks_stock.ElementAt(page2_)).IntValue();
                     clerk = apdat_.clerkData_[id];
@@ -1072,7 +1072,7 @@ namespace form {
                     }
                 }
 
-                if (type_ == 30)
+                if (type_ == TYPE_CLERK_SELECT)
                 {
                     int oldpage2 = page2_;
 
@@ -1794,7 +1794,7 @@ namespace form {
 
                             }else{
                                 //空席に店員を配置する
-                                subForm_ = new SubForm(30);
+                                subForm_ = new SubForm(TYPE_CLERK_SELECT);
                                 return Push(subForm_);
                             }
                         }

@@ -1693,7 +1693,7 @@ namespace form
 			}
 			
 			// サブフォーム：店選択 引数:なし
-			else if(type_ == 60)
+			else if(type_ == TYPE_STORE_INFO)
 			{
 				//フレーム加算
 				frame_++;
